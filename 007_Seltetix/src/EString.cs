@@ -1,0 +1,349 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+
+namespace Seltetix
+{
+	public static class EString
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static double Eval(this string Txt, params object[] m)
+		{
+            try
+			{
+				MSScriptControl.ScriptControl scriptControl = (MSScriptControl.ScriptControl)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("0E59F1D5-1FBE-11D0-8FF2-00A0D10038BC")));
+				scriptControl.Language = "VBScript";
+				// m holds name/value pairs: m[0] is a name, m[1] its value, and so on. A trailing
+				// unpaired name is ignored, a blank name skips its pair, and a value that does not
+				// parse becomes 0.
+				bool flag = m != null && m.Length > 1;
+				if (flag)
+				{
+					int i = 1;
+					while (i < m.Length)
+					{
+						string text = m[i - 1].ToString().Trim();
+						bool flag2 = text == "";
+						if (!flag2)
+						{
+							string text2 = m[i].ToString();
+							double num = 0.0;
+							double.TryParse(text2, out num);
+							scriptControl.AddObject(text, num, false);
+						}
+						i += 2;
+					}
+				}
+				object obj = scriptControl.Eval(Txt.Replace("^", "^"));
+				bool flag3 = obj == null;
+				double result;
+				if (flag3)
+				{
+					result = 0.0;
+				}
+				else
+				{
+					double num2 = 0.0;
+					// A result that does not parse as a double yields 0.
+					double.TryParse(obj.ToString(), out num2);
+					result = num2;
+				}
+				return result;
+			}
+			catch
+			{
+			}
+			return 0.0;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static T[] StrToArr<T>(this string v, char[] sep)
+		{
+			// A null string gives a one-element array holding default(T).
+			bool flag = v == null;
+			T[] result;
+			if (flag)
+			{
+				result = new T[1];
+			}
+			else
+			{
+				string[] source = v.Split(sep);
+				bool flag2 = source.Length == 0;
+				if (flag2)
+				{
+					result = new T[1];
+				}
+				else
+				{
+                    result = source.Select((Func<string, T>)((V) =>
+                    {
+                        // Blank entries become default(T) rather than being passed to the
+                        // converter. A converter that rejects text throws to the caller.
+                        if (V.Trim() == "") { return default(T); }
+
+                        return (T)TypeDescriptor.GetConverter(typeof(T)).ConvertFrom(V);
+                    })).ToArray<T>();
+                }
+			}
+			return result;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static T[] StrToArr<T>(this string v)
+		{
+			bool flag = v == null;
+			T[] result;
+			if (flag)
+			{
+				result = new T[1];
+			}
+			else
+			{
+				string[] source = v.Split(new char[]
+				{
+						','
+				});
+				bool flag2 = source.Length == 0;
+				if (flag2)
+				{
+					result = new T[1];
+				}
+				else
+				{
+					result = source.Select((string V) =>
+                    {
+                        if (V.Trim() == "") { return default(T); }
+
+                        return (T)TypeDescriptor.GetConverter(typeof(T)).ConvertFrom(V);
+                    }).ToArray<T>();
+				}
+			}
+			return result;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static int ToInt(this string s)
+		{
+			return (int)s.Val();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static float ToSingle(this string s)
+		{
+			return (float)s.Val();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static byte ToByte(this string s)
+		{
+			return (byte)s.Val();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static double ToDouble(this string s)
+		{
+			return s.Val();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static double Val(this string InputStr)
+		{
+			bool flag = InputStr == null;
+			double result;
+			if(flag)
+			{
+				 result = 0d;
+			}
+
+			else
+			{
+			    char c;
+				int num = 0;
+				int num2 = 0;
+				int num3 = 0;
+				int length = InputStr.Length;
+				double num4 = 0.0;
+				int i;
+				for (i = 0; i < length - 1; i++)
+				{
+					c = InputStr[i];
+					bool flag2 = c != '\t' && c != '\n' && c != '\r' && c != ' ' && c != '\u3000';
+					if (flag2)
+					{
+						break;
+					}
+				}
+				bool flag3 = i >= length;
+				if (flag3)
+				{
+					result = 0.0;
+				}
+				else
+				{
+					c = InputStr[i];
+					bool flag4 = false;
+					bool flag5 = false;
+					double num5 = 0.0;
+					char c2 = c;
+					if (c2 != '-')
+					{
+						if (c2 == '+')
+						{
+							i++;
+						}
+					}
+					else
+					{
+						flag5 = true;
+						i++;
+					}
+					while (i < length)
+					{
+						c = InputStr[i];
+						char c3 = c;
+						if (c3 != '\t' && c3 != '\n' && c3 != '\r' && c3 != ' ' && c3 != '\u3000')
+						{
+							if (c3 != '.')
+							{
+								if (c3 != '0')
+								{
+									if (c3 < '1' || c3 > '9')
+									{
+										break;
+									}
+									num4 = num4 * 10.0 + (double)c - 48.0;
+									i++;
+									num++;
+								}
+								else
+								{
+									// Zeros before the first significant digit of the integer part
+									// are dropped, but zeros after the point are kept as digits.
+									bool flag6 = num != 0 || flag4;
+									if (flag6)
+									{
+										num4 = num4 * 10.0 + (double)c - 48.0;
+										num++;
+									}
+									i++;
+								}
+							}
+							else
+							{
+								bool flag7 = flag4;
+								if (flag7)
+								{
+									break;
+								}
+								i++;
+								flag4 = true;
+								num3 = num;
+							}
+						}
+						else
+						{
+							i++;
+						}
+					}
+					bool flag8 = flag4;
+					if (flag8)
+					{
+						// Example: "12.50" collects 1250 from 4 digits, 2 of them before the
+						// point, so it scales by 10^-2 to 12.5.
+						num2 = num - num3;
+						num5 -= (double)num2;
+						num4 *= Math.Pow(10.0, num5);
+					}
+					bool flag9 = double.IsInfinity(num4);
+					if (flag9)
+					{
+						result = 0.0;
+					}
+					else
+					{
+						bool flag10 = flag5;
+						if (flag10)
+						{
+							num4 = -num4;
+						}
+						result = num4;
+					}
+				}
+			}
+
+			return result;
+		}
+
+		public static List<int> ToIntS(this string s)
+		{
+			List<int> list = new List<int>();
+			bool flag = s == null || s.Trim() == "";
+			List<int> result;
+			if (flag)
+			{
+				result = list;
+			}
+			else
+			{
+				while (Regex.IsMatch(s, "\\d+"))
+				{
+					Match match = Regex.Match(s, "\\d+");
+					list.Add(match.Value.ToInt());
+					s = new Regex("\\d+").Replace(s, "", 1);
+				}
+				result = list;
+			}
+			return result;
+		}
+
+		public static Match GetMatch(ref string v, string pattern, bool del = false)
+		{
+			bool flag = v == null || v.Trim() == "";
+			Match result;
+			if (flag)
+			{
+				result = null;
+			}
+			else
+			{
+				bool flag2 = !Regex.IsMatch(v, pattern);
+				if (flag2)
+				{
+					result = null;
+				}
+				else
+				{
+					Match match = Regex.Match(v, pattern);
+					bool flag3 = del;
+					if (flag3)
+					{
+						v = new Regex(pattern).Replace(v, "", 1);
+					}
+					result = match;
+				}
+			}
+			return result;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static long goLong10(this long v)
+		{
+			// Math.Round rounds halves to even, so 25 becomes 20 but 35 becomes 40.
+			v = (long)Math.Round((double)v / 10.0);
+			v *= 10L;
+			return v;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static int goInt10(this int v)
+		{
+			v = (int)Math.Round((double)v / 10.0);
+			v *= 10;
+			return v;
+		}
+	}
+}
