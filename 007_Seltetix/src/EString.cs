@@ -14,7 +14,7 @@ namespace Seltetix
 		{
             try
 			{
-				MSScriptControl.ScriptControl scriptControl = (MSScriptControl.ScriptControl)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("0E59F1D5-1FBE-11D0-8FF2-00A0D10038BC")));
+				MSScriptControl.ScriptControl scriptControl = new MSScriptControl.ScriptControl();
 				scriptControl.Language = "VBScript";
 				// m holds name/value pairs: m[0] is a name, m[1] its value, and so on. A trailing
 				// unpaired name is ignored, a blank name skips its pair, and a value that does not

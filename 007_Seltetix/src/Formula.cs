@@ -14,7 +14,7 @@ public static class Formula
   [MethodImpl(MethodImplOptions.NoInlining)]
   static void 加减(ref string Txt)
   {
-    string n = @"([-]?\d+(\.\d+)?)";
+    string n = @"([-]?\d+(?:\.\d+)?)";
     string rx = n + @"\s*([+-])\s*" + n;
     // The loop stops only when no pair matches. Pairs reduce left to right: "10-2-3" becomes
     // "8-3", then "5".
@@ -46,7 +46,7 @@ public static class Formula
   [MethodImpl(MethodImplOptions.NoInlining)]
   static void 乘除(ref string Txt)
   {
-    string n = @"([-]?\d+(\.\d+)?)";
+    string n = @"([-]?\d+(?:\.\d+)?)";
     string rx = n + @"\s*([*/])\s*" + n;
 
     while (Regex.IsMatch(Txt, rx))
@@ -80,7 +80,7 @@ public static class Formula
   static void 比较(ref string Txt)
   {
     // Comparison operands have no sign, so a negative left side never matches here.
-    string n = @"(\d+(\.\d+)?)";
+    string n = @"(\d+(?:\.\d+)?)";
     // Two-character operators come before single ones in the alternation, so "<=" is not split
     // into "<" and "=".
     string rx = n + @"\s*(==|<=|>=|<|>)\s*" + n;
@@ -125,8 +125,8 @@ public static class Formula
   [MethodImpl(MethodImplOptions.NoInlining)]
   static void 比较2(ref string Txt)
   {
-    string n = @"(\d+(\.\d+)?)";
-    string rx = n + @"\s*((or|and))\s*" + n;
+    string n = @"(\d+(?:\.\d+)?)";
+    string rx = n + @"\s*(or|and)\s*" + n;
 
     while (Regex.IsMatch(Txt, rx,RegexOptions.IgnoreCase) )
     {
@@ -164,7 +164,7 @@ public static class Formula
   [MethodImpl(MethodImplOptions.NoInlining)]
   static void 比较3(ref string Txt)
   {
-    string n = @"(\d+(\.\d+)?)";
+    string n = @"(\d+(?:\.\d+)?)";
     string rx = n + @"\s*([>|<|>=|<=])\s*" + n;
 
     while (Regex.IsMatch(Txt, rx, RegexOptions.IgnoreCase))
@@ -299,9 +299,9 @@ public static class Formula
 
     rx += @"\(([^\(|\)]+)?\)\s* \?\s*";
     rx += @"\(([^\(|\)]+)?\)\s* \:\s* ";
-    rx += @"\(([^\(|\)]+)?\)";
+    rx += @"\(([^\(|\)]+)?\)\s*\)";
 
-    if (Regex.IsMatch(txt, rx))
+    if (Regex.IsMatch(txt, rx, RegexOptions.IgnoreCase))
     {
       Match m2 = Regex.Match(txt, rx, RegexOptions.IgnoreCase);
       ccc = m2.Value;

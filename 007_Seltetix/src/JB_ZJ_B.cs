@@ -10,7 +10,7 @@ public struct JB_ZJ_B
   public float ZJ;
   public bool B;
   [MethodImpl(MethodImplOptions.NoInlining)]
-  public JB_ZJ_B(JB J, float Z, bool b) { this.JB = J; ZJ = Z; B = b;}
+  public JB_ZJ_B(JB J, double Z, bool b = false) { this.JB = J; ZJ = (float)Z; B = b;}
   public JB_ZJ JB_ZJ
   {
     [MethodImpl(MethodImplOptions.NoInlining)]

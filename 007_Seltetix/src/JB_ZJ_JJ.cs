@@ -29,8 +29,8 @@ namespace Seltetix
 			bool flag = string.IsNullOrEmpty(v);
 			if (!flag)
 			{
-				string pattern = "i:(\\d+)";
-				string pattern2 = "(%d+)";
+				string pattern = "(?:i:(\\d+))?";
+				string pattern2 = "(\\d)([\\d.]+)(?:%(\\d)([\\d.]+))?_ZJ";
 
                 string pattern3 = pattern2 + "i:(\\d+)" + pattern;
 				Match match = EString.GetMatch(ref v, pattern3, false);
@@ -39,16 +39,16 @@ namespace Seltetix
 				{
 					this.JB1 = new JB(match.Groups[1].Value);
 					// When no second JB is captured, JB2 repeats JB1 so both halves carry a type.
-					bool flag3 = match.Groups[2].Value == "";
+					bool flag3 = match.Groups[3].Value == "";
 					if (flag3)
 					{
 						this.JB2 = this.JB1;
 					}
 					else
 					{
-						this.JB2 = new JB(match.Groups[2].Value);
+						this.JB2 = new JB(match.Groups[3].Value);
 					}
-					this.ZJ1 = EString.ToSingle(match.Groups[3].Value);
+					this.ZJ1 = EString.ToSingle(match.Groups[2].Value);
 					this.ZJ2 = EString.ToSingle(match.Groups[4].Value);
 					this.JJ1 = (uint)EString.Val(match.Groups[5].Value);
 					this.JJ2 = (uint)EString.Val(match.Groups[6].Value);

@@ -51,7 +51,7 @@ namespace Seltetix
                 return;
             //C50 Z240 14排 24数量 3 7.5
             //C50 Z240 14排 3根 7.5
-            string match = @"[Cc]\d+ ?[Zz]\d+((\.\d{1,3})|) ?[^\d]+([^\da-zA-Z]+|) ?(\d+(\.\d{0,3})|) ?";
+            string match = @"[Cc](?<JB>\d+) ?[Zz](?<Z>\d+((\.\d{1,3})|)) ?[^\d]+([^\da-zA-Z]+|) ?(?<num>\d+(\.\d{0,3})?|) ?";
             var d0 = EString.GetMatch(ref v, match, false);
             if (d0 == null)
                 return;
@@ -81,7 +81,7 @@ namespace Seltetix
                 return;
 
             // This short form only matches the grade and diameter, so num is normally empty here.
-            string match = @"[Cc]\d+ ?[Zz]\d+((\.\d{1,3})|) ?";
+            string match = @"[Cc](?<JB>\d+) ?[Zz](?<Z>\d+((\.\d{1,3})|)) ?";
             var d0 = EString.GetMatch(ref v, match, false);
             if (d0 == null)
                 return;

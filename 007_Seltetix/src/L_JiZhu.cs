@@ -226,12 +226,12 @@ namespace Seltetix
                 }
             }
 
-            if (!this.YaoJin.IsEmpty)
+            if (this.YaoJin.IsEmpty)
             {
                 ret += " " + this.YaoJin.ToString();
             }
 
-            if (!Lagou.IsEmpty)
+            if (Lagou.IsEmpty)
             {
                 ret += " " + Lagou.ToString();
             }
@@ -365,6 +365,8 @@ namespace Seltetix
             }
 
         }
+
+        public static string GetJing(ref string in_str) => GetJing(ref in_str, false);
 
         /// <summary>
         /// Returns true when the two strings look swapped. Either only the bottom string has a

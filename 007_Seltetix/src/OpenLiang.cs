@@ -74,7 +74,7 @@ namespace Seltetix
             }
 
             //去掉注释
-            if (s.StartsWith(";") || s.StartsWith("【"))
+            if (s.StartsWith("【"))
             {
                 return;
             }

@@ -24,7 +24,7 @@ namespace Seltetix
         /// s.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static object Extract(int id, ref string s, bool del = false)
+        public static dynamic Extract(int id, ref string s, bool del = false)
         {
             int key = id;
             if (key == 1)
@@ -102,6 +102,11 @@ namespace Seltetix
             return null;
         }
 
+        /// <summary>
+        /// Hidden-string lookup by id. Decodes nothing: gives the id back as text.
+        /// </summary>
+        public static string Extract(int id) => id.ToString();
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static JB_ZJ Extract1(ref string s, bool del)
         {
@@ -115,8 +120,8 @@ namespace Seltetix
             if (Regex.IsMatch(s, input))
             {
                 Match match = Regex.Match(s, input);
-                JB jb = (JB) match.Groups[4].Value;
-                float zJ = Convert.ToSingle(match.Groups[5].Value);
+                JB jb = (JB) match.Groups[1].Value;
+                float zJ = Convert.ToSingle(match.Groups[3].Value);
                 if (del)
                 {
                     s = new Regex(input).Replace(s, "", 1);
@@ -139,7 +144,7 @@ namespace Seltetix
                 Match match = Regex.Match(s, input);
                 JB jb = (JB) match.Groups[2].Value;
                 float zJ = Convert.ToSingle(match.Groups[4].Value);
-                int count = Convert.ToInt32(match.Groups[3].Value);
+                int count = Convert.ToInt32(match.Groups[1].Value);
                 if (del)
                 {
                     s = new Regex(input).Replace(s, "", 1);
@@ -162,7 +167,7 @@ namespace Seltetix
                 Match match = Regex.Match(str, input);
                 JB jb = (JB) match.Groups[2].Value;
                 float zJ = Convert.ToSingle(match.Groups[4].Value);
-                int count = Convert.ToInt32(match.Groups[3].Value);
+                int count = Convert.ToInt32(match.Groups[1].Value);
                 list.Add(new SL_JB_ZJ(count, jb, zJ));
                 str = new Regex(input).Replace(str, "", 1);
             }
@@ -185,8 +190,8 @@ namespace Seltetix
             {
                 Match match = Regex.Match(str, input);
                 JB jb = (JB) match.Groups["CB"].Value;
-                float zJ = Convert.ToSingle(match.Groups[3].Value);
-                int num = Convert.ToInt32(match.Groups[4].Value);
+                float zJ = Convert.ToSingle(match.Groups[4].Value);
+                int num = Convert.ToInt32(match.Groups[2].Value);
                 bool b = (match.Groups[5].Value != "") || (match.Groups[6].Value != "");
                 // Expands the count into one entry per bar; for example "4C…" adds four equal
                 // entries.
@@ -381,7 +386,7 @@ namespace Seltetix
                 }
                 for (int i = 0; i < strArray.Length; i++)
                 {
-                    match = Regex.Match(strArray[i], "\\((\\d+)?" + ("" + '(') + "*" + "$" + "(\\d+)?" + ("" + ')') + "*" + "\\)");
+                    match = Regex.Match(strArray[i], "\\((\\d+)?" + ("\\" + '(') + "*" + "-" + "(\\d+)?" + ("\\" + ')') + "*" + "\\)");
                     string str11 = match.Groups[1].Value;
                     string str12 = match.Groups[2].Value;
                     int toInt = (str11 == "") ? 0 : EString.ToInt(str11);
@@ -471,7 +476,7 @@ namespace Seltetix
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static Jiemian Extract9(ref string s, bool del)
         {
-            string input = "(C)J(\\d+)" + ("" + '(') + "*" + "C" + "(\\d+)" + ("" + ')') + "*" + "J" + "(\\d+)";
+            string input = "(C)J(\\d+)" + ("\\" + '(') + "*" + "C" + "(\\d+)" + ("\\" + ')') + "*" + "J" + "(\\d+)";
             if (Regex.IsMatch(s, input))
             {
                 Match match = Regex.Match(s, input);
@@ -526,7 +531,7 @@ namespace Seltetix
                 return new Gujing();
             }
             string str2 = "(C(\\.(\\d+))?[A-Z]+)+" + "(\\d+)";
-            string str5 = ("(" + ("" + '(') + "*" + "C(\\.\\d+)?[A-Z]+" + ("" + ')') + ")+") + "K" + str2;
+            string str5 = ("(" + ("\\" + '(') + "*" + "C(\\.\\d+)?[A-Z]+" + ("\\" + ')') + ")+") + "K" + str2;
             string input = "(\\d+)" + ("" + 'Y') + str5 + "(\\d+)" + ("" + 'Y') + "(\\d+)" + ("" + 'S');
             string str4 = "(\\d+)" + str5 + "(\\d+)" + ("" + 'S');
             
@@ -773,7 +778,7 @@ namespace Seltetix
             // The checks are ordered and the first match wins. Changing their order changes the
             // classification.
             string upper = s.ToUpper();
-            string input = ("X" + ("" + '(') + "*" + "IIKL" + ("" + ')') + "*" + "$") + "|(^" + "" + '(' + "*" + "YKL" + "" + '(' + "*" + ("" + '(') + ")*";
+            string input = ("X" + ("\\" + '(') + "*" + "IIKL" + ("\\" + ')') + "*" + "$") + "|(^" + "\\" + '(' + "*" + "YKL" + "\\" + '(' + "*" + ("\\" + '(') + ")";
             if (Regex.IsMatch(upper, input))
             {
                 return BeamStyle.KZL;
@@ -782,13 +787,13 @@ namespace Seltetix
             {
                 return BeamStyle.L;
             }
-            string str3 = ("((YKL" + ("" + ')') + ")+X(\\d+" + ("" + ')') + ")*" + ("" + '(') + ")*" + "$") + "|(^" + "" + '(' + "*" + ("" + '(') + ")*" + "YKL" + ("" + ')') + ")+XZ[^X^Y]*$";
+            string str3 = ("((YKL" + ("\\" + ')') + ")+X(\\d+" + ("\\" + ')') + ")*" + ("\\" + '(') + ")" + "$") + "|(^(" + "\\" + '(' + "*" + ("\\" + '(') + ")*" + "YKL" + ("\\" + ')') + ")+XZ[^X^Y]*$";
             if (Regex.IsMatch(upper, str3))
             {
                 return BeamStyle.WKL;
             }
             // Any code that starts with a grade token is LL before the later L checks are reached.
-            if (Regex.IsMatch(upper, "^(C(\\.(\\d+))?[A-Z]+"))
+            if (Regex.IsMatch(upper, "^(C(\\.(\\d+))?[A-Z]+)"))
             {
                 return BeamStyle.LL;
             }
