@@ -14,6 +14,7 @@ namespace Tests.Seltetix
         public void HeaderGivesNameSectionBarsAndTies()
         {
             string v = "1/2K CJ300C600J0 4X3Z12Y C8 Z10 3排 :T:2Φ25 2Φ20;B:4Φ22";
+            L_JiZhu.isJL = false; // static, flipped by every parse
             var j = new L_JiZhu(ref v, true);
             Assert.Equal("1/2K", j.Name);
             Assert.Equal("300*600", j.Jiemian.ToString());
