@@ -201,6 +201,15 @@ namespace Cherry{
             cOblique=A;
             cScaleFactor=Z;
         }
+        public DBText(System.Xml.XmlNode n) : this(n.AttrVal<string>("T"), n.AttrVal<string>("P"), n.AttrVal<double>("H"), n.AttrVal<double>("A"), n.AttrVal<double>("Z"))
+        {
+            Xml(n);
+            alignment = n.AttrVal<int>("Al");
+        }
+        public string ToXml()
+        {
+            return Xml(string.Format("T='{0}' P='{1}' H='{2}' A='{3}' Z='{4}' Al='{5}'", ZAN.Xtxt(cTextString), cPosition, cHeight, cOblique, cScaleFactor, alignment));
+        }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override Entity Copy()
         {

@@ -26,6 +26,16 @@ namespace Cherry
             radius = r;
             Color = Color3ub.White;
         }
+        public Circle(System.Xml.XmlNode n) : this()
+        {
+            Xml(n);
+            center = n.AttrVal<string>("C");
+            radius = n.AttrVal<double>("R");
+        }
+        public string ToXml()
+        {
+            return Xml(string.Format("C='{0}' R='{1}'", center, radius));
+        }
         public Circle()
         {
             PS = new List<Point2D>();

@@ -226,6 +226,18 @@ namespace Cherry
             base.Color = new Color3ub(0xff, 0xff, 0xff);
         }
 
+        public DBLine(System.Xml.XmlNode n) : this()
+        {
+            Xml(n);
+            this.startPoint = (Point2D)n.AttrVal<string>("SP");
+            this.endPoint = (Point2D)n.AttrVal<string>("EP");
+        }
+
+        public string ToXml()
+        {
+            return Xml(string.Format("SP='{0}' EP='{1}'", (Point2D)this.startPoint, (Point2D)this.endPoint));
+        }
+
         public DBLine(double x1, double y1, double x2, double y2)
         {
             this.startPoint = new Point3D(x1, y1, 0.0);
@@ -256,7 +268,7 @@ namespace Cherry
                 // changes.
                 if (this.startPoint != value)
                 {
-                    base.Record_SetValue("起点");
+                    base.Record_SetValue("StartPoint");
                     this.startPoint = value;
                     base.Created();
                 }
@@ -273,7 +285,7 @@ namespace Cherry
             {
                 if (this.endPoint != value)
                 {
-                    base.Record_SetValue("终点");
+                    base.Record_SetValue("EndPoint");
                     this.endPoint = value;
                     base.Created();
                 }

@@ -79,6 +79,7 @@ namespace Cherry
         }
         public virtual void EndDraw() { }
         public virtual void DrawShow(bool sel = false) { }
+        public virtual void DrawShow() { DrawShow(false); }
         /// <summary>
         /// The entity is taken out of the document's index first, then recompiled, then put back.
         /// This keeps the index from holding the old geometry while DrawShow runs.
@@ -166,6 +167,11 @@ namespace Cherry
         /// Byte layout is a 4-byte layer length, then the UTF-8 layer bytes, then the colour bytes.
         /// An empty layer writes only a length of 0.
         /// </summary>
+        /// <summary>
+        /// Entities that save into a record with layer and colour tables override this; the base
+        /// writes nothing.
+        /// </summary>
+        public virtual void GetBytes(List<byte> BytS, Dictionary<string, int> LayerS, Dictionary<Color3ub, int> ColorS) { }
         public virtual byte[] GetBytes()
         {
             List<byte> s = new List<byte>();
@@ -203,6 +209,10 @@ namespace Cherry
 
             return box;
         }
+        protected TextBox ThisTextBox(int FH, string txt, int H, System.Drawing.Point pt)
+        {
+            return new TextBox() { BorderStyle = BorderStyle.FixedSingle, Font = new Font("宋体", (float)FH), Multiline = true, Text = txt, Height = H, Location = pt };
+        }
         protected TextBox ThisTextBox(Box2D box, double H, string txt, bool Multiline = false)
         {
             return Document.CreateTextBox(box, H, txt, Multiline);
@@ -221,6 +231,25 @@ namespace Cherry
             return false;
         }
 
+        /// <summary>
+        /// Takes the entity out of its document.
+        /// </summary>
+        public void Delete()
+        {
+            if (Document != null) Document.Remove(this);
+        }
+        /// <summary>
+        /// XML element named by the full type name, with colour, layer and the attributes v.
+        /// </summary>
+        protected string Xml(string v)
+        {
+            return string.Format("<{0} Color='{1}' Layer='{2}' {3}/>", GetType().FullName, Color, ZAN.Xtxt(Layer), v);
+        }
+        protected void Xml(System.Xml.XmlNode n)
+        {
+            Color = n.AttrVal<string>("Color");
+            Layer = n.AttrVal<string>("Layer") ?? "";
+        }
         public virtual Entity Copy()
         {
             return null;

@@ -23,6 +23,17 @@ namespace Cherry
 			Color = new Color3ub(255, 255, 255);
 		}
 
+		public Polyline(System.Xml.XmlNode n) : this(n.AttrVal<string>("PS").StrToArr<double>())
+		{
+			Xml(n);
+			isClosed = n.AttrVal<bool>("C");
+			nWidth = n.AttrVal<double>("W");
+		}
+		public string ToXml()
+		{
+			return Xml(string.Format("PS='{0}' C='{1}' W='{2}'", string.Join(",", Coordinates), isClosed, nWidth));
+		}
+
 		public Polyline(params double[] ps)
 		{
 			Coordinates = new List<Point2D>();

@@ -7,7 +7,7 @@ namespace Cherry
     /// <summary>
     /// 对当前命令的相反操作的类
     /// </summary>
-    class Recovery
+    public class Recovery
     {
         /// <summary>
         /// 改命令的字符串
@@ -15,11 +15,23 @@ namespace Cherry
         public string COMMAND = "";
 
         /// <summary>
+        /// 一组撤消步骤（Drawing 的 Record_Begin/Record_End 收集）
+        /// </summary>
+        public List<Recovery> L = new List<Recovery>();
+
+        public Recovery() { }
+
+        /// <summary>
+        /// 一组实体的撤消；t 为 2：这些实体是新添加的
+        /// </summary>
+        public Recovery(Drawing d, List<Entity> es, int t) { if (t == 2) foreach (Entity e in es) L.Add(new Recovery_Add(e)); }
+
+        /// <summary>
         /// 执行相反操作的虚函数
         /// </summary>
         /// <param name="dr">图形类对象</param>
         /// <returns>撤消命令对象</returns>
-        public virtual Recovery Operation(Drawing dr) { return null; }
+        public virtual Recovery Operation(Drawing dr) { Recovery r = new Recovery(); for (int i = L.Count - 1; i >= 0; i--) r.L.Add(L[i].Operation(dr)); return r; }
 
         /// <summary>
         /// 对象设置属性值

@@ -768,7 +768,7 @@ namespace Cherry
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 
-        public static double GetWidth(string txt, double H, double Fz)
+        public static double GetWidth(string txt, double H, double Fz = 1)
         {
             if (txt.Trim() == "")
             {
@@ -895,7 +895,7 @@ namespace Cherry
         //                                  文字画图面                       颜色    图形  插入点     字高度  宽度系数    旋转角度                    //
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 
-        public static double GDIDrawText(Graphics g, Color C, string txt, PointF pt, double H, double Fz, double A)
+        public static double GDIDrawText(Graphics g, Color C, string txt, PointF pt, double H, double Fz = 1, double A = 0)
         {
             if (txt.Trim() == "")
             {

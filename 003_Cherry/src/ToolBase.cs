@@ -54,6 +54,14 @@ namespace Cherry
         {
             Doc.AddEntity(e);
         }
+        public void AddEntity(Entity e, bool record)
+        {
+            Doc.AddEntity(e, record);
+        }
+        /// <summary>
+        /// Run when the tool finishes (TooLBoxSelect's right click).
+        /// </summary>
+        public System.Action FUNN;
         protected TextBox ThisTextBox(int FH, string txt, int H, System.Drawing.Point pt)
         {
             return new TextBox()

@@ -1136,7 +1136,7 @@ namespace Cherry
 		/// 属性值
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static T AttrVal<T>(XmlNode Node, string N)
+		public static T AttrVal<T>(this XmlNode Node, string N)
 		{
             if(Node == null)
             {
@@ -1155,11 +1155,19 @@ namespace Cherry
             return (T)System.ComponentModel.TypeDescriptor.GetConverter(typeof(T)).ConvertFrom(s);
 		}
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static double CDbl(string N)
+        public static double CDbl(this string N)
         {
             double n = 0;
             double.TryParse(N, out n);
             return n;
+        }
+        /// <summary>
+        /// 以 sep 分隔的文本转为数组；空文本为空数组
+        /// </summary>
+        public static T[] StrToArr<T>(this string s, char sep = ',')
+        {
+            if (s == null) return new T[0];
+            return s.Split(new char[] { sep }, StringSplitOptions.RemoveEmptyEntries).Select(v => (T)System.ComponentModel.TypeDescriptor.GetConverter(typeof(T)).ConvertFrom(v.Trim())).ToArray();
         }
         public static byte[] Image1
 		{
@@ -1195,11 +1203,12 @@ namespace Cherry
 		public static string GetString(byte[] b, ref Int32 n)
 		{
 			int i = GetInt32(b,ref n);
-			// The length prefix counts bytes of UTF-16 text, not characters; zero or a negative
-			// value gives an empty string with only the 4-byte prefix consumed.
+			// The length prefix counts bytes of UTF-8 text (as GetBytes and WriteString write it),
+			// not characters; zero or a negative value gives an empty string with only the 4-byte
+			// prefix consumed.
 			if(i > 0)
 			{
-				string s = System.Text.Encoding.Unicode.GetString(b,n,i);
+				string s = System.Text.Encoding.UTF8.GetString(b,n,i);
 				n+= i;
 				return s;
 			}
@@ -1370,8 +1379,7 @@ namespace Cherry
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void WriteString(FileStream f, string txt)
 		{
-			// This writes UTF-8, while GetString decodes UTF-16, so text written here does not
-			// read back through GetString.
+			// UTF-8 with a 4-byte length, as GetString reads it.
 			byte[] m = System.Text.Encoding.UTF8.GetBytes(txt);
 			int l = m.Length;
 			f.Write(BitConverter.GetBytes(l),0,4);
