@@ -300,7 +300,7 @@ namespace UI
             {
                 string initialDir = Application.StartupPath + @"\SSGJ";
 
-                string path = met.Saveas(initialDir, $@"XML 文档(*.xml)|*.xml", "保存为...", label_lbmc1.Text + ".xml");
+                string path = met.Saveas(initialDir, "保存为...", $@"XML 文档(*.xml)|*.xml", label_lbmc1.Text + ".xml");
                 // An empty path means the dialog was cancelled.
                 if (path != "")
                 {

@@ -20,7 +20,7 @@ namespace Publics
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void peijinbiaozhuhebing(ProgressBar progressBar1, Label label1)
         {
-            this.BoFang("***背景颜色为红色的字母共有种看似相同实则不同的组合，请注意识别***");
+            BoFang("***背景颜色为红色的字母共有种看似相同实则不同的组合，请注意识别***");
             SelectionSet set = base.mySelectionSets("T", "");
             ArrayList list = new ArrayList();
             for (int i = 0; i < set.Count; i++)
@@ -124,7 +124,7 @@ namespace Publics
             int count = set.Count;
             if (count > 0)
             {
-                this.BoFang("***背景颜色为红色的字母共有 11 种看似相同实则不同的组合，请注意识别***");
+                BoFang("***背景颜色为红色的字母共有 11 种看似相同实则不同的组合，请注意识别***");
                 double height = 0.0;
                 List<string[]> list = new List<string[]>();
                 for (int i = 0; i < count; i++)
@@ -249,7 +249,7 @@ namespace Publics
             int count = set.Count;
             if (count > 0)
             {
-                this.BoFang("***背景颜色为红色的字母共有 11 种看似相同实则不同的组合，请注意识别***");
+                BoFang("***背景颜色为红色的字母共有 11 种看似相同实则不同的组合，请注意识别***");
                 double height = 0.0;
                 DataTable table = new DataTable();
                 table.Columns.Add("content", typeof(string));
@@ -325,7 +325,7 @@ namespace Publics
             string[] strArray = new string[] { "", "", "", "", "" };
             string[] strArray2;
             int num4;
-            this.BoFang("***背景颜色为红色的字母共有 11 种看似相同实则不同的组合，请注意识别***");
+            BoFang("***背景颜色为红色的字母共有 11 种看似相同实则不同的组合，请注意识别***");
             SelectionSet set = base.mySelectionSets("", "");
             int count = set.Count;
             for (int i = 0; i < count; i++)
@@ -353,7 +353,7 @@ namespace Publics
                 }
                 strArray[i] = str;
             }
-            this.BoFang("Select 加厚 0,50");
+            BoFang("Select 加厚 0,50");
             set = base.mySelectionSets("LINE,LW", "");
             num4 = 0;
             for (int i = 0; i < set.Count; i++)
@@ -363,7 +363,7 @@ namespace Publics
                 num4 += (int) Math.Round((double) base.GetNumeric(set[i]));
             }
             strArray[3] = "" + num4;
-            this.BoFang("Select 加厚 0,100.0");
+            BoFang("Select 加厚 0,100.0");
             set = base.mySelectionSets("LINE,LW", "");
             num4 = 0;
             for (int i = 0; i < set.Count; i++)
@@ -384,7 +384,7 @@ namespace Publics
             string[] strArray = new string[] { "", "", "", "", "", "", "", "", "" };
             string[] strArray2;
             int num3;
-            this.BoFang("***背景颜色为红色的字母共有 11 种看似相同实则不同的组合，请注意识别***");
+            BoFang("***背景颜色为红色的字母共有 11 种看似相同实则不同的组合，请注意识别***");
             SelectionSet set = base.mySelectionSets("", "");
             int count = set.Count;
             // Math.Min keeps extra selected items from running past the six text slots.
@@ -411,7 +411,7 @@ namespace Publics
                 }
                 strArray[i] = str;
             }
-            this.BoFang("Select 加厚 0,200.0");
+            BoFang("Select 加厚 0,200.0");
             set = base.mySelectionSets("LINE,LW", "");
             num3 = 0;
             for (int i = 0; i < set.Count; i++)
@@ -419,7 +419,7 @@ namespace Publics
                 num3 += (int) Math.Round((double) base.GetNumeric(set[i]));
             }
             strArray[6] = "" + num3;
-            this.BoFang("Select  0,200.0");
+            BoFang("Select  0,200.0");
             set = base.mySelectionSets("A", "");
             num3 = 0;
             for (int i = 0; i < set.Count; i++)
@@ -427,7 +427,7 @@ namespace Publics
                 num3 += (int) Math.Round((double) base.GetNumeric(set[i]));
             }
             strArray[7] = "" + num3;
-            this.BoFang("Select Measurement 加厚 0,200.0");
+            BoFang("Select Measurement 加厚 0,200.0");
             set = base.mySelectionSets("LINE,LW", "");
             num3 = 0;
             for (int i = 0; i < set.Count; i++)
@@ -483,7 +483,7 @@ namespace Publics
         public ArrayList PickReinforcingBarsData(int color)
         {
             ArrayList list = new ArrayList();
-            this.BoFang("选取钢筋集中标注加密线");
+            BoFang("选取钢筋集中标注加密线");
             SelectionSet set = base.mySelectionSets("LWPOLYLINE", "");
             for (int i = 0; i < set.Count; i++)
             {
@@ -514,12 +514,12 @@ namespace Publics
             {
                 List<double> list2 = new List<double>();
                 List<double> list3 = new List<double>();
-                this.BoFang("Select 顶线 54,110");
+                BoFang("Select 顶线 54,110");
                 SelectionSet set = base.mySelectionSets("LINE", tc);
                 int count = set.Count;
                 if (count > 0)
                 {
-                    this.BoFang("Select 底线 Or 顶线 6,150");
+                    BoFang("Select 底线 Or 顶线 6,150");
                     for (int i = 0; i < count; i++)
                     {
                         if (set[i].ObjectName == "AcDbLine")

@@ -76,6 +76,14 @@ namespace Publics
 
         public static float xtxsbl = 1f;
 
+        //分段筋图层名与提示
+        public static string tchb = "分段筋横向", tchh = "分段筋纵向";
+        public static string fsfdjhbco = "分段筋符号横向", fsfdjvbco = "分段筋符号纵向";
+        public static string jsxhb = "跨数橡皮筋", jsxbj = "分段竖向钢筋", jshbj = "分段横向钢筋";
+        public static string fenjiexian = "分界线";
+        public static string qzblzbs = "请选择布置区域的起点和终点";
+        public static string erorr = "错误";
+
         public EssInfo()
         {
             l = 0;

@@ -1119,7 +1119,7 @@ namespace Wall
         {
             pj = dhjjj;
             string str = "";
-            met.gs_jb_zj(pj, out gs, out str, out zj);
+            met.gs_jb_zj(pj, ref gs, ref str, ref zj);
             mgcd = met.mgcd(pj, w_setup.mgcs, 200);
             DataRow dr = dt.NewRow();
             if (bw == "直条")

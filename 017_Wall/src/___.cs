@@ -193,7 +193,7 @@ namespace Wall
             float jj = 0f;
             float xj1 = 0f;
             float xj2 = 0f;
-            met.gujinshuju(guj, out shu, out gjzs, out jj, out xj1, out xj2, out gs);
+            met.gujinshuju(guj, ref shu, ref gjzs, ref jj, ref xj1, ref xj2, ref gs);
 
             DataRow dr = dt.NewRow();
             // Stirrup size is the beam section less twice the side cover by twice the top/bottom
@@ -346,7 +346,7 @@ namespace Wall
             int gs = 0;    //根数
             string gjzs = "";  //钢筋种数
             float djj = 0f;    //单根长度
-            met.gs_jb_zj(pj, out gs, out gjzs, out djj);
+            met.gs_jb_zj(pj, ref gs, ref gjzs, ref djj);
             int mrc = 0;    //锚入长度
             int wz = 0;     //弯折长度
             int mrc2 = 0;    //锚入长度
@@ -454,7 +454,7 @@ namespace Wall
             int gs = 0;    //根数
             string gjzs = "";  //钢筋种数
             float djj = 0f;    //单根长度
-            met.gs_jb_zj(pj, out gs, out gjzs, out djj);
+            met.gs_jb_zj(pj, ref gs, ref gjzs, ref djj);
             int mrc = 0;    //锚入长度
             int wz = 0;     //弯折长度
             int mrc2 = 0;    //锚入长度

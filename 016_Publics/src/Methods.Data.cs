@@ -1,0 +1,110 @@
+using System;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Windows.Forms;
+
+namespace Publics
+{
+    /// <summary>Grids and tables, files, dialogs and the sketch library.</summary>
+    public partial class Methods
+    {
+        /// <summary>The grid's rows (not the new-row line) as a table with the grid's column names.</summary>
+        public DataTable DataGridViewToDataTable(DataGridView dgv)
+        {
+            DataTable dt = new DataTable();
+            foreach (DataGridViewColumn c in dgv.Columns) dt.Columns.Add(c.Name == "" ? c.HeaderText : c.Name);
+            foreach (DataGridViewRow r in dgv.Rows)
+            {
+                if (r.IsNewRow) continue;
+                DataRow dr = dt.NewRow();
+                for (int i = 0; i < dgv.ColumnCount; i++) dr[i] = r.Cells[i].Value ?? DBNull.Value;
+                dt.Rows.Add(dr);
+            }
+            return dt;
+        }
+
+        /// <summary>Fills the grid with the table's rows, column by column in order.</summary>
+        public void DataTableToDataGridView(DataTable dt, DataGridView dgv)
+        {
+            if (dt == null) return;
+            dgv.Rows.Clear();
+            foreach (DataRow dr in dt.Rows)
+            {
+                int i = dgv.Rows.Add();
+                for (int j = 0; j < Math.Min(dt.Columns.Count, dgv.ColumnCount); j++) dgv[j, i].Value = dr[j];
+            }
+        }
+
+        public void BinarySerialize(string path, object obj)
+        {
+            using (FileStream fs = new FileStream(path, FileMode.Create)) new BinaryFormatter().Serialize(fs, obj);
+        }
+
+        /// <summary>The object stored at path, null when there is none or it cannot be read.</summary>
+        public object BinaryDeserialize(string path)
+        {
+            try
+            {
+                using (FileStream fs = new FileStream(path, FileMode.Open)) return new BinaryFormatter().Deserialize(fs);
+            }
+            catch
+            {
+                return null;
+            }
+        }
+
+        /// <summary>Copies the folder with its subfolders; ext ("" for all) limits the files by their end.</summary>
+        public void CopyDirectory(string src, string dst, string ext)
+        {
+            Directory.CreateDirectory(dst);
+            foreach (string f in Directory.GetFiles(src, "*" + ext)) File.Copy(f, Path.Combine(dst, Path.GetFileName(f)), true);
+            foreach (string d in Directory.GetDirectories(src)) CopyDirectory(d, Path.Combine(dst, Path.GetFileName(d)), ext);
+        }
+
+        /// <summary>The file chosen in an open dialog, "" when cancelled.</summary>
+        public string Open(string dir, string filter, string title = "")
+        {
+            OpenFileDialog d = new OpenFileDialog { InitialDirectory = dir, Filter = filter.TrimEnd('|'), Title = title };
+            return d.ShowDialog() == DialogResult.OK ? d.FileName : "";
+        }
+
+        /// <summary>The file chosen in a save dialog, "" when cancelled.</summary>
+        public string Saveas(string dir, string title, string filter, string name)
+        {
+            SaveFileDialog d = new SaveFileDialog { InitialDirectory = dir, Title = title, Filter = filter, FileName = name };
+            return d.ShowDialog() == DialogResult.OK ? d.FileName : "";
+        }
+
+        /// <summary>Opens 帮助\帮助.chm beside the program.</summary>
+        public void help()
+        {
+            string f = Application.StartupPath + @"\帮助\帮助.chm";
+            if (File.Exists(f)) Process.Start(f);
+            else MessageBox.Show("没有找到帮助文件：" + f, "帮助");
+        }
+
+        /// <summary>
+        /// 获取简图数据: GlobalSetup.jiantu0 from e\config\一键TCZ.txt (one sketch a line, 图集号 and
+        /// 筋图 split by a tab) and jiantu1 from e\config\简图1.cherry (the saved table, column 3
+        /// packed).
+        /// </summary>
+        public void huoqujiantushuju()
+        {
+            string lj = Application.StartupPath + @"\e\config\";
+            DataTable dt = new DataTable();
+            dt.Columns.Add("图集号"); dt.Columns.Add("筋图");
+            foreach (string l in File.ReadAllLines(lj + "一键TCZ.txt"))
+            {
+                string[] a = l.Split('\t');
+                if (a.Length > 1) dt.Rows.Add(a[0], a[1]);
+            }
+            GlobalSetup.jiantu0 = dt;
+            DataTable dt1 = BinaryDeserialize(lj + "简图1.cherry") as DataTable;
+            if (dt1 != null)
+                foreach (DataRow dr in dt1.Rows) dr[3] = GZipDecompressString(dr[3] + "");
+            GlobalSetup.jiantu1 = dt1;
+        }
+    }
+}
