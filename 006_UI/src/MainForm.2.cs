@@ -422,14 +422,14 @@ namespace UI
                 {
                     // The diagram editor is reused when it is still open; only a closed or
                     // disposed one is created again.
-                    diagram = List_diagram.ReadDiagram(ActiveGrid[1, curRow].Value + "");
+                    diagram = List_diagram.ExRead(ActiveGrid[1, curRow].Value + "");
                     formDiagram = new FormDiagram(ActiveGrid, diagram, true, ActiveGrid[0, curRow].Value + "");
                     formDiagram.tabControl2 = tabControl2;
                     formDiagram.Show();
                 }
                 else
                 {
-                    diagram = List_diagram.ReadDiagram(ActiveGrid[1, curRow].Value + "");
+                    diagram = List_diagram.ExRead(ActiveGrid[1, curRow].Value + "");
                     formDiagram.RebackDiagram(diagram, true, ActiveGrid[0, curRow].Value + "");
                     formDiagram.WindowState = FormWindowState.Normal;
                     formDiagram.Activate();

@@ -460,8 +460,8 @@ namespace Ediagram
             for (int i = 1; i < lis_jdian.Count - 1; i++)
             {
                 EJdu jdu = new EJdu(lis_jdian[i].Location, 0, 0, 0);
-                // Every interior point gets a zero-angle curve with the same fixed radius text.
-                jdu.str = "R30000";
+                // Every interior point gets a zero angle, so no corner deduction is counted.
+                jdu.str = "0";
                 lis_jdu.Add(jdu);
             }
         }

@@ -407,9 +407,9 @@ namespace Ediagram
                     {
                         cms.Items.Add("添加普通标注(&A)");
                         cms.Items.Add("添加带箭头标注(&B)");
-                        cms.Items.Add("改变杆件端点灰度(&C)");
-                        cms.Items.Add("端点梁底(&D)");
-                        cms.Items.Add("端点箭头(&E)");
+                        cms.Items.Add("反向单位(&C)");
+                        cms.Items.Add("水平放置(&G)");
+                        cms.Items.Add("垂直放置(&H)");
                         flag = true;
                         return flag;
                     }
@@ -418,9 +418,9 @@ namespace Ediagram
                     {
                         if (gj.lis_cdu[j].isSelected)
                         {
-                            cms.Items.Add("水平放置(&G)");
-                            cms.Items.Add("垂直放置(&H)");
-                            cms.Items.Add("杆长换算(&J)");
+                            cms.Items.Add("文字水平放置(&G)");
+                            cms.Items.Add("文字垂直放置(&H)");
+                            cms.Items.Add("文字斜对齐(&J)");
                             // Offers only the opposite of the label's current arrow orientation or
                             // conversion state.
                             if (gj.lis_cdu[j].Rotate)
@@ -445,9 +445,9 @@ namespace Ediagram
                     {
                         if (Lis_gj[i].lis_jdian[j] is EWzhe && Lis_gj[i].lis_jdian[j].isSelected)
                         {
-                            cms.Items.Add("改为一半标注(&P)");
-                            cms.Items.Add("改为两倍标注(&Q)");
-                            cms.Items.Add("标注自动换算单位(&R)");
+                            cms.Items.Add("端点梁底(&D)");
+                            cms.Items.Add("端点箭头(&E)");
+                            cms.Items.Add("所有杆件端点梁底(&F)");
                             flag = true;
                             return flag;
                         }
@@ -460,13 +460,13 @@ namespace Ediagram
                 {
                     if (formShapes[i] is SData && formShapes[i].isSelected)
                     {
-                        cms.Items.Add("水平放置(&G)");
-                        cms.Items.Add("垂直放置(&H)");
-                        cms.Items.Add("杆长换算(&J)");
+                        cms.Items.Add("文字水平放置(&G)");
+                        cms.Items.Add("文字垂直放置(&H)");
+                        cms.Items.Add("文字斜对齐(&J)");
                         if (!((SData)formShapes[i]).Huansuan)
-                            cms.Items.Add("杆长换算(&J)");
+                            cms.Items.Add("杆长换算(&M)");
                         else
-                            cms.Items.Add("杆长不换算(&K)");
+                            cms.Items.Add("杆长不换算(&N)");
                         flag = true;
                         return flag;
                     }
@@ -476,8 +476,7 @@ namespace Ediagram
         }
 
         /// <summary>
-        /// Dispatches by the exact item text built in SetMenuStrip. Texts that are never added
-        /// there simply do nothing.
+        /// Dispatches by the exact item text built in SetMenuStrip.
         /// </summary>
         public void ms_ItemClicked(Object sender, ToolStripItemClickedEventArgs e)
         {
@@ -2490,9 +2489,9 @@ namespace Ediagram
             for (int t = 0; t < temp1s.Length; t++)
             {
                 string str = temp1s[t];
-                string str1 = @"<shapes d:type=""";
-                string star = @"""><arr>";
-                string arr = @"</arr><isThick>false</isThick></shapes>";
+                string str1 = @"<EShape type=""";
+                string star = @""" arr=""";
+                string arr = @""" th=""false""></EShape>";
 
                 bool shuzhu = false;
                 bool guo = false;
@@ -2563,7 +2562,7 @@ namespace Ediagram
                 temps = temps + str1 + star + arr;
             }
             //填写文字
-            string str2 = @"<EShape d:type=""";
+            string str2 = @"<EShape type=""";
             int jj = 0;
             // One SData is created per capital letter in the formula. For example, "A+B*2" makes
             // the first two labels data values numbered 1 and 2, and the rest become plain text.
@@ -3533,30 +3532,68 @@ namespace Ediagram
                     list_diagram1.formShapes[i].GetArr();
                 }
             }
-            
-            try
-            {
-                Type[] knownTypes = null;
 
-                if (list_diagram1.type1 == 0)
-                {
-                    knownTypes = new Type[] { typeof(EGjin), typeof(ECdu), typeof(EDbu), typeof(EJdu), typeof(EWzhe), typeof(EJtou) };
-                }
-                else
-                {
-                    knownTypes = new Type[] { typeof(int[]), typeof(SBase), typeof(SLine), typeof(SText), typeof(SData), typeof(SRectangle), typeof(SCircle), typeof(SArc) };
-                }
-                XmlSerializer x = new XmlSerializer(typeof(List_diagram), knownTypes);
-                XmlSerializerNamespaces ns = new XmlSerializerNamespaces();
-                MemoryStream st = new MemoryStream();
-                x.Serialize(st, list_diagram1, ns);
-                output = System.Text.Encoding.UTF8.GetString(st.ToArray());
-            }
-            catch
+            // Writes the elements and attributes that ExRead, ImportData, GetAllCdu and GetAllJtou
+            // read: EJD/ECD/JD/ZD/NAME per bar, EShape per shape.
+            XmlDocument xml = new XmlDocument();
+            XmlElement root = xml.CreateElement("Lis_diagram");
+            xml.AppendChild(root);
+            AddNode(root, "type1").InnerText = "" + list_diagram1.type1;
+            AddNode(root, "formula").InnerText = list_diagram1.formula;
+            AddNode(root, "diaHeight").InnerText = "" + list_diagram1.diaHeight;
+            AddNode(root, "textHeight").InnerText = "" + list_diagram1.textHeight;
+            AddNode(root, "shuoming").InnerText = list_diagram1.shuoming;
+            AddNode(root, "bianhao").InnerText = list_diagram1.bianhao;
+            if (list_diagram1.type1 == 0)
             {
-                throw;
+                foreach (EGjin gj in list_diagram1.Lis_gj)
+                {
+                    XmlElement node = AddNode(root, "Lis_gj");
+                    foreach (EJdian jd in gj.lis_jdian)
+                    {
+                        EJtou jt = jd as EJtou;
+                        if (jt != null)
+                            AddNode(node, "EJD", "f", -2, "x", jt.X, "y", jt.Y, "l", jt.Length, "zj", jt.zhijing, "j", jt.Type, "a", jt.Angle, "b", jt.drawJtou);
+                        else
+                            AddNode(node, "EJD", "f", 0, "x", jd.X, "y", jd.Y, "a", ((EWzhe)jd).Angle);
+                    }
+                    foreach (ECdu cd in gj.lis_cdu)
+                        AddNode(node, "ECD", "x", cd.X, "y", cd.Y, "r", cd.Rotate, "b", cd.Huansuan, "p1", cd.P_x, "p2", cd.P_y, "z", cd.align, "a", cd.Angle, "x1", cd.FontSize, "l", cd.Length);
+                    foreach (EJdu jd in gj.lis_jdu)
+                        AddNode(node, "JD", "x", jd.x, "y", jd.y, "j", jd.type, "a", jd.angle, "s", jd.str, "an1", jd.a1, "an2", jd.a2);
+                    foreach (EDbu zd in gj.lis_dbu)
+                        AddNode(node, "ZD", "x", zd.X, "y", zd.Y, "tp", zd.Type, "an", zd.Angle, "up", zd.IsUp);
+                    foreach (EWzi wz in gj.lis_wzi)
+                        AddNode(node, "NAME", "x", wz.X, "y", wz.Y, "s", wz.str);
+                    AddNode(node, "IsDotted").InnerText = XmlConvert.ToString(gj.isDotted);
+                    AddNode(node, "IsThick").InnerText = XmlConvert.ToString(gj.isThick);
+                }
             }
+            else
+            {
+                foreach (SBase sb in list_diagram1.formShapes)
+                {
+                    object[] atts = { "type", sb.GetType().Name, "arr", string.Join(",", sb.arr), "th", sb.isThick, "isDotted", sb.isDotted };
+                    if (sb is SData)
+                        atts = atts.Concat(new object[] { "num", ((SData)sb).num, "value", ((SData)sb).value, "str", ((SData)sb).str, "align", ((SData)sb).align, "wb", ((SData)sb).Huansuan }).ToArray();
+                    else if (sb is SText)
+                        atts = atts.Concat(new object[] { "str", ((SText)sb).str }).ToArray();
+                    AddNode(root, "EShape", atts);
+                }
+            }
+            output = xml.OuterXml;
             return output;
+        }
+        /// <summary>
+        /// Appends element name to parent with attributes given as name, value pairs.
+        /// </summary>
+        private static XmlElement AddNode(XmlNode parent, string name, params object[] atts)
+        {
+            XmlElement node = parent.OwnerDocument.CreateElement(name);
+            for (int i = 0; i < atts.Length; i += 2)
+                node.SetAttribute((string)atts[i], atts[i + 1] is bool ? XmlConvert.ToString((bool)atts[i + 1]) : "" + atts[i + 1]);
+            parent.AppendChild(node);
+            return node;
         }
         /// <summary>
         /// 将字符串转化成Xml格式
@@ -3821,20 +3858,20 @@ namespace Ediagram
             if (list_Type1 == "0")
             {
                 XmlNodeList nodes = node_1.SelectNodes("Lis_gj");
-                // Reads istype1 of the first bar only and writes the result to every bar.
-                if (nodes[0].SelectSingleNode("istype1").InnerText == "1")
+                // Reads IsDotted of the first bar only and writes the opposite to every bar.
+                if (nodes[0].SelectSingleNode("IsDotted").InnerText != "true")
                     str = "true";
                 for (int i = 0; i < nodes.Count; i++)
                 {
-                    nodes[i].SelectSingleNode("formula").InnerText = str;
+                    nodes[i].SelectSingleNode("IsDotted").InnerText = str;
                 }
             }
             else if (list_Type1 == "1")
             {
-                XmlNodeList nodes = node_1.SelectNodes("shapes");
+                XmlNodeList nodes = node_1.SelectNodes("EShape");
                 XmlAttribute attr = nodes[0].Attributes["isDotted"];
-                if (attr != null && attr.Value == "true")
-                    str = "false";
+                if (attr == null || attr.Value != "true")
+                    str = "true";
                 for (int i = 0; i < nodes.Count; i++)
                 {
                     ((XmlElement)nodes[i]).SetAttribute("isDotted", str);
