@@ -1199,7 +1199,7 @@ namespace 零星构件
 					A1 = A1 - WR;
 					if (DA > A4)
 					{
-						CAD.Acad.arrL.Add(new[] { "", "50606", Conversions.ToString(af) + ";" + Conversions.ToString(A1) + ";" + Conversions.ToString(tx) + ";" + Conversions.ToString(A1) + ";" + Conversions.ToString(af), l4[1] + l4[2], "2*" + TextBox2.Text, "X向水平筋@" + l3[3], "" });
+						CAD.Acad.arrL.Add(new[] { "", "50606", Conversions.ToString(af) + ";" + Conversions.ToString(A1) + ";" + Conversions.ToString(tx) + ";" + Conversions.ToString(A1) + ";" + Conversions.ToString(af), l4[1] + l4[2], "2*" + TextBox2.Text, "X向水平筋@" + l4[3], "" });
 					}
 					else
 					{
@@ -1220,7 +1220,7 @@ namespace 零星构件
 					A2 = A2 - WR;
 					if (DA > A4)
 					{
-						CAD.Acad.arrL.Add(new[] { "", "50606", Conversions.ToString(af) + ";" + Conversions.ToString(A2) + ";" + Conversions.ToString(ty) + ";" + Conversions.ToString(A2) + ";" + Conversions.ToString(af), l3[1] + l3[2], "2*" + TextBox2.Text, "y向水平筋@" + l3[3], "" });
+						CAD.Acad.arrL.Add(new[] { "", "50606", Conversions.ToString(af) + ";" + Conversions.ToString(A2) + ";" + Conversions.ToString(ty) + ";" + Conversions.ToString(A2) + ";" + Conversions.ToString(af), l4[1] + l4[2], "2*" + TextBox2.Text, "y向水平筋@" + l4[3], "" });
 					}
 					else
 					{

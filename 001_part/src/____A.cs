@@ -214,7 +214,7 @@ namespace 零星构件
                         yBottomBars, "2*" + quantity, "Y向底边筋");
                     添加料表行("", "30006",
                         Conversions.ToString(midLengthY) + ";" + sideYText + ";" + hookYBottom,
-                        yBottomBars, Conversions.ToString(midCountY) + "*" + quantity, "Y向底边筋");
+                        yBottomBars, Conversions.ToString(midCountY) + "*" + quantity, "Y向底中筋");
                 }
                 else
                 {
@@ -222,7 +222,7 @@ namespace 零星构件
                         sideYText + ";" + Conversions.ToString(lengthY) + ";" + sideYText + "||高" + Conversions.ToString(heightY),
                         yBottomBars, Conversions.ToString(countY) + "*" + quantity, "Y向底边筋@" + yBottomBars[3]);
                     添加料表行("", "20004",
-                        Conversions.ToString(lengthY) + ";" + sideYText,
+                        Conversions.ToString(midLengthY) + ";" + sideYText,
                         yBottomBars, Conversions.ToString(midCountY) + "*" + quantity, "Y向底中筋");
                 }
             }
