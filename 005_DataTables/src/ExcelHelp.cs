@@ -115,7 +115,7 @@ namespace DataTables
                 // Row 2 (the column header) repeats on every printed page. Passing i as the sheet
                 // index holds only because sheets are created in the same order as list_table and
                 // the cover sheet is added after the loop.
-                book.SetRepeatingRowsAndColumns(i, -1, -1, 2, 2);
+                book.GetSheetAt(i).RepeatingRows = new CellRangeAddress(2, 2, -1, -1);
                 #endregion
 
                 int rowindex = 3;
@@ -598,7 +598,7 @@ namespace DataTables
             string[] biaomingParts =  biaoming.Split('-');
             // Repeats the header row on each printed page of this sheet. The index is looked up
             // because the sheet may not be the first.
-            book.SetRepeatingRowsAndColumns(book.GetSheetIndex(sheet), -1, -1, 2, 2);
+            book.GetSheetAt(book.GetSheetIndex(sheet)).RepeatingRows = new CellRangeAddress(2, 2, -1, -1);
             int rowindex = 3;
             IDrawing patriarch = sheet.CreateDrawingPatriarch();
             foreach (DataRow dr in dt.Rows)
@@ -732,7 +732,7 @@ namespace DataTables
             }
 
             // The print repeat is always set on sheet 0, whichever sheet this call creates.
-            book.SetRepeatingRowsAndColumns(0, -1, -1, 2, 2);
+            book.GetSheetAt(0).RepeatingRows = new CellRangeAddress(2, 2, -1, -1);
             #endregion
 
             int rowindex = 0;
@@ -840,7 +840,7 @@ namespace DataTables
                     p++;
                 }
             }
-            book.SetRepeatingRowsAndColumns(0, -1, -1, 2, 2);
+            book.GetSheetAt(0).RepeatingRows = new CellRangeAddress(2, 2, -1, -1);
             #endregion
 
             int rowindex = 0;
@@ -902,7 +902,7 @@ namespace DataTables
         protected void setCellStyle(HSSFWorkbook book)
         {
             this.headrow = book.CreateCellStyle(); //标题样式
-            this.headrow.Alignment = HorizontalAlignment.Center;
+            this.headrow.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
             this.headrow.VerticalAlignment = VerticalAlignment.Center;
             IFont headrow = book.CreateFont();
             // short.MaxValue is passed as the font weight, giving bold text.
@@ -911,7 +911,7 @@ namespace DataTables
             this.headrow.SetFont(headrow);
 
             this.stylehead = book.CreateCellStyle(); //表头样式
-            this.stylehead = duiqi_biankuang(stylehead);
+            this.stylehead = duiqi_biankuang(this.stylehead);
             IFont stylehead = book.CreateFont();
             stylehead.Boldweight = short.MaxValue;
             stylehead.FontHeightInPoints = 12;
@@ -919,21 +919,21 @@ namespace DataTables
             this.stylehead.SetFont(stylehead);
 
             this.style10 = book.CreateCellStyle(); //单元格样式10
-            this.style10 = duiqi_biankuang(style10);
+            this.style10 = duiqi_biankuang(this.style10);
             IFont style10 = book.CreateFont();
             style10.FontHeightInPoints = 10;
             style10.FontName = "宋体 (中文正文)";
             this.style10.SetFont(style10);
 
             this.style12 = book.CreateCellStyle(); //单元格样式12
-            this.style12 = duiqi_biankuang(style12);
+            this.style12 = duiqi_biankuang(this.style12);
             IFont style12 = book.CreateFont();
             style12.FontHeightInPoints = 12;
             style12.FontName = "宋体 (中文正文)";
             this.style12.SetFont(style12);
 
             this.gjfhStyle = book.CreateCellStyle();//构件样式
-            this.gjfhStyle = duiqi_biankuang(gjfhStyle);
+            this.gjfhStyle = duiqi_biankuang(this.gjfhStyle);
             IFont gjfhStyle = book.CreateFont();
             gjfhStyle.FontHeightInPoints = 12;
             gjfhStyle.FontName = "Courier New";
@@ -944,14 +944,14 @@ namespace DataTables
             // The number format is set before duiqi_biankuang, which changes only alignment and
             // borders, so the format is kept.
             this.dateStyle.DataFormat = dateStyleFormat.GetFormat("yyyy-mm-dd");
-            this.dateStyle = duiqi_biankuang(dateStyle);
+            this.dateStyle = duiqi_biankuang(this.dateStyle);
             IFont dateStyle = book.CreateFont();
             dateStyle.FontHeightInPoints = 12;
             dateStyle.FontName = "宋体 (中文正文)";
             this.dateStyle.SetFont(dateStyle);
 
             this.xmmcStyle = book.CreateCellStyle();//项目名称
-            this.xmmcStyle.Alignment = HorizontalAlignment.Left;
+            this.xmmcStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Left;
             this.xmmcStyle.VerticalAlignment = VerticalAlignment.Center;
             IFont xmmcStyle = book.CreateFont();
             xmmcStyle.FontHeightInPoints = 12;
@@ -959,20 +959,20 @@ namespace DataTables
             this.xmmcStyle.SetFont(xmmcStyle);
 
             this.gjjtStyle = book.CreateCellStyle();//钢筋简图样式
-            this.gjjtStyle.BorderBottom = BorderStyle.Hair;
-            this.gjjtStyle.BorderLeft = BorderStyle.Hair;
-            this.gjjtStyle.BorderRight = BorderStyle.Hair;
-            this.gjjtStyle.BorderTop = BorderStyle.Hair;
+            this.gjjtStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Hair;
+            this.gjjtStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Hair;
+            this.gjjtStyle.BorderRight = NPOI.SS.UserModel.BorderStyle.Hair;
+            this.gjjtStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Hair;
 
             this.bzStyle = book.CreateCellStyle();//备注
-            this.bzStyle = duiqi_biankuang(bzStyle);
+            this.bzStyle = duiqi_biankuang(this.bzStyle);
             IFont bzStyle = book.CreateFont();
             bzStyle.FontHeightInPoints = 10;
             bzStyle.FontName = "Courier New";
             this.bzStyle.SetFont(bzStyle);
 
             this.xmgjStyle = book.CreateCellStyle();//项目高截
-            this.xmgjStyle.Alignment = HorizontalAlignment.Left;
+            this.xmgjStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Left;
             this.xmgjStyle.VerticalAlignment = VerticalAlignment.Center;
             IFont xmgjStyle = book.CreateFont();
             xmgjStyle.FontHeightInPoints = 16;
@@ -980,7 +980,7 @@ namespace DataTables
             this.xmgjStyle.SetFont(xmgjStyle);
 
             this.rightStyle = book.CreateCellStyle();//编制人样式
-            this.rightStyle.Alignment = HorizontalAlignment.Right;
+            this.rightStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Right;
             this.rightStyle.VerticalAlignment = VerticalAlignment.Center;
             IFont bzrStyle = book.CreateFont();
             bzrStyle.FontHeightInPoints = 12;
@@ -990,7 +990,7 @@ namespace DataTables
             this.numStyle = book.CreateCellStyle();//数字
             IDataFormat numStyleFormat = book.CreateDataFormat();
             this.numStyle.DataFormat = numStyleFormat.GetFormat("0.000");
-            this.numStyle = duiqi_biankuang(numStyle);
+            this.numStyle = duiqi_biankuang(this.numStyle);
             IFont numStyle = book.CreateFont();
             numStyle.FontHeightInPoints = 10;
             numStyle.FontName = "宋体 (中文正文)";
@@ -1003,7 +1003,7 @@ namespace DataTables
         [MethodImpl(MethodImplOptions.NoInlining)]
         private ICellStyle duiqi_biankuang(ICellStyle style)
         {
-            style.Alignment = HorizontalAlignment.Center;
+            style.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
             style.VerticalAlignment = VerticalAlignment.Center;
             style.BorderBottom = NPOI.SS.UserModel.BorderStyle.Hair;
             style.BorderLeft = NPOI.SS.UserModel.BorderStyle.Hair;

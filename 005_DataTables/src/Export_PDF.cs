@@ -75,7 +75,7 @@ namespace DataTables
             toolStripProgressBar1.Visible = true;
 
             //创建文档大小、创建文档对象writer实例
-            Document doc = new Document(PageSize.A4, 10, 10, 20, 2);
+            iTextSharp.text.Document doc = new iTextSharp.text.Document(PageSize.A4, 10, 10, 20, 2);
             PdfWriter.GetInstance(doc, new System.IO.FileStream(mySaveFileName, System.IO.FileMode.Create));
 
             doc.Open();
@@ -99,7 +99,7 @@ namespace DataTables
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void Pdf_Table(Document document, ToolStripProgressBar toolStripProgressBar1)
+        public void Pdf_Table(iTextSharp.text.Document document, ToolStripProgressBar toolStripProgressBar1)
         {
             //声明字体
             BaseFont baf_songT = null;
@@ -238,7 +238,7 @@ namespace DataTables
                 }
                 else c1.VerticalAlignment = 4;
                 c1.FixedHeight = 32;
-                c1.BorderColor = iTextSharp.text.BaseColor.BLUE;
+                c1.BorderColor = new iTextSharp.text.BaseColor(0, 0, 255);
                 table.AddCell(c1);
             }
 
@@ -282,7 +282,7 @@ namespace DataTables
                     {
                         c1 = new PdfPCell(new Paragraph(""));
                         c1.FixedHeight = dgv1.Rows[n1].Height / 1.39f;
-                        c1.BorderColor = iTextSharp.text.BaseColor.BLUE;
+                        c1.BorderColor = new iTextSharp.text.BaseColor(0, 0, 255);
                         table.AddCell(c1);
                     }
                     else if (lb_lmpl[i] != "DIA")
@@ -317,7 +317,7 @@ namespace DataTables
                         c1.HorizontalAlignment = 1;
                         c1.VerticalAlignment = 5;
                         c1.FixedHeight = dgv1.Rows[n1].Height / 1.39f;
-                        c1.BorderColor = iTextSharp.text.BaseColor.BLUE;
+                        c1.BorderColor = new iTextSharp.text.BaseColor(0, 0, 255);
                         table.AddCell(c1);
                     }
                     else
@@ -336,12 +336,13 @@ namespace DataTables
                             int offY = (dgv1.Rows[n1].Height - Math.Max(lis.diaHeight, t_setup.Lb_hg)) / 2;
                             lis.DiagramPaint(g, 0, offY, true);
 
-                            Image m_ZLpng = iTextSharp.text.Image.GetInstance(bm, iTextSharp.text.BaseColor.WHITE);
+                            System.IO.MemoryStream png = new System.IO.MemoryStream(); bm.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                            Image m_ZLpng = iTextSharp.text.Image.GetInstance(png.ToArray());
                             c1 = new PdfPCell(m_ZLpng, true);
                             c1.Padding = 1f;
                             c1.VerticalAlignment = 1;
                             c1.HorizontalAlignment = 1;
-                            c1.BorderColor = iTextSharp.text.BaseColor.BLUE;
+                            c1.BorderColor = new iTextSharp.text.BaseColor(0, 0, 255);
                             c1.FixedHeight = dgv1.Rows[n1].Height / 1.39f;
                             table.AddCell(c1);
                         }
@@ -351,7 +352,7 @@ namespace DataTables
                             // still needs one cell per column, or PdfPTable would wrap cells into
                             // the wrong rows.
                             c1 = new PdfPCell(new Phrase("关系图为空"));
-                            c1.BorderColor = iTextSharp.text.BaseColor.BLUE;
+                            c1.BorderColor = new iTextSharp.text.BaseColor(0, 0, 255);
                             table.AddCell(c1);
                         }
                     }
@@ -446,7 +447,7 @@ namespace DataTables
                         c1.HorizontalAlignment = 1;
                         c1.VerticalAlignment = 5;
                         c1.FixedHeight = 32;
-                        c1.BorderColor = iTextSharp.text.BaseColor.BLUE;
+                        c1.BorderColor = new iTextSharp.text.BaseColor(0, 0, 255);
                         table.AddCell(c1);
                     }
                 }
@@ -488,7 +489,7 @@ namespace DataTables
             toolStripProgressBar1.Visible = true;
             toolStripProgressBar1.Value =1;
             //创建文档大小、创建文档对象writer实例
-            Document doc = new Document(PageSize.A4, 10, 10, 20, 5);
+            iTextSharp.text.Document doc = new iTextSharp.text.Document(PageSize.A4, 10, 10, 20, 5);
             PdfWriter.GetInstance(doc, new System.IO.FileStream(mySaveFileName, System.IO.FileMode.Create));
             doc.Open();
             Pdf_Cover(doc);
@@ -499,7 +500,7 @@ namespace DataTables
         }
 #endregion
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void Pdf_Cover(Document document)
+        private void Pdf_Cover(iTextSharp.text.Document document)
         {
             //声明字体
             BaseFont baf_songT = null;
@@ -630,7 +631,7 @@ namespace DataTables
                 cell.HorizontalAlignment = 1;
                 cell.VerticalAlignment = 5;
                 cell.FixedHeight = 30;
-                cell.BorderColor = iTextSharp.text.BaseColor.BLUE;
+                cell.BorderColor = new iTextSharp.text.BaseColor(0, 0, 255);
                 fengmianTable.AddCell(cell);
             }
 
@@ -645,7 +646,7 @@ namespace DataTables
                     PdfPCell cell = new PdfPCell(new Paragraph(DataT, font));
                     cell.HorizontalAlignment = 1;
                     cell.VerticalAlignment = 5;
-                    cell.BorderColor = iTextSharp.text.BaseColor.BLUE;
+                    cell.BorderColor = new iTextSharp.text.BaseColor(0, 0, 255);
                     cell.FixedHeight = 30;
                     fengmianTable.AddCell(cell);
                 }

@@ -169,7 +169,7 @@ namespace DataTables
                                 }
                                 else
                                 {
-                                    result = Ediagram.List_diagram.Cal_Dayang_Str(lefts, rights, mids_s, gu,t_setup.Hbxtfd);
+                                    result = Ediagram.List_diagram.Cal_Dayang_Str(lefts, rights, mids_s, gu,t_setup.Hbxtfd, true);
                                 }
 
                             }

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using definition;
 using Publics;
 using System.Xml.Serialization;
 using System.Text.RegularExpressions;

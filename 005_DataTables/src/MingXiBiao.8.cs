@@ -299,7 +299,7 @@ namespace DataTables
 
                         List_diagram.SetDanwei(t_setup.Lb_cddw == "mm" ? 10 : 1, t_setup.Lb_jtcdqz);
 
-                        dgv.Columns["JTCD_JTCZ"].HeaderText = "加图尺寸(" + t_setup.Lb_cddw + ")";
+                        dgv.Columns["changdu_biao"].HeaderText = "加图尺寸(" + t_setup.Lb_cddw + ")";
 
                         JsonToDataGridView_mxb(dgv, hhh.Biao, !xml_wrong);
 
@@ -321,7 +321,7 @@ namespace DataTables
                         {
                             // The startup database folder is removed from the path before saving,
                             // because the save takes a relative name.
-                            SaveDataGridView(dgv, path.Replace(Application.StartupPath + "\\数据库\\", ""), "");
+                            SaveDataGridView(dgv, path.Replace(Application.StartupPath + "\\DataBase\\", ""), "");
                             MessageBox.Show("已将文件恢复到最近的备份数据\r\n请及时导出明细表保存"+
                                 "\r\n（结构最近备份于 3s 之前）", "结构被损坏", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         }

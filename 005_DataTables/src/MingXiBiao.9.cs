@@ -8,8 +8,6 @@ using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
 using System.Data.SqlClient;
-using Dal;
-using Model;
 
 namespace DataTables
 {
@@ -34,7 +32,7 @@ namespace DataTables
 
    try
    {
-    string full_path = string.Format(Application.StartupPath + @"\" + open_path);
+    string full_path = string.Format(Application.StartupPath + @"\DataBase\" + open_path);
     string[] sArray = open_path.Split('\\');  //分离出文件名
     string file_name = sArray[sArray.Length - 1];
     // open_path must hold at least one backslash. Without one, LastIndexOf returns -1, Substring
@@ -78,7 +76,7 @@ namespace DataTables
     if (bc_bf == "")  // 保存文件
     {
      //保存明细表、保存明细表设置
-     if (XmlSerializeTable(full_path + ".mxb", table))
+     if (XmlSerializeTable(full_path + ".3xs", table))
      {
       // The settings file is written only after the schedule file is serialized successfully.
       t_setup.XmlSerialize(TableSetup.dqszPath + @"\mxbsz.xml", t_setup);
@@ -86,9 +84,8 @@ namespace DataTables
       {
        File.Delete(full_path + ".mxb.BCBF");
       }
-      // File.Move throws if the .old1 file is missing or .old2 already exists. The catch then
-      // reports it, after the .mxb file is already written.
-      File.Move(full_path + ".old1", full_path + ".old2");
+      // An earlier .old1 copy, if any, becomes .old2.
+      if (File.Exists(full_path + ".old1")) { File.Delete(full_path + ".old2"); File.Move(full_path + ".old1", full_path + ".old2"); }
      }
     }
     else // 自动保存或备份 

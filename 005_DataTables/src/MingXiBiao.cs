@@ -170,42 +170,42 @@ namespace DataTables
             bool_up = true;
             curCol = CurrentCell.ColumnIndex;
             curRow = CurrentCell.RowIndex;
-            if (Columns[curCol].Name == "")
+            if (Columns[curCol].Name == "zhouhao")
             {
                 if (t_setup.Xsjtbh)
                 {
-                    CurrentCell = this["", curRow];
+                    CurrentCell = this["tu_hao", curRow];
                 }
-                else CurrentCell = this["", curRow];
+                else CurrentCell = this["guige", curRow];
             }
-            else if (Columns[curCol].Name == "")
+            else if (Columns[curCol].Name == "guige")
             {
-                CurrentCell = this["", curRow];
+                CurrentCell = this["shuliang", curRow];
             }
-            else if (Columns[curCol].Name == "" || Columns[curCol].Name == "" && !tex.Visible)
+            else if (Columns[curCol].Name == "bianhao" || Columns[curCol].Name == "wanqu" && !tex.Visible)
             {
-                CurrentCell = this["", curRow];
+                CurrentCell = this["bianhao", curRow];
                 left = GetCellDisplayRectangle(1, curRow, true).Left;
                 top = GetCellDisplayRectangle(1, curRow, true).Top;
-                Ediagram.List_diagram diagram = Ediagram.List_diagram.ExRead(string.Concat(this["", curRow].Value));
+                Ediagram.List_diagram diagram = Ediagram.List_diagram.ExRead(string.Concat(this["bianhao", curRow].Value));
                 // This is the vertical offset that centres the diagram in the row. The row height
                 // is divided by the display ratio first to get unscaled units. For example, a row
                 // 60 high, a diagram 40 high and Lb_hg 30 give (60 - 40) / 2 = 10.
                 move = (ceiling(Rows[curRow].Height / Publics.EssInfo.xtxsbl, 1) - Math.Max(diagram.diaHeight, t_setup.Lb_hg)) / 2;
-                string formula = duanbuwanzhe(string.Concat(this["", curRow].Value), string.Concat(this["", curRow].Value));
+                string formula = duanbuwanzhe(string.Concat(this["tu_hao", curRow].Value), string.Concat(this["guige", curRow].Value));
                 // The shape drawing is 180 wide, so half of the spare width centres it. A column
                 // 220 wide gives 20.
-                move_x = ceiling((this.Columns[""].Width - 180) / 2, 1);
+                move_x = ceiling((this.Columns["bianhao"].Width - 180) / 2, 1);
                 // The editing box is placed at the same offsets that the painter uses, so it lines
                 // up over the drawn shape.
                 diagram.GoToText(tex, left + move_x, top + move, true, formula);
                 texRow = curRow;
             }
-            else if (Columns[curCol].Name == "" && t_setup.Xhmcybz)
+            else if (Columns[curCol].Name == "changdu_biao" && t_setup.Xhmcybz)
             {
-                CurrentCell = this["", curRow];
+                CurrentCell = this["shuliang", curRow];
             }
-            else if (Columns[curCol].Name == "")
+            else if (Columns[curCol].Name == "shuliang")
             {
                 // Hidden rows are skipped so the cursor always lands on a visible row.
                 while (!Rows[curRow + 1].Visible)
@@ -214,7 +214,7 @@ namespace DataTables
                 }
                 if (t_setup.Xsjtbh)
                 {
-                    CurrentCell = this["", curRow + 1];
+                    CurrentCell = this["zhouhao", curRow + 1];
                 }
                 else
                 {
@@ -224,22 +224,22 @@ namespace DataTables
                     if (curRow < Rows.Count - 2)
                     {
                         curRow++;
-                        CurrentCell = this["", curRow];
+                        CurrentCell = this["zhouhao", curRow];
                     }
                     else
                     {
-                        CurrentCell = this["", curRow];
+                        CurrentCell = this["shuliang", curRow];
                         return;
                     }
                 }
                 // The code is remembered so that the next Enter on the code cell can tell whether
                 // it changed.
-                oldBianhao = string.Concat(this["", curRow + 1].Value);
+                oldBianhao = string.Concat(this["tu_hao", curRow + 1].Value);
             }
-            else if (Columns[curCol].Name == "")
+            else if (Columns[curCol].Name == "tu_hao")
             {
-                CurrentCell = this["", curRow];
-                string code = string.Concat(this["", curRow].Value);
+                CurrentCell = this["tu_hao", curRow];
+                string code = string.Concat(this["tu_hao", curRow].Value);
                 bool found = false;
                 if (code.Length > 0)
                 {
@@ -248,7 +248,7 @@ namespace DataTables
                     // already edited are kept.
                     if (!string.Equals(oldBianhao, code))
                     {
-                        string data = string.Concat(this["", curRow].Value);
+                        string data = string.Concat(this["bianhao", curRow].Value);
                         string[] lengths = null;
                         // Lengths are taken only from data longer than 20 characters, and are then
                         // merged into the new library shape instead of being replaced by the
@@ -258,12 +258,12 @@ namespace DataTables
                         // a 1-based row number into jiantu1.
                         if (code.Length == 5)
                         {
-                            DataRow[] rows = Publics.GlobalSetup.jiantu0.Select("" + code + "");
+                            DataRow[] rows = Publics.GlobalSetup.jiantu0.Select("类型码 = '" + code + "'");
                             if (rows.Length > 0)
                             {
-                                this["", curRow].Value = string.Concat(rows[0][""]);
-                                if (lengths == null) this["", curRow].Value = string.Concat(rows[0][""]);
-                                else this["", curRow].Value = Ediagram.List_diagram.ImportData(string.Concat(rows[0][""]), string.Join("", lengths));
+                                this["wanqu", curRow].Value = string.Concat(rows[0]["公式"]);
+                                if (lengths == null) this["bianhao", curRow].Value = string.Concat(rows[0]["简图"]);
+                                else this["bianhao", curRow].Value = Ediagram.List_diagram.ImportData(string.Concat(rows[0]["简图"]), string.Join("|||", lengths));
                                 found = true;
                             }
                         }
@@ -272,35 +272,35 @@ namespace DataTables
                             // Code 1 maps to row 0. A non-numeric code goes through TextToInt
                             // before this comparison.
                             int index = TextToInt(code) - 1;
-                            this["", curRow].Value = string.Concat(Publics.GlobalSetup.jiantu1.Rows[index][""]);
-                            if (lengths == null) this["", curRow].Value = string.Concat(Publics.GlobalSetup.jiantu1.Rows[index][""]);
+                            this["wanqu", curRow].Value = string.Concat(Publics.GlobalSetup.jiantu1.Rows[index]["公式"]);
+                            if (lengths == null) this["bianhao", curRow].Value = string.Concat(Publics.GlobalSetup.jiantu1.Rows[index]["简图"]);
                             else
                             {
-                                data = string.Concat(Publics.GlobalSetup.jiantu1.Rows[index][""]);
-                                this["", curRow].Value = Ediagram.List_diagram.ImportData(data, string.Join("", lengths));
+                                data = string.Concat(Publics.GlobalSetup.jiantu1.Rows[index]["简图"]);
+                                this["bianhao", curRow].Value = Ediagram.List_diagram.ImportData(data, string.Join("|||", lengths));
                             }
                             found = true;
                         }
                     }
                     else found = true;
-                    CurrentCell = this["", curRow];
-                    CurrentCell = this["", curRow];
+                    CurrentCell = this["bianhao", curRow];
+                    CurrentCell = this["guige", curRow];
                 }
                 if (!found)
                 {
                     // The message is shown only for a non-empty code that matched nothing. In
                     // either case the cursor still moves on.
                     if (code != "") MessageBox.Show("", "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                    CurrentCell = this["", curRow];
+                    CurrentCell = this["tu_hao", curRow];
                 }
             }
-            else if (Columns[curCol].Name == "" && curRow < Rows.Count - 1)
+            else if (Columns[curCol].Name == "changdu_biao" && curRow < Rows.Count - 1)
             {
                 while (!Rows[curRow + 1].Visible)
                 {
                     curRow++;
                 }
-                if (t_setup.Xhmcybz) CurrentCell = this["", curRow + 1];
+                if (t_setup.Xhmcybz) CurrentCell = this["zhouhao", curRow + 1];
                 else CurrentCell = this[curCol, curRow + 1];
             }
         }
@@ -314,13 +314,13 @@ namespace DataTables
             int colIndex = e.ColumnIndex;
             // Header cells (index -1) use the default painting.
             if (colIndex < 0 || rowIndex < 0) return;
-            string shapeText = string.Concat(this["", rowIndex].Value);
-            string noteText = string.Concat(this["", rowIndex].Value);
+            string shapeText = string.Concat(this["bianhao", rowIndex].Value);
+            string noteText = string.Concat(this["memo", rowIndex].Value);
             if (shapeText == "" && noteText == "") return;
             // rowProp is cleared on every call so that a previous row's properties never apply to
             // this row.
             rowProp = null;
-            string propXml = string.Concat(this["", rowIndex].Value);
+            string propXml = string.Concat(this["tiaoma", rowIndex].Value);
             if (propXml.Length > 20)
             {
                 rowProp = XmlDeserializeRowProp(propXml);
@@ -357,9 +357,9 @@ namespace DataTables
                         buffer.Graphics.FillRectangle(backBrush, e.CellBounds);
                     }
                     buffer.Graphics.DrawRectangle(new Pen(Color.FromArgb(100, Color.Black), 0.5f), border);
-                    Ediagram.List_diagram diagram = Ediagram.List_diagram.ExRead(string.Concat(this["", rowIndex].Value));
+                    Ediagram.List_diagram diagram = Ediagram.List_diagram.ExRead(string.Concat(this["bianhao", rowIndex].Value));
                     move = (ceiling(Rows[rowIndex].Height / Publics.EssInfo.xtxsbl, 1) - Math.Max(diagram.diaHeight, t_setup.Lb_hg)) / 2;
-                    move_x = ceiling((this.Columns[""].Width - 180) / 2, 1);
+                    move_x = ceiling((this.Columns["bianhao"].Width - 180) / 2, 1);
                     // The drawing is reset to a scale of 1 on every paint, so the offsets computed
                     // above stay valid.
                     diagram.ChangeBili(1d);

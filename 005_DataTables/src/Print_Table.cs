@@ -5,7 +5,6 @@ using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using Ediagram;
-using DataModel;
 using NPOI.XSSF.UserModel;
 using NPOI.SS.UserModel;
 using System.Drawing.Printing;

@@ -1,0 +1,330 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DataTables;
+using Xunit;
+
+namespace Tests.DataTables
+{
+    public class DataTablesTests
+    {
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        static T Shown<T>(T c) where T : Control
+        {
+            var f = new Form { Width = 1200, Height = 800 };
+            c.Dock = DockStyle.Fill;
+            f.Controls.Add(c);
+            f.Show();
+            return c;
+        }
+
+        /// <summary>The detail grid as the main window makes it: MingXiBiao + NewTable, rows by column name.</summary>
+        static MingXiBiao Detail(params string[][] rows)
+        {
+            var g = Shown(new MingXiBiao { t_setup = new TableSetup() });
+            g.NewTable();
+            foreach (var r in rows)
+            {
+                int i = g.Rows.Add();
+                for (int j = 0; j + 1 < r.Length; j += 2) g[r[j], i].Value = r[j + 1];
+            }
+            return g;
+        }
+
+        static TongYongBiao Grid(string[] names, int rows, Func<string, int, object> val)
+        {
+            var g = Shown(new TongYongBiao());
+            g.NewTable_noSort(names, names, names.Select(n => 60).ToArray(), 30);
+            foreach (DataGridViewColumn c in g.Columns) c.DefaultCellStyle.Font = g.DefaultCellStyle.Font; // Mono leaves a column's InheritedStyle.Font empty
+            for (int i = 0; i < rows; i++)
+            {
+                g.Rows.Add();
+                foreach (var n in names) g[n, i].Value = val(n, i);
+            }
+            return g;
+        }
+
+        static void Menu(E_dgv g, string text, int row, int col = -1)
+        {
+            g.ClearSelection();
+            if (col == -1) g.Rows[row].Selected = true;
+            g.curRow = row; g.curCol = col;
+            typeof(ToolStrip).GetMethod("OnItemClicked", Any).Invoke(g.contextMenuStrip1, new object[] { new ToolStripItemClickedEventArgs(new ToolStripMenuItem(text)) });
+        }
+
+        static string[] Col(DataGridView g, string name) =>
+            g.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => "" + r.Cells[name].Value).ToArray();
+
+        [Theory]
+        [InlineData("C12", "1000", "10", 1, 8.88)]
+        [InlineData("C25", "6000", "4", 1, 92.55)]
+        [InlineData("C12", "100", "10", 10, 8.88)]
+        public void Detail_row_weight_is_count_times_length_times_unit_mass(string spec, string len, string n, int unit, double kg)
+        {
+            var g = Detail(new[] { "guige", spec, "changdu", len, "shuliang", n });
+            g.t_setup.Lb_cddwxs = unit;
+            g.WeightCompute(g, 0);
+            Assert.Equal(kg, (double)g["zongliang", 0].Value, 2);
+        }
+
+        [Theory]
+        [InlineData("10312", true)]
+        [InlineData("99999", false)]
+        public void Enter_on_shape_code_fills_formula_and_sketch_from_library(string code, bool found)
+        {
+            var lib = new DataTable();
+            foreach (var c in new[] { "类型码", "公式", "简图" }) lib.Columns.Add(c);
+            lib.Rows.Add("10312", "A+B", "<Lis_diagram><type1>1</type1><formula>A+B</formula></Lis_diagram>");
+            Publics.GlobalSetup.jiantu0 = lib;
+            Publics.GlobalSetup.jiantu1 = lib.Clone();
+            var g = Detail(new[] { "tu_hao", code }, new[] { "tu_hao", "" });
+            g.CurrentCell = g["tu_hao", 0];
+            var said = Modal.Closing(g.Keys_Enter);
+            Assert.Equal(found ? "A+B" : "", "" + g["wanqu", 0].Value);
+            Assert.Equal(found ? "guige" : "tu_hao", g.CurrentCell.OwningColumn.Name);
+            Assert.Equal(found ? 0 : 1, said.Count);
+        }
+
+        [Fact]
+        public void MergeSameData_sums_runs_with_same_layer_key_and_drops_rows_without_quantity()
+        {
+            string[] names = { "名称", "层号", "层数", "合并字符串", "角标", "连片", "连套层数", "层碎分统计", "数量", "连套种类", "板组序", "板材",
+                "备用排序", "连片拼成尺寸", "备注", "拼大尺寸", "序号", "投料钢", "guige", "changdu", "shuliang", "zongliang", "末" };
+            var dt = new DataTable();
+            foreach (var n in names) dt.Columns.Add(n);
+            string[][] rows = { new[] { "1", "L1", "2", "a", "" }, new[] { "1", "L1", "3", "b", "5" }, new[] { "2", "L2", "4", "c", "1" } };
+            for (int i = 0; i < rows.Length; i++)
+            {
+                var dr = dt.NewRow();
+                dr["名称"] = "n" + i; dr["层号"] = rows[i][0]; dr["层数"] = rows[i][1]; dr["连套层数"] = rows[i][2];
+                dr["层碎分统计"] = rows[i][3]; dr["数量"] = rows[i][4]; dr["连片拼成尺寸"] = "x" + i;
+                dt.Rows.Add(dr);
+            }
+            var sum = Grid(names, 0, null);
+            var said = Modal.Closing(() => Detail().MergeSameData(dt, sum));
+            Assert.Empty(said);
+            Assert.Equal(new[] { "L1", "L2" }, Col(sum, "层数"));
+            Assert.Equal(new[] { "5", "4" }, Col(sum, "连套层数"));
+            Assert.Equal("a，b", Col(sum, "层碎分统计")[0]);
+            Assert.Equal(new[] { "1", "2" }, Col(sum, "序号"));
+        }
+
+        [Fact]
+        public void WeightStatistics_sums_theoretical_weight_per_component_in_number_order()
+        {
+            var dt = new DataTable();
+            dt.Columns.Add("构件编号"); dt.Columns.Add("钢筋图号"); dt.Columns.Add("构件数量");
+            dt.Columns.Add("理论重量1", typeof(double)); dt.Columns.Add("块数");
+            dt.Rows.Add("B10", "1", "2", 4.0, "1");
+            dt.Rows.Add("B2", "1", "1", 10.5, "1");
+            dt.Rows.Add("B2", "", "1", 2.0, "1");
+            var r = new Document().WeightStatistics("工程", dt, "");
+            Assert.Equal(new[] { "B2", "B10" }, r.Rows.Cast<DataRow>().Select(x => "" + x["构件编号"]));
+            Assert.Equal(new[] { 12.5f, 4f }, r.Rows.Cast<DataRow>().Select(x => (float)x["重量"]));
+        }
+
+        [Fact]
+        public void Row_menu_copies_pastes_deletes_and_undo_redo_walk_back_and_forth()
+        {
+            var g = Detail(new[] { "zhouhao", "A" }, new[] { "zhouhao", "B" }, new[] { "zhouhao", "C" });
+            Menu(g, "复制行", 0);
+            Menu(g, "粘贴行", 2);
+            Assert.Equal("A,B,A,C", string.Join(",", Col(g, "zhouhao")));
+            Menu(g, "删除行", 0);
+            Assert.Equal("B,A,C", string.Join(",", Col(g, "zhouhao")));
+            g.Undos();
+            Assert.Equal("A,B,A,C", string.Join(",", Col(g, "zhouhao")));
+            g.Undos();
+            Assert.Equal("A,B,C", string.Join(",", Col(g, "zhouhao")));
+            g.Rework();
+            Assert.Equal("A,B,A,C", string.Join(",", Col(g, "zhouhao")));
+            Menu(g, "剪切行", 3);
+            Menu(g, "粘贴行", 0);
+            Assert.Equal("C,A,B,A", string.Join(",", Col(g, "zhouhao")));
+        }
+
+        static MingXiBiao Boxed(MingXiBiao g)
+        {
+            g.textBox_ldbh = new TextBox(); g.textBox_xtcs = new TextBox(); g.textBox_ydy = new TextBox(); g.checkBox_lock = new CheckBox();
+            return g;
+        }
+
+        /// <summary>Tables (and the table settings) are saved under the program's DataBase folder; the test's folder goes again afterwards.</summary>
+        static void InDataBase(Action<string> job)
+        {
+            string dir = "t" + Guid.NewGuid().ToString("N"), full = Application.StartupPath + @"\DataBase\" + dir;
+            Directory.CreateDirectory(full);
+            TableSetup.dqszPath = full;
+            try { job(dir); }
+            finally
+            {
+                Directory.Delete(full, true);
+                if (!Directory.EnumerateFileSystemEntries(Application.StartupPath + @"\DataBase").Any()) Directory.Delete(Application.StartupPath + @"\DataBase");
+            }
+        }
+
+        [Fact]
+        public void Saved_table_opens_back_equal()
+        {
+            var memo = new string('备', 40);
+            var g = Boxed(Detail(new[] { "zhouhao", "A1", "guige", "C12", "memo", memo }, new[] { "zhouhao", "A2", "shuliang", "3" }));
+            g.textBox_ldbh.Text = "NO-7";
+            var h = Boxed(Detail());
+            InDataBase(dir =>
+            {
+                g.SaveDataGridView(g, dir + @"\t1", "");
+                Assert.Empty(Modal.Closing(() => h.OpenTable(h, Application.StartupPath + @"\DataBase\" + dir + @"\t1")));
+            });
+            Assert.Equal("NO-7", h.textBox_ldbh.Text);
+            foreach (DataGridViewColumn c in g.Columns) Assert.Equal(Col(g, c.Name), Col(h, c.Name));
+        }
+
+        [Fact]
+        public void Saving_an_empty_table_writes_no_file()
+        {
+            var g = Boxed(Detail());
+            InDataBase(dir =>
+            {
+                g.SaveDataGridView(g, dir + @"\empty", "");
+                Assert.False(File.Exists(Application.StartupPath + @"\DataBase\" + dir + @"\empty.3xs"));
+            });
+        }
+
+        /// <summary>The calculator as the main window opens it, with the settings file its Load reads in place.</summary>
+        static SimpleCompute Calculator()
+        {
+            string set = Application.StartupPath + @"\单筋." + eiDialog.Strw;
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "单筋.set"), set, true);
+            Publics.Acad.g_setup = new Publics.GlobalSetup { yjgfh = "A", ejgfh = "B", sjgfh = "C", sijgfh = "D" };
+            var f = new SimpleCompute(Detail()) { g_setup = new Publics.GlobalSetup(), t_setup = new TableSetup() };
+            f.mingxibiao = (MingXiBiao)f.GetType().GetField("dgv", Any).GetValue(f);
+            Assert.Empty(Modal.Closing(f.Show));
+            File.Delete(set);
+            return f;
+        }
+
+        static Control Box(Form f, string name) => (Control)f.GetType().GetField(name, Any).GetValue(f);
+
+        [Theory]
+        [InlineData("100/200", "6000", "37")]
+        [InlineData("100", "6000", "60")]
+        public void SimpleCompute_counts_stirrups_over_the_length(string spacing, string length, string count)
+        {
+            var f = Calculator();
+            foreach (var v in new[] { "TextBox5=" + spacing, "TextBox7=750", "TextBox8=750", "TextBox9=" + length, "TextBox10=" })
+                Box(f, v.Split('=')[0]).Text = v.Split('=')[1];
+            f.GetType().GetMethod("计算箍筋_Click", Any).Invoke(f, new object[] { null, EventArgs.Empty });
+            Assert.Equal(count, Box(f, "TextBox11").Text);
+        }
+
+        [Theory]
+        [InlineData("C25", "875", "1225", 0)]
+        [InlineData("ZZ", "", "", 1)]
+        public void SimpleCompute_bar_anchorage_and_lap_from_spec(string spec, string anchor, string lap, int messages)
+        {
+            var f = Calculator();
+            Box(f, "TextBox_mg").Text = "30,29,35,43";
+            Box(f, "ComboBox_djxs").Text = "1.4";
+            var said = Modal.Closing(() => Box(f, "TextBox_gjgg").Text = spec);
+            Assert.Equal(messages, said.Count);
+            Assert.Equal(anchor, Box(f, "TextBox_mgcd").Text);
+            Assert.Equal(lap, Box(f, "TextBox_djcd").Text);
+        }
+
+        [Fact]
+        public void Grid_exports_to_xls_that_reads_back()
+        {
+            var g = Detail(new[] { "zhouhao", "A1", "guige", "C12" }, new[] { "zhouhao", "A2", "guige", "C14" });
+            string file = Path.Combine(Path.GetTempPath(), "dt-" + Guid.NewGuid() + ".xls");
+            try { new ExcelHelp().DataGridViewToExcel(file, g, "钢筋表", "2024-01-01", "", "明细"); }
+            catch (Exception e) when (e is ArgumentOutOfRangeException || e is System.ComponentModel.Win32Exception) { }
+            var book = new NPOI.HSSF.UserModel.HSSFWorkbook(File.OpenRead(file));
+            var sheet = book.GetSheet("明细");
+            Assert.Equal("钢筋表", sheet.GetRow(0).GetCell(0).StringCellValue);
+            Assert.Equal("编号", sheet.GetRow(2).GetCell(0).StringCellValue);
+            Assert.Equal("C14", sheet.GetRow(4).GetCell(2).StringCellValue);
+        }
+
+        [Theory]
+        [InlineData(3, 1)]
+        [InlineData(60, 3)]
+        public void Pdf_export_lays_rows_on_pages(int rows, int pages)
+        {
+            var g = Detail(Enumerable.Range(1, rows).Select(i => new[] { "zhouhao", "Z" + i, "guige", "C12" }).ToArray());
+            var pdf = new Export_PDF { t_setup = g.t_setup };
+            foreach (var f in new[] { "dgv1", "xm_lc_gj", "bh_mgcs" })
+                typeof(Export_PDF).GetField(f, Any).SetValue(pdf, f == "dgv1" ? (object)g : "a;b");
+            var ms = new MemoryStream();
+            var doc = new iTextSharp.text.Document(iTextSharp.text.PageSize.A4, 10, 10, 20, 2);
+            iTextSharp.text.pdf.PdfWriter.GetInstance(doc, ms);
+            doc.Open();
+            Modal.Closing(() => pdf.Pdf_Table(doc, new ToolStripProgressBar { Maximum = rows }));
+            doc.Close();
+            Assert.Equal(pages, new iTextSharp.text.pdf.PdfReader(ms.ToArray()).NumberOfPages);
+        }
+
+        static int Pages(Action<PrintPageEventArgs> page)
+        {
+            using (var bmp = new System.Drawing.Bitmap(827, 1169))
+            using (var gr = System.Drawing.Graphics.FromImage(bmp))
+            {
+                var r = new System.Drawing.Rectangle(0, 0, 827, 1169);
+                int n = 0;
+                PrintPageEventArgs e;
+                do { e = new PrintPageEventArgs(gr, r, r, null); page(e); n++; } while (e.HasMorePages && n < 20);
+                return n;
+            }
+        }
+
+        const string Shape = "<Lis_diagram><type1>1</type1><formula>A</formula></Lis_diagram>";
+
+        /// <summary>
+        /// The page routine of each print class drawn on a bitmap, as the preview would, after the
+        /// header split and page count (no printer is installed, so the PrintDocument's own page
+        /// settings cannot be read here). Grids carry the columns each class reads.
+        /// </summary>
+        [Theory]
+        [InlineData("table", 50, 2)]
+        [InlineData("card1", 23, 3)]
+        [InlineData("card2", 23, 3)]
+        [InlineData("cover", 3, 1)]
+        [InlineData("dgv", 80, 3)]
+        [InlineData("index", 100, 2)]
+        public void Print_preview_pages(string kind, int rows, int pages)
+        {
+            var ts = new TableSetup();
+            if (kind == "index")
+            {
+                var pi = new Print_Index();
+                foreach (var f in new[] { "PLeft=40", "PTop=80", "PWidth=827", "PHeigh=1169" })
+                    typeof(Print_Index).GetField(f.Split('=')[0], Any).SetValue(pi, int.Parse(f.Split('=')[1]));
+                typeof(Print_Index).GetField("PBottom", Any).SetValue(pi, 60f);
+                typeof(Print_Index).GetField("xm_bw", Any).SetValue(pi, "索引");
+                typeof(Print_Index).GetField("lis1", Any).SetValue(pi, Enumerable.Range(0, rows).Select(i => "L" + i).ToList());
+                typeof(Print_Index).GetField("lis2", Any).SetValue(pi, Enumerable.Range(0, rows).ToList());
+                var m = typeof(Print_Index).GetMethod("dgvPrinter_PrintPage", Any);
+                Assert.Equal(pages, Pages(e => m.Invoke(pi, new object[] { null, e })));
+                return;
+            }
+            Print_Base p = kind == "table" ? new Print_Table() : kind == "card1" ? new Print_Card1() : kind == "card2" ? new Print_Card2()
+                : kind == "cover" ? new Print_Cover { t_setup = ts } : (Print_Base)new Print_dgv();
+            p.t_setup = ts;
+            string[] names = kind == "table" ? new[] { "xh", "footer", "_BarCode", "shape", "xs", "yxjg" }
+                : kind == "card1" ? new[] { "zt", "bh", "qrm", "card_sl", "lc_zf", "gxgy_set", "jd_sj1", "jd_sj2" }
+                : kind == "card2" ? new[] { "II", "BQ", "分批", "HH", "QA", "G", "F" } : new[] { "构件", "重量" };
+            var g = Grid(names, rows, (n, i) => n == "bh" || n == "II" ? Shape : n == "HH" ? "H0001" : "" + (i + 1));
+            if (kind == "cover") { p.dgv3 = g; p.arrStr = new[] { "1", "2", "3", "备注", "", "日期" }; }
+            p.dgvPrint = g; p.HeadText = "1;张三;28"; p.PWidth = 827; p.PHeigh = 1169;
+            p.HeadTextSplit();
+            p.ComputeTotalPage();
+            Assert.Equal(pages, Pages(e => p.dgvPrinter_PrintPage(null, e)));
+            if (kind != "cover") Assert.Equal(pages, p.totalPage);
+        }
+    }
+}
