@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using DataTables;
 using Xunit;
 
-namespace Tests.DataTables
+namespace Tests
 {
     public class DataTablesTests
     {

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using Ediagram;
 using Xunit;
 
-namespace Tests.Ediagram
+namespace Tests
 {
     /// <summary>
     /// The sketch editor FormDiagram driven through its own handlers, and the sketch services of

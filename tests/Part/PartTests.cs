@@ -11,7 +11,7 @@ using CAD;
 using Xunit;
 using 零星构件;
 
-namespace Tests.Part
+namespace Tests
 {
     /// <summary>
     /// 零星构件's calculators, each form driven through its handlers. The rows 写入料表 sends are read back

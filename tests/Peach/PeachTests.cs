@@ -7,7 +7,7 @@ using Autodesk.AutoCAD.GraphicsInterface;
 using Peach;
 using Xunit;
 
-namespace Tests.Peach
+namespace Tests
 {
     public class PeachTests
     {

@@ -6,7 +6,7 @@ using Publics;
 using ToCAD;
 using Xunit;
 
-namespace Tests.Publics
+namespace Tests
 {
     public class SpecRuleTests
     {

@@ -3,7 +3,7 @@ using System.Text;
 using Seltetix;
 using Xunit;
 
-namespace Tests.Seltetix
+namespace Tests
 {
     // The notation below is the one Seltetix's patterns read: name "1/2K", section
     // "CJ<w>C<h>J<h2>", waist bars "<n>X<grade>Z<d>Y", tie bars "C<g> Z<d> <rows>排" and
