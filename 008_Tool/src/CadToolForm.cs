@@ -50,12 +50,10 @@ namespace Tool
             if (!ac.ConnectCAD(g_setup)) return;
             this.BackColor = System.Drawing.Color.Lime;
             DataTable dt= ac.PickTableData();
-            // Returning here on an empty table leaves the form painted lime, because the colour
-            // reset further down is skipped.
+            this.BackColor = System.Drawing.SystemColors.Control;
             if (dt.Rows.Count < 1) return;
             Excel.Export ee = new Excel.Export();
             ee.CadTableDataToExcel(dt);
-            this.BackColor = System.Drawing.SystemColors.Control;
         }
 
         private void 拾取数据综合_Click(object sender, EventArgs e)

@@ -346,7 +346,7 @@ namespace Tool
             AlternateView view = AlternateView.CreateAlternateViewFromString(body, null, "text/html");
             myMail.AlternateViews.Add(view);
             myMail.Priority = MailPriority.High;  //设置高优先级
-            SmtpClient client = new SmtpClient("smtp.163.com");
+            SmtpClient client = new SmtpClient(System.Configuration.ConfigurationManager.AppSettings["smtp"] ?? "127.0.0.1");
             client.Credentials = new NetworkCredential("toolbox-service@mail.example", "YOUR_SMTP_PASSWORD");
             client.Send(myMail);
         }

@@ -53,6 +53,7 @@ namespace Tool
             }
             BackColor = Color.Lime;
             cad.ShowOrOffAllLayer(false);
+            BackColor = SystemColors.Control;
             Activate();
         }
 
@@ -87,7 +88,7 @@ namespace Tool
                     textBox_tcgl.Text = string.Join(",", set);
                 }
                 // Lime marks the work in progress; it is restored here only when the connection
-                // succeeded. 全部关闭 sets lime but never restores it.
+                // succeeded.
                 BackColor = SystemColors.Control;
             }
         }
