@@ -46,7 +46,7 @@ namespace Tests
         [InlineData(6, "4C25+2C20", false)]
         public void Column_bar_count_is_checked_against_its_label(int bars, string label, bool warned)
         {
-            var sel = Enumerable.Range(0, bars).Select(i => Document.AddCircle(new double[] { i * 100, 0, 0 }, 12)).ToList();
+            var sel = Enumerable.Range(0, bars).Select(i => Document.Add(new Entity("AcDbCircle") { Center = new double[] { i * 100, 0, 0 }, Radius = 12 })).ToList();
             var t = Text(label, 0, 500);
             sel.Add(t);
             Apption.Input.Enqueue(sel);
