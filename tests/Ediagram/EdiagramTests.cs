@@ -16,6 +16,9 @@ namespace Tests
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
+        // The length unit is static: start from the editor's own default, whatever a table set before.
+        public EdiagramTests() { List_diagram.SetDanwei(1, 1); }
+
         static object Field(FormDiagram f, string name) => typeof(FormDiagram).GetField(name, Any).GetValue(f);
         static void Call(FormDiagram f, string handler, object e) => typeof(FormDiagram).GetMethod(handler, Any).Invoke(f, new[] { null, e });
         static List_diagram Diagram(FormDiagram f) => (List_diagram)Field(f, "diagram");
