@@ -27,6 +27,7 @@ namespace Tests
                     form.Close();
                 }
             };
+            Application.DoEvents(); // nothing left queued by an earlier test may answer this dialog
             timer.Start();
             try { action(); }
             finally { timer.Stop(); timer.Dispose(); }
