@@ -1166,8 +1166,8 @@ namespace Beam
         /// </summary>
         private void Button_toTable_Click(object sender, EventArgs e)
         {
-            var fgx = LiangGC.ListFGX.OfType<Polyline>().Where(f => f.Layer == "QY").ToList();
-            // Without QY divider polylines, the whole beam is tabulated in one go. Otherwise a
+            var fgx = LiangGC.ListFGX.OfType<Polyline>().Where(f => f.Layer == LiangArc.LayerName).ToList();
+            // Without divider polylines, the whole beam is tabulated in one go. Otherwise a
             // segment choice dialog opens.
             if (fgx.Count == 0) ToTable(-1);
             else
@@ -1369,7 +1369,7 @@ namespace Beam
                             LiangGC.LiangView.FocusTag = name;
                     }
                     //单跨尺寸标注正则表达式
-                    Regex regadd = new Regex(@"^(\d*\,)?((GBKZ17\_)?(\:60\[16\]\:70\[18\])\[cd\]\3\[cd\])+");
+                    Regex regadd = new Regex(@"^(\d*\,)?(\d+\+?)+");
                     Match match = regadd.Match(str.Trim());
                     if (match.Success) LiangGC.Liang.Add(match.Value, !isZ, LiangDraw, open_xml);
                 }

@@ -31,9 +31,9 @@ namespace Code
             {
                 GangJinC gjc = (sobj as GangJinC);
                 int jlen = 0;
-                // A main bar with type 5 uses the side-bar splice length; every other case uses
+                // A waist bar with type 5 uses the side-bar splice length; every other case uses
                 // the splice length for this type and the bar diameter.
-                if (gjc.Layer == "主筋" && type == 5)
+                if (gjc.Layer == LiangArc.BotLayerName && type == 5)
                     jlen = (int)LSettingFunc.getYaoJinDjLen(gjc.SX, gjc.FristSJZ);
                 else
                     jlen = (int)LSettingFunc.GetDaJieLen(type, gjc.GetJBZJ(-1));

@@ -331,7 +331,7 @@ namespace Code
                 // The smaller diameter sets the length; layer Bw with type 5 uses the waist-bar
                 // lap length instead.
                 var mj = gjS.FristSJZ.ZJ > gjE.FristSJZ.ZJ ? gjE.FristSJZ : gjS.FristSJZ;
-                if (gjS.Layer == "Bw" && sxd == 5)
+                if (gjS.Layer == LiangArc.BotLayerName && sxd == 5)
                     Mlength = LSettingFunc.getYaoJinDjLen(gjS.SX, mj);
                 else
                     Mlength = LSettingFunc.GetDaJieLen(sxd, (JB_ZJ)mj);

@@ -65,7 +65,7 @@ namespace Code
                     }
                     if (!tooShort)
                     {
-                        Doc.DrawEntity.Layer = "辅助或标注";
+                        Doc.DrawEntity.Layer = LiangArc.LayerName;
                         Doc.AddEntity(Doc.DrawEntity);
                         LiangGC.ListFGX.Add(Doc.DrawEntity);
                     }

@@ -486,7 +486,7 @@ namespace Code
 				{
 					','
 				});
-				this.fristSJZ = new JB_ZJ_B(new JB(array[0]), (double)float.Parse(array[1]), bool.Parse(array[2]));
+				this.fristSJZ = new JB_ZJ_B(new JB(array[0]), float.Parse(array[1]), bool.Parse(array[2]));
 			}
 		}
 
@@ -1349,7 +1349,7 @@ namespace Code
 					// the left of the bar end, since the value is signed and not absolute.
 					double minL = LiangGC.Liang.ZhuList.Min(zh => zh.X - xx);
 					ZhuData zhuData = LiangGC.Liang.ZhuList.Where(zh => zh.X - xx == minL).ToList()[0];
-					ZhuData znZhu = null;
+					KuaData znZhu = null;
 					// && binds tighter than ||, so the right column is used either when the end
 					// lies past this column and it has a right neighbour, or when the end is
 					// inside it and it has no left neighbour.
@@ -1591,7 +1591,7 @@ namespace Code
 				return;
 			}
 			double djlen;
-			if (this.Layer == "悬挑梁梁侧纵筋" && DjType == 5)
+			if (this.Layer == LiangArc.BotLayerName && DjType == 5)
 				djlen = LSettingFunc.getYaoJinDjLen(this.sX, this.FristSJZ);
 			else
 				djlen = LSettingFunc.GetDaJieLen(DjType, this.FristSJZ);
@@ -1734,8 +1734,8 @@ namespace Code
 			}
 			DaJie daJie = this.ListDaJie[p - 1].Copy();
 			// Menu types are one above the stored splice types.
-			daJie.type = (uint)(djtype - 1);
-			if (this.Layer == "悬挑梁梁侧纵筋" && djtype == 6)
+			daJie.type = (int)(djtype - 1);
+			if (this.Layer == LiangArc.BotLayerName && djtype == 6)
 				daJie.length = LSettingFunc.getYaoJinDjLen(this.sX, this.FristSJZ);
 			else
 				daJie.length = LSettingFunc.GetDaJieLen(djtype - 1, this.FristSJZ);

@@ -310,7 +310,7 @@ namespace Code
                         if (p.Length > 3)
                             dist[1] = Math.Abs(p[3] - spt.Y) - dist[0];
                     }
-                    Lzc.AddText((uint)9, dist, null);
+                    Lzc.AddText((int)9, dist, null);
                 };
                 pts.ForEach(m => FF1(m));
                 return false;
@@ -331,7 +331,7 @@ namespace Code
                         pt.X += (p[2] - p[0]) / 2;
                         pt.Y += (p[3] - p[1]) / 2;
                     }
-                    Lzc.AddText((uint)4, p, pt);
+                    Lzc.AddText((int)4, p, pt);
                 };
                 Lzc.DeleteText(4);
                 pts.ForEach(m => FF(m));
@@ -496,7 +496,7 @@ namespace Code
                 iscancunan[0] = true;
             }
 
-            Jzbz.lYaoGu = iscancunan;
+            LiangGC.Liang.jzbz.lYaoGu = iscancunan;
         }
         #endregion
 
@@ -611,7 +611,7 @@ namespace Code
             {
                 if (Lzc != null && LiangGC.setting.zhouhaoHenXiang != null && LiangGC.setting.zhouhaoHenXiang.Count > 0)
                     LiangGC.setting.zhouhaoHenXiang.ForEach(m =>
-                        Lzc.AddText((uint)3, m.Name, new Point2D(m.X, m.Y)));
+                        Lzc.AddText((int)3, m.Name, new Point2D(m.X, m.Y)));
                 return;
             }
             if (!AcadApplication.Connect(true, true)) return;
@@ -627,7 +627,7 @@ namespace Code
             {
                 ZhouHao zhou = new ZhouHao((string)ff[i - 2], LSettingFunc.DelGeWei((double)ff[i - 1], 1, 0.0001), LSettingFunc.DelGeWei((double)ff[i], 1, 0.0001));
                 Point2D point = new Point2D(zhou.X, zhou.Y);
-                if (Lzc != null) Lzc.AddText((uint)3, zhou.Name, point);
+                if (Lzc != null) Lzc.AddText((int)3, zhou.Name, point);
                 LiangGC.setting.zhouhaoHenXiang.Add(zhou);
             }
             IsCadMin(Handle);

@@ -264,8 +264,8 @@ namespace Code
                 if (selectBox.IsUp == 2) txtBox.Tag = 1;
                 txtBox.TextAlign = HorizontalAlignment.Center;
                 txtBox.Leave += new EventHandler(textBox_Leave);
-                txtBox.BackColor = Color.Black;
-                txtBox.ForeColor = Color.White;
+                txtBox.BackColor = System.Drawing.Color.Black;
+                txtBox.ForeColor = System.Drawing.Color.White;
                 txtBox.BorderStyle = BorderStyle.None;
                 return txtBox;
             }

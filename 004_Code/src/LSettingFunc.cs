@@ -13,6 +13,7 @@ namespace Code
 	public static class LSettingFunc
 	{
 		public static Cherry.Color3ub Notext = new Cherry.Color3ub(80, 55, 55);
+		public static readonly HiddenStrings LiangCun = new HiddenStrings();
 
 		public static bool isJcl
 		{
@@ -441,10 +442,10 @@ namespace Code
 					break;
 				}
 			}
-			// Table results below 1, including no match, fall back to yanshenLen for the first row
+			// Table results below 1, including no match, fall back to yanshenLen_1 for the first row
 			// or yanshenLen_n for the others.
 			if (zhuyan >= 1) return zhuyan;
-			return Seltetix.EString.Eval(pai < 2 ? LiangGC.setting.yanshenLen : LiangGC.setting.yanshenLen_n, new object[]
+			return Seltetix.EString.Eval(pai < 2 ? LiangGC.setting.yanshenLen_1 : LiangGC.setting.yanshenLen_n, new object[]
 			{
 				"twoxf",
 				L

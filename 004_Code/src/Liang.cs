@@ -315,8 +315,8 @@ namespace Code
 					TextBox txt = ThisTextBox(s.Item3, 380, ss, upOrDown);
 					txt.TextAlign = HorizontalAlignment.Center;
 					txt.Leave += textBox_Leave;
-					txt.BackColor = Color.Black;
-					txt.ForeColor = Color.White;
+					txt.BackColor = System.Drawing.Color.Black;
+					txt.ForeColor = System.Drawing.Color.White;
 					txt.BorderStyle = BorderStyle.None;
 					return txt;
 				}

@@ -16,10 +16,10 @@ namespace Code
         }
 
         /// <summary>
-        /// Counts only polylines on the FGX layer; LiangLine entries in ListFGX are ignored here,
-        /// while the FGX struct saves both kinds.
+        /// Counts only divider polylines; LiangLine entries in ListFGX are ignored here, while the
+        /// FGX struct saves both kinds.
         /// </summary>
-        public static int Fenduan { get { return ListFGX.OfType<Cherry.Polyline>().Where(f => f.Layer == "FGX").ToList().Count; } }
+        public static int Fenduan { get { return ListFGX.OfType<Cherry.Polyline>().Where(f => f.Layer == LiangArc.LayerName).ToList().Count; } }
 
         public static bool IsHengXiang;
 
@@ -53,6 +53,8 @@ namespace Code
         public static void ReCeShi() { if (ViewType != 2) return; if (ReSetCeShi) return; ReSetCeShi = true; }
 
         public static string Lname = "";
+
+        public static string UnLine = "UnLine";
 
         public static int jianshu = 0;
 
@@ -389,9 +391,9 @@ namespace Code
         public FGX(string ss)
         {
             ls = null;
-            // Polylines are written as "x@y|x@y" points followed by ",FGX,", while LiangLine
-            // entries are written as "FGX=x@sy@ey@|"; a reader must tell the two forms apart. With
-            // an empty list, ls stays null.
+            // Entries end with '@'. Polylines are written as "x,y|x,y|" points, while LiangLine
+            // entries are written as "cx|sy|ey|" followed by the markers the readers
+            // (FileEdit.ResetAll, ResetAll_copy) look for. With an empty list, ls stays null.
             if (LiangGC.ListFGX.Count > 0)
             {
                 foreach (var en in LiangGC.ListFGX)
@@ -403,18 +405,18 @@ namespace Code
                         var ssl = "";
                         foreach (var p in ps)
                         {
-                            ssl = ssl + p.X + "@" + p.Y + "|";
+                            ssl = ssl + p.X + "," + p.Y + "|";
                         }
-                        ls = ls + ssl.TrimEnd('|') + ",FGX,";
+                        ls = ls + ssl + "@";
                     }
                     else if (en is Code.LiangLine)
                     {
                         var ln = en as Code.LiangLine;
-                        var qss = "FGX=";
-                        qss = qss + ln.X + "@";
-                        qss = qss + ln.SY + "@";
-                        qss = qss + ln.EY + "@";
-                        ls = ls + qss + "|";
+                        var qss = "c";
+                        qss = qss + ln.X + "|";
+                        qss = qss + ln.SY + "|";
+                        qss = qss + ln.EY + "|";
+                        ls = ls + qss + eTx3cVImML9DIa6P9h.StringPool.ejmAsiCMZ(13100) + "|" + eTx3cVImML9DIa6P9h.StringPool.ejmAsiCMZ(13126) + "@";
                     }
                 }
 

@@ -334,7 +334,7 @@ namespace Code
             // index only a left cut.
             if (index == -1)
                 return null;
-            var list1 = LiangGC.ListFGX.OfType<Polyline>().Where(f => f.Layer == "断筋线").ToList();
+            var list1 = LiangGC.ListFGX.OfType<Polyline>().Where(f => f.Layer == LiangArc.LayerName).ToList();
             if (list1.Count == 0)
                 return null;
             list1 = list1.OrderBy(u => u.Coordinates[0].X).ToList();

@@ -79,7 +79,7 @@ namespace Code
             LPOINT = new Point2D(); RPOINT = new Point2D();
             // The stored length is always positive; the sign of len only picks the side this
             // column is linked on.
-            LData = new ZhuData(Math.Abs(len), "", "");
+            LData = new ZhuData(Math.Abs(len), "", "", 0);
             LData.Layer = LiangGC.UnLine;
             // Negative len puts this column to the left of zu, so zu becomes its right neighbour.
             if (len < 0)

@@ -1,0 +1,221 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using Bamboo;
+using Beam;
+using Code;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The beam editor (002_Beam FormLiang on the 004_Code engine) under Xvfb. CAD picks are
+    /// answered from the ToCAD stand-in. Labels and bar texts are written in the notation
+    /// Seltetix's patterns read (section "CJ300C600J0", stirrups "3Y(C.8A)KC.10B100Y200S", top bars
+    /// "LL4C.25T 4"); a support's bar text in that form reaches the engine only from a beam file.
+    /// </summary>
+    [Collection("CAD")]
+    public class BeamTests
+    {
+        const BindingFlags All = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+        const string BeamLabel = "1/2K CJ300C600J0 3Y(C.8A)KC.10B100Y200S";
+        static readonly string Dir = Path.Combine(Path.GetTempPath(), "beam-tests");
+
+        static FormLiang Open()
+        {
+            Directory.CreateDirectory(Dir);
+            FormLiang.path_sz = Path.Combine(Dir, "Beam");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "resource", "default.xml"), FormLiang.path_sz, true);
+            ToCAD.Document.ModelSpace.Clear(); ToCAD.Apption.Input.Clear();
+            LiangGC.ListFGX = new List<Cherry.Entity>(); LiangGC.ListGJ = new List<GangJin>();
+            var f = new FormLiang(false);
+            Assert.Empty(Modal.Closing(f.Show));
+            LiangGC.setting.isCADmin = false; LiangGC.setting.isHalfScreen = false; LiangGC.setting.isKaiqi_yuyin = false;
+            return f;
+        }
+
+        static T Get<T>(object o, string name) { return (T)o.GetType().GetField(name, All).GetValue(o); }
+        static List<string> Do(object o, string handler, object sender = null)
+        {
+            return Modal.Closing(() => o.GetType().GetMethod(handler, All).Invoke(o, new[] { sender, EventArgs.Empty }));
+        }
+        static void Type(FormLiang f, string command)
+        {
+            var box = Get<TextBox>(f, "textBox_command1");
+            box.Text = command;
+            f.GetType().GetMethod("textBox_command1_KeyUp", All).Invoke(f, new object[] { box, new KeyEventArgs(Keys.Enter) });
+        }
+        static string Spans() { return string.Join("+", LiangGC.Liang.lzList.Select(z => (z is ZhuData ? "Z" : "K") + z.Lenght)); }
+
+        /// <summary>Span, support carrying the top bars, span: both spans are cantilevers.</summary>
+        static FormLiang TwoSpans()
+        {
+            var f = Open();
+            LiangGC.Liang.Add(new KuaData(6000, "", "", 1));
+            LiangGC.Liang.Add(new ZhuData(400, "LL4C.25T 4", "LL4C.25T 4", 1));
+            LiangGC.Liang.Add(new KuaData(6000, "", "", 2));
+            LiangGC.Liang.FocusTag = BeamLabel;
+            return f;
+        }
+
+        [Fact]
+        public void ComputeGivesBarsStirrupsAndLengths()
+        {
+            var f = TwoSpans();
+            Assert.True(LiangGC.Liang.AllGangJinCalc());
+            Assert.Equal(8, LiangGC.ListGJ.Count);
+            Assert.All(LiangGC.ListGJ, g => Assert.Equal(25, g.FristSJZ.ZJ));
+            Assert.Equal(new double[] { 25, 6400 }, LiangGC.ListGJ.Select(g => g.SX).Distinct());
+            Assert.All(LiangGC.ListGJ, g => Assert.Equal(5975, g.GetLenght(0)));
+            Assert.Equal(2, LiangGC.ListGujin.Count);
+            Assert.Equal(200, LiangGC.ListGujin[0].DataLis[1].Jianju);
+            Assert.Equal(31, LiangGC.ListGujin[0].DataLis[1].Lis_x.Length);
+            f.Close();
+        }
+
+        [Fact]
+        public void View3DShowsEveryBarAndStirrupSet()
+        {
+            var f = TwoSpans();
+            Assert.True(LiangGC.Liang.AllGangJinCalc());
+            Do(f, "Tool_View3D_Click");
+            Assert.Equal(3, LiangGC.ViewType);
+            Assert.Equal(8, LiangGC.List3D.OfType<GangJin3D>().Count());
+            Assert.Equal(2, LiangGC.List3D.OfType<Gujin3D>().Count());
+            f.Close();
+        }
+
+        [Fact]
+        public void PickedSpansAndLabelFromCad()
+        {
+            var f = Open();
+            LiangGC.setting.shiqu_cc = true;
+            ToCAD.Entity text = ToCAD.Document.AddText(BeamLabel, new double[] { 0, 2000 }, 250);
+            ToCAD.Apption.Input.Enqueue(new[] { text });
+            foreach (double x in new double[] { 0, 400, 6400, 6800 }) ToCAD.Apption.Input.Enqueue(new double[] { x, 1000 });
+            Do(f, "button_shiqu_jzbz_Click", f);
+            Assert.Equal("1/2K", LiangGC.Liang.jzbz.lName);
+            Assert.True(LiangGC.Liang.jzbz.lYaoGu[0]); // no first stirrup spacing: stirrups come from the table
+            Assert.Equal("Z400+K6000+Z400", Spans());
+            Assert.Equal(new Point2D(400, 0), LiangGC.Liang.LiangList[0].CAD_SP);
+            f.Close();
+        }
+
+        [Fact]
+        public void ComputedBeamSavesAndOpensWithDividers()
+        {
+            var f = TwoSpans();
+            Assert.True(LiangGC.Liang.AllGangJinCalc());
+            LiangGC.ListFGX.Add(new LiangLine(3300, 1000, -1000));
+            LiangGC.ListFGX.Add(new Cherry.Polyline(new[] { new Point2D(9600, 1000), new Point2D(9600, -1000) }) { Layer = LiangArc.LayerName });
+            string xml = f.GetLiangXML();
+            string path = Path.Combine(Dir, "b.xml");
+            f.SaveLiangXML(xml, path);
+
+            var g = Open();
+            Assert.NotNull(FileEdit.SetLiang(FileEdit.GZipDecompressString(File.ReadAllText(path))));
+            Assert.Equal("K6000+Z400+K6000", Spans());
+            Assert.Equal("1/2K", LiangGC.Liang.jzbz.lName);
+            Assert.Equal(8, LiangGC.ListGJ.Count);
+            Assert.Equal(31, LiangGC.ListGujin[1].DataLis[1].Lis_x.Length);
+            Assert.Equal(3300, LiangGC.ListFGX.OfType<LiangLine>().Single().X);
+            Assert.Equal(9600, LiangGC.ListFGX.OfType<Cherry.Polyline>().Single().Coordinates[0].X);
+            f.Close(); g.Close();
+        }
+
+        [Fact]
+        public void JzbzOpensAndStepsToNextBeam()
+        {
+            var f = Open();
+            string path = Path.Combine(Dir, "two.jzbz");
+            File.WriteAllText(path, "1 1, 1/2K CJ300C600J0, 0\r\n;600 7200 600\r\n2 1, 3/4K CJ250C500J0, 0\r\n;500 5000 500 4000 500\r\n", Encoding.GetEncoding("GB2312"));
+            Modal.Closing(() => f.GetType().GetMethod("openLiangUrl", All).Invoke(f, new object[] { path }));
+            Assert.Equal("1/2", Get<Label>(f, "label_openliang").Text);
+            Assert.Equal("Z600+K7200+Z600", Spans());
+            Do(f, "button_next_Click");
+            Assert.Equal("2/2", Get<Label>(f, "label_openliang").Text);
+            Assert.Equal("Z500+K5000+Z500+K4000+Z500", Spans());
+            Assert.Equal("3/4K", LiangGC.Liang.jzbz.lName);
+            f.Close();
+        }
+
+        [Fact]
+        public void SpanLengthEditUndoes()
+        {
+            var f = Open();
+            Type(f, "300+6000+300");
+            Liang span = LiangGC.LiangView.lzList.OfType<Liang>().Single();
+            span.WriteLeng("4500");
+            Assert.Equal("Z300+K4500+Z300", Spans());
+            Do(f, "Button_undo_Click");
+            Assert.Equal("Z300+K6000+Z300", Spans());
+            f.Close();
+        }
+
+        [Fact]
+        public void DividerToolIsCountedAsSegment()
+        {
+            var f = Open();
+            Type(f, "300+6000+300");
+            var draw = Get<Cherry.Drawing>(f, "LiangDraw");
+            draw.Tool = new FenGeXianTool();
+            Action<MouseButtons, double, double> click = (b, x, y) =>
+            {
+                var p = draw.GetFromPoint(x, y);
+                draw.GetType().GetMethod("OnMouseMove", All).Invoke(draw, new object[] { new MouseEventArgs(MouseButtons.None, 0, p.X, p.Y, 0) });
+                draw.GetType().GetMethod("OnMouseDown", All).Invoke(draw, new object[] { new MouseEventArgs(b, 1, p.X, p.Y, 0) });
+            };
+            click(MouseButtons.Left, 3000, 2000);
+            click(MouseButtons.Left, 3000, -2000);
+            click(MouseButtons.Right, 3100, -2000);
+            Assert.Equal(1, LiangGC.Fenduan);
+            f.Close();
+        }
+
+        [Fact]
+        public void SettingsDialogSavesAndNextComputeUsesIt()
+        {
+            var f = TwoSpans();
+            var sz = new FormSZ(LiangGC.setting);
+            Assert.Empty(Modal.Closing(sz.Show));
+            Get<TextBoxBase>(sz, "textBox_tiaoliang_baohuceng").Text = "40";
+            Do(sz, "button_ok_Click");
+            f.ReadSZfile();
+            Assert.Equal(40, LiangGC.setting.tiaoliang_baohuceng);
+            Assert.True(LiangGC.Liang.AllGangJinCalc());
+            Assert.Equal(40, LiangGC.ListGJ.Min(g => g.SX));
+            sz.Close(); f.Close();
+        }
+
+        [Fact]
+        public void ExportToCadLeavesTheDrawing()
+        {
+            var f = Open();
+            Type(f, "300+6000+300");
+            ToCAD.Apption.Input.Enqueue(new double[] { 100000, 0 });
+            Do(f, "toolStripButton_toCAD_Click");
+            Assert.Contains(ToCAD.Document.ModelSpace, e => e.ObjectName == "AcDbLine" && e.StartPoint[0] >= 100000);
+            Assert.Contains(ToCAD.Document.ModelSpace, e => e.ObjectName == "AcDbText");
+            f.Close();
+        }
+
+        [Theory]
+        [InlineData("1/2K", "截面信息为空")]
+        [InlineData("1/2K CJ300C600J0", "架立筋")]
+        public void ComputeRefusesIncompleteBeam(string label, string message)
+        {
+            var f = Open();
+            Type(f, "300+6000+300");
+            LiangGC.Liang.FocusTag = label;
+            bool ok = true;
+            var said = Modal.Closing(() => ok = LiangGC.Liang.AllGangJinCalc());
+            Assert.False(ok);
+            Assert.Contains(said, s => s.Contains(message));
+            f.Close();
+        }
+    }
+}
