@@ -121,6 +121,7 @@ namespace Cherry
             {
                 tool = value ?? UpTool ?? new ToolBase();
                 ENDCOMM = false;
+                DrawEntity = null;
                 tool.Doc = this;
                 tool.Initialization();
             }

@@ -14,7 +14,7 @@ namespace DataTables
     public class OutBookData
     {
         public string Name = "", ZJ = "", BZ = "", J1 = "", J2 = "", LSs = "", PSs = "";
-        public int L, SL, XS = 1, W, H, BWG, TWG;
+        public int L, SL = 1, XS = 1, W, H, BWG, TWG;
         public bool isNG;
         public string[] LS, WG;
         public int[] PS;

@@ -67,10 +67,7 @@ namespace Tests
         {
             Line(0, 0, 100, 0, "A"); Line(200, 0, 300, 0, "B");
             Click(x1, y1);
-            Mouse("MouseMove", x2, y2);
-            // ToolBase's second click applies the box like this; it first asks user32 for the right
-            // Shift key, which Mono does not have.
-            if (d.DrawEntity is Rectangular r) d.BoxSelect(r.DBox(), r.isR, true);
+            Click(x2, y2);
             Assert.Equal(picked, string.Join(",", d.Selections.Select(e => e.Layer)));
         }
 
