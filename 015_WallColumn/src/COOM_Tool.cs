@@ -1,6 +1,6 @@
 using System;
-using Screeng;
-using static Screeng.ZAN;
+using Cherry; using Bamboo;
+using static Cherry.ZAN;
 using System.Linq;
 using System.Windows.Forms;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Screeng;
+using Cherry; using Bamboo;
 using System.Xml;
 using WallColumn.Properties;
 using System.Windows.Forms;
@@ -68,7 +68,7 @@ namespace WallColumn
         }
         public override string ToString()
         {
-            string s = "<ColumnLine Type=\"ColumnArc\" Radius=\"{0}\" />";
+            string s = "<WallColumn.ColumnArc Radius=\"{0}\" />";
             return string.Format(s, Radius.ToString());
         }
         public ColumnArc(XmlNode Node)

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Screeng;
+using Cherry; using Bamboo;
 using System.Runtime.CompilerServices;
 using System.Xml;
 using Post;
@@ -145,9 +145,9 @@ namespace WallColumn
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString()
         {
-            string s = "Box{0}Box";
+            string s = "<WallColumn.ColumnBox pline=\"{0}\" />";
             string[] ss = PLine.Coordinates.Select(p => p.ToString()).ToArray();
-            string sss = string.Join("|", ss);
+            string sss = string.Join(",", ss);
             return string.Format(s, sss);
         }
 

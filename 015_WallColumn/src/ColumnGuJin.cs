@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Xml;
-using Screeng;
+using Cherry; using Bamboo; using DataTables;
 
 namespace WallColumn
 {
@@ -248,11 +248,10 @@ namespace WallColumn
 
         public override string ToString()
         {
-            // The output takes the form [W], then the start and end hook codes, then each point as
-            // [+point] joined by "][+".
-            string V = "[W]{0}{1}[+";
+            // The start and end hook codes, then every point as X,Y in one flat list.
+            string V = "<WallColumn.ColumnGuJin v1=\"{0}\" v2=\"{1}\" v3=\"{2}\" />";
             string[] S = this.Coordinates.Select<Point2D, string>(p => p.ToString()).ToArray<string>();
-            string  V2 = string.Join("][+", S);
+            string  V2 = string.Join(",", S);
             return string.Format(V, SWG, EWG,V2);
         }
 

@@ -1,4 +1,4 @@
-using Screeng;
+using Cherry; using Bamboo;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -10,7 +10,7 @@ namespace WallColumn
     /// Screen entity for a column bar: holds the bar's path scaled up fourfold and draws it as an
     /// offset outline with rounded bends and optional end hooks.
     /// </summary>
-    public class ColumnGuJinV : Screeng.Entity
+    public class ColumnGuJinV : Cherry.Entity
     {
         public ColumnGuJin GJJ;
         List<Point2D> PtS;

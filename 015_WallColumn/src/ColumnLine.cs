@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using Screeng;
+using Cherry; using Bamboo;
 using System.Windows.Forms;
 using WallColumn;
 namespace WallColumn

@@ -1,4 +1,4 @@
-using Screeng;
+using Cherry; using Bamboo;
 
 namespace WallColumn
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Screeng;
+using Cherry; using Bamboo;
 using OpenGLV;
 using Post;
 

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using System.Drawing.Design;
 using System.Xml;
 using System.Linq;
-using Screeng;
+using Cherry; using Bamboo; using DataTables;
 using Seltetix;
 using Post;
 using System.ComponentModel;
@@ -134,9 +134,9 @@ namespace WallColumn
         }
         public override string ToString()
         {
-            string txt = "名称:{0};箍筋:-{1}-;起标高:{2};末标高:{3};[[{4}]]";
+            string txt = "<WallColumn.DayangE Name=\"{0}\" GuJin=\"{1}\" SGao=\"{2}\" EGao=\"{3}\">{4}</WallColumn.DayangE>";
             string[] ars = Blocks.Select(p => "" + p).ToArray();
-            string Tx = string.Join("][", ars);
+            string Tx = string.Join("", ars);
             return string.Format(txt, ZAN.Xtxt(name), gujin,
                 sgao.ToString(), egao.ToString(), Tx);
         }
@@ -290,7 +290,7 @@ namespace WallColumn
             List<OutBookData> S2 = new List<OutBookData>();
             for (int i = 0; i < MS.Count; i++)
             {
-                OutBookData Out = MS[i].GetData_C(LS, isB, JTOU);
+                OutBookData Out = (OutBookData)MS[i].GetData_C(LS, isB, JTOU);
                 if (Out != null) S2.Add(Out);//所有正常竖筋集合
             }
             if (S2.Count == 0) return null;
@@ -587,9 +587,7 @@ namespace WallColumn
                     if (G.Count < 2) { E++; G.Delete(); ES.Remove(G); continue; }
                     for (int i = 0; i < G.Count; i++)
                     {
-                        // The continue here only skips this vertex, so the loop goes on over a
-                        // stirrup that has already been deleted.
-                        if (double.IsNaN(G[i].X) || double.IsNaN(G[i].Y)) { E++; G.Delete(); ES.Remove(G); continue; }
+                        if (double.IsNaN(G[i].X) || double.IsNaN(G[i].Y)) { E++; G.Delete(); ES.Remove(G); break; }
                         Box2D bo = new Box2D(G[i].X - 20, G[i].Y - 20, G[i].X + 20, G[i].Y + 20);
                         CatchPt p = B.FindEndCatch(bo, G[i]);
                         if (p == null) p = B.FindLatelyCatch(bo, G[i]);

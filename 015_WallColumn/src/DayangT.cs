@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
-using Screeng;
+using Cherry; using Bamboo; using DataTables;
 
 namespace WallColumn
 {
@@ -221,7 +221,7 @@ namespace WallColumn
         {
             // Children are written in a fixed order: outline, bars, stirrups, stirrup data,
             // labels. The XML constructor reads them back by element name.
-            string Str = "<DayangT Name=\"{0}\" GuJin=\"{1}\" InsertionPoint=\"{2}\" TextPoint=\"{3}\" Color=\"{4}\">{5}</DayangT>";
+            string Str = "<WallColumn.DayangT Name=\"{0}\" GuJin=\"{1}\" InsertionPoint=\"{2}\" TextPoint=\"{3}\" Color=\"{4}\">{5}</WallColumn.DayangT>";
             List<Entity> bS = new List<Entity>();
             bS.Add(Boxs);
             bS.AddRange(Arcs);
@@ -918,7 +918,7 @@ namespace WallColumn
             }
 
             x1 += textPoint.X; y1 += textPoint.Y;
-            string Str1 = "{0}{{\\fSimHei|{1};}}{0}{{\\fSimFang|A={2},{3};}}^\r\n";
+            string Str1 = "{0}{{\\fSimHei|A={1},{2};}}^\r\n";
             Str += string.Format(Str1, Name + "\\P" + new JBZJ2J(gujin).RepToString, x1.ToString(), y1.ToString());
             List<string> lz = GetGuJinText();
             if (lz != null)
@@ -1023,7 +1023,7 @@ namespace WallColumn
                         if (double.IsNaN(gj[j].X) || double.IsNaN(gj[j].Y))
                         {
                             GuJins.Remove(gj);
-                            continue;
+                            break;
                         }
                         Box2D e = new Box2D(gj[j].X - 20, gj[j].Y - 20, gj[j].X + 20, gj[j].Y + 20);
                         CatchPt pt = box.FindEndCatch(e, gj[j]);

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Screeng;
+using Cherry; using Bamboo;
 
 namespace WallColumn
 {
@@ -493,31 +493,6 @@ namespace WallColumn
             }
 
             #region 尺寸
-            // This block and the next draw the same dimensions for a selected column bar, so its
-            // dimensions are drawn twice.
-            if (drawing.SeleEntity is V_Bar)
-            {
-                V_Bar Zj = (V_Bar)drawing.SeleEntity;
-
-                DrawChi(Zj.X - 100, PLine1.Y, Zj.EY, true);
-                DrawChi(Zj.X - 100, PLine2.Y, Zj.CY, true);
-                if (Zj.SY < Zj.CY && Zj.SY < PLine2.Y)  DrawChi(Zj.X - 100, PLine2.Y, Zj.SY, true);
-                if (Zj.SY >= Zj.CY)
-                {
-                    if (JinBS.Count > 0)
-                    {
-                        V_BarB SS = JinBS.FirstOrDefault(u => u.X == Zj.X);
-                        if (SS != null)
-                        {
-                            if (SS.EY > Zj.CY)
-                            {
-                                DrawChi(SS.X + 250, SS.EY, Zj.CY, false);
-                            }
-                        }
-                    }
-                }
-            }
-
             if (drawing.SeleEntity is V_Bar)
             {
                 V_Bar Zj = (V_Bar)drawing.SeleEntity;

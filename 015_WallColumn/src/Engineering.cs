@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
-using Screeng;
+using Cherry; using Bamboo;
 using System.IO;
 using WallColumn.Properties;
 namespace WallColumn

@@ -7,7 +7,7 @@ namespace WallColumn {
     using System.Runtime.CompilerServices;
     using System.Windows.Forms;
     using System.Xml;
-    using Screeng;
+    using Cherry; using Bamboo; using DataTables;
 
     public class Floor {
         public string Name;
@@ -204,7 +204,7 @@ namespace WallColumn {
         public override string ToString() {
             // Setting is written before the entities, in the same layout that Floor(XmlNode) reads
             // back.
-            string res = "<Floor Name='{0}' Vx='{1}' Vy='{2}' Zoom='{3}' SBGAO='{4}' CENGAO='{5}' CENSU='{6}'>{7}{8}</Floor>";
+            string res = "<WallColumn.Floor Name='{0}' Vx='{1}' Vy='{2}' Zoom='{3}' SBGAO='{4}' CENGAO='{5}' CENSU='{6}'>{7}{8}</WallColumn.Floor>";
             string[] S = (from p in Blocks select p.ToString()).ToArray();
             string TT = string.Join("\r\n", S);
             return string.Format(res, ZAN.Xtxt(Name), Vx, Vy, Zoom, SBGAO, CENGAO, CENSU, this.Setting.ToString(), TT);
@@ -216,7 +216,7 @@ namespace WallColumn {
             System.Type dm = null;
 
             if (sn.StartsWith("Screeng.", true, null))
-                dm = typeof(Entity).Assembly.GetType(sn, false, true);
+                dm = typeof(Entity).Assembly.GetType("Cherry." + sn.Substring(8), false, true);
             else
                 dm = System.Type.GetType(sn, false, true);
             if (dm == null)

@@ -1,4 +1,4 @@
-using Screeng;
+using Cherry; using Bamboo;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -767,8 +767,7 @@ namespace WallColumn
 
         public override String ToString()
         {
-            // The doubled braces are literal braces in String.Format.
-            string s = "顾津10(顾晓强版){{纵:{{JS1{0}JS2{1}B{2}，T{3}，M{4}，J{5},L{6}}}";
+            string s = "<WallColumn.GuJinData 顾晓强纵1=\"{0}\" 顾晓强纵2=\"{1}\" 顾晓强BY=\"{2}\" 顾晓强TY=\"{3}\" 顾晓强MY=\"{4}\" 顾晓强JY=\"{5}\" 顾晓强LY=\"{6}\" />";
             return String.Format(s, JJ1.ToString(), JJ2.ToString(), BY.ToString(), TY.ToString(), MY.ToString(),
                 JY.ToString(), LY.ToString());
         }

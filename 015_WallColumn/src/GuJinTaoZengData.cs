@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using WallColumn;
-using Screeng;
+using Cherry; using Bamboo;
 
 namespace WallColumn
 {

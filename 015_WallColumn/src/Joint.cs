@@ -1,4 +1,4 @@
-using Screeng;
+using Cherry; using Bamboo;
 using System;
 using Seltetix;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Screeng;
+using Cherry; using Bamboo;
 using System.Xml;
 using System.Windows.Forms;
 
@@ -14,16 +14,16 @@ namespace WallColumn
 	public class Labeling : Entity
 	{
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public Labeling(Screeng.Point2D sp, Screeng.Point2D ep, string s)
+		public Labeling(Bamboo.Point2D sp, Bamboo.Point2D ep, string s)
 		{
 			global::WallColumn.ModuleInit.Loader.Run();
 			this.startPoint = sp;
 			this.endPoint = ep;
 			this.Text = s;
-			this.Color = new Screeng.Color3ub(byte.MaxValue, byte.MaxValue, byte.MaxValue);
+			this.Color = new Cherry.Color3ub(byte.MaxValue, byte.MaxValue, byte.MaxValue);
 		}
 
-		public Screeng.Point2D StartPoint
+		public Bamboo.Point2D StartPoint
 		{
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
@@ -46,7 +46,7 @@ namespace WallColumn
 			}
 		}
 
-		public Screeng.Point2D EndPoint
+		public Bamboo.Point2D EndPoint
 		{
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
@@ -106,31 +106,31 @@ namespace WallColumn
 			// units each side of the start.
 			if ((this.startPoint & this.endPoint) < 401.0)
 			{
-				this.ThisBox = new Screeng.Box2D(this.startPoint - 15.0, this.startPoint + 15.0);
+				this.ThisBox = new Bamboo.Box2D(this.startPoint - 15.0, this.startPoint + 15.0);
 				return;
 			}
-			Screeng.Point2D point2D = this.Line.YanSpt(-10.0);
+			Bamboo.Point2D point2D = this.Line.YanSpt(-10.0);
 			ZAN.DrawLine(Color3ub.Cyan, point2D, this.endPoint, 0, 0);
 			string text = this.Text.Replace('A', '\u0082');
 			text = text.Replace('B', '\u0083');
 			text = text.Replace('C', '\u0084');
 			text = text.Replace('D', '\u0085');
-			double width = Screeng.SHX.GetWidth(text, 80.0, 0.7);
-			Screeng.Point2D point2D2 = this.endPoint;
+			double width = Cherry.SHX.GetWidth(text, 80.0, 0.7);
+			Bamboo.Point2D point2D2 = this.endPoint;
 			// When the end lies left of the start, the text runs leftward and ends at endPoint.
 			// For example, endPoint.X 1000 and width 300 give a line from 700 to 1000.
 			if (this.endPoint.X < this.startPoint.X)
 			{
 				point2D2.X -= width;
 			}
-			ZAN.DrawLine(Color3ub.Cyan, point2D2, new Screeng.Point2D(point2D2.X + width, point2D2.Y, 0.0), 0, 0);
+			ZAN.DrawLine(Color3ub.Cyan, point2D2, new Bamboo.Point2D(point2D2.X + width, point2D2.Y, 0.0), 0, 0);
 			ZAN.DrawString(Color3ub.Lime, text, point2D2, 80.0, 0.0, 0, 0.7);
 			// The box spans 30 units around the start plus the text line and its 80-unit height.
 			double x = Math.Min(this.startPoint.X - 30.0, point2D2.X);
 			double x2 = Math.Max(this.startPoint.X + 30.0, point2D2.X + width);
 			double y = Math.Min(this.startPoint.Y - 30.0, point2D2.Y);
 			double y2 = Math.Max(this.startPoint.Y + 30.0, point2D2.Y + 80.0);
-			this.ThisBox = new Screeng.Box2D(x, y, x2, y2);
+			this.ThisBox = new Bamboo.Box2D(x, y, x2, y2);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -157,19 +157,19 @@ namespace WallColumn
 		public Labeling(XmlNode Node)
 		{
 			global::WallColumn.ModuleInit.Loader.Run();
-			this.startPoint = (Screeng.Point2D)ZAN.AttrVal<string>(Node, global::WallColumn.StringStore.Strings.Get(3338));
-			this.endPoint = (Screeng.Point2D)ZAN.AttrVal<string>(Node, global::WallColumn.StringStore.Strings.Get(3346));
+			this.startPoint = (Bamboo.Point2D)ZAN.AttrVal<string>(Node, global::WallColumn.StringStore.Strings.Get(3338));
+			this.endPoint = (Bamboo.Point2D)ZAN.AttrVal<string>(Node, global::WallColumn.StringStore.Strings.Get(3346));
 			this.Text = ZAN.AttrVal<string>(Node, global::WallColumn.StringStore.Strings.Get(3354));
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override Screeng.Box2D DBox()
+		public override Bamboo.Box2D DBox()
 		{
 			return this.ThisBox;
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override bool Select(Screeng.Box2D e)
+		public override bool Select(Bamboo.Box2D e)
 		{
 			// A pick box centred under 401 from the start always selects, even for a short label.
 			if ((e.Center & this.startPoint) < 401.0)
@@ -180,24 +180,24 @@ namespace WallColumn
 			{
 				return false;
 			}
-			Screeng.Point2D point = this.Line.YanSpt(-10.0);
-			if (e.Intersection(new Screeng.Line2D(point, this.endPoint)))
+			Bamboo.Point2D point = this.Line.YanSpt(-10.0);
+			if (e.Intersection(new Bamboo.Line2D(point, this.endPoint)))
 			{
 				return true;
 			}
 			// This width uses Text without the A to D swap done in DrawShow, with a floor of 100
 			// so short texts stay pickable.
-			double num = Screeng.SHX.GetWidth(this.Text, 80.0, 0.7);
+			double num = Cherry.SHX.GetWidth(this.Text, 80.0, 0.7);
 			if (num < 100.0)
 			{
 				num = 100.0;
 			}
-			Screeng.Point2D point2D = this.endPoint;
+			Bamboo.Point2D point2D = this.endPoint;
 			if (this.endPoint.X < this.startPoint.X)
 			{
 				point2D.X -= num;
 			}
-			return e.Intersection(new Screeng.Box2D(point2D, new Screeng.Point2D(point2D.X + num, point2D.Y + 80.0, 0.0)));
+			return e.Intersection(new Bamboo.Box2D(point2D, new Bamboo.Point2D(point2D.X + num, point2D.Y + 80.0, 0.0)));
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -245,7 +245,7 @@ namespace WallColumn
 			// Sizes come from the 80-unit text height divided by MouseZoom. For example, MouseZoom
 			// 2 gives 40 and (int)(40 / 1.5) = 26.
 			double num = 80.0 / base.Document.MouseZoom;
-			Screeng.Point2D point = this.endPoint;
+			Bamboo.Point2D point = this.endPoint;
 			if (this.endPoint.X < this.startPoint.X)
 			{
 				// For labels pointing left, the editor sits at ThisBox.X1 as set by the last
@@ -275,7 +275,7 @@ namespace WallColumn
 			}
 			if (G.Count == 2)
 			{
-				Screeng.Line2D line2D = G.Line(0);
+				Bamboo.Line2D line2D = G.Line(0);
 				if (line2D.A == 0.0 & line2D.B == 0.0)
 				{
 					return false;
@@ -285,10 +285,10 @@ namespace WallColumn
 			}
 			else
 			{
-				Screeng.Point2D point2D = default(Screeng.Point2D);
+				Bamboo.Point2D point2D = default(Bamboo.Point2D);
 				for (int i = 0; i < G.Count - 2; i++)
 				{
-					Screeng.Line2D line2D2 = G.Line(i);
+					Bamboo.Line2D line2D2 = G.Line(i);
 					int num = 16;
 					// The offset sign follows the side on which G[i + 2] lies, so both segments
 					// shift by 16 toward the same side.
@@ -297,14 +297,14 @@ namespace WallColumn
 						num *= -1;
 					}
 					line2D2 = line2D2.Offset((double)num);
-					Screeng.Line2D line2D3 = G.Line(i + 1).Offset((double)num);
+					Bamboo.Line2D line2D3 = G.Line(i + 1).Offset((double)num);
 					if (i == 0)
 					{
 						point2D = line2D2.StartPoint;
 					}
 					// Each tested segment runs from the end of the previous step to this offset
 					// line's end. The last offset line is tested only on the final pass.
-					if (new Screeng.Line2D(point2D, line2D2.EndPoint).Intersect(this.startPoint, 10.0))
+					if (new Bamboo.Line2D(point2D, line2D2.EndPoint).Intersect(this.startPoint, 10.0))
 					{
 						return true;
 					}
@@ -319,20 +319,20 @@ namespace WallColumn
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public Labeling Mirro(Screeng.Line2D L)
+		public Labeling Mirro(Bamboo.Line2D L)
 		{
 			// Returns a new label built from the mirrored points. This label is left unchanged.
-			Screeng.Point2D sp = RLibrary.Mirror(this.startPoint, L);
-			Screeng.Point2D ep = RLibrary.Mirror(this.endPoint, L);
+			Bamboo.Point2D sp = RLibrary.Mirror(this.startPoint, L);
+			Bamboo.Point2D ep = RLibrary.Mirror(this.endPoint, L);
 			return new Labeling(sp, ep, this.Text);
 		}
 
 		private string Text;
 
-		private Screeng.Point2D startPoint;
+		private Bamboo.Point2D startPoint;
 
-		private Screeng.Point2D endPoint;
+		private Bamboo.Point2D endPoint;
 
-		private Screeng.Box2D ThisBox;
+		private Bamboo.Box2D ThisBox;
 	}
 }

@@ -1,11 +1,11 @@
-using Screeng;
+using Cherry; using Bamboo;
 using Seltetix;
 
 namespace WallColumn
 {
     public class PaiYiLineTool : ToolBase
     {
-        Screeng.DBLine LL;
+        Cherry.DBLine LL;
         private double U = 200;//偏移值
         private bool SX;//选线还是选点
 
@@ -44,7 +44,7 @@ namespace WallColumn
             }
             else
             {
-                Screeng.Line2D m = (Line2D)LL;
+                Bamboo.Line2D m = (Line2D)LL;
                 int pos = m.Position(base.MousePoint);
 
                 var rs = -U;
@@ -55,7 +55,7 @@ namespace WallColumn
 
                     var l = m.Offset(rs);
 
-                    var ll = new Screeng.DBLine(l.StartPoint, l.EndPoint);
+                    var ll = new Cherry.DBLine(l.StartPoint, l.EndPoint);
 
                     ll.Layer = LL.Layer;
                     ll.Color = LL.Color;

@@ -1,5 +1,5 @@
 using Post;
-using Screeng;
+using Cherry; using Bamboo;
 using System;
 using System.Linq;
 

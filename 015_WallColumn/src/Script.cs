@@ -10,7 +10,7 @@ namespace WallColumn
             try
             {
                 MSScriptControl.ScriptControl sc = new MSScriptControl.ScriptControl();
-                sc.Language = "";
+                sc.Language = "VBScript";
                 // Arguments come in name/value pairs; a trailing unpaired item is ignored, blank
                 // names are skipped, and unparsable values become 0.
                 if (m != null && m.Length > 1)

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Linq;
-using Screeng;
+using Cherry; using Bamboo;
 namespace WallColumn
 {
 	public static class SetImage

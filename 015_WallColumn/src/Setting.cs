@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
-using Screeng;
+using Cherry; using Bamboo;
 
 namespace WallColumn
 {
@@ -87,36 +87,36 @@ namespace WallColumn
         public override string ToString()
         {
             string S = "";
-            if (Bf1 > 0) S += string.Format("벽체피라미드1:{0}/", Bf1.ToString());
-            if (Bf2 > 0) S += string.Format("벽체피라미드2:{0}/", Bf2.ToString());
-            if (LH > 0) S += string.Format("층고조정:{0}/", LH.ToString());
-            if (BJM > 0) S += string.Format("밑창마감면:{0}/", BJM.ToString());
-            if (TJM > 0) S += string.Format("윗창마감면:{0}/", TJM.ToString());
-            if (Mg1 > 0) S += string.Format("마구리1:{0}/", Mg1.ToString());
-            if (Mg2 > 0) S += string.Format("마구리2:{0}/", Mg2.ToString());
-            if (Mg3 > 0) S += string.Format("마구리3:{0}/", Mg3.ToString());
-            if (Mg4 > 0) S += string.Format("마구리4:{0}/", Mg4.ToString());
+            if (Bf1 > 0) S += string.Format(" Bf1=\"{0}\"", Bf1.ToString());
+            if (Bf2 > 0) S += string.Format(" Bf2=\"{0}\"", Bf2.ToString());
+            if (LH > 0) S += string.Format(" LH=\"{0}\"", LH.ToString());
+            if (BJM > 0) S += string.Format(" BJM=\"{0}\"", BJM.ToString());
+            if (TJM > 0) S += string.Format(" TJM=\"{0}\"", TJM.ToString());
+            if (Mg1 > 0) S += string.Format(" Mg1=\"{0}\"", Mg1.ToString());
+            if (Mg2 > 0) S += string.Format(" Mg2=\"{0}\"", Mg2.ToString());
+            if (Mg3 > 0) S += string.Format(" Mg3=\"{0}\"", Mg3.ToString());
+            if (Mg4 > 0) S += string.Format(" Mg4=\"{0}\"", Mg4.ToString());
             string P = DA.ToString();
-            if (P != "") S += string.Format("DA:{0}/", P);
+            if (P != "") S += string.Format(" DA=\"{0}\"", P);
             P = DB.ToString();
-            if (P != "") S += string.Format("DB:{0}/", P);
+            if (P != "") S += string.Format(" DB=\"{0}\"", P);
             P = DC.ToString();
-            if (P != "") S += string.Format("DC:{0}/", P);
+            if (P != "") S += string.Format(" DC=\"{0}\"", P);
             P = DD.ToString();
-            if (P != "") S += string.Format("DD:{0}/", P);
+            if (P != "") S += string.Format(" DD=\"{0}\"", P);
             // Text fields go through ZAN.Xtxt before display; numeric fields print only when above
             // zero, and the number lists print only when they are not empty.
-            if (J1 != "") S += string.Format("줄눈높이:{0}/", ZAN.Xtxt(J1));
-            if (J2 != "") S += string.Format("줄눈폭:{0}/", ZAN.Xtxt(J2));
-            if (J3 != "") S += string.Format("줄눈깊이:{0}/", ZAN.Xtxt(J3));
-            if (TWG != "") S += string.Format("위치높이:{0}/", ZAN.Xtxt(TWG));
-            if (BWG != "") S += string.Format("바닥레벨:{0}/", ZAN.Xtxt(BWG));
-            if (CRU != "") S += string.Format("직각:{0}/", ZAN.Xtxt(CRU));
-            S += string.Format("Fan:{0}/", isFan.ToString());
+            if (J1 != "") S += string.Format(" J1=\"{0}\"", ZAN.Xtxt(J1));
+            if (J2 != "") S += string.Format(" J2=\"{0}\"", ZAN.Xtxt(J2));
+            if (J3 != "") S += string.Format(" J3=\"{0}\"", ZAN.Xtxt(J3));
+            if (TWG != "") S += string.Format(" TWG=\"{0}\"", ZAN.Xtxt(TWG));
+            if (BWG != "") S += string.Format(" BWG=\"{0}\"", ZAN.Xtxt(BWG));
+            if (CRU != "") S += string.Format(" CRU=\"{0}\"", ZAN.Xtxt(CRU));
+            S += string.Format(" isFan=\"{0}\"", isFan.ToString());
             // Never true, because the Fan entry is always appended, so the wrapped form is always
             // returned.
             if (S == "") return "";
-            else return string.Format("W기준폭선({0})", S);
+            else return string.Format("<WallColumn.Setting{0} />", S);
         }
         public Setting(XmlNode Node)
         {

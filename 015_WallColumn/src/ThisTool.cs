@@ -1,4 +1,4 @@
-using Screeng;
+using Cherry; using Bamboo;
 using System.Linq;
 using System.Windows.Forms;
 using Post;
@@ -48,7 +48,7 @@ namespace WallColumn
         {
             if (Doc.SelePinch != null)
             {
-                var p = (Screeng.Point3D)Doc.FindPoint(Doc.SelePinch);
+                var p = (Bamboo.Point3D)Doc.FindPoint(Doc.SelePinch);
                 Doc.SelePinch.Point = p;
                 Doc.DPaint();
             }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Screeng;
+using Cherry; using Bamboo;
 using OpenGLV;
 
 namespace WallColumn

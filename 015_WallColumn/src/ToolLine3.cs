@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Screeng;
+using Cherry; using Bamboo;
 using System.Windows.Forms;
 using OpenGLV;
 

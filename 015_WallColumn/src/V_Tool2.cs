@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using Screeng;
+using Cherry; using Bamboo;
 
 namespace WallColumn
 {

@@ -1,5 +1,5 @@
 using Seltetix;
-using Screeng;
+using Cherry; using Bamboo; using DataTables;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -450,35 +450,35 @@ namespace WallColumn
 			{
 				str = this.Joint.ToString();
 			}
-			string CTS = "{0}{1}{2}{3}筋编号[@XXSF,4,1]{4}";
+			string CTS = "<WallColumn.Z_Bar 基准点=\"{0}\" 规格直径=\"{1}\" 锁筋标记=\"{2}\" 连接形式=\"{3}\"{4} />";
 			string ext = "";
 			if (this.SY != 0L)
 			{
-				ext += $"底标高[HN({this.SY})]";
+				ext += $" 底标高=\"{this.SY}\"";
 			}
 			if (this.EY != 0L)
 			{
-				ext += $"顶标高[HN({this.EY})]";
+				ext += $" 顶标高=\"{this.EY}\"";
 			}
 			if (this.CY != 0L)
 			{
-				ext += $"相对误差[HN({this.CY})]";
+				ext += $" 相对误差=\"{this.CY}\"";
 			}
 			if (this.TWG != 0)
 			{
-				ext += $"DWG[LW({this.TWG})]";
+				ext += $" DWG=\"{this.TWG}\"";
 			}
 			if (this.BWG != 0)
 			{
-				ext += $"BWG[LW({this.BWG})]";
+				ext += $" BWG=\"{this.BWG}\"";
 			}
 			if (this.BPoint.X != 0.0 || this.BPoint.Y != 0.0)
 			{
-				ext += $"偏移点[TP({this.BPoint})]";
+				ext += $" 偏移点=\"{this.BPoint}\"";
 			}
 			if (!this._JBZJF.IsEmpty)
 			{
-				ext += $"映射值[JBZJ({this._JBZJF})]";
+				ext += $" 映射值=\"{this._JBZJF}\"";
 			}
 			return string.Format(CTS, this._Point, this.JBZJ.ToString(), this.isC.ToString(), str, ext);
 		}

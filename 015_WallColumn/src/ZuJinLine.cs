@@ -1,4 +1,4 @@
-using Screeng;
+using Cherry; using Bamboo;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -32,7 +32,7 @@ namespace WallColumn
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString() 
         {
-            return (int)JType + "#" + Length + "#" + Y;
+            return (int)JType + "," + Length + "," + Y;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -162,11 +162,10 @@ namespace WallColumn
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString()
         {
-            // Fields are joined with '@' and the points with '&'. The XML constructor reads YS as
-            // one flat list, so it does not read this text directly.
-            string fm = "{0}@{1}@{2}@{3}@{4}";
+            // YS is written as one flat list of type, length, Y, as the XML constructor reads it.
+            string fm = "<ZuJinLine X=\"{0}\" isC=\"{1}\" BWG=\"{2}\" TWG=\"{3}\" YS=\"{4}\" />";
             var vs = YS.Select(p => p.ToString()).ToArray();
-            var ds = String.Join("&", vs);
+            var ds = String.Join(",", vs);
 
             return string.Format(fm, this.X, isC, bwg, twg, ds);
         }

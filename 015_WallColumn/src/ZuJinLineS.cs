@@ -1,4 +1,4 @@
-using Screeng;
+using Cherry; using Bamboo;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -10,7 +10,7 @@ namespace WallColumn
 {
     public class ZuJinLineS : Entity
     {
-        private Screeng.JBZJ _JBZJ;
+        private JBZJ _JBZJ;
         private double _X;
         public ZuJinLine JIN_B;
         public ZuJinLine JIN_T;
@@ -56,7 +56,7 @@ namespace WallColumn
         public ZuJinLineS(XmlNode Node)
         {
             _X = Node.AttrVal<double>("X");
-            _JBZJ = (Screeng.JBZJ)Node.AttrVal<string>("JBZJ");
+            _JBZJ = (JBZJ)Node.AttrVal<string>("JBZJ");
             if (!Node.HasChildNodes) return;
             var Nodes = Node.ChildNodes;
             if (Nodes.Count > 1)

@@ -7,19 +7,19 @@ using System.Runtime.CompilerServices;
 
 namespace WallColumn
 {
-    public class VARC : Screeng.Entity
+    public class VARC : Cherry.Entity
     {
         public Z_Bar Z_Bar;
         public VJIN Vjin;
         public EVForm EVForm;
 
-        protected Screeng.Point2D _Point;
+        protected Bamboo.Point2D _Point;
 
         /// <summary>
         /// The setters write through to the shared Z_Bar and redraw only when the entity belongs to
         /// a document. Before that, the values are stored without a redraw.
         /// </summary>
-        public Screeng.JBZJ JBZJ
+        public JBZJ JBZJ
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get { return Z_Bar.JBZJ; }
@@ -27,7 +27,7 @@ namespace WallColumn
             set { Z_Bar.JBZJ = value; if (this.Document != null) Created(); }
         }
 
-        public Screeng.JBZJ JBZJF
+        public JBZJ JBZJF
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get { return Z_Bar.JBZJF; }
@@ -42,7 +42,7 @@ namespace WallColumn
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { Z_Bar.Joint = value; if (this.Document != null) Created(); }
         }
-        public Screeng.Point2D Point
+        public Bamboo.Point2D Point
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _Point; }
@@ -151,7 +151,7 @@ namespace WallColumn
         /// works at four times that scale. Reading it adds the scaled offset to _Point, and writing
         /// it reverses that: a handle 400 to the right is stored as 100.
         /// </summary>
-        public Screeng.Point2D BPoint
+        public Bamboo.Point2D BPoint
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _Point + Z_Bar.BPoint * 4.0; }
@@ -160,7 +160,7 @@ namespace WallColumn
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public double Length(Screeng.Point2D pt)
+        public double Length(Bamboo.Point2D pt)
         {
             double a = (pt.X - X);
             double b = (pt.Y - Y);
@@ -183,13 +183,13 @@ namespace WallColumn
         /// in DrawShow.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public override Screeng.Box2D DBox()
+        public override Bamboo.Box2D DBox()
         {
-            return new Screeng.Box2D(Point.X - 48.0, Point.Y - 48.0, Point.X + 48.0, Point.Y + 48.0);
+            return new Bamboo.Box2D(Point.X - 48.0, Point.Y - 48.0, Point.X + 48.0, Point.Y + 48.0);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public override bool Select(Screeng.Box2D e)
+        public override bool Select(Bamboo.Box2D e)
         {
             return e.Intersection(this.DBox());
         }
@@ -214,37 +214,37 @@ namespace WallColumn
         public override void DrawShow()
         {
             if (isC)
-                Screeng.ZAN.DrawCake(Screeng.Color3ub.White, Point, 48d);
+                Cherry.ZAN.DrawCake(Cherry.Color3ub.White, Point, 48d);
             else
-                Screeng.ZAN.DrawCake(Screeng.Color3ub.SlateGray, Point, 48d);
+                Cherry.ZAN.DrawCake(Cherry.Color3ub.SlateGray, Point, 48d);
             string s;
             double w, n;
             s = JBZJ.ZJ.ToString();
-            w = Screeng.SHX.GetWidth(s, 67.88d, 1d);
+            w = Cherry.SHX.GetWidth(s, 67.88d, 1d);
             // Scale factor that fits the bar-size text into a width of 72 whatever its length.
             // 33.94 is half of the 67.88 text height, which centres the text on the disc.
             n = 72.0 / w;
-            Screeng.ZAN.DrawString(Screeng.Color3ub.Red, s, new Screeng.Point2D(Point.X - 33.94, Point.Y - 33.94), 67.88, 0, 0, n);
+            Cherry.ZAN.DrawString(Cherry.Color3ub.Red, s, new Bamboo.Point2D(Point.X - 33.94, Point.Y - 33.94), 67.88, 0, 0, n);
 
             // The link and its square are drawn only when there are B markers to link to and the
             // offset is more than 10 on an axis.
             if (EVForm.B_Z_BarS.Count > 0 && (Math.Abs(Z_Bar.BPoint.X) > 10.0 || Math.Abs(Z_Bar.BPoint.Y) > 10.0))
             {
-                Screeng.ZAN.DrawLine(Screeng.Color3ub.Green, _Point, BPoint, 0, 0);
-                Screeng.ZAN.DrawLineS(Screeng.Color3ub.Green, new Screeng.Point2D[] {
-                    new Screeng.Point2D(BPoint.X - 40, BPoint.Y - 40),
-                    new Screeng.Point2D(BPoint.X - 40, BPoint.Y + 40),
-                    new Screeng.Point2D(BPoint.X + 40, BPoint.Y + 40),
-                    new Screeng.Point2D(BPoint.X + 40, BPoint.Y - 40)
+                Cherry.ZAN.DrawLine(Cherry.Color3ub.Green, _Point, BPoint, 0, 0);
+                Cherry.ZAN.DrawLineS(Cherry.Color3ub.Green, new Bamboo.Point2D[] {
+                    new Bamboo.Point2D(BPoint.X - 40, BPoint.Y - 40),
+                    new Bamboo.Point2D(BPoint.X - 40, BPoint.Y + 40),
+                    new Bamboo.Point2D(BPoint.X + 40, BPoint.Y + 40),
+                    new Bamboo.Point2D(BPoint.X + 40, BPoint.Y - 40)
                 }, 0, true);
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public override Screeng.CatchPt FindEndCatch(Screeng.Box2D e, Screeng.Point2D p)
+        public override Cherry.CatchPt FindEndCatch(Bamboo.Box2D e, Bamboo.Point2D p)
         {
             if (e.Intersection(Point))
-                return new Screeng.CatchEndPoint(Point);
+                return new Cherry.CatchEndPoint(Point);
             else
                 return null;
         }
@@ -274,18 +274,18 @@ namespace WallColumn
             string s = ((TextBox)sender).Text;
             // The typed text is converted through JBZJ's explicit string cast, and the setter
             // stores it in Z_Bar.
-            JBZJ = (Screeng.JBZJ)s;
+            JBZJ = (JBZJ)s;
             if (Document != null) Created();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public override void GetPinch(List<Screeng.Pinch> Pinchs)
+        public override void GetPinch(List<Cherry.Pinch> Pinchs)
         {
-            Pinchs.Add(new Screeng.Pinch(BPoint, 0, null, MovePinch));
+            Pinchs.Add(new Cherry.Pinch(BPoint, 0, null, MovePinch));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        void MovePinch(Screeng.Pinch p)
+        void MovePinch(Cherry.Pinch p)
         {
             if (EVForm.B_Z_BarS.Count == 0) return;
 
@@ -298,7 +298,7 @@ namespace WallColumn
             // On a miss the offset is reset to zero, which also hides the link line in DrawShow,
             // since that needs an offset above 10 on either axis.
             if (b == null)
-                this.Z_Bar.BPoint = new Screeng.Point2D();
+                this.Z_Bar.BPoint = new Bamboo.Point2D();
             else
                 this.BPoint = b.Point;
 
@@ -363,7 +363,7 @@ namespace WallColumn
     public class Z_BarB : VARC
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public Z_BarB(Z_Bar ZJ, Screeng.Point2D pt)
+        public Z_BarB(Z_Bar ZJ, Bamboo.Point2D pt)
         {
             this.Z_Bar = ZJ;
 
@@ -373,21 +373,21 @@ namespace WallColumn
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void DrawShow()
         {
-            Screeng.ZAN.DrawArc(Screeng.Color3ub.Gold, Point, 60);
+            Cherry.ZAN.DrawArc(Cherry.Color3ub.Gold, Point, 60);
             string s;
             double w, n;
             s = JBZJ.ZJ.ToString();
-            w = Screeng.SHX.GetWidth(s, 67.88d, 1d);
+            w = Cherry.SHX.GetWidth(s, 67.88d, 1d);
             n = 72.0 / w;
 
-            Screeng.ZAN.DrawString(Screeng.Color3ub.Gold, s, new Screeng.Point2D(Point.X - 33.94, Point.Y - 33.94), 67.88, 0, 0, n);
+            Cherry.ZAN.DrawString(Cherry.Color3ub.Gold, s, new Bamboo.Point2D(Point.X - 33.94, Point.Y - 33.94), 67.88, 0, 0, n);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public override Screeng.CatchPt FindEndCatch(Screeng.Box2D e, Screeng.Point2D p)
+        public override Cherry.CatchPt FindEndCatch(Bamboo.Box2D e, Bamboo.Point2D p)
         {
             if (e.Intersection(Point))
-                return new Screeng.CatchEndPoint(Point);
+                return new Cherry.CatchEndPoint(Point);
             else
                 return null;
         }
@@ -414,7 +414,7 @@ namespace WallColumn
         void textBox_Leave(object sender, EventArgs e)
         {
             string s = ((TextBox)sender).Text;
-            JBZJ = (Screeng.JBZJ)s;
+            JBZJ = (JBZJ)s;
             if (Document != null) Created();
         }
     }
@@ -426,7 +426,7 @@ namespace WallColumn
     public class Z_BarT : VARC
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public Z_BarT(Z_Bar ZJ, Screeng.Point2D pt)
+        public Z_BarT(Z_Bar ZJ, Bamboo.Point2D pt)
         {
             this.Z_Bar = ZJ;
 
@@ -437,60 +437,60 @@ namespace WallColumn
         public override void DrawShow()
         {
             if (isC)
-                Screeng.ZAN.DrawCake(Screeng.Color3ub.White, Point, 48d);
+                Cherry.ZAN.DrawCake(Cherry.Color3ub.White, Point, 48d);
             else
-                Screeng.ZAN.DrawCake(Screeng.Color3ub.SlateGray, Point, 48d);
+                Cherry.ZAN.DrawCake(Cherry.Color3ub.SlateGray, Point, 48d);
             string s;
             double w, n;
             s = JBZJ.ZJ.ToString();
-            w = Screeng.SHX.GetWidth(s, 67.88d, 1d);
+            w = Cherry.SHX.GetWidth(s, 67.88d, 1d);
             n = 72.0 / w;
-            Screeng.ZAN.DrawString(Screeng.Color3ub.Red, s, new Screeng.Point2D(Point.X - 33.94, Point.Y - 33.94), 67.88, 0, 0, n);
+            Cherry.ZAN.DrawString(Cherry.Color3ub.Red, s, new Bamboo.Point2D(Point.X - 33.94, Point.Y - 33.94), 67.88, 0, 0, n);
 
             // Unlike Z_BarV, the link line is drawn without first checking that the target list is
             // non-empty.
             if (Math.Abs(Z_Bar.BPoint.X) > 10.0 || Math.Abs(Z_Bar.BPoint.Y) > 10.0)
             {
-                Screeng.ZAN.DrawLine(Screeng.Color3ub.Green, _Point, BPoint, 0, 0);
-                Screeng.ZAN.DrawLineS(Screeng.Color3ub.Green, new Screeng.Point2D[] {
-                    new Screeng.Point2D(BPoint.X - 40, BPoint.Y - 40),
-                    new Screeng.Point2D(BPoint.X - 40, BPoint.Y + 40),
-                    new Screeng.Point2D(BPoint.X + 40, BPoint.Y + 40),
-                    new Screeng.Point2D(BPoint.X + 40, BPoint.Y - 40)
+                Cherry.ZAN.DrawLine(Cherry.Color3ub.Green, _Point, BPoint, 0, 0);
+                Cherry.ZAN.DrawLineS(Cherry.Color3ub.Green, new Bamboo.Point2D[] {
+                    new Bamboo.Point2D(BPoint.X - 40, BPoint.Y - 40),
+                    new Bamboo.Point2D(BPoint.X - 40, BPoint.Y + 40),
+                    new Bamboo.Point2D(BPoint.X + 40, BPoint.Y + 40),
+                    new Bamboo.Point2D(BPoint.X + 40, BPoint.Y - 40)
                 }, 0, true);
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public override Screeng.CatchPt FindEndCatch(Screeng.Box2D e, Screeng.Point2D p)
+        public override Cherry.CatchPt FindEndCatch(Bamboo.Box2D e, Bamboo.Point2D p)
         {
             if (e.Intersection(Point))
-                return new Screeng.CatchEndPoint(Point);
+                return new Cherry.CatchEndPoint(Point);
             else
                 return null;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public override void GetPinch(List<Screeng.Pinch> Pinchs)
+        public override void GetPinch(List<Cherry.Pinch> Pinchs)
         {
-            Pinchs.Add(new Screeng.Pinch(BPoint, 0, null, MovePinch));
+            Pinchs.Add(new Cherry.Pinch(BPoint, 0, null, MovePinch));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        void MovePinch(Screeng.Pinch p)
+        void MovePinch(Cherry.Pinch p)
         {
             // Columns in Z_BarS are matched after shifting them by EVForm.VY in Y, so they are
             // compared in the same drawing space as this marker.
-            var a = EVForm.Z_BarS.FirstOrDefault(A => (new Screeng.Point2D(A.Point.X, A.Point.Y + EVForm.VY) & BPoint) <= 14401.0);
+            var a = EVForm.Z_BarS.FirstOrDefault(A => (new Bamboo.Point2D(A.Point.X, A.Point.Y + EVForm.VY) & BPoint) <= 14401.0);
 
-            var b = EVForm.Z_BarS.FirstOrDefault(A => (new Screeng.Point2D(A.Point.X, A.Point.Y + EVForm.VY) & p.Point) <= 14401.0);
+            var b = EVForm.Z_BarS.FirstOrDefault(A => (new Bamboo.Point2D(A.Point.X, A.Point.Y + EVForm.VY) & p.Point) <= 14401.0);
 
             if (b == null)
-                this.Z_Bar.BPoint = new Screeng.Point2D();
+                this.Z_Bar.BPoint = new Bamboo.Point2D();
             else
-                this.BPoint = new Screeng.Point2D(b.Point.X, b.Point.Y + EVForm.VY);
+                this.BPoint = new Bamboo.Point2D(b.Point.X, b.Point.Y + EVForm.VY);
 
-            var c = EVForm.Z_BarS.FirstOrDefault(A => (new Screeng.Point2D(A.Point.X, A.Point.Y + EVForm.VY) & this.BPoint) <= 14401.0);
+            var c = EVForm.Z_BarS.FirstOrDefault(A => (new Bamboo.Point2D(A.Point.X, A.Point.Y + EVForm.VY) & this.BPoint) <= 14401.0);
 
             if (a == null)
             {

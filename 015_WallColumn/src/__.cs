@@ -1,5 +1,5 @@
 using System;
-using Screeng;
+using Cherry; using Bamboo;
 namespace WallColumn
 {
     /// <summary>

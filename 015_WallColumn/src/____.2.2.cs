@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using Screeng;
+using Cherry; using Bamboo;
 using System.Windows.Forms;
 namespace WallColumn
 {

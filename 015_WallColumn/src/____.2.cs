@@ -1,4 +1,4 @@
-using Screeng;
+using Cherry; using Bamboo;
 using Post;
 using System.Windows.Forms;
 
@@ -31,7 +31,7 @@ namespace WallColumn
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override void LMouseDown(int x, int y)
 		{
-			Screeng.Point3D mousePoint = base.MousePoint;
+			Bamboo.Point3D mousePoint = base.MousePoint;
 			base.Doc.Selections = null;
 			base.Doc.MousePlot(true);
 			// A click on nothing, or on an entity with an empty layer, keeps the tool active. Only

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using W3 = System.Windows.Forms;
-using Screeng;
+using Cherry; using Bamboo;
 using Post;
 
 namespace WallColumn

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Screeng;
+using Cherry; using Bamboo;
 
 namespace WallColumn
 {
@@ -36,7 +36,7 @@ namespace WallColumn
             // line.
             if (Doc.DrawEntity != null)
             {
-                SetWg((Screeng.DBLine)Doc.DrawEntity);
+                SetWg((Cherry.DBLine)Doc.DrawEntity);
                 Doc.DrawEntity = null;//打断上一条
             }
             else

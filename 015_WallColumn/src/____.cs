@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using Screeng;
+using Cherry; using Bamboo;
 
 namespace WallColumn
 {
@@ -20,12 +20,12 @@ namespace WallColumn
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override void LMouseDown(int x, int y)
 		{
-			Screeng.Point3D mousePoint = base.MousePoint;
+			Bamboo.Point3D mousePoint = base.MousePoint;
 			base.Doc.Selections = null;
 			// The pick box half-size is 5 times ZoomNum, so it follows the current zoom.
 			double num = 5.0 * base.Doc.ZoomNum;
-			base.Doc.MousePlot(new Screeng.Box2D(mousePoint.X - num, mousePoint.Y - num, mousePoint.X + num, mousePoint.Y + num), true);
-			if (base.Doc.SeleEntity != null && base.Doc.SeleEntity is Screeng.DBLine)
+			base.Doc.MousePlot(new Bamboo.Box2D(mousePoint.X - num, mousePoint.Y - num, mousePoint.X + num, mousePoint.Y + num), true);
+			if (base.Doc.SeleEntity != null && base.Doc.SeleEntity is Cherry.DBLine)
 			{
 				base.Doc.SeleEntity.isSelected = false;
 				// i is 0 while waiting for a first line, and again once a pair is complete, so a
@@ -40,7 +40,7 @@ namespace WallColumn
 					{
 						this.LS[1].isSelected = false;
 					}
-					this.LS[0] = (base.Doc.SeleEntity as Screeng.DBLine);
+					this.LS[0] = (base.Doc.SeleEntity as Cherry.DBLine);
 					this.LS[1] = null;
 					this.i = 1;
 				}
@@ -49,7 +49,7 @@ namespace WallColumn
 					// Clicking the first line again does nothing.
 					if (!this.LS[0].Equals(base.Doc.SeleEntity))
 					{
-						Screeng.DBLine dbline = base.Doc.SeleEntity as Screeng.DBLine;
+						Cherry.DBLine dbline = base.Doc.SeleEntity as Cherry.DBLine;
 						// Only a line for which Intersect returns more than 1 completes the pair.
 						// Any other line replaces the first pick.
 						if (dbline.Line.Intersect(this.LS[0].Line) > 1)
@@ -99,8 +99,8 @@ namespace WallColumn
 			// Nothing moves unless both lines were picked. A right click always ends the tool.
 			if (this.LS[0] != null && this.LS[1] != null)
 			{
-				Screeng.Point2D point2D = this.LS[0].Line.IntersectPt(this.LS[1].Line);
-				foreach (Screeng.Entity entity in base.Doc.Blocks)
+				Bamboo.Point2D point2D = this.LS[0].Line.IntersectPt(this.LS[1].Line);
+				foreach (Cherry.Entity entity in base.Doc.Blocks)
 				{
 					entity.Move(-point2D.X, -point2D.Y, 0.0);
 				}
@@ -120,11 +120,11 @@ namespace WallColumn
 		public 原点定位()
 		{
 			global::WallColumn.ModuleInit.Loader.Run();
-			this.LS = new Screeng.DBLine[2];
+			this.LS = new Cherry.DBLine[2];
 			this.i = 0;
 		}
 
-		private Screeng.DBLine[] LS;
+		private Cherry.DBLine[] LS;
 
 		private int i;
 	}

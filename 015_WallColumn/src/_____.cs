@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using W3 = System.Windows.Forms;
-using Screeng;
+using Cherry; using Bamboo;
 using Post;
 
 namespace WallColumn

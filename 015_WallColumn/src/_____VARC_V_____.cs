@@ -1,13 +1,13 @@
 using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using Screeng;
+using Cherry; using Bamboo;
 using Seltetix;
 using WallColumn;
 
 namespace WallColumn
 {
-    public class VJIN : Entity
+    public partial class VJIN : Entity
     {
         public VARC Varc;
         public double X;

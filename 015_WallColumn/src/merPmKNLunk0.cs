@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using Screeng;
+using Cherry; using Bamboo;
 namespace WallColumn
 {
     /// <summary>

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using Screeng;
+using Cherry; using Bamboo;
 #region 设置插筋
 namespace WallColumn
 {

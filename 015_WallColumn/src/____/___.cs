@@ -1,4 +1,4 @@
-using Screeng;
+using Cherry; using Bamboo;
 namespace WallColumn.连接示图
 {
 	public class 复制图:ToolBase

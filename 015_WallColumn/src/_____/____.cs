@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-using Screeng;
+using Cherry; using Bamboo;
 using Post;
 
 namespace WallColumn.柱大样绘制
