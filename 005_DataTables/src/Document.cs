@@ -25,7 +25,7 @@ namespace DataTables
         {
             DataTable dt = new DataTable();
             // This gives one row per distinct component number. Empty numbers are skipped below.
-            DataTable dt3 = new DataView(dt0).ToTable(true, "构件编号");
+            DataTable dt3 = new DataView(dt0).ToTable(true, "轴号");
 
             dt.Columns.AddRange(new DataColumn[]{
                     new DataColumn("工程名"),
@@ -49,7 +49,7 @@ namespace DataTables
             // checked yet. Rows without a drawing number carry no bar sizes to parse.
             for (int x = dt_gj.Rows.Count - 1; x >= 0; x--)
             {
-                if (dt_gj.Rows[x]["钢筋图号"].ToString() == "")
+                if (dt_gj.Rows[x]["图号"].ToString() == "")
                 {
                     dt_gj.Rows.RemoveAt(x);
                 }
@@ -61,7 +61,7 @@ namespace DataTables
 
             for (int i = 0; i < dt3.Rows.Count; i++)
             {
-                string str1 = string.Concat(dt3.Rows[i]["构件编号"]);
+                string str1 = string.Concat(dt3.Rows[i]["轴号"]);
                 if (str1 != "")
                 {
                     int bj10 = 0;
@@ -72,14 +72,14 @@ namespace DataTables
                     int bj20 = 0;
                     for (int k = 0; k < dt_gj.Rows.Count; k++)
                     {
-                        if (str1.Equals(dt_gj.Rows[k]["构件编号"].ToString()))
+                        if (str1.Equals(dt_gj.Rows[k]["轴号"].ToString()))
                         {
-                            int bj = met.TextToInt(dt_gj.Rows[k]["构件数量"].ToString());
-                            string sttt = dt_gj.Rows[k]["钢筋图号"].ToString();
+                            int bj = met.TextToInt(dt_gj.Rows[k]["数量"].ToString());
+                            string sttt = dt_gj.Rows[k]["图号"].ToString();
                             // Each match is read as a count and a bar size. The count is
                             // multiplied by the component quantity and added to the bucket for
                             // that size. Sizes that match none of the branches are dropped.
-                            Regex rx = new Regex(".?\\d+[a-z]\\d+\\(?\\d+\\)?.?");
+                            Regex rx = new Regex(".?(\\d+)([a-z]\\d+)\\(?\\d+\\)?.?");
                             Match mc = rx.Match(sttt);
                             while (mc.Success)
                             {
@@ -118,8 +118,8 @@ namespace DataTables
                     dr["构件编号"] = str1;
                     // Single quotes are doubled so that a component number containing an
                     // apostrophe still makes a valid filter expression. For example, A'1 becomes
-                    // 构件编号 ='A''1'.
-                    dr["重量"] = met.TextToNum(dt0.Compute("SUM(理论重量1)", "构件编号 ='" + str1.Replace("'", "''") + "'").ToString());
+                    // 轴号 ='A''1'.
+                    dr["重量"] = met.TextToNum(dt0.Compute("SUM(总量)", "轴号 ='" + str1.Replace("'", "''") + "'").ToString());
                     dr["Φ10"] = bj10;
                     dr["Φ12"] = bj12;
                     dr["Φ14"] = bj14;
@@ -631,12 +631,12 @@ namespace DataTables
             {
                 try
                 {
-                    string sm = string.Concat(dgv["备注", i].Value);
+                    string sm = string.Concat(dgv["memo", i].Value);
                     if (sm.Length > 1 && sm.Contains("箍筋"))
                     {
-                        int bz = met.TextToInt(string.Concat(dgv["构件数量", i].Value));
-                        string aaa = Regex.Match(string.Concat(dgv["大小", i].Value), "【外】\\d+×\\d+").Value;
-                        string bj = GetBianjing(string.Concat(dgv["简图", i].Value));
+                        int bz = met.TextToInt(string.Concat(dgv["shuliang", i].Value));
+                        string aaa = Regex.Match(string.Concat(dgv["changdu_biao", i].Value), "【外】\\d+×\\d+").Value;
+                        string bj = GetBianjing(string.Concat(dgv["bianhao", i].Value));
                         if (bj != "")
                         {
                             DataRow dr = dt.NewRow();

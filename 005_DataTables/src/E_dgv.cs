@@ -64,7 +64,23 @@ namespace DataTables
         public string GZipCompressString(string s) { return M.GZipCompressString(s); }
         public DataTable DataGridViewToDataTable(DataGridView dgv) { return M.DataGridViewToDataTable(dgv); }
         public string Open(string dir, string title, string filter) { return M.Open(dir, filter, title); }
+        public void BinarySerialize(string path, object obj) { M.BinarySerialize(path, obj); }
+        public void DataTableToDataGridView(DataTable dt, DataGridView dgv) { M.DataTableToDataGridView(dt, dgv); }
         #endregion
+
+        /// <summary>
+        /// 另存为: saves this grid's table (given two grids, both tables in an ArrayList) to the file
+        /// chosen from path's folder and returns it, "" when cancelled; text is the filter when it holds "|", else the title.
+        /// </summary>
+        public string Saveas(string path, string text, DataGridView dgvA, DataGridView dgvB)
+        {
+            int i = path.LastIndexOfAny(new[] { '\\', '/' });
+            bool filter = text.Contains("|");
+            string file = M.Saveas(path.Substring(0, Math.Max(i, 0)), filter ? "" : text, filter ? text : "", path.Substring(i + 1));
+            if (file != "")
+                BinarySerialize(file, dgvA == null ? (object)DataGridViewToDataTable(this) : new ArrayList { DataGridViewToDataTable(dgvA), DataGridViewToDataTable(dgvB) });
+            return file;
+        }
 
         /// <summary>GZipCompressString 的逆运算(Methods 的解压不公开，这里自备)</summary>
         public static string GZipDecompressString(string s)
@@ -239,16 +255,23 @@ namespace DataTables
             return Jss().Serialize(lis);
         }
 
-        /// <summary>按列标题取出表格数据(不含新行)</summary>
+        /// <summary>按列标题取出表格数据(不含新行)；值都是数的列(如总量)存为数，统计时才能求和</summary>
         public DataTable dgvToDataTable(DataGridView dgv)
         {
             DataTable dt = new DataTable();
-            foreach (DataGridViewColumn col in dgv.Columns) dt.Columns.Add(col.HeaderText);
+            double d;
+            foreach (DataGridViewColumn col in dgv.Columns)
+            {
+                bool num = true;
+                foreach (DataGridViewRow row in dgv.Rows)
+                    if (!row.IsNewRow && "" + row.Cells[col.Index].Value != "" && !double.TryParse("" + row.Cells[col.Index].Value, out d)) num = false;
+                dt.Columns.Add(col.HeaderText, num ? typeof(double) : typeof(string));
+            }
             foreach (DataGridViewRow row in dgv.Rows)
             {
                 if (row.IsNewRow) continue;
                 DataRow dr = dt.NewRow();
-                for (int j = 0; j < dgv.ColumnCount; j++) dr[j] = "" + row.Cells[j].Value;
+                for (int j = 0; j < dgv.ColumnCount; j++) dr[j] = "" + row.Cells[j].Value == "" ? DBNull.Value : (object)("" + row.Cells[j].Value);
                 dt.Rows.Add(dr);
             }
             return dt;
@@ -301,11 +324,13 @@ namespace DataTables
             TableSetup.bool_save = true;
         }
 
-        /// <summary>在当前行前插入 TableSetup.copyRow 中复制的行</summary>
+        /// <summary>在当前行前插入 TableSetup.copyRow 中复制的行(同 Reload，写回的是已算好的值，不当作编辑)</summary>
         public void dgvInsertCopy(int h)
         {
             if (temps.Count == 0) SaveTemp();
             ArrayList copy = TableSetup.copyRow;
+            bool up = bool_up;
+            bool_up = false;
             Rows.Insert(curRow, copy.Count);
             for (int i = 0; i < copy.Count; i++)
             {
@@ -313,6 +338,7 @@ namespace DataTables
                 ArrayList vals = (ArrayList)copy[i];
                 for (int j = 0; j < vals.Count && j < ColumnCount; j++) this[j, curRow + i].Value = vals[j];
             }
+            bool_up = up;
             SaveTemp();
             TableSetup.bool_save = true;
         }

@@ -183,7 +183,7 @@ namespace DataTables
                 {
                     // Every name in the custom list must exist in dgv1.Columns, or the indexer
                     // fails.
-                    if (dgv1.Columns[t_setup.Lb_lmpl[i]].Visible && t_setup.Lb_lmpl[i] != "CZ" && t_setup.Lb_lmpl[i] != "ZL") { lb_lmpl.Add(t_setup.Lb_lmpl[i]); }
+                    if (dgv1.Columns[t_setup.Lb_lmpl[i]].Visible && t_setup.Lb_lmpl[i] != "memo" && t_setup.Lb_lmpl[i] != "tiaoma") { lb_lmpl.Add(t_setup.Lb_lmpl[i]); }
                 }
             }
             else
@@ -191,7 +191,7 @@ namespace DataTables
                 for (int i = 0; i < dgv1.ColumnCount; i++)
                 {
                     string item = dgv1.Columns[i].Name;
-                    if (dgv1.Columns[i].Visible && item != "CZ" && item != "DIA") { lb_lmpl.Add(item); }
+                    if (dgv1.Columns[i].Visible && item != "memo" && item != "tiaoma") { lb_lmpl.Add(item); }
                 }
             }
             // Index 0 is never filled. Widths start at index 1, and the loop below shifts them
@@ -232,7 +232,7 @@ namespace DataTables
                 p1.SetLeading(6f, 0.6f);
                 PdfPCell c1 = new PdfPCell(p1);
                 c1.HorizontalAlignment = 1;
-                if (lb_lmpl[n1] == "DIA" || lb_lmpl[n1] == "ZL" || lb_lmpl[n1] == "COMBO")
+                if (lb_lmpl[n1] == "bianhao" || lb_lmpl[n1] == "ZL" || lb_lmpl[n1] == "COMBO")
                 {
                     c1.VerticalAlignment = 5;
                 }
@@ -285,7 +285,7 @@ namespace DataTables
                         c1.BorderColor = new iTextSharp.text.BaseColor(0, 0, 255);
                         table.AddCell(c1);
                     }
-                    else if (lb_lmpl[i] != "DIA")
+                    else if (lb_lmpl[i] != "bianhao")
                     {
                         Paragraph p1 = null;
                         if (dgv1[lb_lmpl[i], n1].Value != null)
@@ -322,14 +322,14 @@ namespace DataTables
                     }
                     else
                     {
-                        if ("" + dgv1["DIA", n1].Value != "")
+                        if ("" + dgv1["bianhao", n1].Value != "")
                         {
                             // The bitmap is 1 px shorter than the row so the drawing fits inside
                             // the cell borders.
                             Bitmap bm = new Bitmap(179, dgv1.Rows[n1].Height - 1);
                             Graphics g = Graphics.FromImage(bm);
                             g.Clear(Color.White);
-                            lis = List_diagram.ExRead(dgv1["DIA", n1].Value + "");
+                            lis = List_diagram.ExRead(dgv1["bianhao", n1].Value + "");
                             // Centre the diagram vertically in the row, using the larger of its
                             // own height and the configured height. Either way the cell height
                             // comes from the grid row.

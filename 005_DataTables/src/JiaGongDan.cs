@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace DataTables 
 {
     /// <summary>
-    /// Processing-order grid. It draws item diagrams from column CT into the sixth column and adds
+    /// Processing-order grid. It draws item diagrams held in the sixth column (TZ) in place and adds
     /// context-menu actions for colour-marking rows and bulk-editing HN values.
     /// </summary>
     public class JiaGongDan : E_dgv
@@ -84,10 +84,8 @@ namespace DataTables
 
             this.Columns["ZHSC"].DefaultCellStyle.BackColor = Color.FromArgb(250, 255, 180);
             this.Columns["GG"].DefaultCellStyle.ForeColor = Color.FromArgb(250, 250, 250);
-            // BQ and CT are not among the columns created here; these lookups rely on those
-            // columns already existing in the grid, otherwise they throw.
-            this.Columns["BQ"].DefaultCellStyle.ForeColor = Color.FromArgb(200, 200, 200);
-            this.Columns["BQ"].DefaultCellStyle.Font = new Font("宋体", 12, FontStyle.Regular);
+            this.Columns["TZ"].DefaultCellStyle.ForeColor = Color.FromArgb(200, 200, 200);
+            this.Columns["TZ"].DefaultCellStyle.Font = new Font("宋体", 12, FontStyle.Regular);
             this.Columns["CB"].DefaultCellStyle.Font = new Font("宋体", 10.5f, FontStyle.Regular);
 
             this.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
@@ -105,7 +103,7 @@ namespace DataTables
             // edge is under 50 are skipped.
             if (colindex != 5 || rowindex < 0) return;//如不是第6列，則不繪製
             if (e.CellBounds.Left < 50) return;
-            string str = "" + this["CT", rowindex].Value;
+            string str = "" + this["TZ", rowindex].Value;
 
             if (str == "") { }
             else
@@ -133,7 +131,7 @@ namespace DataTables
                     bufferedGraphics.Graphics.DrawRectangle(new Pen(Color.FromArgb(100, Color.Black), 0.5f), rc);
 
                     //繪製構造圖
-                    lis = List_diagram.ExRead("" + this["CT", rowindex].Value);
+                    lis = List_diagram.ExRead("" + this["TZ", rowindex].Value);
                     int ioff = (Rows[rowindex].Height - Math.Max(lis.diaHeight, t_setup.Lb_hg)) / 2;
                     lis.DiagramPaint(bufferedGraphics.Graphics, 0, ioff,false ); 
                      

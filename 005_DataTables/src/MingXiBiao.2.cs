@@ -75,14 +75,14 @@ namespace DataTables
                         if (!rowProp.Merge)
                         {
                             rowProp.Merge = true;
-                            this["LengthWeight", row].Value = XmlSerializeRowProp(rowProp);
+                            this["tiaoma", row].Value = XmlSerializeRowProp(rowProp);
                         }
                     }
                     catch
                     {
                         // An undecodable image clears the row properties, so the next paint does
                         // not try the image again.
-                        this["LengthWeight", row].Value = "";
+                        this["tiaoma", row].Value = "";
                     }
                 }
                 else if (附加数据.Length > 0)
@@ -153,7 +153,7 @@ namespace DataTables
             if (curRow > -1 && curCol > -1)
             {
 				rowProp = null;
-                xmlStr = this["LengthWeight", curRow].Value + "";
+                xmlStr = this["tiaoma", curRow].Value + "";
 				// Only strings longer than 20 characters are parsed as row-property XML. Shorter
 				// ones leave rowProp null.
 				if(xmlStr.Length > 20)
@@ -164,7 +164,7 @@ namespace DataTables
                 if (rowProp != null && rowProp.Merge) //文本/图片
                 {
                     Rows[curRow].ReadOnly = true;
-                    string 附加数据 = this["附加数据", curRow].Value + "";
+                    string 附加数据 = this["memo", curRow].Value + "";
                     // Rows holding image data (200+ characters) are not given the in-place text
                     // box.
                     if (附加数据.Length < 200)
@@ -193,17 +193,17 @@ namespace DataTables
                         texRow = curRow;
                     }
                 }
-                else if (Columns[curCol].Name == "DrawDraw" && this["DrawDraw", curRow].Value + "" != "") //简图
+                else if (Columns[curCol].Name == "bianhao" && this["bianhao", curRow].Value + "" != "") //简图
                 {
                     left = GetCellDisplayRectangle(curCol, curRow, true).Left;
                     top = GetCellDisplayRectangle(curCol, curRow, true).Top;
-                    List_diagram diagram = List_diagram.ExRead(this["DrawDraw", curRow].Value + "");
+                    List_diagram diagram = List_diagram.ExRead(this["bianhao", curRow].Value + "");
                     // move centres the diagram vertically in the unscaled row height. It must
                     // match the offsets used again when Return is pressed in tex.
                     move = (ceiling(Rows[curRow].Height / EssInfo.xtxsbl, 1) - Math.Max(diagram.diaHeight, t_setup.Lb_hg)) / 2;
-                    // The diagram canvas is assumed to be 180 wide and is centred in the DrawDraw
+                    // The diagram canvas is assumed to be 180 wide and is centred in the bianhao
                     // column.
-                    move_x = ceiling((this.Columns["DrawDraw"].Width - 180) / 2, 1);
+                    move_x = ceiling((this.Columns["bianhao"].Width - 180) / 2, 1);
                     diagram.EditText(tex, new Point(e.X - move_x, e.Y - move), left + move_x, top + move, false);
                     texRow = curRow;
                 }
@@ -234,19 +234,19 @@ namespace DataTables
 
                 switch (Columns[curCol].Name)
                 {
-                    case "LengthWeight":
-                    case "Length":
+                    case "guige":
+                    case "changdu_biao":
                         {
-                            // Only the LengthWeight column is normalised by gjjbzh before the
+                            // Only the guige column is normalised by gjjbzh before the
                             // shared length/weight recompute.
-                            if (Columns[curCol].Name == "LengthWeight") 
+                            if (Columns[curCol].Name == "guige") 
                             {
-                                this["LengthWeight", curRow].Value = gjjbzh(this["LengthWeight", curRow].Value + "");
+                                this["guige", curRow].Value = gjjbzh(this["guige", curRow].Value + "");
                             }                           
                             Length_WeightCompute(this, curRow, 0);                            
                             break;
                         }
-                    case "WeightChange":
+                    case "shuliang":
                         WeightCompute(this, curRow);
                         break;
                     default:
@@ -255,16 +255,16 @@ namespace DataTables
 
                 switch (Columns[curCol].Name)
                 {
-                    case "GG":
-                    case "Steel":
+                    case "guige":
+                    case "shuliang":
                         {
-                            string length = this["LengthWeight", curRow].Value + "";
+                            string length = this["changdu_biao", curRow].Value + "";
                             // Recomputing a tapered entry only happens when the length text
-                            // contains '#' and both Cg and GG are filled.
-                            if (length.Contains("#") && this["Cg", curRow].Value + "" != "" && this["GG", curRow].Value + "" != "")
+                            // contains '#' and both shuliang and guige are filled.
+                            if (length.Contains("#") && this["shuliang", curRow].Value + "" != "" && this["guige", curRow].Value + "" != "")
                             {
-                                string gsjs = this["GSJS", curRow].Value + "";
-                                this["LengthWeight", curRow].Value = suochidizengliang(length, gsjs, this["LengthWeight", curRow].Value + "");
+                                string gsjs = this["shuliang", curRow].Value + "";
+                                this["memo", curRow].Value = suochidizengliang(length, gsjs, this["memo", curRow].Value + "");
                             }
                             break;
                         }
@@ -355,7 +355,7 @@ namespace DataTables
             {
                 bool_up = true;
                 bool pd = false;
-                // Ctrl+D copies the row above into the current position. GG and Steel/LX are
+                // Ctrl+D copies the row above into the current position. guige and shuliang/zongliang are
                 // cleared unless the settings keep them.
                 if (curRow > 0 && e.KeyCode == Keys.D)
                 {
@@ -365,30 +365,30 @@ namespace DataTables
                     dgvInsertCopy(t_setup.Lb_hg);
                     if (!t_setup.Fzblgg)
                     {
-                        this["GG", curRow].Value = "";
+                        this["guige", curRow].Value = "";
                     }
                     if (!t_setup.Fzblgs)
                     {
-                        this["Steel", curRow].Value = "";
-                        this["LX", curRow].Value = "";
+                        this["shuliang", curRow].Value = "";
+                        this["zongliang", curRow].Value = "";
                     }
                     CurrentCell = this[0, curRow];
                     TableSetup.copyRow.Clear();
                     pd = true;
                 }
-                else if (this["Cg", curRow].Value + "" != "" && e.KeyCode == Keys.D2)
+                else if (this["shuliang", curRow].Value + "" != "" && e.KeyCode == Keys.D2)
                 {
-                    double cgs = double.Parse(this["Cg", curRow].Value.ToString());
-                    // Splits Cg into two halves. The ±0.1 before ceiling gives the first row the
+                    double cgs = double.Parse(this["shuliang", curRow].Value.ToString());
+                    // Splits shuliang into two halves. The ±0.1 before ceiling gives the first row the
                     // larger half for odd counts: 5 becomes 3 and 2.
                     int cg1 = ceiling(cgs / 2 + 0.1, 1);
                     int cg2 = ceiling(cgs / 2 - 0.1, 1);
                     Rows[curRow].Selected = true;
                     TableSetup.copyRow = dgvCopySelectedRows(this);
                     dgvInsertCopy(t_setup.Lb_hg);
-                    this["Cg", curRow].Value = cg1;
+                    this["shuliang", curRow].Value = cg1;
                     WeightCompute(this, curRow);
-                    this["Cg", curRow + 1].Value = cg2;
+                    this["shuliang", curRow + 1].Value = cg2;
                     WeightCompute(this, curRow + 1);
                     // Moves past both halves while staying above the final new-row line.
                     curRow = Math.Min(RowCount - 2, curRow + 2);
@@ -421,17 +421,17 @@ namespace DataTables
                     {
                         if (!t_setup.Fzblgg)
                         {
-                            this["GG", curRow].Value = "";
+                            this["guige", curRow].Value = "";
                         }
                         if (!t_setup.Fzblgs)
                         {
-                            this["Steel", curRow].Value = "";
-                            this["LX", curRow].Value = "";
+                            this["shuliang", curRow].Value = "";
+                            this["zongliang", curRow].Value = "";
                         }
                     }
                 }
             }
-            else if (e.Alt && curRow > -1 && curCol > -1 && this.Columns[curCol].Name == "DrawDraw")
+            else if (e.Alt && curRow > -1 && curCol > -1 && this.Columns[curCol].Name == "bianhao")
             {                
                 int col = curCol; 
                 bool bl = false;
@@ -447,11 +447,11 @@ namespace DataTables
                 }
                 if (bl)
                 {
-                    List_diagram diagram = List_diagram.ExRead(this["DrawDraw", curRow].Value + "");
+                    List_diagram diagram = List_diagram.ExRead(this["bianhao", curRow].Value + "");
                     // Alt+/- scales the sketch down or up by a step of 8, then fits the row height
                     // to the larger of the diagram and its text.
                     diagram.OneScale(jy, 8);
-                    this["DrawDraw", curRow].Value = List_diagram.ExWrite(diagram);
+                    this["bianhao", curRow].Value = List_diagram.ExWrite(diagram);
                     Rows[curRow].Height = ceiling(Math.Max(diagram.diaHeight, diagram.textHeight), 1);
                 }
                 // curCol is restored in case the row height change moves the current cell through
@@ -476,14 +476,14 @@ namespace DataTables
             if (e.KeyCode == Keys.Return)
             {
                 tex.Visible = false;
-                string zhdf = duanbuwanzhe(this["BCG", texRow].Value + "", this["LengthWeight", texRow].Value + "");
-                List_diagram diagram = List_diagram.ExRead(this["DrawDraw", texRow].Value + "");
-                move_x = ceiling((this.Columns["DrawDraw"].Width - 180) / 2, 1);
-                // A result of 1 from GoToText starts editing LengthWeight. EditMode is switched
+                string zhdf = duanbuwanzhe(this["tu_hao", texRow].Value + "", this["guige", texRow].Value + "");
+                List_diagram diagram = List_diagram.ExRead(this["bianhao", texRow].Value + "");
+                move_x = ceiling((this.Columns["bianhao"].Width - 180) / 2, 1);
+                // A result of 1 from GoToText starts editing guige. EditMode is switched
                 // briefly so BeginEdit works whatever mode the user has set.
                 if (diagram.GoToText(tex, left + move_x, top + move, false, zhdf) == 1)
                 {
-                    this.CurrentCell = this["LengthWeight", texRow];
+                    this.CurrentCell = this["guige", texRow];
                     DataGridViewEditMode dgv = this.EditMode;
                     this.EditMode = DataGridViewEditMode.EditProgrammatically;
                     this.BeginEdit(false);
@@ -495,13 +495,13 @@ namespace DataTables
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         void tex_Validating(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            string lenwe = this["LengthWeight", texRow].Value + "";
-            // Non-merged rows with diagram-sized LengthWeight have the edited label written into
+            string lenwe = this["bianhao", texRow].Value + "";
+            // Non-merged rows with diagram-sized bianhao have the edited label written into
             // the diagram and the weight recomputed. Merged rows store the plain text instead.
             if ((rowProp == null || !rowProp.Merge) && lenwe.Length > 20)
             {
                 string lei = "*";
-                float thick = TextToNum(this["Thick", texRow].Value + "");
+                float thick = TextToNum(this["guige", texRow].Value + "");
                 if (t_setup.Jtxs != "" && thick > 0)
                 {
                     // Only the first character of the jtxs result is passed on as the label kind.
@@ -512,20 +512,20 @@ namespace DataTables
                 bool bl = diagram.ChangeText(tex, lei, left, top);
                 if (bl)
                 {
-                    this["LengthWeight", texRow].Value = List_diagram.ExWrite(diagram);
+                    this["bianhao", texRow].Value = List_diagram.ExWrite(diagram);
                     Length_WeightCompute(this, texRow, 0);
                 }
             }
             else if (xmlStr.Length > 20 && rowProp != null && rowProp.Merge)
             {
-                this["LengthWeight", texRow].Value = tex.Text;
+                this["memo", texRow].Value = tex.Text;
             }
         }
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         private void textBox1_TextChanged(object sender, EventArgs e)
         {
-            string diagr = this["DrawDraw", curRow].Value + "";
+            string diagr = this["bianhao", curRow].Value + "";
             if (diagr.Length < 20) return;
             List_diagram diagram = List_diagram.ExRead(diagr);
             diagram.TextChanged(tex);
@@ -536,9 +536,9 @@ namespace DataTables
         {
             for (int i = row1; i <= row2; i++)
             {
-                if (this["DrawDraw", i].Value + "" != "")
+                if (this["bianhao", i].Value + "" != "")
                 {
-                    List_diagram diagram = List_diagram.ExRead(this["DrawDraw", i].Value + "");
+                    List_diagram diagram = List_diagram.ExRead(this["bianhao", i].Value + "");
                     // Row height is the largest of rowH, the diagram height and the text height,
                     // scaled by the display ratio.
                     Rows[i].Height = ceiling(Math.Max(rowH, Math.Max(diagram.diaHeight, diagram.textHeight)) * EssInfo.xtxsbl, 1);
@@ -561,20 +561,20 @@ namespace DataTables
             else
             {
                 // When both settings keep their values, nothing is cleared, including
-                // LengthWeight.
+                // tiaoma.
                 if (t_setup.Fzblgg && t_setup.Fzblgs) return;
                 for (int i = row1; i <= row2; i++)
                 {
                     if (!t_setup.Fzblgg)
                     {
-                        this["GG", i].Value = "";
+                        this["guige", i].Value = "";
                     }
                     if (!t_setup.Fzblgs)
                     {
-                        this["Steel", i].Value = "";
-                        this["LX", i].Value = "";
+                        this["shuliang", i].Value = "";
+                        this["zongliang", i].Value = "";
                     }
-                    this["LengthWeight", i].Value = "";
+                    this["tiaoma", i].Value = "";
                 }
             }
         }
@@ -584,18 +584,18 @@ namespace DataTables
         {
             bool_up = false;
             // Stops at RowCount-1 to skip the uncommitted new row. Rows are renumbered only when
-            // both Cg and Steel are present.
+            // both shuliang and guige are present.
             for (int i = 0; i < dgv.RowCount - 1; i++)
             {
-                string length = dgv["LengthWeight", i].Value + "";
+                string length = dgv["changdu", i].Value + "";
                 if (length.Length > 1)
                 {
-                    if (dgv["Cg", i].Value + "" != "")
+                    if (dgv["shuliang", i].Value + "" != "")
                     {
-                        string gg = dgv["GG", i].Value + "";
-                        if (dgv["Steel", i].Value + "" != "")
+                        string gg = dgv["guige", i].Value + "";
+                        if (dgv["guige", i].Value + "" != "")
                         {
-                            dgv["No1", i].Value = (i + 1); //序号先重起来
+                            dgv["xh", i].Value = (i + 1); //序号先重起来
                             WeightCompute(dgv, i);
                         }
                         else MessageBox.Show("根据钢材信息，第" + (i + 1) + "行规格标记错误！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

@@ -12,7 +12,7 @@ namespace DataTables
     public partial class MingXiBiao : E_dgv
     {
         /// <summary>
-        /// Filters dt in place to rows whose 标记 occurs in gujin+lagou, then sorts, merges and fills
+        /// Filters dt in place to rows whose tu_hao occurs in gujin+lagou, then sorts, merges and fills
         /// dgv2. Tables with fewer than three rows are left untouched and dgv2 is not refreshed.
         /// </summary>
         public void GuJinHuiZong(DataTable dt, DataGridView dgv2, string gujin, string lagou)
@@ -20,12 +20,12 @@ namespace DataTables
             if (dt.Rows.Count < 3) return;
             string gujinlagou = gujin + lagou;
             // Walks backwards so RemoveAt does not shift rows still to be checked. The Contains
-            // test is a substring test, so a single-character 标记 matches if it appears anywhere in
+            // test is a substring test, so a single-character tu_hao matches if it appears anywhere in
             // the joined string.
             for (int i = dt.Rows.Count - 1; i >= 0; i--)
             {
-                string td = "" + dt.Rows[i]["标记"];
-                if (td == "" || !gujinlagou.Contains(td) || dt.Rows[i]["格式"].ToString().Length < 2 || "" + dt.Rows[i]["数量"] == "")
+                string td = "" + dt.Rows[i]["tu_hao"];
+                if (td == "" || !gujinlagou.Contains(td) || dt.Rows[i]["guige"].ToString().Length < 2 || "" + dt.Rows[i]["shuliang"] == "")
                 {
                     dt.Rows.RemoveAt(i);
                 }
@@ -33,7 +33,7 @@ namespace DataTables
             HuiZongJiSuang(HuiZongQianZhunBei(dt, dgv2), dgv2);
         }
         /// <summary>
-        /// Keeps only rows whose 板材 exactly equals one of the guige entries; matching is ordinal
+        /// Keeps only rows whose guige exactly equals one of the guige entries; matching is ordinal
         /// and case-sensitive. An empty guige list removes every row.
         /// </summary>
         public void AnGuiGeHuiZong(DataTable dt, DataGridView dgv2, List<string> guige)
@@ -41,7 +41,7 @@ namespace DataTables
             if (dt.Rows.Count < 3) return;
             for (int i = dt.Rows.Count - 1; i >= 0; i--)
             {
-                if ("" + dt.Rows[i]["板材"] == "" || dt.Rows[i]["格式"].ToString().Length < 2)
+                if ("" + dt.Rows[i]["guige"] == "" || dt.Rows[i]["guige"].ToString().Length < 2)
                 {
                     dt.Rows.RemoveAt(i);
                 }
@@ -50,7 +50,7 @@ namespace DataTables
                     bool has = false;
                     for (int j = 0; j < guige.Count; j++)
                     {
-                        if (guige[j].Equals("" + dt.Rows[i]["板材"]))
+                        if (guige[j].Equals("" + dt.Rows[i]["guige"]))
                         {
                             has = true;
                             break;
@@ -66,29 +66,29 @@ namespace DataTables
         /// </summary>
         private DataTable HuiZongQianZhunBei(DataTable dt, DataGridView dgv2, string zaihuizong = "")
         {
-            // Each row's merge key is 层号 followed by 层数. It is built before 层号 is rewritten below,
+            // Each row's merge key is bianhao followed by guige. It is built before bianhao is rewritten below,
             // so the rewrite does not affect grouping.
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 try
                 {
                     //合并
-                    dt.Rows[i]["合并字符串"] = "" + dt.Rows[i]["层号"] + dt.Rows[i]["层数"];
-                    if (dt.Rows[i]["层数"].ToString().Contains("+"))
+                    dt.Rows[i]["tiaoma"] = "" + dt.Rows[i]["bianhao"] + dt.Rows[i]["guige"];
+                    if (dt.Rows[i]["guige"].ToString().Contains("+"))
                     {
-                        // Appending the 1-based row position makes 层号 unique for every 层数
+                        // Appending the 1-based row position makes bianhao unique for every guige
                         // containing "+".
-                        dt.Rows[i]["层号"] = dt.Rows[i]["层数"] + "" + (i + 1);
+                        dt.Rows[i]["bianhao"] = dt.Rows[i]["guige"] + "" + (i + 1);
                     }
-                    string cs = "" + dt.Rows[i]["层数"];
-                    if (cs.Contains("S1-") && dt.Rows[i]["层号"].ToString().Contains("-S2:"))
+                    string cs = "" + dt.Rows[i]["guige"];
+                    if (cs.Contains("S1-") && dt.Rows[i]["bianhao"].ToString().Contains("-S2:"))
                     {
-                        dt.Rows[i]["层号"] = cs;
+                        dt.Rows[i]["bianhao"] = cs;
                     }
-                    // 角标 is cleared only on a first summary; on a re-summary the existing marks
+                    // biaoqian is cleared only on a first summary; on a re-summary the existing marks
                     // are kept so they can take part in the merge test.
-                    if (zaihuizong == "") dt.Rows[i]["角标"] = "";
-                    dt.Rows[i]["连片"] = "";
+                    if (zaihuizong == "") dt.Rows[i]["biaoqian"] = "";
+                    dt.Rows[i]["zongliang"] = "";
                 }
                 catch (Exception ex)
                 {
@@ -99,7 +99,7 @@ namespace DataTables
             }
             // Sorting by the merge key places equal keys next to each other, which the run-merge
             // in HuiZongJiSuang relies on.
-            dt.DefaultView.Sort = "合并字符串";
+            dt.DefaultView.Sort = "tiaoma";
             return dt.DefaultView.ToTable();
         }
         /// <summary>
@@ -114,78 +114,78 @@ namespace DataTables
             else
             {
                 // The statistics column name depends on whether this is a re-summary.
-                string CuZft = "层碎分统计";
-                if (zaihuizong != "") CuZft = "层子数字分统计";
-                string shulian = "" + dt1.Rows[0]["连套层数"];
+                string CuZft = "zhouhao";
+                if (zaihuizong != "") CuZft = "zhouhao";
+                string shulian = "" + dt1.Rows[0]["shuliang"];
                 string daochengfen = "" + dt1.Rows[0][CuZft];
                 int i = 0;
-                // Merges runs of adjacent rows with equal 合并字符串. Only the last row of each run
-                // receives the summed 连套层数 and the joined statistics. For example, three rows with
+                // Merges runs of adjacent rows with equal tiaoma. Only the last row of each run
+                // receives the summed shuliang and the joined statistics. For example, three rows with
                 // counts 2, 3 and 1 leave 6 on the third row, while the first two keep their own
                 // values.
                 for (; i < dt1.Rows.Count; i++)
                 {
                     if (i == dt1.Rows.Count - 1)
                     {
-                        dt1.Rows[i]["连套层数"] = shulian;
+                        dt1.Rows[i]["shuliang"] = shulian;
                         dt1.Rows[i][CuZft] = daochengfen;
                     }
-                    else if ("" + dt1.Rows[i + 1]["合并字符串"] == "" + dt1.Rows[i]["合并字符串"])
+                    else if ("" + dt1.Rows[i + 1]["tiaoma"] == "" + dt1.Rows[i]["tiaoma"])
                     {//层数名称相同合并
-                        shulian = "" + (IsNumeric(shulian) + IsNumeric("" + dt1.Rows[i + 1]["连套层数"]));
+                        shulian = "" + (IsNumeric(shulian) + IsNumeric("" + dt1.Rows[i + 1]["shuliang"]));
                         daochengfen = "" + daochengfen + "，" + dt1.Rows[i + 1][CuZft];
                     }
                     else
                     {
-                        dt1.Rows[i]["连套层数"] = shulian;
+                        dt1.Rows[i]["shuliang"] = shulian;
                         dt1.Rows[i][CuZft] = daochengfen;
-                        shulian = "" + dt1.Rows[i + 1]["连套层数"];
+                        shulian = "" + dt1.Rows[i + 1]["shuliang"];
                         daochengfen = "" + dt1.Rows[i + 1][CuZft];
                     }
                 }
-                // Rows with an empty 数量 are deleted, which also removes the earlier rows of each
+                // Rows with an empty shuliang are deleted, which also removes the earlier rows of each
                 // run when they lack a quantity. Delete only marks a row, so the index stays valid
                 // during the reverse walk.
                 for (i = dt1.Rows.Count - 1; i >= 0; i--)
                 {
-                    if ("" + dt1.Rows[i]["数量"] == "")
+                    if ("" + dt1.Rows[i]["shuliang"] == "")
                     {
                         dt1.Rows[i].Delete();
                         continue;
                     }
-                    string 层id = "" + dt1.Rows[i]["层数"];
-                    // An empty 层数 makes Substring throw here, and that is not caught inside this
+                    string 层id = "" + dt1.Rows[i]["guige"];
+                    // An empty guige makes Substring throw here, and that is not caught inside this
                     // method.
-                    dt1.Rows[i]["连套种类"] = 层id.Substring(0, 1);
-                    dt1.Rows[i]["板组序"] = 200 + IsNumeric(层id.Substring(1));//以+号位置进行排序
-                    int index12 = IsNumeric("" + dt1.Rows[i]["板材"]);
+                    dt1.Rows[i]["xh"] = 层id.Substring(0, 1);
+                    dt1.Rows[i]["zongliang"] = 200 + IsNumeric(层id.Substring(1));//以+号位置进行排序
+                    int index12 = IsNumeric("" + dt1.Rows[i]["guige"]);
                     if (index12 > 0)
                     {
-                        // Numeric 板材 values sort first by value; others sort after them by text
+                        // Numeric guige values sort first by value; others sort after them by text
                         // length, since 200000 is greater than any 100000+n with n < 100000.
-                        dt1.Rows[i]["备用排序"] = 100000 + index12;
+                        dt1.Rows[i]["tiaoma"] = 100000 + index12;
                     }
                     else
                     {
-                        dt1.Rows[i]["备用排序"] = 200000 + dt1.Rows[i]["板材"].ToString().Length;
+                        dt1.Rows[i]["tiaoma"] = 200000 + dt1.Rows[i]["guige"].ToString().Length;
                     }
                 }
-                dt1.DefaultView.Sort = "连套种类,备用排序,板材,板组序,层碎分统计,连套层数 DESC";
+                dt1.DefaultView.Sort = "xh,tiaoma,guige,zongliang,zhouhao,shuliang DESC";
                 DataTable dt11 = dt1.DefaultView.ToTable();
 
                 // ss is the rounding step passed to Quzheng_Jiantu.
                 int ss = t_setup.Lb_jtcdqz * t_setup.Lb_cddwxs;
                 //第一行字串相同则切开
-                if (dt11.Rows.Count > 1 && dt11.Rows[0]["连片拼成尺寸"].ToString() == dt11.Rows[1]["连片拼成尺寸"].ToString())
+                if (dt11.Rows.Count > 1 && dt11.Rows[0]["bianhao"].ToString() == dt11.Rows[1]["bianhao"].ToString())
                 {
-                    dt11.Rows[0]["连片拼成尺寸"] = List_diagram.Quzheng_Jiantu(dt11.Rows[0]["连片拼成尺寸"].ToString(), ss);
+                    dt11.Rows[0]["bianhao"] = List_diagram.Quzheng_Jiantu(dt11.Rows[0]["bianhao"].ToString(), ss);
                 }
                 for (i = 1; i < dt11.Rows.Count; i++)
                 {
-                    string sheshi = "" + dt11.Rows[i]["备注"];
-                    if (dt11.Rows[i]["拼大尺寸"].ToString() == dt11.Rows[i - 1]["拼大尺寸"].ToString() && sheshi == dt11.Rows[i - 1]["备注"].ToString() && sheshi.Length > 4 && TextToInt(sheshi.Substring(0, 1)) < 7)
+                    string sheshi = "" + dt11.Rows[i]["memo"];
+                    if (dt11.Rows[i]["changdu"].ToString() == dt11.Rows[i - 1]["changdu"].ToString() && sheshi == dt11.Rows[i - 1]["memo"].ToString() && sheshi.Length > 4 && TextToInt(sheshi.Substring(0, 1)) < 7)
                     {
-                        dt11.Rows[i]["连片拼成尺寸"] = List_diagram.Quzheng_Jiantu(dt11.Rows[i]["连片拼成尺寸"].ToString(), ss);
+                        dt11.Rows[i]["bianhao"] = List_diagram.Quzheng_Jiantu(dt11.Rows[i]["bianhao"].ToString(), ss);
                     }
                 }
                 string wangLuoBuKeXinPianCun = "网络,插头,";
@@ -198,38 +198,38 @@ namespace DataTables
                 // into the topmost one.
                 for (i = dt11.Rows.Count - 1; i > 0; i--)
                 {
-                    // Only 层数 values of length 4 or 5 are merge candidates.
-                    if (dt11.Rows[i]["层数"].ToString().Length < 6 && dt11.Rows[i]["层数"].ToString().Length > 3)
+                    // Only guige values of length 4 or 5 are merge candidates.
+                    if (dt11.Rows[i]["guige"].ToString().Length < 6 && dt11.Rows[i]["guige"].ToString().Length > 3)
                     {//备注或桥角标注
-                        if (string.Equals("" + dt11.Rows[i]["备注"] + dt11.Rows[i]["角标"], "" + dt11.Rows[i - 1]["备注"] + dt11.Rows[i - 1]["角标"]))
+                        if (string.Equals("" + dt11.Rows[i]["memo"] + dt11.Rows[i]["biaoqian"], "" + dt11.Rows[i - 1]["memo"] + dt11.Rows[i - 1]["biaoqian"]))
                         {
                             len_one = false; len_two = false;
-                            // These marker groups use substring tests, so an empty 备注 counts as
-                            // contained in every group. len_one means both 备注 values fall in the
+                            // These marker groups use substring tests, so an empty memo counts as
+                            // contained in every group. len_one means both memo values fall in the
                             // same single-word group; len_two means both fall in the two-word
                             // list.
-                            if ((TongKongBuKeXinPianCun1gezi.Contains(dt11.Rows[i]["备注"] + "")
-                            && TongKongBuKeXinPianCun1gezi.Contains(dt11.Rows[i - 1]["备注"] + "")) ||
-                            (TongKongBuKeXinPianCun2gezi.Contains(dt11.Rows[i]["备注"] + "")
-                            && TongKongBuKeXinPianCun2gezi.Contains(dt11.Rows[i - 1]["备注"] + "")))
+                            if ((TongKongBuKeXinPianCun1gezi.Contains(dt11.Rows[i]["memo"] + "")
+                            && TongKongBuKeXinPianCun1gezi.Contains(dt11.Rows[i - 1]["memo"] + "")) ||
+                            (TongKongBuKeXinPianCun2gezi.Contains(dt11.Rows[i]["memo"] + "")
+                            && TongKongBuKeXinPianCun2gezi.Contains(dt11.Rows[i - 1]["memo"] + "")))
                             {
                                 len_one = true;
                             }
-                            else if ((wangLuoBuKeXinPianCunyige.Contains(dt11.Rows[i]["备注"] + "")
-                            && wangLuoBuKeXinPianCunyige.Contains(dt11.Rows[i - 1]["备注"] + "")))
+                            else if ((wangLuoBuKeXinPianCunyige.Contains(dt11.Rows[i]["memo"] + "")
+                            && wangLuoBuKeXinPianCunyige.Contains(dt11.Rows[i - 1]["memo"] + "")))
                             {
                                 len_two = true;
                             }
-                            if (dt11.Rows[i]["备注"] + "" == dt11.Rows[i - 1]["备注"] + "" ||
-                            wangLuoBuKeXinPianCun.Contains(dt11.Rows[i]["备注"] + "") && wangLuoBuKeXinPianCun.Contains(dt11.Rows[i - 1]["备注"] + "")
+                            if (dt11.Rows[i]["memo"] + "" == dt11.Rows[i - 1]["memo"] + "" ||
+                            wangLuoBuKeXinPianCun.Contains(dt11.Rows[i]["memo"] + "") && wangLuoBuKeXinPianCun.Contains(dt11.Rows[i - 1]["memo"] + "")
                             || len_two || len_one)
                             {
-                                string[] cdu1 = List_diagram.GetAllCdu(dt11.Rows[i]["连套层数"] + "");
-                                string[] cdu2 = List_diagram.GetAllCdu(dt11.Rows[i - 1]["连套层数"] + "");
+                                string[] cdu1 = List_diagram.GetAllCdu(dt11.Rows[i]["bianhao"] + "");
+                                string[] cdu2 = List_diagram.GetAllCdu(dt11.Rows[i - 1]["bianhao"] + "");
                                 // A single-bridge "#" row and len_one rows skip the equal-length
                                 // requirement. cduid is taken from cdu1 only, so it indexes cdu2
                                 // assuming cdu2 is at least as long.
-                                if ((cdu1.Length == cdu2.Length && cdu1.Length > 1) || dt11.Rows[i]["备注"] + "" == "#"//之前查找原因是假桥后数量被合并为0 判断1个桥的情况
+                                if ((cdu1.Length == cdu2.Length && cdu1.Length > 1) || dt11.Rows[i]["memo"] + "" == "#"//之前查找原因是假桥后数量被合并为0 判断1个桥的情况
                                     || len_one)
                                 {
                                     int cduid = cdu1.Length - 1;
@@ -238,12 +238,12 @@ namespace DataTables
                                     if ((cdu1[0] == cdu2[0] && cdu1[cduid] == cdu2[cduid])
                                         || (cdu1[0] == cdu2[cduid] && cdu1[cduid] == cdu2[0]))
                                     {//进一步比较上下边偏距是否相同
-                                        List<string> fa = List_diagram.GetAllJtou(dt11.Rows[i]["连套层数"] + "");
-                                        List<string> fb = List_diagram.GetAllJtou(dt11.Rows[i - 1]["连套层数"] + "");
+                                        List<string> fa = List_diagram.GetAllJtou(dt11.Rows[i]["bianhao"] + "");
+                                        List<string> fb = List_diagram.GetAllJtou(dt11.Rows[i - 1]["bianhao"] + "");
                                         bool dengche = false;
                                         // For "桥" rows, the strict offset comparison applies only
                                         // when either side has an offset containing a digit.
-                                        if (dt11.Rows[i]["备注"] + "" == "桥")//连片2同空2内2之间也存在同样的数据，但是不能视为可合并条件
+                                        if (dt11.Rows[i]["memo"] + "" == "桥")//连片2同空2内2之间也存在同样的数据，但是不能视为可合并条件
                                         {
                                             for (int ii = 0; ii < fa.Count; ii++)
                                             {
@@ -269,7 +269,7 @@ namespace DataTables
                                         // "#" rows it applies only when dengche was set; otherwise
                                         // the offset lists must be equal element by element or the
                                         // pair is not merged.
-                                        if (!len_one && !len_two && (dt11.Rows[i]["备注"] + "" != "#" || dengche))
+                                        if (!len_one && !len_two && (dt11.Rows[i]["memo"] + "" != "#" || dengche))
                                         {//同空有可能是251 2234 4522 2222 #
                                             if (fa.Count != fb.Count) continue;
                                             bool dengchezr = false;
@@ -283,10 +283,10 @@ namespace DataTables
                                             }
                                             if (dengchezr) continue;
                                         }
-                                        // The upper row takes the summed 连片 count and a
-                                        // comma-joined size list.
-                                        dt11.Rows[i - 1]["连片"] = TextToInt("" + dt11.Rows[i - 1]["连片"]) + TextToInt("" + dt11.Rows[i]["连片"]);
-                                        dt11.Rows[i - 1]["连片拼成尺寸"] = "" + dt11.Rows[i - 1]["连片拼成尺寸"] + "," + dt11.Rows[i]["连片拼成尺寸"];
+                                        // The upper row takes the summed shuliang count and a
+                                        // comma-joined zhouhao list.
+                                        dt11.Rows[i - 1]["shuliang"] = TextToInt("" + dt11.Rows[i - 1]["shuliang"]) + TextToInt("" + dt11.Rows[i]["shuliang"]);
+                                        dt11.Rows[i - 1]["zhouhao"] = "" + dt11.Rows[i - 1]["zhouhao"] + "," + dt11.Rows[i]["zhouhao"];
                                         dt11.Rows.RemoveAt(i);
                                     }
                                 }
@@ -302,7 +302,7 @@ namespace DataTables
                     try
                     {
                         dgv2.Rows.Add();
-                        string aa = "" + dt11.Rows[i]["层数"];
+                        string aa = "" + dt11.Rows[i]["guige"];
                         if (aa.Length > 20)
                         {//特殊板层
                             rowProp = XmlDeserializeRowProp(aa);
@@ -313,8 +313,8 @@ namespace DataTables
                         {
                             dgv2[z, i].Value = "" + dt11.Rows[i][z];
                         }
-                        dgv2["序号", i].Value = (i + 1);
-                        dgv2["投料钢", i].Value = "";
+                        dgv2["xh", i].Value = (i + 1);
+                        dgv2["tiaoma", i].Value = "";
                         WeightCompute(dgv2, i);
                     }
                     catch (Exception ex12)
@@ -324,20 +324,20 @@ namespace DataTables
                 }
                 if (zaihuizong != "")
                 {
-                    // RowCount-2 skips the placeholder new-row. Rows whose 片数 parses to 0 are
+                    // RowCount-2 skips the placeholder new-row. Rows whose shuliang parses to 0 are
                     // removed on re-summary only.
                     for (i = dgv2.RowCount - 2; i >= 0; i--)
                     {
-                        if (TextToInt("" + dgv2["片数", i].Value) == 0)
+                        if (TextToInt("" + dgv2["shuliang", i].Value) == 0)
                         {
                             dgv2.Rows.Remove(dgv2.Rows[i]); continue;
                         }
                     }
                     for (i = 0; i < dgv2.RowCount - 1; i++)
                     {
-                        if ("" + dgv2["切片记录", i].Value != "")
+                        if ("" + dgv2["zhouhao", i].Value != "")
                         {
-                            string str1 = dgv2["切片记录", i].Value.ToString();
+                            string str1 = dgv2["zhouhao", i].Value.ToString();
                             string[] items = str1.Split(',');
                             // A HashSet keeps the first occurrence of each comma-separated entry.
                             // Enumeration order for a set that is only added to follows insertion
@@ -347,7 +347,7 @@ namespace DataTables
                             {
                                 h.Add(items[index]);
                             }
-                            dgv2["切片记录", i].Value = String.Join(",", h);
+                            dgv2["zhouhao", i].Value = String.Join(",", h);
                         }
                     }
                 }

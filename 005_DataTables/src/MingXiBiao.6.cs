@@ -193,13 +193,13 @@ namespace DataTables
             List<int> listHDBH = new List<int>();
             bool up = true;
             // The last grid row is the new-row placeholder and is skipped. listYDBH marks where
-            // each block of non-empty gjjb starts, and listHDBH marks the first empty gjjb row
+            // each block of non-empty guige starts, and listHDBH marks the first empty guige row
             // after it.
             for (int i = 0; i < this.RowCount - 1; i++)
             {
                 if (up)
                 {
-                    if ((this["gjjb", i].Value + "") != "")
+                    if ((this["guige", i].Value + "") != "")
                     {
                         listYDBH.Add(i);
                         up = false;
@@ -207,7 +207,7 @@ namespace DataTables
                 }
                 else
                 {
-                    if ((this["gjjb", i].Value + "") == "")
+                    if ((this["guige", i].Value + "") == "")
                     {
                         listHDBH.Add(i);
                         up = true;
@@ -225,18 +225,18 @@ namespace DataTables
                 f1 = 0;
                 for (int j = listYDBH[i]; j < listYDBH[i + 1]; j++)
                 {
-                    if (this["zz", j].Value != null)
+                    if (this["zongliang", j].Value != null)
                     {
-                        f1 += TextToNum(this["zz", j].Value + "");
+                        f1 += TextToNum(this["zongliang", j].Value + "");
                     }
                 }
                 ListWeight.Add(f1);
             }
             // Totals are paired by position with listHDBH. A block that never reaches an empty
-            // gjjb row gets no total written, because listHDBH is one entry shorter in that case.
+            // guige row gets no total written, because listHDBH is one entry shorter in that case.
             for (int i = 0; i < listHDBH.Count; i++)
             {
-                this["szz", listHDBH[i]].Value = "加权理论总重=" + ceiling(ListWeight[i], 1) + "kg";
+                this["memo", listHDBH[i]].Value = "加权理论总重=" + ceiling(ListWeight[i], 1) + "kg";
             }
         }
 

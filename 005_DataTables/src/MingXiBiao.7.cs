@@ -288,8 +288,8 @@ namespace DataTables
                 {
                     foreach (DataGridViewRow row in SelectedRows)
                     {
-                        string biaoziText = this["TBMB", row.Index].Value + "";
-                        if (biaoziText.Length > 20) this["TBMB", row.Index].Value = Ediagram.List_diagram.SetDot(biaoziText);
+                        string biaoziText = this["bianhao", row.Index].Value + "";
+                        if (biaoziText.Length > 20) this["bianhao", row.Index].Value = Ediagram.List_diagram.SetDot(biaoziText);
                     }
                     TableSetup.bool_save = true;
                 }

@@ -38,9 +38,9 @@ namespace DataTables
             bool Ishidden = false;
             for (int i = 0; i < dgvPrint.RowCount - 1; i++)
             {
-                // One hidden row or one row with an empty "zt" is enough to rebuild the whole grid
+                // One hidden row or one row with an empty "bianhao" is enough to rebuild the whole grid
                 // below, so the scan stops at the first match.
-                if (dgvPrint.Rows[i].Visible == false || "" + dgvPrint["zt", i].Value == "")
+                if (dgvPrint.Rows[i].Visible == false || "" + dgvPrint["bianhao", i].Value == "")
                 {
                     Ishidden = true;
                     break;
@@ -59,7 +59,7 @@ namespace DataTables
                 int rowCount = 0;
                 for (int i = 0; i < dgvPrint.RowCount - 1; i++)
                 {
-                    if (dgvPrint.Rows[i].Visible && "" + dgvPrint["zt", i].Value != "")
+                    if (dgvPrint.Rows[i].Visible && "" + dgvPrint["bianhao", i].Value != "")
                     {
                         dgv.Rows.Add();
                         dgv.Rows[rowCount].Height = dgvPrint.Rows[i].Height;
@@ -145,21 +145,21 @@ namespace DataTables
                 // wide by 220 high per cell.
                 h = j / 2;
                 l = j % 2;
-                String qr = "" + dgvPrint["bh", currentRow].Value;
-                // Only a "bh" value longer than 20 characters is drawn; other rows still use up a
+                String qr = "" + dgvPrint["bianhao", currentRow].Value;
+                // Only a "bianhao" value longer than 20 characters is drawn; other rows still use up a
                 // card slot, leaving a gap.
-                if (qr.Length > 20 && "" + dgvPrint["bh", currentRow].Value != "")
+                if (qr.Length > 20 && "" + dgvPrint["bianhao", currentRow].Value != "")
                 {
                     String dj = "";
                     // When the header flag is "是" the number in brackets comes from the last four
-                    // characters of "bh", otherwise from "qrm".
+                    // characters of "bianhao", otherwise from "xh".
                     if (this.bh != "是")
                     {
-                        dj = "" + dgvPrint["qrm", currentRow].Value;
+                        dj = "" + dgvPrint["xh", currentRow].Value;
                     }
                     else
                     {
-                        String bhh = "" + dgvPrint["bh", currentRow].Value;
+                        String bhh = "" + dgvPrint["bianhao", currentRow].Value;
                         dj = ("" + met.TextToInt(bhh.Substring(bhh.Length - 4)));
                     }
                     int strx = PLeft + 400 * l;
@@ -178,22 +178,22 @@ namespace DataTables
                     int bili = (dgvPrint.Rows[currentRow].Height - Math.Max(lis.diaHeight, t_setup.Lb_hg)) / 2;
                     lis.DiagramPaint(e.Graphics, strx + 65, stry + 50 + bili, true);
                     e.Graphics.DrawString("批次批量:", new Font("宋体", 9, FontStyle.Regular), DrawBrush, strx + 280, stry + 50);
-                    e.Graphics.DrawString("" + dgvPrint["card_sl", currentRow].Value, new Font("宋体", 14, FontStyle.Regular), DrawBrush, strx + 285, stry + 65);
-                    s = "" + dgvPrint["lc_zf", currentRow].Value;
+                    e.Graphics.DrawString("" + dgvPrint["shuliang", currentRow].Value, new Font("宋体", 14, FontStyle.Regular), DrawBrush, strx + 285, stry + 65);
+                    s = "" + dgvPrint["guige", currentRow].Value;
                     // The width is measured with the 14-point xmfont but the text is drawn in
                     // 14-point 宋体, so the centring is approximate.
                     fnSize = e.Graphics.MeasureString(s, xmfont);
                     x = (int)fnSize.Width / 2;
                     e.Graphics.DrawString(s, new Font("宋体", 14, FontStyle.Regular), DrawBrush, strx + 35 - x, stry + 65);
-                    s = "" + dgvPrint["gxgy_set", currentRow].Value + "工序";
+                    s = "" + dgvPrint["wanqu", currentRow].Value + "工序";
                     fnSize = e.Graphics.MeasureString(s, xmfont);
                     x = (int)fnSize.Width / 2;
                     e.Graphics.DrawString(s, new Font("宋体", 14, FontStyle.Regular), DrawBrush, strx + 40 - x, stry + 90);
-                    if ("" + dgvPrint["jd_sj1", currentRow].Value != "")
+                    if ("" + dgvPrint["zhouhao", currentRow].Value != "")
                     {
-                        s = "" + dgvPrint["jd_sj1", currentRow].Value;
-                        Font font1 = dgvPrint["jd_sj1", currentRow].InheritedStyle.Font;
-                        RectangleF rectf1 = new RectangleF(strx + 30, stry + 125, dgvPrint.Columns["jd_sj1"].Width, 44);
+                        s = "" + dgvPrint["zhouhao", currentRow].Value;
+                        Font font1 = dgvPrint["zhouhao", currentRow].InheritedStyle.Font;
+                        RectangleF rectf1 = new RectangleF(strx + 30, stry + 125, dgvPrint.Columns["zhouhao"].Width, 44);
                         // Notes longer than 26 characters drop to 9-point type so they fit the
                         // 44-high box.
                         if (s.Length > 26)
@@ -201,11 +201,11 @@ namespace DataTables
                         else
                             e.Graphics.DrawString(s, font1, DrawBrush, rectf1, StrFormat);
                     }
-                    if ("" + dgvPrint["jd_sj2", currentRow].Value != "")
+                    if ("" + dgvPrint["biaoqian", currentRow].Value != "")
                     {
-                        s = "" + dgvPrint["jd_sj2", currentRow].Value;
-                        Font font1 = dgvPrint["jd_sj2", currentRow].InheritedStyle.Font;
-                        RectangleF rectf1 = new RectangleF(strx + 150, stry + 125, dgvPrint.Columns["jd_sj2"].Width, 50);
+                        s = "" + dgvPrint["biaoqian", currentRow].Value;
+                        Font font1 = dgvPrint["biaoqian", currentRow].InheritedStyle.Font;
+                        RectangleF rectf1 = new RectangleF(strx + 150, stry + 125, dgvPrint.Columns["biaoqian"].Width, 50);
                         if (s.Length > 26)
                             e.Graphics.DrawString(s, new Font("宋体", 9, FontStyle.Regular), DrawBrush, rectf1, StrFormat);
                         else

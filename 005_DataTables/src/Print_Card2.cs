@@ -73,11 +73,11 @@ namespace DataTables
             StrFormat.Trimming = StringTrimming.EllipsisCharacter;
 
             bool bval = false;
-            // Checks first whether any row is hidden or has an empty II value, so the rows are
+            // Checks first whether any row is hidden or has an empty bianhao value, so the rows are
             // only copied when filtering would change the set.
             for (int j = 0; j < dgvPrint.RowCount - 1; ++j)
             {
-                if (!dgvPrint.Rows[j].Visible || ("" + dgvPrint["II", j].Value == ""))
+                if (!dgvPrint.Rows[j].Visible || ("" + dgvPrint["bianhao", j].Value == ""))
                 {
                     bval = true;
                     break;
@@ -97,7 +97,7 @@ namespace DataTables
                 int m = 0;
                 for (int j = 0; j < dgvPrint.RowCount - 1; ++j)
                 {
-                    if (dgvPrint.Rows[j].Visible && ("" + dgvPrint["II", j].Value != ""))
+                    if (dgvPrint.Rows[j].Visible && ("" + dgvPrint["bianhao", j].Value != ""))
                     {
                         dgv.Rows.Add();
                         dgv.Rows[m].Height = dgvPrint.Rows[j].Height;
@@ -141,25 +141,25 @@ namespace DataTables
                 // n is the card's row on the page (0 to 4) and q is its column (0 or 1).
                 n = m / 2;
                 q = m % 2;
-                string tm = "" + dgvPrint["II", currentRow].Value;
-                // Only rows with diagram text longer than 20 characters and a non-empty BQ label
+                string tm = "" + dgvPrint["bianhao", currentRow].Value;
+                // Only rows with diagram text longer than 20 characters and a non-empty biaoqian label
                 // get a card.
-                if (tm.Length > 20 && ("" + dgvPrint["BQ", currentRow].Value != ""))
+                if (tm.Length > 20 && ("" + dgvPrint["biaoqian", currentRow].Value != ""))
                 {
                     string jxxh;
                     string jxxh1;
                     // With a prefix, the barcode text is the prefix plus the batch number
-                    // zero-padded to four digits, for example "A" + "0007". Without one, HH is
+                    // zero-padded to four digits, for example "A" + "0007". Without one, tiaoma is
                     // used as-is and its last four characters are parsed for the displayed number,
-                    // so HH must be at least four characters long.
+                    // so tiaoma must be at least four characters long.
                     if(bh!="")
                     {
-                        jxxh = "" + dgvPrint["分批", currentRow].Value;
+                        jxxh = "" + dgvPrint["xh", currentRow].Value;
                         jxxh1 = bh + jxxh.PadLeft(4, '0');
                     }
                     else
                     {
-                        jxxh1 = "" + dgvPrint["HH", currentRow].Value;
+                        jxxh1 = "" + dgvPrint["tiaoma", currentRow].Value;
                         jxxh = "" + mxb.TextToInt(jxxh1.Substring(jxxh1.Length - 4));
                     }
                     
@@ -186,20 +186,20 @@ namespace DataTables
                     lis.DiagramPaint(e.Graphics, PLeft1 + 65, PTop1 + 50+ioff, true);
 
                     e.Graphics.DrawString("数量：", new Font("宋体", 9, FontStyle.Regular), DrawBrush, PLeft1 + 280, PTop1 + 50);
-                    e.Graphics.DrawString("" + dgvPrint["QA", currentRow].Value, new Font("Arial", 14, FontStyle.Regular), DrawBrush, PLeft1 + 285, PTop1 + 65);
-                    con = "" + dgvPrint["G", currentRow].Value;
+                    e.Graphics.DrawString("" + dgvPrint["shuliang", currentRow].Value, new Font("Arial", 14, FontStyle.Regular), DrawBrush, PLeft1 + 285, PTop1 + 65);
+                    con = "" + dgvPrint["guige", currentRow].Value;
                     size = e.Graphics.MeasureString(con, headFont);
                     picture = (int)size.Width / 2;
                     e.Graphics.DrawString(con, new Font("Arial", 14, FontStyle.Regular), DrawBrush, PLeft1 + 35 - picture, PTop1 + 65);
-                    con = "" + dgvPrint["F", currentRow].Value + "　号";
+                    con = "" + dgvPrint["tu_hao", currentRow].Value + "　号";
                     size = e.Graphics.MeasureString(con, headFont);
                     picture = (int)size.Width / 2;
                     e.Graphics.DrawString(con, new Font("Arial", 14, FontStyle.Regular), DrawBrush, PLeft1 + 40 - picture, PTop1 + 90);
 
-                    if (("" + dgvPrint["BQ", currentRow].Value) != "")
+                    if (("" + dgvPrint["biaoqian", currentRow].Value) != "")
                     {
-                        con = "" + dgvPrint["BQ", currentRow].Value;
-                        f = dgvPrint["BQ", currentRow].InheritedStyle.Font;
+                        con = "" + dgvPrint["biaoqian", currentRow].Value;
+                        f = dgvPrint["biaoqian", currentRow].InheritedStyle.Font;
                         picRect = new RectangleF(PLeft1 + 10, PTop1 + 125, 80, 60);
                         // Labels longer than 26 characters switch to a 9-point font so they fit
                         // the 80 by 60 label box; the box trims any overflow with an ellipsis.

@@ -80,7 +80,7 @@ namespace DataTables
                 for (int i = 0; i < t_setup.Lb_lmpl.Count; i++)
                 {
                     if (dgvPrint.Columns[t_setup.Lb_lmpl[i]].Visible &&
-                        t_setup.Lb_lmpl[i] != "_BarCode" && t_setup.Lb_lmpl[i] != "shape")
+                        t_setup.Lb_lmpl[i] != "memo" && t_setup.Lb_lmpl[i] != "tiaoma")
                     {
                         colName.Add(t_setup.Lb_lmpl[i]);
                     }
@@ -92,7 +92,7 @@ namespace DataTables
                 {
                     string tmp = dgvPrint.Columns[i].Name;
                     if (dgvPrint.Columns[i].Visible &&
-                        tmp != "_BarCode" && tmp != "shape")
+                        tmp != "memo" && tmp != "tiaoma")
                     {
                         colName.Add(tmp);
                     }
@@ -342,9 +342,9 @@ namespace DataTables
             // currentRow stays on that row, so the next page starts with it.
             while (topdown + met.ceiling(dgvPrint.Rows[currentRow].Height / Publics.EssInfo.xtxsbl, 1) <= PHeigh - PBottom && currentRow < dgvPrint.RowCount - 1)
             {
-                // A footer value longer than 20 characters is read as serialized row properties
+                // A tiaoma value longer than 20 characters is read as serialized row properties
                 // (shading, merge, alignment, font size). Shorter values are plain text.
-                var str3 = "" + dgvPrint["footer", currentRow].Value;
+                var str3 = "" + dgvPrint["tiaoma", currentRow].Value;
                 if (str3.Length > 20)
                 {
                     rowProp = met.XmlDeserializeRowProp(str3);
@@ -359,14 +359,14 @@ namespace DataTables
                     e.Graphics.FillRectangle(new System.Drawing.SolidBrush(ColorTranslator.FromHtml(rowProp.Color)), rec);
                 }
 
-                var str1 = "" + dgvPrint["_BarCode", currentRow].Value;
-                var shape = "" + dgvPrint["shape", currentRow].Value;
+                var str1 = "" + dgvPrint["memo", currentRow].Value;
+                var shape = "" + dgvPrint["bianhao", currentRow].Value;
                 // A merged row spans the whole table width. It is skipped when the row carries a
                 // diagram (shape of 20 or more characters).
                 if (rowProp != null && rowProp.Merge && shape.Length < 20)//如果是合并行
                 {
                     #region 合并行
-                    // A _BarCode value longer than 200 characters is treated as encoded image
+                    // A memo value longer than 200 characters is treated as encoded image
                     // data. Shorter non-empty text is drawn as one line.
                     if (str1.Length > 200)//图片格式
                     {
@@ -436,7 +436,7 @@ namespace DataTables
                     for (int j = 0; j < colName.Count; j++)
                     {
                         w += colWidth[j];
-                        if (colName[j] != "_BarCode")
+                        if (colName[j] != "bianhao")
                         {
                             #region 执行打印操作
                             var tmp = "" + dgvPrint[colName[j], currentRow].Value;
@@ -470,7 +470,7 @@ namespace DataTables
                                 // The diagram is centred vertically in the row, using the larger
                                 // of its own height and the configured row height.
                                 var top = (met.ceiling(dgvPrint.Rows[currentRow].Height / Publics.EssInfo.xtxsbl, 1) - Math.Max(lis.diaHeight, t_setup.Lb_hg)) / 2;
-                                var left = met.ceiling((dgvPrint.Columns["xs"].Width - 180) / 2, 1);
+                                var left = met.ceiling((dgvPrint.Columns["bianhao"].Width - 180) / 2, 1);
                                 lis.DiagramPaint(e.Graphics, w + left, topdown + top, true);
                             }
                             catch (Exception ex)

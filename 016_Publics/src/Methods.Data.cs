@@ -86,19 +86,19 @@ namespace Publics
         }
 
         /// <summary>
-        /// 获取简图数据: GlobalSetup.jiantu0 from e\config\一键TCZ.txt (one sketch a line, 图集号 and
-        /// 筋图 split by a tab) and jiantu1 from e\config\简图1.cherry (the saved table, column 3
-        /// packed).
+        /// 获取简图数据: GlobalSetup.jiantu0 from e\config\一键TCZ.txt (one sketch a line: 类型码, 简图
+        /// and an optional 公式, split by tabs; the columns MingXiBiao looks shapes up by) and jiantu1
+        /// from e\config\简图1.cherry (the saved table, column 3 packed).
         /// </summary>
         public void huoqujiantushuju()
         {
             string lj = Application.StartupPath + @"\e\config\";
             DataTable dt = new DataTable();
-            dt.Columns.Add("图集号"); dt.Columns.Add("筋图");
+            dt.Columns.Add("类型码"); dt.Columns.Add("简图"); dt.Columns.Add("公式");
             foreach (string l in File.ReadAllLines(lj + "一键TCZ.txt"))
             {
                 string[] a = l.Split('\t');
-                if (a.Length > 1) dt.Rows.Add(a[0], a[1]);
+                if (a.Length > 1) dt.Rows.Add(a[0], a[1], a.Length > 2 ? a[2] : "");
             }
             GlobalSetup.jiantu0 = dt;
             DataTable dt1 = BinaryDeserialize(lj + "简图1.cherry") as DataTable;

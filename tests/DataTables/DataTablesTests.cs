@@ -29,6 +29,7 @@ namespace Tests
         {
             var g = Shown(new MingXiBiao { t_setup = new TableSetup() });
             g.NewTable();
+            foreach (DataGridViewColumn c in g.Columns) c.DefaultCellStyle.Font = c.DefaultCellStyle.Font ?? g.DefaultCellStyle.Font; // see Grid
             foreach (var r in rows)
             {
                 int i = g.Rows.Add();
@@ -37,16 +38,12 @@ namespace Tests
             return g;
         }
 
-        static TongYongBiao Grid(string[] names, int rows, Func<string, int, object> val)
+        static TongYongBiao Grid(int rows)
         {
             var g = Shown(new TongYongBiao());
-            g.NewTable_noSort(names, names, names.Select(n => 60).ToArray(), 30);
+            g.NewTable_noSort(new[] { "构件", "重量" }, new[] { "构件", "重量" }, new[] { 60, 60 }, 30);
             foreach (DataGridViewColumn c in g.Columns) c.DefaultCellStyle.Font = g.DefaultCellStyle.Font; // Mono leaves a column's InheritedStyle.Font empty
-            for (int i = 0; i < rows; i++)
-            {
-                g.Rows.Add();
-                foreach (var n in names) g[n, i].Value = val(n, i);
-            }
+            for (int i = 0; i < rows; i++) g.Rows.Add("" + (i + 1), "" + (i + 1));
             return g;
         }
 
@@ -62,15 +59,17 @@ namespace Tests
             g.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => "" + r.Cells[name].Value).ToArray();
 
         [Theory]
-        [InlineData("C12", "1000", "10", 1, 8.88)]
-        [InlineData("C25", "6000", "4", 1, 92.55)]
-        [InlineData("C12", "100", "10", 10, 8.88)]
-        public void Detail_row_weight_is_count_times_length_times_unit_mass(string spec, string len, string n, int unit, double kg)
+        [InlineData("C12", "10", "8.88", "加权理论总重=9kg", 0)]
+        [InlineData("", "10", "", "", 1)]
+        [InlineData("C12", "", "", "加权理论总重=0kg", 1)]
+        public void Number_Weight_weighs_and_numbers_bars_and_totals_the_block(string spec, string n, string kg, string total, int messages)
         {
-            var g = Detail(new[] { "guige", spec, "changdu", len, "shuliang", n });
-            g.t_setup.Lb_cddwxs = unit;
-            g.WeightCompute(g, 0);
-            Assert.Equal(kg, (double)g["zongliang", 0].Value, 2);
+            var g = Detail(new[] { "guige", spec, "changdu", "1000", "shuliang", n }, new[] { "zhouhao", "" });
+            var said = Modal.Closing(() => { g.Number_Weight(g); g.CalGouJianWeight(g); });
+            Assert.Equal(messages, said.Count);
+            Assert.Equal(kg, "" + g["zongliang", 0].Value);
+            Assert.Equal(kg == "" ? "" : "1", "" + g["xh", 0].Value);
+            Assert.Equal(total, "" + g["memo", 1].Value);
         }
 
         [Theory]
@@ -78,53 +77,39 @@ namespace Tests
         [InlineData("99999", false)]
         public void Enter_on_shape_code_fills_formula_and_sketch_from_library(string code, bool found)
         {
-            var lib = new DataTable();
-            foreach (var c in new[] { "类型码", "公式", "简图" }) lib.Columns.Add(c);
-            lib.Rows.Add("10312", "A+B", "<Lis_diagram><type1>1</type1><formula>A+B</formula></Lis_diagram>");
-            Publics.GlobalSetup.jiantu0 = lib;
-            Publics.GlobalSetup.jiantu1 = lib.Clone();
+            string e = Application.StartupPath + @"\e", f = e + @"\config\一键TCZ.txt";
+            bool had = Directory.Exists(e);
+            Directory.CreateDirectory(e + @"\config");
+            File.WriteAllText(f, "10312\t" + Shape + "\tA+B");
+            try { new Publics.Methods().huoqujiantushuju(); }
+            finally { if (had) File.Delete(f); else Directory.Delete(e, true); }
             var g = Detail(new[] { "tu_hao", code }, new[] { "tu_hao", "" });
             g.CurrentCell = g["tu_hao", 0];
             var said = Modal.Closing(g.Keys_Enter);
             Assert.Equal(found ? "A+B" : "", "" + g["wanqu", 0].Value);
+            Assert.Equal(found ? Shape : "", "" + g["bianhao", 0].Value);
             Assert.Equal(found ? "guige" : "tu_hao", g.CurrentCell.OwningColumn.Name);
             Assert.Equal(found ? 0 : 1, said.Count);
         }
 
         [Fact]
-        public void MergeSameData_sums_runs_with_same_layer_key_and_drops_rows_without_quantity()
+        public void MergeSameData_sums_equal_bars_drops_uncounted_rows_sorts_by_size()
         {
-            string[] names = { "名称", "层号", "层数", "合并字符串", "角标", "连片", "连套层数", "层碎分统计", "数量", "连套种类", "板组序", "板材",
-                "备用排序", "连片拼成尺寸", "备注", "拼大尺寸", "序号", "投料钢", "guige", "changdu", "shuliang", "zongliang", "末" };
-            var dt = new DataTable();
-            foreach (var n in names) dt.Columns.Add(n);
-            string[][] rows = { new[] { "1", "L1", "2", "a", "" }, new[] { "1", "L1", "3", "b", "5" }, new[] { "2", "L2", "4", "c", "1" } };
-            for (int i = 0; i < rows.Length; i++)
-            {
-                var dr = dt.NewRow();
-                dr["名称"] = "n" + i; dr["层号"] = rows[i][0]; dr["层数"] = rows[i][1]; dr["连套层数"] = rows[i][2];
-                dr["层碎分统计"] = rows[i][3]; dr["数量"] = rows[i][4]; dr["连片拼成尺寸"] = "x" + i;
-                dt.Rows.Add(dr);
-            }
-            var sum = Grid(names, 0, null);
-            var said = Modal.Closing(() => Detail().MergeSameData(dt, sum));
-            Assert.Empty(said);
-            Assert.Equal(new[] { "L1", "L2" }, Col(sum, "层数"));
-            Assert.Equal(new[] { "5", "4" }, Col(sum, "连套层数"));
-            Assert.Equal("a，b", Col(sum, "层碎分统计")[0]);
-            Assert.Equal(new[] { "1", "2" }, Col(sum, "序号"));
+            Func<string, string, string, string[]> r = (spec, n, axis) => new[] { "xh", "x", "bianhao", Shape.Replace("A", axis == "D" ? "A" : axis), "guige", spec, "shuliang", n, "zhouhao", axis, "changdu", "1000" };
+            var sum = Detail(r("C12", "2", "A"), r("C12", "3", "D"), r("C8", "4", "C"), r("C12", "", "B"));
+            Assert.Empty(Modal.Closing(() => sum.MergeSameData(new Publics.Methods().DataGridViewToDataTable(sum), sum, "再汇总明细表")));
+            Assert.Equal(new[] { "C8", "C12", "C12" }, Col(sum, "guige"));
+            Assert.Equal(new[] { "4", "2", "5" }, Col(sum, "shuliang"));
+            Assert.Equal(new[] { "C", "A", "A，D" }, Col(sum, "zhouhao"));
+            Assert.Equal("3 4.44", Col(sum, "xh")[2] + " " + Col(sum, "zongliang")[2]);
         }
 
         [Fact]
-        public void WeightStatistics_sums_theoretical_weight_per_component_in_number_order()
+        public void WeightStatistics_sums_weight_per_axis_in_number_order()
         {
-            var dt = new DataTable();
-            dt.Columns.Add("构件编号"); dt.Columns.Add("钢筋图号"); dt.Columns.Add("构件数量");
-            dt.Columns.Add("理论重量1", typeof(double)); dt.Columns.Add("块数");
-            dt.Rows.Add("B10", "1", "2", 4.0, "1");
-            dt.Rows.Add("B2", "1", "1", 10.5, "1");
-            dt.Rows.Add("B2", "", "1", 2.0, "1");
-            var r = new Document().WeightStatistics("工程", dt, "");
+            Func<string, string, string, string[]> b = (axis, no, kg) => new[] { "zhouhao", axis, "tu_hao", no, "shuliang", "1", "zongliang", kg };
+            var g = Detail(b("B10", "2c12(1500)", "4"), b("B2", "1", "10.5"), b("B2", "", "2"));
+            var r = new Document().WeightStatistics("工程", g.dgvToDataTable(g), "");
             Assert.Equal(new[] { "B2", "B10" }, r.Rows.Cast<DataRow>().Select(x => "" + x["构件编号"]));
             Assert.Equal(new[] { 12.5f, 4f }, r.Rows.Cast<DataRow>().Select(x => (float)x["重量"]));
         }
@@ -147,6 +132,29 @@ namespace Tests
             Menu(g, "剪切行", 3);
             Menu(g, "粘贴行", 0);
             Assert.Equal("C,A,B,A", string.Join(",", Col(g, "zhouhao")));
+        }
+
+        static void Fire(MingXiBiao g, string handler, EventArgs e) => typeof(MingXiBiao).GetMethod(handler, Any).Invoke(g, new object[] { g, e });
+
+        [Fact]
+        public void Detail_grid_click_count_edit_and_ctrl_keys()
+        {
+            var g = Detail(new[] { "guige", "C12", "changdu", "1000", "shuliang", "5" }, new[] { "memo", "KL1" });
+            g["tiaoma", 1].Value = g.XmlSerializeRowProp(new RowProp { Merge = true, FontSize = 12 });
+            Assert.Empty(Modal.Closing(() =>
+            {
+                Fire(g, "dataGridView_CellMouseDown", new DataGridViewCellMouseEventArgs(3, 1, 5, 5, new MouseEventArgs(0, 1, 5, 5, 0)));
+                Assert.Equal("KL1", ((TextBox)typeof(MingXiBiao).GetField("tex", Any).GetValue(g)).Text);
+                g["shuliang", 0].Value = "10";
+                Assert.Equal(8.88, (double)g["zongliang", 0].Value, 2);
+                foreach (var k in new[] { Keys.D2, Keys.Subtract, Keys.Add })
+                {
+                    g.ClearSelection(); g.curRow = k == Keys.Subtract ? 1 : 0;
+                    Fire(g, "dataGridView_KeyDown", new KeyEventArgs(Keys.Control | k));
+                }
+            }));
+            Assert.Equal(new[] { "", "5", "" }, Col(g, "shuliang"));
+            Assert.Equal("4.44", Col(g, "zongliang")[1]);
         }
 
         static MingXiBiao Boxed(MingXiBiao g)
@@ -256,7 +264,7 @@ namespace Tests
         [InlineData(60, 3)]
         public void Pdf_export_lays_rows_on_pages(int rows, int pages)
         {
-            var g = Detail(Enumerable.Range(1, rows).Select(i => new[] { "zhouhao", "Z" + i, "guige", "C12" }).ToArray());
+            var g = Detail(Enumerable.Range(1, rows).Select(i => new[] { "zhouhao", "Z" + i, "guige", "C12", "bianhao", i % 2 == 0 ? Shape : "" }).ToArray());
             var pdf = new Export_PDF { t_setup = g.t_setup };
             foreach (var f in new[] { "dgv1", "xm_lc_gj", "bh_mgcs" })
                 typeof(Export_PDF).GetField(f, Any).SetValue(pdf, f == "dgv1" ? (object)g : "a;b");
@@ -287,7 +295,7 @@ namespace Tests
         /// <summary>
         /// The page routine of each print class drawn on a bitmap, as the preview would, after the
         /// header split and page count (no printer is installed, so the PrintDocument's own page
-        /// settings cannot be read here). Grids carry the columns each class reads.
+        /// settings cannot be read here). Tables and cards print the detail grid; cover and dgv their own grids.
         /// </summary>
         [Theory]
         [InlineData("table", 50, 2)]
@@ -315,10 +323,8 @@ namespace Tests
             Print_Base p = kind == "table" ? new Print_Table() : kind == "card1" ? new Print_Card1() : kind == "card2" ? new Print_Card2()
                 : kind == "cover" ? new Print_Cover { t_setup = ts } : (Print_Base)new Print_dgv();
             p.t_setup = ts;
-            string[] names = kind == "table" ? new[] { "xh", "footer", "_BarCode", "shape", "xs", "yxjg" }
-                : kind == "card1" ? new[] { "zt", "bh", "qrm", "card_sl", "lc_zf", "gxgy_set", "jd_sj1", "jd_sj2" }
-                : kind == "card2" ? new[] { "II", "BQ", "分批", "HH", "QA", "G", "F" } : new[] { "构件", "重量" };
-            var g = Grid(names, rows, (n, i) => n == "bh" || n == "II" ? Shape : n == "HH" ? "H0001" : "" + (i + 1));
+            DataGridView g = kind == "cover" || kind == "dgv" ? Grid(rows)
+                : (DataGridView)Detail(Enumerable.Range(1, rows).Select(i => new[] { "xh", "" + i, "bianhao", Shape, "guige", "C12", "shuliang", "2", "biaoqian", "L" + i }).ToArray());
             if (kind == "cover") { p.dgv3 = g; p.arrStr = new[] { "1", "2", "3", "备注", "", "日期" }; }
             p.dgvPrint = g; p.HeadText = "1;张三;28"; p.PWidth = 827; p.PHeigh = 1169;
             p.HeadTextSplit();
