@@ -52,11 +52,11 @@ namespace Publics
             return temp;
         }
 
-        /// <summary>The number the text holds, 0 when it holds none.</summary>
+        /// <summary>The number the text starts with ("1-d" gives 1, "3#" gives 3), 0 when none.</summary>
         public float TextToNum(string s)
         {
             float f;
-            return float.TryParse((s ?? "").Trim(), out f) ? f : 0;
+            return float.TryParse(Regex.Match((s ?? "").Trim(), @"^[-+]?(\d+\.?\d*|\.\d+)").Value, out f) ? f : 0;
         }
 
         /// <summary>The whole number the text holds (decimals cut), 0 when it holds none.</summary>
