@@ -23,7 +23,7 @@ namespace Floor
             if (!cad.ConnectCAD(g_setup)) return;
             cad.AddLayer(HBString.BZ_LAYERING, 5);
             string[] xy = new string[2] { HBString.BZ_ORIGIN, HBString.BZ_ENDING };
-            BarSpec = f_setup.wdj;
+            BarSpec = f_setup.UnmarkedTemperatureBar;
             UnitWeight = Calc.bjjj(BarSpec);
             // Picks up to 99 sets in a row; a failed or cancelled point pick throws and ends the
             // loop through the catch below.
@@ -66,20 +66,20 @@ namespace Floor
                 bianhao = "";
                 // When marks are to be reused, an earlier row with the same kind, bar spec, width
                 // and height gets its count raised instead of a new mark.
-                if (f_setup.xthb)
+                if (f_setup.MergeIdenticalFlag)
                 {
                     for (int i = 0; i < nx; i++)
                     {
                         if (Convert.ToString(dgv[0, i].Value) != "")
                         {
-                            if (Convert.ToString(dgv[2, i].Value) != HBString.ZBMYWZ) continue;
-                            if (Convert.ToString(dgv[7, i].Value) != BarSpec) continue;
-                            if (Calc.TextToInt(Convert.ToString(dgv[3, i].Value)) == Width2 && Calc.TextToInt(Convert.ToString(dgv[6, i].Value)) == Height2)
+                            if (Convert.ToString(dgv[1, i].Value) != HBString.ZBMYNW) continue;
+                            if (Convert.ToString(dgv[13, i].Value) != BarSpec) continue;
+                            if (Calc.TextToInt(Convert.ToString(dgv[4, i].Value)) == Width2 && Calc.TextToInt(Convert.ToString(dgv[7, i].Value)) == Height2)
                             {
-                                bianhao = Convert.ToString(dgv[1, i].Value);
-                                // Column 0 becomes the value from column 4 plus one; row is set
-                                // below nx, so no new grid row is added.
-                                dgv[0, i].Value = Calc.TextToInt(Convert.ToString(dgv[4, i].Value)) + 1;
+                                bianhao = Convert.ToString(dgv[0, i].Value);
+                                // The count in column 2 goes up by one; row is set below nx, so no
+                                // new grid row is added.
+                                dgv[2, i].Value = Calc.TextToInt(Convert.ToString(dgv[2, i].Value)) + 1;
                                 row = i;
                                 break;
                             }
@@ -95,9 +95,9 @@ namespace Floor
                     // nx, or 1 when there is none.
                     for (int i = nx - 1; i >= 0; i--)
                     {
-                        if (Convert.ToString(dgv[2, i].Value) == HBString.ZBMYNW)
+                        if (Convert.ToString(dgv[1, i].Value) == HBString.ZBMYNW)
                         {
-                            b = Calc.TextToInt(Convert.ToString(dgv[1, i].Value));
+                            b = Calc.TextToInt(Convert.ToString(dgv[0, i].Value));
                             break;
                         }
                     }
@@ -106,7 +106,7 @@ namespace Floor
 
                 // The bar length adds the end allowance at both ends plus one step, then rounds up
                 // to that step.
-                XLength = Calc.ceiling(Width2 + f_setup.wdjdj * 2 + f_setup.wdjcdqz, f_setup.wdjcdqz);
+                XLength = Calc.ceiling(Width2 + f_setup.TemperatureLapLength * 2 + f_setup.TemperatureLengthRounding, f_setup.TemperatureLengthRounding);
                 // The count is the span divided by the spacing value from Calc.bjjj, with the
                 // rounding setting moving the rounding point.
                 XQuantity = (int)Math.Round((Height2 / UnitWeight - (1 - g_setup.gssrsz)));
@@ -114,10 +114,10 @@ namespace Floor
                 double[] xwz = new double[3];
                 // Draws the X bar as a four-point polyline, from the offset start down by wzmbh to
                 // the mid height and on to XLength.
-                xsx[2] = x[0] - f_setup.wdjdj;
+                xsx[2] = x[0] - f_setup.TemperatureLapLength;
                 xsx[3] = (x[2] + x[3]) / 2;
                 xsx[0] = xsx[2];
-                xsx[1] = xsx[3] - f_setup.wzmbh;
+                xsx[1] = xsx[3] - f_setup.UnmarkedSlabThickness;
                 xsx[4] = xsx[2] + XLength;
                 xsx[5] = xsx[3];
                 xsx[6] = xsx[4];
@@ -134,13 +134,13 @@ namespace Floor
                 // Resets the label height that was lowered for the mark, so the Y label goes back
                 // on the bar line.
                 xwz[1] = xsx[3] + 50;
-                YLength = Calc.ceiling(Height2 + f_setup.wdjdj * 2 + f_setup.wdjcdqz, f_setup.wdjcdqz);
+                YLength = Calc.ceiling(Height2 + f_setup.TemperatureLapLength * 2 + f_setup.TemperatureLengthRounding, f_setup.TemperatureLengthRounding);
                 YQuantity = (int)Math.Round(Width2 / UnitWeight - (1 - g_setup.gssrsz));
                 // The Y bar is drawn the same way, turned vertical, starting below the lower edge
                 // by the end allowance.
                 xsx[2] = (x[0] + x[1]) / 2;
-                xsx[3] = x[2] - f_setup.wdjdj;
-                xsx[0] = xsx[2] + f_setup.wzmbh;
+                xsx[3] = x[2] - f_setup.TemperatureLapLength;
+                xsx[0] = xsx[2] + f_setup.UnmarkedSlabThickness;
                 xsx[1] = xsx[3];
                 xsx[4] = xsx[2];
                 xsx[5] = xsx[3] + YLength;
@@ -156,19 +156,19 @@ namespace Floor
                 if (row >= nx)
                 {
                     dgv.Rows.Add();
-                    dgv[1, nx].Value = bianhao;
-                    dgv[2, nx].Value = HBString.ZBMYNW;
-                    dgv[3, nx].Value = 1;
-                    dgv[12, nx].Value = f_setup.wzmbh;
+                    dgv[0, nx].Value = bianhao;
+                    dgv[1, nx].Value = HBString.ZBMYNW;
+                    dgv[2, nx].Value = 1;
+                    dgv[3, nx].Value = f_setup.UnmarkedSlabThickness;
 
                     dgv[4, nx].Value = Width2;
-                    dgv[5, nx].Value = f_setup.wzmbh;
-                    dgv[13, nx].Value = f_setup.wzmbh;
+                    dgv[5, nx].Value = f_setup.UnmarkedSlabThickness;
+                    dgv[6, nx].Value = f_setup.UnmarkedSlabThickness;
 
-                    dgv[6, nx].Value = Height2;
-                    dgv[7, nx].Value = f_setup.wzmbh;
+                    dgv[7, nx].Value = Height2;
+                    dgv[8, nx].Value = f_setup.UnmarkedSlabThickness;
 
-                    dgv[8, nx].Value = BarSpec;
+                    dgv[13, nx].Value = BarSpec;
                     // The last column is a check cell and starts unchecked.
                     dgv[dgv.ColumnCount - 1, nx].Value = false;
                 }
@@ -188,13 +188,13 @@ namespace Floor
             if (!cad.ConnectCAD(g_setup)) return;
             cad.AddLayer(HBString.DUANDIAN_LAYER, 2);
             string[] se = new string[2] { HBString.DDORIGIN, HBString.DDENDING };
-            BarSpec = f_setup.fbj;
+            BarSpec = f_setup.UnmarkedDistributionBar;
             UnitWeight = Calc.bjjj(BarSpec);
             // Half the start offset from LayingRebarOrigin plus 20 is taken off each span before
             // bars are counted.
             LayingOrigin = LayingRebarOrigin(BarSpec) / 2 + 20;
             // Two end allowances plus a third of the length step are added to each bar length.
-            int dbQD = f_setup.fbjdj * 2 + f_setup.fbjcdqz / 3;
+            int dbQD = f_setup.DistributionLapLength * 2 + f_setup.DistributionLengthRounding / 3;
             for (int i = 1; i < 100; i++)
             {
                 double[] aa = new double[8];
@@ -234,7 +234,7 @@ namespace Floor
                     // their count comes from the Y spans on each side.
                     if (aa[3] != 0)
                     {
-                        XLength = Calc.ceiling(Math.Abs(aa[2] - aa[1]) + dbQD, f_setup.fbjcdqz);
+                        XLength = Calc.ceiling(Math.Abs(aa[2] - aa[1]) + dbQD, f_setup.DistributionLengthRounding);
                         // Spans of 100 or less get no bars.
                         if (Math.Abs(aa[5] - aa[4]) > 100)
                         {
@@ -254,7 +254,7 @@ namespace Floor
                     // outer X spans.
                     if (aa[7] != 0)
                     {
-                        YLength = Calc.ceiling(Math.Abs(aa[6] - aa[5]) + dbQD, f_setup.fbjcdqz);
+                        YLength = Calc.ceiling(Math.Abs(aa[6] - aa[5]) + dbQD, f_setup.DistributionLengthRounding);
                         if (Math.Abs(aa[1] - aa[0]) > 100)
                         {
                             Quantity1 = (int)Math.Round(((Math.Abs(aa[1] - aa[0]) - LayingOrigin) / UnitWeight + 1 + g_setup.gssrsz));
@@ -279,25 +279,25 @@ namespace Floor
                     }
                     row = nx;
                     bianhao = "";
-                    if (f_setup.xthb)
+                    if (f_setup.MergeIdenticalFlag)
                     {
                         for (int j = 0; j < nx; j++)
                         {
                             if (Convert.ToString(dgv[0, j].Value) != "")
                             {
-                                if (Convert.ToString(dgv[2, j].Value) != HBString.ZBMYWZ) continue;
-                                if (Convert.ToString(dgv[15, j].Value) != BarSpec) continue;
+                                if (Convert.ToString(dgv[1, j].Value) != HBString.ZBMYWZ) continue;
+                                if (Convert.ToString(dgv[13, j].Value) != BarSpec) continue;
                                 int dbql1 = 0;
                                 // Stored lengths of one character are treated as absent and leave
                                 // the compared length at 0.
-                                if (Convert.ToString(dgv[3, j].Value).Length > 1)
+                                if (Convert.ToString(dgv[4, j].Value).Length > 1)
                                 {
-                                    dbql1 = Calc.ceiling((Calc.TextToInt(Convert.ToString(dgv[3, j].Value)) + dbQD), f_setup.fbjcdqz);
+                                    dbql1 = Calc.ceiling((Calc.TextToInt(Convert.ToString(dgv[4, j].Value)) + dbQD), f_setup.DistributionLengthRounding);
                                 }
                                 int dbql2 = 0;
                                 if (Convert.ToString(dgv[7, j].Value).Length > 1)
                                 {
-                                    dbql2 = Calc.ceiling((Calc.TextToInt(Convert.ToString(dgv[7, j].Value)) + dbQD), f_setup.fbjcdqz);
+                                    dbql2 = Calc.ceiling((Calc.TextToInt(Convert.ToString(dgv[7, j].Value)) + dbQD), f_setup.DistributionLengthRounding);
                                 }
                                 bool bz = false;
                                 // A set with only one direction matches on that direction's count
@@ -314,9 +314,9 @@ namespace Floor
                                 else if (XLength == dbql1 && YLength == dbql2) bz = true;
                                 if (bz)
                                 {
-                                    bianhao = Convert.ToString(dgv[1, j].Value);
-                                    // Column 16 plus one goes into column 0 of the reused row.
-                                    dgv[0, j].Value = (Calc.TextToInt(Convert.ToString(dgv[16, j].Value)) + 1);
+                                    bianhao = Convert.ToString(dgv[0, j].Value);
+                                    // The count in column 2 of the reused row goes up by one.
+                                    dgv[2, j].Value = (Calc.TextToInt(Convert.ToString(dgv[2, j].Value)) + 1);
                                     row = j;
                                     break;
                                 }
@@ -330,9 +330,9 @@ namespace Floor
                         int b = 0;
                         for (int j = nx - 1; j >= 0; j--)
                         {
-                            if (Convert.ToString(dgv[2, j].Value) == HBString.ZBMYNW)
+                            if (Convert.ToString(dgv[1, j].Value) == HBString.ZBMYWZ)
                             {
-                                b = Calc.TextToInt(Convert.ToString(dgv[1, j].Value));
+                                b = Calc.TextToInt(Convert.ToString(dgv[0, j].Value));
                                 break;
                             }
                         }
@@ -377,9 +377,9 @@ namespace Floor
                     {
                         //序号加入表格
                         dgv.Rows.Add();
-                        dgv[1, nx].Value = bianhao;
-                        dgv[2, nx].Value = HBString.ZBMYNW;
-                        dgv[4, nx].Value =1;
+                        dgv[0, nx].Value = bianhao;
+                        dgv[1, nx].Value = HBString.ZBMYWZ;
+                        dgv[2, nx].Value =1;
                         for (int j = 1; j < 4; j++)
                         {
                             // Stores the three X gaps in columns 3 to 5 and the Y gaps in 6 to 8;
@@ -390,7 +390,7 @@ namespace Floor
                         {
                             dgv[1 + j, nx].Value = (aa[j] != 0) ? Math.Max(Calc.ceiling(Math.Abs(aa[j] - aa[j - 1]), 5), 0) : 0;
                         }
-                        dgv[15, nx].Value = BarSpec;
+                        dgv[13, nx].Value = BarSpec;
                         dgv[dgv.ColumnCount - 1, nx].Value = false;
                     }
                 }

@@ -21,13 +21,13 @@ namespace Floor
         public void DrawLine()
         {   
             if (!cad.ConnectCAD(g_setup)) return;
-            if (!f_setup.aszpj)
+            if (!f_setup.PlaceByConfigFlag)
             {
-                BarSpec = cad.PickFloorReinforcingBars(HBString.DXDPROMPT, f_setup.tcj, f_setup.has_zdybh);
+                BarSpec = cad.PickFloorReinforcingBars(HBString.DXDPROMPT, f_setup.UnmarkedThroughBar, f_setup.has_zdybh);
             }
             else
             {
-                BarSpec = f_setup.tcj;
+                BarSpec = f_setup.UnmarkedThroughBar;
             }
             double[] a = cad.ClickSelectPoint(HBString.OPENING);
             // The larger of the two offsets between the picks is the span, and the bars run across
@@ -83,22 +83,21 @@ namespace Floor
         {
             if (cad.ConnectCAD(g_setup))
             {
-                if (!f_setup.aszpj)
+                if (!f_setup.PlaceByConfigFlag)
                 {
-                    BarSpec = cad.PickFloorReinforcingBars(HBString.XZPROMPT, f_setup.tcj, f_setup.has_zdybh);
+                    BarSpec = cad.PickFloorReinforcingBars(HBString.XZPROMPT, f_setup.UnmarkedThroughBar, f_setup.has_zdybh);
                 }
                 else
                 {
-                    BarSpec = f_setup.tcj;
+                    BarSpec = f_setup.UnmarkedThroughBar;
                 }
 
-                // The category is the first two characters of f_setup.bw, so bw must be at least
-                // that long.
-                Category = f_setup.bw.Substring(0, 2);
-                int[] dbkj = Calc.BothEndsDeduction_Hook(f_setup.dbkj, BarSpec);
+                // The category is 下 for a 底筋 position, else 上.
+                Category = f_setup.BarPosition.StartsWith("底") ? "下" : "上";
+                int[] dbkj = Calc.BothEndsDeduction_Hook(f_setup.EdgeDeduction, BarSpec);
                 int zwz = dbkj[0];
                 int ywz = dbkj[1];
-                int[] ldw = Calc.BothEndsDeduction_Hook(f_setup.ldw, BarSpec);
+                int[] ldw = Calc.BothEndsDeduction_Hook(f_setup.EndHookLength, BarSpec);
                 UnitWeight = Calc.bjjj(BarSpec);
                 string[] qh = StartNumber();
 
@@ -124,9 +123,9 @@ namespace Floor
                     {
                         for (int i = 1; i < list.Count; i++)
                         {
-                            if (Math.Abs(list[i] - Length) > f_setup.schb)
+                            if (Math.Abs(list[i] - Length) > f_setup.SegmentMergeTolerance)
                             {
-                                dt = DataToDetaiTable(f_setup.bw, BarSpec, Length, ldw[0], ldw[1], Quantity, qh[0] + bh2, (bh2 + Quantity - 1).ToString(), type, dt);
+                                dt = DataToDetaiTable(f_setup.BarPosition, BarSpec, Length, ldw[0], ldw[1], Quantity, qh[0] + bh2, (bh2 + Quantity - 1).ToString(), type, dt);
                                 //数据记录导入datatable 线长、线长型号与数量、钢筋直径、钢筋片数、起始位置：前缀加编号
                                 Length = list[i];
                                 Quantity = 1;
@@ -135,7 +134,7 @@ namespace Floor
                                 bh2 = int.Parse(qh[1]) + i;
                                 if (i == list.Count - 1)
                                 {
-                                    dt = DataToDetaiTable(f_setup.bw, BarSpec, Length, ldw[0], ldw[1], Quantity, qh[0] + bh2, bh2.ToString(), type, dt);
+                                    dt = DataToDetaiTable(f_setup.BarPosition, BarSpec, Length, ldw[0], ldw[1], Quantity, qh[0] + bh2, bh2.ToString(), type, dt);
                                 }
                             }
                             else
@@ -143,14 +142,14 @@ namespace Floor
                                 Quantity = Quantity + 1;
                                 if (i == list.Count - 1)
                                 {
-                                    dt = DataToDetaiTable(f_setup.bw, BarSpec, Length, ldw[0], ldw[1], Quantity, qh[0] + bh2, (bh2 + Quantity - 1).ToString(), type, dt);
+                                    dt = DataToDetaiTable(f_setup.BarPosition, BarSpec, Length, ldw[0], ldw[1], Quantity, qh[0] + bh2, (bh2 + Quantity - 1).ToString(), type, dt);
                                 }
                             }
                         }
                     }
                     else if (list.Count == 1)
                     {
-                        dt = DataToDetaiTable(f_setup.bw, BarSpec, Length, ldw[0], ldw[1], Quantity, qh[0] + bh2, bh2.ToString(), type, dt);
+                        dt = DataToDetaiTable(f_setup.BarPosition, BarSpec, Length, ldw[0], ldw[1], Quantity, qh[0] + bh2, bh2.ToString(), type, dt);
                     }
                 }
                 catch

@@ -122,20 +122,20 @@ namespace Floor
         /// </summary>
         private void NewTable()
         {
-            string[] headerText = new string[] { "板号", "砼强度", "板Ln", "钢筋级别", "直径", "间距",
-                "配筋起点距轴线", "端部平直段", "垂直钢筋长度","分布筋钢筋级别","分布筋直径","分布筋间距","根数",
-                "备注"};
-            String[] str0 = new string[] { "board_num", "concrete_strength", "board_Ln", "steel_grade", 
-                "steel_diameter",  "spacing",  "position_axis", "end_straight_length",
-                "vertical_steel_length","scatter_grade","scatter_diameter","scatter_spacing" ,"quantity","remarks"};
-            int[] width = new int[] { 80, 60, 40, 40, 45, 40, 40, 45, 40, 75,75,40,40,40};
+            // dgv1 holds slab, distribution and temperature rows, dgv2 negative and through bars;
+            // the column names are the ones the pick tools and ImportData use.
+            string[] headerText = new string[] { "编号", "类别", "根数", "B1", "B2", "B3", "H1", "H2", "H3",
+                "X向配筋", "Y向配筋", "B4", "H4", "配筋", "第一端伸长", "第二端伸长", "标志"};
+            String[] str0 = new string[] { "筋号", "位置代码", "根数", "B1", "B2", "B3", "H1", "H2", "H3",
+                "X偏差", "Y偏差", "B4", "H4", "偏距", "第一端伸长", "第二端伸长", "标志"};
+            int[] width = new int[] { 60, 70, 40, 50, 50, 50, 50, 50, 50, 75, 75, 50, 50, 75, 50, 50, 40};
             dgv1.NewTable_noSort(str0, headerText, width, 30, 1);
 
-            String[] headerText1 = new string[] { "钢筋级别", "直径", "间距", "长度", "起点", "终点", "根数",
-                "备注" ,"用户数据","弯曲角度"};
-            String[] str01 = new string[] { "steel_grade", "steel_diameter", "spacing", 
-                "length", "starting_point", "end_point", "quantity", "remarks", "other_data","angle"};
-            int[] width1 = new int[] { 60, 60, 40, 80, 60, 60, 45, 45, 40, 40 };
+            String[] headerText1 = new string[] { "编号", "层位", "根数", "布筋范围", "长度", "配筋",
+                "第一端", "第二端", "间距" ,"标志"};
+            String[] str01 = new string[] { "钢筋编号", "钢筋层位", "跨数", "横向长(mm)", "直钩长(mm)",
+                "板筋规格", "第一端伸长", "第二端伸长", "间距", "标志"};
+            int[] width1 = new int[] { 60, 60, 40, 80, 60, 80, 50, 50, 50, 40 };
             dgv2.NewTable_noSort(str01, headerText1, width1, 30, 1);
         }
         #endregion
@@ -152,7 +152,7 @@ namespace Floor
             string text = dgv.Columns[e.ColumnIndex].Name;
             if (text != "" && dgv[e.ColumnIndex, e.RowIndex].Value + "" != "")
             {
-                string str = "steel_grade;steel_diameter;scatter_grade;scatter_diameter;";
+                string str = "X偏差;Y偏差;偏距;板筋规格;";
                 if (str.Contains(text))
                 {
                     dgv[e.ColumnIndex, e.RowIndex].Value = dgv[e.ColumnIndex, e.RowIndex].Value.ToString().ToUpper();

@@ -29,7 +29,7 @@ namespace Floor
             if (cad.ConnectCAD(g_setup))
             {
                 cad.AddLayer("结施-板钢筋", 6);
-                String[] xy = TextBoxValue(f_setup.bdj);
+                String[] xy = TextBoxValue(f_setup.UnmarkedBottomBar);
                 XBarSpec = xy[0];
                 YBarSpec = xy[1];
 
@@ -51,7 +51,7 @@ namespace Floor
                     // Specs are picked from the drawing only when point-click input is used and
                     // the aszpj option is off. Otherwise the defaults from the bdj text box stay
                     // in effect.
-                    if ((f_setup.aszpj == false) && f_setup.lqcc == true)
+                    if ((f_setup.PlaceByConfigFlag == false) && f_setup.MeasureLengthFlag == true)
                     {
                         XBarSpec = cad.PickFloorReinforcingBars(t[0], xy[0], f_setup.has_zdybh);
                         if (XBarSpec == "")
@@ -72,9 +72,9 @@ namespace Floor
                             break;
                     }
 
-                    if (f_setup.lqcc == false)//标注轴线输入
+                    if (f_setup.MeasureLengthFlag == false)//标注轴线输入
                     {
-                        al = cad.PickFloorData(f_setup.lbx, xy[0], f_setup.has_zdybh, g_setup.gldydx, f_setup.scbzcc);
+                        al = cad.PickFloorData(f_setup.SelectableLayers, xy[0], f_setup.has_zdybh, g_setup.gldydx, f_setup.DeleteDimensionsFlag);
                         if (al.Count == 0)
                             break;
                         // PickFloorData must return X distances, Y distances, X spec and Y spec in
@@ -112,7 +112,7 @@ namespace Floor
                         // With lqcc_4d on, each direction takes at most 4 points. Otherwise it
                         // takes up to 20.
                         int p = 4;
-                        if (f_setup.lqcc_4d == false)
+                        if (f_setup.MeasureLengthFourPointsFlag == false)
                             p = 20;
 
                         for (int i = 0; i < 2; i++)
@@ -169,14 +169,14 @@ namespace Floor
                     // Width1 and Width3 are the first and last gaps (the overhangs). Width2 runs
                     // from the second to the second-last coordinate, so it spans every inner bay.
                     // All values are scaled by xbl and passed to Calc.ceiling with 5.
-                    Width1 = Calc.ceiling((gjz1[1] - gjz1[0]) * f_setup.xbl, 5);
-                    Width2 = Calc.ceiling((gjz1[tempx - 2] - gjz1[1]) * f_setup.xbl, 5);
-                    Width3 = Calc.ceiling((gjz1[tempx - 1] - gjz1[tempx - 2]) * f_setup.xbl, 5);
+                    Width1 = Calc.ceiling((gjz1[1] - gjz1[0]) * f_setup.XRatio, 5);
+                    Width2 = Calc.ceiling((gjz1[tempx - 2] - gjz1[1]) * f_setup.XRatio, 5);
+                    Width3 = Calc.ceiling((gjz1[tempx - 1] - gjz1[tempx - 2]) * f_setup.XRatio, 5);
 
                     int tempy = gjz2.Count;
-                    Height1 = Calc.ceiling((gjz2[1] - gjz2[0]) * f_setup.ybl, 5);
-                    Height2 = Calc.ceiling((gjz2[tempy - 2] - gjz2[1]) * f_setup.ybl, 5);
-                    Height3 = Calc.ceiling((gjz2[tempy - 1] - gjz2[tempy - 2]) * f_setup.ybl, 5);
+                    Height1 = Calc.ceiling((gjz2[1] - gjz2[0]) * f_setup.YRatio, 5);
+                    Height2 = Calc.ceiling((gjz2[tempy - 2] - gjz2[1]) * f_setup.YRatio, 5);
+                    Height3 = Calc.ceiling((gjz2[tempy - 1] - gjz2[tempy - 2]) * f_setup.YRatio, 5);
 
                     if (blx == "悬挑板")
                     {
@@ -186,11 +186,11 @@ namespace Floor
                         pt2 = cad.ClickSelectPoint(pt1, "请点击悬挑出挑长度尺寸终点（进入外轮廓最外一道尺寸）");
                         // The cantilever length is measured along X only (pt2[0] − pt1[0]), scaled
                         // by xbl like the spans.
-                        Width4 = Calc.ceiling((pt2[0] - pt1[0]) * f_setup.xbl, 5);
+                        Width4 = Calc.ceiling((pt2[0] - pt1[0]) * f_setup.XRatio, 5);
 
                         pt1 = cad.ClickSelectPoint("请点击悬挑出挑长度尺寸起点（Y方向）");
                         pt2 = cad.ClickSelectPoint(pt1, "请点击悬挑出挑长度尺寸终点（进入外轮廓最外一道尺寸）");
-                        Height4 = Calc.ceiling((pt2[1] - pt1[1]) * f_setup.ybl, 5);
+                        Height4 = Calc.ceiling((pt2[1] - pt1[1]) * f_setup.YRatio, 5);
                     }
                     int[] anchorage_length = AnchorageLength(Width1, Width3, Height1, Height3, XBarSpec, YBarSpec);
                     XUnitWeight = Calc.bjjj(XBarSpec);
@@ -208,7 +208,7 @@ namespace Floor
                             // Bar count per bay = (length − laying origin) / spacing value + 1 +
                             // gssrsz, rounded. Example: (3000 − 50) / 200 + 1 + 0 = 15.75, which
                             // rounds to 16.
-                            Quantity1 += (int)Math.Round((((gjz2[i] - gjz2[i - 1]) * f_setup.ybl - XLayingOrigin) / XUnitWeight + 1 + g_setup.gssrsz));
+                            Quantity1 += (int)Math.Round((((gjz2[i] - gjz2[i - 1]) * f_setup.YRatio - XLayingOrigin) / XUnitWeight + 1 + g_setup.gssrsz));
                         }
                     }
                     else
@@ -221,7 +221,7 @@ namespace Floor
                         Quantity2 = 0;
                         for (int i = 2; i < tempx; i += 2)
                         {
-                            Quantity2 += (int)Math.Round((((gjz1[i] - gjz1[i - 1]) * f_setup.xbl - YLayingOrigin) / YUnitWeight + 1 + g_setup.gssrsz));
+                            Quantity2 += (int)Math.Round((((gjz1[i] - gjz1[i - 1]) * f_setup.XRatio - YLayingOrigin) / YUnitWeight + 1 + g_setup.gssrsz));
                         }
                     }
                     else
@@ -230,13 +230,13 @@ namespace Floor
                     }
                     
                     //计算长度
-                    XLength = Calc.ceiling((anchorage_length[0] + anchorage_length[1] + Width2), f_setup.bjcdqz);
-                    YLength = Calc.ceiling((anchorage_length[2] + anchorage_length[3] + Height2), f_setup.bjcdqz);
+                    XLength = Calc.ceiling((anchorage_length[0] + anchorage_length[1] + Width2), f_setup.BottomBarRounding);
+                    YLength = Calc.ceiling((anchorage_length[2] + anchorage_length[3] + Height2), f_setup.BottomBarRounding);
                     int bzx = 0, bzy = 0;
                     if (blx == "悬挑板")
                     {
-                        bzx = Calc.ceiling((anchorage_length[0] + anchorage_length[1] + Width4), f_setup.bjcdqz);
-                        bzy = Calc.ceiling((anchorage_length[2] + anchorage_length[3] + Height4), f_setup.bjcdqz);
+                        bzx = Calc.ceiling((anchorage_length[0] + anchorage_length[1] + Width4), f_setup.BottomBarRounding);
+                        bzy = Calc.ceiling((anchorage_length[2] + anchorage_length[3] + Height4), f_setup.BottomBarRounding);
                     }
 
                     //计算编号
@@ -255,11 +255,11 @@ namespace Floor
                     // MaxRow2 == MaxRow1 means "no matching slab". Any smaller value is the row of
                     // a match.
                     MaxRow2 = MaxRow1;
-                    if (f_setup.xthb == true)//考虑现有编号
+                    if (f_setup.MergeIdenticalFlag == true)//考虑现有编号
                     {
                         for (int i = 0; i < MaxRow1; i++)
                         {
-                            if (dgv["Choice", i].Value + "" == "")
+                            if (dgv["筋号", i].Value + "" == "")
                             {
                                 continue;
                             }
@@ -278,36 +278,36 @@ namespace Floor
                                     gss2 = Quantity2 + YBarSpec;
                                 else
                                     gss2 = YBarSpec;
-                                if (dgv["CLASS", i].Value + "" == "矩形板" && dgv["X", i].Value + "" == gss1 && dgv["Y", i].Value + "" == gss2)//判断板截面类型、X间距、Y间距是否相同
+                                if (dgv["位置代码", i].Value + "" == "板编号" && dgv["X偏差", i].Value + "" == gss1 && dgv["Y偏差", i].Value + "" == gss2)//判断板截面类型、X间距、Y间距是否相同
                                 {
                                     // The anchorage is recomputed from the stored row's values, so
                                     // a match is based on the final rounded bar lengths, not on
                                     // the raw spans.
-                                    int[] AL = AnchorageLength(int.Parse(dgv["LTH", i].Value + ""), int.Parse(dgv["LL", i].Value + ""), int.Parse(dgv["LR", i].Value + ""), int.Parse(dgv["LD", i].Value + ""), dgv["XPJ", i].Value + "", dgv["YPJ", i].Value + "");
+                                    int[] AL = AnchorageLength(int.Parse(dgv["B1", i].Value + ""), int.Parse(dgv["B3", i].Value + ""), int.Parse(dgv["H1", i].Value + ""), int.Parse(dgv["H3", i].Value + ""), dgv["X偏差", i].Value + "", dgv["Y偏差", i].Value + "");
 
-                                    int al1 = Calc.ceiling((AL[0] + AL[1] + int.Parse(dgv["A", i].Value + "")), f_setup.bjcdqz);
-                                    int ah = Calc.ceiling((AL[2] + AL[3] + int.Parse(dgv["H", i].Value + "")), f_setup.bjcdqz);
+                                    int al1 = Calc.ceiling((AL[0] + AL[1] + int.Parse(dgv["B2", i].Value + "")), f_setup.BottomBarRounding);
+                                    int ah = Calc.ceiling((AL[2] + AL[3] + int.Parse(dgv["H2", i].Value + "")), f_setup.BottomBarRounding);
                                     if (al1 == XLength && ah == YLength)//判断总配筋长度A、总配筋高度是否相同
                                     {
                                         // A non-cantilever slab matches only a row with no B
                                         // value. A row with B and H2 is compared on the cantilever
                                         // lengths instead.
-                                        if (blx != "悬挑板" && (dgv["B", i].Value + "") == "")//为非悬挑板，且悬挑板的一些参数为空，则相当于是标号为‘空’
+                                        if (blx != "悬挑板" && (dgv["B4", i].Value + "") == "")//为非悬挑板，且悬挑板的一些参数为空，则相当于是标号为‘空’
                                         {
                                             MaxRow2 = i;
                                             break;
                                         }
-                                        else if ((dgv["B", i].Value + "") != "" && (dgv["H2", i].Value + "") != "")//为悬挑板，且悬挑板的参数不能为空
+                                        else if ((dgv["B4", i].Value + "") != "" && (dgv["H4", i].Value + "") != "")//为悬挑板，且悬挑板的参数不能为空
                                         {
-                                            string b = dgv["B", i].Value + "";
-                                            string h = dgv["H2", i].Value + "";
+                                            string b = dgv["B4", i].Value + "";
+                                            string h = dgv["H4", i].Value + "";
                                             if (b != "" && h != "")
                                             {
                                                 // The current slab's anchorages are combined with
                                                 // the stored B/H2 values, then compared against
                                                 // bzx/bzy.
-                                                int albz = Calc.ceiling((anchorage_length[0] + anchorage_length[1] + int.Parse(b)), f_setup.bjcdqz);
-                                                int ahbz = Calc.ceiling((anchorage_length[2] + anchorage_length[3] + int.Parse(h)), f_setup.bjcdqz);
+                                                int albz = Calc.ceiling((anchorage_length[0] + anchorage_length[1] + int.Parse(b)), f_setup.BottomBarRounding);
+                                                int ahbz = Calc.ceiling((anchorage_length[2] + anchorage_length[3] + int.Parse(h)), f_setup.BottomBarRounding);
                                                 if (bzx == albz && bzy == ahbz)
                                                 {
                                                     MaxRow2 = i;
@@ -325,7 +325,7 @@ namespace Floor
                         // A matching slab reuses that row's number and only increments its Num
                         // count. No new row is added.
                         bianhao = dgv[0, MaxRow2].Value + "";
-                        dgv["Num", MaxRow2].Value = int.Parse(dgv["Num", MaxRow2].Value + "") + 1;
+                        dgv["根数", MaxRow2].Value = int.Parse(dgv["根数", MaxRow2].Value + "") + 1;
                     }
                     else
                     {
@@ -335,9 +335,9 @@ namespace Floor
                         // table.
                         for (int i = MaxRow1 - 1; i >= 0; i--)//倒数第一个XB1编号累加
                         {
-                            if (dgv["LayerName", i].Value + "" == "板编号")
+                            if (dgv["位置代码", i].Value + "" == "板编号")
                             {
-                                max_bh1 = Calc.TextToInt(dgv["ClassText", i].Value + "");
+                                max_bh1 = Calc.TextToInt(dgv["筋号", i].Value + "");
                                 break;
                             }
                         }
@@ -345,9 +345,9 @@ namespace Floor
                         // never read.
                         for (int i = dgv2.RowCount - 2; i >= 0; i--)//倒数第一个XB编号累加
                         {
-                            if (dgv2["lb", i].Value + "" == "XB")
+                            if (dgv2["钢筋层位", i].Value + "" == "XB")
                             {
-                                max_bh2 = Calc.TextToInt(dgv2["value", i].Value + "");
+                                max_bh2 = Calc.TextToInt(dgv2["钢筋编号", i].Value + "");
                                 break;
                             }
                         }
@@ -357,7 +357,7 @@ namespace Floor
                     }
                     if (blx != "悬挑板")
                     {
-                        if (f_setup.fxbhx == false)
+                        if (f_setup.DrawBottomLinesFlag == false)
                         {
                             //////输入板编号位置
 
@@ -382,11 +382,11 @@ namespace Floor
                             pt0[1] = (gjz2[1] + gjz2[2]) / 2 - g_setup.bzzg;
                             // The drawn length is the bar length divided back by the scale, so the
                             // line matches drawing units.
-                            DrawLine_X(layerName[0], pt0, Calc.ceiling(XLength / f_setup.xbl, 5), XLength + "/" + Quantity1, XBarSpec, bianhao);
+                            DrawLine_X(layerName[0], pt0, Calc.ceiling(XLength / f_setup.XRatio, 5), XLength + "/" + Quantity1, XBarSpec, bianhao);
 
                             pt0[0] = (gjz1[1] + gjz1[2]) / 2 - g_setup.bzzg;
                             pt0[1] = gjz2[1] - anchorage_length[2];
-                            DrawLine_Y(layerName[0], pt0, Calc.ceiling(YLength / f_setup.ybl, 5), YLength + "/" + Quantity2, YBarSpec);
+                            DrawLine_Y(layerName[0], pt0, Calc.ceiling(YLength / f_setup.YRatio, 5), YLength + "/" + Quantity2, YBarSpec);
                         }
                     }
                     if (blx == "悬挑板")
@@ -424,27 +424,27 @@ namespace Floor
                     else
                     {
                         dgv.Rows.Add();
-                        dgv["Choice", MaxRow1].Value = bianhao; //编号
-                        dgv["LayerName", MaxRow1].Value = "板编号"; //区域
-                        dgv["Num", MaxRow1].Value = 1; //数量
-                        dgv["LTH", MaxRow1].Value = Width1; //左外伸
-                        dgv["LL", MaxRow1].Value = Width2; //轴距
-                        dgv["LR", MaxRow1].Value = Width3; //右外伸
-                        dgv["LU", MaxRow1].Value = Height1; //左外伸
-                        dgv["UL", MaxRow1].Value = Height2; //轴距
-                        dgv["LD", MaxRow1].Value = Height3; //右外伸
+                        dgv["筋号", MaxRow1].Value = bianhao; //编号
+                        dgv["位置代码", MaxRow1].Value = "板编号"; //区域
+                        dgv["根数", MaxRow1].Value = 1; //数量
+                        dgv["B1", MaxRow1].Value = Width1; //左外伸
+                        dgv["B2", MaxRow1].Value = Width2; //轴距
+                        dgv["B3", MaxRow1].Value = Width3; //右外伸
+                        dgv["H1", MaxRow1].Value = Height1; //左外伸
+                        dgv["H2", MaxRow1].Value = Height2; //轴距
+                        dgv["H3", MaxRow1].Value = Height3; //右外伸
                         if (tempy > 4)
-                            dgv["XPJ", MaxRow1].Value = Quantity1 + XBarSpec; //x钢筋配筋
+                            dgv["X偏差", MaxRow1].Value = Quantity1 + XBarSpec; //x钢筋配筋
                         else
-                            dgv["XPJ", MaxRow1].Value = XBarSpec; //x钢筋配筋
+                            dgv["X偏差", MaxRow1].Value = XBarSpec; //x钢筋配筋
                         if (tempx > 4)
-                            dgv["YPJ", MaxRow1].Value = Quantity2 + YBarSpec; //y钢筋配筋
+                            dgv["Y偏差", MaxRow1].Value = Quantity2 + YBarSpec; //y钢筋配筋
                         else
-                            dgv["YPJ", MaxRow1].Value = YBarSpec; //y钢筋配筋
+                            dgv["Y偏差", MaxRow1].Value = YBarSpec; //y钢筋配筋
                         if (blx == "悬挑板")//悬挑板对外伸尺寸调整b悬挑H悬挑
                         {
-                            dgv["B", MaxRow1].Value = Width4; //悬挑b
-                            dgv["H2", MaxRow1].Value = Height4; //悬挑h
+                            dgv["B4", MaxRow1].Value = Width4; //悬挑b
+                            dgv["H4", MaxRow1].Value = Height4; //悬挑h
                         }
                         // The last column is always initialised to false for new rows.
                         dgv[dgv.ColumnCount - 1, MaxRow1].Value = false;//标志

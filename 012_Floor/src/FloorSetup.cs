@@ -85,9 +85,9 @@ namespace Floor
             _ldw = "15d";
             _dbkj = "50";
             _fdtcj = "C12@200";
-            LeftBendType = "双层贯通下层支座抽柱";
-            RightBendType = "下层";
-            JointZone = "双层贯通";
+            LeftBendType = "0";
+            RightBendType = "0";
+            JointZone = "两端各扣1/3";
             RebarInfo = "通长面筋应贯通热轧带肋钢筋接头设置在跨中1/3跨度范围内";
             StartLength1 = 9000;
             StartLength2 = 6000;
@@ -873,9 +873,9 @@ namespace Floor
         /// Public fields are not shown in the property grid, which only lists properties. These
         /// values can only be changed from code, yet they are still serialized.
         /// </summary>
-        public string LeftBendType = "双层贯通下层支座抽柱";
-        public string RightBendType = "下层";
-        public string JointZone = "双层贯通";
+        public string LeftBendType = "0";
+        public string RightBendType = "0";
+        public string JointZone = "两端各扣1/3";
         public string RebarInfo = "通长面筋应贯通热轧带肋钢筋接头设置在跨中1/3跨度范围内";
         public int StartLength1 = 9000;
         public int StartLength2 = 6000;

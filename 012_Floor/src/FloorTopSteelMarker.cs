@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace Floor
 {
-    public class FloorTopSteelMarker : RebarSchedule
+    public partial class FloorTopSteelMarker : RebarSchedule
     {
         private Publics.Acad cad;
 
@@ -443,9 +443,9 @@ namespace Floor
                     int xiabiao_row = result_arr[0];
                     if (result_arr[2] == 1)//插入项已存在 则直接修改
                     {
-                        // A merge appends this pick's spacings to the existing spec cell. The row
+                        // A merge appends this pick's spacings to the existing spacing cell. The row
                         // count and number stay unchanged.
-                        dgv[配筋, xiabiao_row].Value = dgv[配筋, xiabiao_row].Value + tm;
+                        dgv[格式, xiabiao_row].Value = dgv[格式, xiabiao_row].Value + tm;
                     }
                     else
                     {
@@ -577,7 +577,7 @@ namespace Floor
                     int xiabiao_row = result_arr[0];
                     if (result_arr[2] == 1)
                     {
-                        dgv[配筋, xiabiao_row].Value = dgv[配筋, xiabiao_row].Value + tm;
+                        dgv[格式, xiabiao_row].Value = dgv[格式, xiabiao_row].Value + tm;
 
                     }
                     else

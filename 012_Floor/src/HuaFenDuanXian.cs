@@ -2047,7 +2047,7 @@ namespace Floor
             this.comboBox_zdlx.FormattingEnabled = true;
             this.comboBox_zdlx.IntegralHeight = false;
             this.comboBox_zdlx.ItemHeight = 22;
-            this.comboBox_zdlx.Items.AddRange(new object[] { "", "", "", "", "", "", "", "", "", "", "", "", "" });
+            this.comboBox_zdlx.Items.AddRange(new object[] { "0", "1", "2", "3", "4", "5", "6", "7", "8", "9", "10", "11", "12" });
             this.comboBox_zdlx.Location = new System.Drawing.Point(42, 104);
             this.comboBox_zdlx.MaxDropDownItems = 12;
             this.comboBox_zdlx.Name = "comboBox_zdlx";
@@ -2109,7 +2109,7 @@ namespace Floor
             this.comboBox_ydlx.FormattingEnabled = true;
             this.comboBox_ydlx.IntegralHeight = false;
             this.comboBox_ydlx.ItemHeight = 22;
-            this.comboBox_ydlx.Items.AddRange(new object[] { "", "", "", "", "", "", "", "", "", "", "", "", "" });
+            this.comboBox_ydlx.Items.AddRange(new object[] { "0", "1", "2", "3", "4", "5", "6", "7", "8", "9", "10", "11", "12" });
             this.comboBox_ydlx.Location = new System.Drawing.Point(178, 104);
             this.comboBox_ydlx.MaxDropDownItems = 12;
             this.comboBox_ydlx.Name = "comboBox_ydlx";

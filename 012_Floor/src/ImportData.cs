@@ -41,7 +41,7 @@ namespace Floor
             // the last scan of dgv1, which need not be the row just added.
             dgv1.Rows.Add();
             dgv1["筋号", newRow].Value = BJ_bh.Text;
-            dgv1["位置代码", newRow].Value = "决定代码";
+            dgv1["位置代码", newRow].Value = "板";
             dgv1["根数", newRow].Value = BJ_gjsl.Text;
             dgv1["B1", newRow].Value = BJ_b1.Text;
             dgv1["B2", newRow].Value = BJ_b2.Text;
@@ -64,14 +64,14 @@ namespace Floor
         private void FJ_记录数据_Click(object sender, EventArgs e)
         {
             dgv2.Rows.Add();
-            dgv2["筋号", newRow].Value = FJ_bh.Text;
-            dgv2["决定代码", newRow].Value = "决定代码";
-            dgv2["根数", newRow].Value = FJ_gjsl.Text;
-            dgv2["进场", newRow].Value = FJ_jk.Text;
-            dgv2["长度", newRow].Value = FJ_cd.Text;
-            dgv2["偏距", newRow].Value = FJ_pj.Text;
-            dgv2["编号1", newRow].Value = FJ_bh1.Text;
-            dgv2["编号2", newRow].Value = FJ_bh2.Text;
+            dgv2["钢筋编号", newRow].Value = FJ_bh.Text;
+            dgv2["钢筋层位", newRow].Value = "板负筋";
+            dgv2["跨数", newRow].Value = FJ_gjsl.Text;
+            dgv2["横向长(mm)", newRow].Value = FJ_jk.Text;
+            dgv2["直钩长(mm)", newRow].Value = FJ_cd.Text;
+            dgv2["板筋规格", newRow].Value = FJ_pj.Text;
+            dgv2["第一端伸长", newRow].Value = FJ_bh1.Text;
+            dgv2["第二端伸长", newRow].Value = FJ_bh2.Text;
             dgv2[dgv2.ColumnCount - 1, newRow].Value = false;
 
             dgv2.FirstDisplayedScrollingRowIndex = newRow;
@@ -82,7 +82,7 @@ namespace Floor
         {
             dgv1.Rows.Add();
             dgv1["筋号", newRow].Value = FBJ_bh.Text;
-            dgv1["位置代码", newRow].Value = "决定代码";
+            dgv1["位置代码", newRow].Value = "板分布筋";
             dgv1["根数", newRow].Value = FBJ_gjsl.Text;
             dgv1["B1", newRow].Value = FBJ_b1.Text;
             dgv1["B2", newRow].Value = FBJ_b2.Text;
@@ -101,7 +101,7 @@ namespace Floor
         {
             dgv1.Rows.Add();
             dgv1["筋号", newRow].Value = WDJ_bh.Text;
-            dgv1["位置代码", newRow].Value = "决定代码";
+            dgv1["位置代码", newRow].Value = "温度筋";
             dgv1["根数", newRow].Value = WDJ_gjsl.Text;
             // Temperature bars take the outer widths and heights from f_setup rather than the
             // form. f_setup must be assigned before this click.
@@ -122,7 +122,7 @@ namespace Floor
         {
             dgv1.Rows.Add();
             dgv1["筋号", newRow].Value = LBJ_bh.Text;
-            dgv1["位置代码", newRow].Value = "决定代码";
+            dgv1["位置代码", newRow].Value = "L型板";
             dgv1["根数", newRow].Value = LBJ_gjsl.Text;
             dgv1["B1", newRow].Value = LBJ_b1.Text;
             dgv1["B2", newRow].Value = LBJ_b2.Text;
@@ -190,23 +190,23 @@ namespace Floor
             int d = 0;
             for (i = newRow - 1; i >= 0; i--)
             {
-                if (dgv["构件名称", i].Value.ToString() == "板")
+                if (dgv["位置代码", i].Value.ToString() == "板")
                 {
-                    d = met.TextToInt(dgv["构件编号", i].Value.ToString());
+                    d = met.TextToInt(dgv["筋号", i].Value.ToString());
                     BJ_gjsl.Text = "1";
-                    BJ_b1.Text = dgv["板宽度", i].Value.ToString();
-                    BJ_b2.Text = dgv["板配筋宽度", i].Value.ToString();
-                    BJ_b3.Text = dgv["板耳宽度", i].Value.ToString();
-                    BJ_h1.Text = dgv["板厚", i].Value.ToString();
-                    BJ_h2.Text = dgv["板配筋厚度", i].Value.ToString();
-                    BJ_h3.Text = dgv["板耳厚度", i].Value.ToString();
+                    BJ_b1.Text = dgv["B1", i].Value.ToString();
+                    BJ_b2.Text = dgv["B2", i].Value.ToString();
+                    BJ_b3.Text = dgv["B3", i].Value.ToString();
+                    BJ_h1.Text = dgv["H1", i].Value.ToString();
+                    BJ_h2.Text = dgv["H2", i].Value.ToString();
+                    BJ_h3.Text = dgv["H3", i].Value.ToString();
                     BJ_xpj.Text = dgv["X偏差", i].Value.ToString();
                     BJ_ypj.Text = dgv["Y偏差", i].Value.ToString();
                     break;
                 }
             }
 
-            // With 构件编号 parsed as 3 the proposal is "4-d". With no earlier "板" row, d stays 0,
+            // With 筋号 parsed as 3 the proposal is "4-d". With no earlier "板" row, d stays 0,
             // giving "1-d", and the other fields keep whatever text they had.
             BJ_bh.Text = (d + 1) + "-d";
         }
@@ -233,22 +233,22 @@ namespace Floor
             int d = 0;
             for (i = newRow - 1; i >= 0; i--)
             {
-                if (dgv["构件名称", i].Value.ToString() == "L型板")
+                if (dgv["位置代码", i].Value.ToString() == "L型板")
                 {
-                    d = met.TextToInt(dgv["构件编号", i].Value.ToString());
+                    d = met.TextToInt(dgv["筋号", i].Value.ToString());
                     LBJ_gjsl.Text = "1";
-                    LBJ_b1.Text = dgv["板宽度", i].Value.ToString();
-                    LBJ_b2.Text = dgv["板配筋宽度", i].Value.ToString();
-                    LBJ_b3.Text = dgv["板配筋宽度2", i].Value.ToString();
+                    LBJ_b1.Text = dgv["B1", i].Value.ToString();
+                    LBJ_b2.Text = dgv["B2", i].Value.ToString();
+                    LBJ_b3.Text = dgv["B3", i].Value.ToString();
                     // The third rebar width or height may be absent on older rows. In that case
                     // the text box keeps its previous text.
-                    if (dgv["板配筋宽度3", i].Value != null)
-                        LBJ_b4.Text = dgv["板配筋宽度3", i].Value.ToString();
-                    LBJ_h1.Text = dgv["板厚度", i].Value.ToString();
-                    LBJ_h2.Text = dgv["板配筋厚度", i].Value.ToString();
-                    LBJ_h3.Text = dgv["板配筋厚度2", i].Value.ToString();
-                    if (dgv["板配筋厚度3", i].Value != null)
-                        LBJ_h4.Text = dgv["板配筋厚度3", i].Value.ToString();
+                    if (dgv["B4", i].Value != null)
+                        LBJ_b4.Text = dgv["B4", i].Value.ToString();
+                    LBJ_h1.Text = dgv["H1", i].Value.ToString();
+                    LBJ_h2.Text = dgv["H2", i].Value.ToString();
+                    LBJ_h3.Text = dgv["H3", i].Value.ToString();
+                    if (dgv["H4", i].Value != null)
+                        LBJ_h4.Text = dgv["H4", i].Value.ToString();
                     LBJ_xpj.Text = dgv["X偏差", i].Value.ToString();
                     LBJ_ypj.Text = dgv["Y偏差", i].Value.ToString();
                     break;
@@ -281,16 +281,16 @@ namespace Floor
             int d = 0;
             for (i = newRow - 1; i >= 0; i--)
             {
-                if (dgv["构件名称", i].Value.ToString() == "板分布筋")
+                if (dgv["位置代码", i].Value.ToString() == "板分布筋")
                 {
-                    d = met.TextToInt(dgv["构件编号", i].Value.ToString());
+                    d = met.TextToInt(dgv["筋号", i].Value.ToString());
                     FBJ_gjsl.Text = "1";
-                    FBJ_b1.Text = dgv["板钢筋范围宽度1", i].Value.ToString();
-                    FBJ_b2.Text = dgv["板钢筋范围宽度2", i].Value.ToString();
-                    FBJ_b3.Text = dgv["板钢筋范围宽度3", i].Value.ToString();
-                    FBJ_h1.Text = dgv["板钢筋范围厚度1", i].Value.ToString();
-                    FBJ_h2.Text = dgv["板钢筋范围厚度2", i].Value.ToString();
-                    FBJ_h3.Text = dgv["板钢筋范围厚度3", i].Value.ToString();
+                    FBJ_b1.Text = dgv["B1", i].Value.ToString();
+                    FBJ_b2.Text = dgv["B2", i].Value.ToString();
+                    FBJ_b3.Text = dgv["B3", i].Value.ToString();
+                    FBJ_h1.Text = dgv["H1", i].Value.ToString();
+                    FBJ_h2.Text = dgv["H2", i].Value.ToString();
+                    FBJ_h3.Text = dgv["H3", i].Value.ToString();
                     FBJ_pj.Text = dgv["偏距", i].Value.ToString();
                     break;
                 }
@@ -303,8 +303,7 @@ namespace Floor
 
         #region FJ_SetValue  自动赋值
         /// <summary>
-        /// Same pattern on dgv2, matching "板负筋" rows. The sequence number is taken from 构建1编号
-        /// rather than 构件编号.
+        /// Same pattern on dgv2, matching "板负筋" rows.
         /// </summary>
         private void FJ_SetValue(DataGridView dgv)
         {
@@ -321,20 +320,20 @@ namespace Floor
             int d = 0;
             for (i = newRow - 1; i >= 0; i--)
             {
-                if (dgv["构件名称", i].Value.ToString() == "板负筋")
+                if (dgv["钢筋层位", i].Value.ToString() == "板负筋")
                 {
-                    d = met.TextToInt(dgv["构建1编号", i].Value.ToString());
+                    d = met.TextToInt(dgv["钢筋编号", i].Value.ToString());
                     FJ_gjsl.Text = "1";
-                    FJ_jk.Text = dgv["进场", i].Value.ToString();
-                    FJ_cd.Text = dgv["总筋长度", i].Value.ToString();
-                    FJ_pj.Text = dgv["偏距", i].Value.ToString();
-                    FJ_bh1.Text = dgv["构建1编号", i].Value.ToString();
-                    FJ_bh2.Text = dgv["构建2编号", i].Value.ToString();
+                    FJ_jk.Text = dgv["横向长(mm)", i].Value.ToString();
+                    FJ_cd.Text = dgv["直钩长(mm)", i].Value.ToString();
+                    FJ_pj.Text = dgv["板筋规格", i].Value.ToString();
+                    FJ_bh1.Text = dgv["第一端伸长", i].Value.ToString();
+                    FJ_bh2.Text = dgv["第二端伸长", i].Value.ToString();
                     break;
                 }
             }
 
-            // For example, a previous 构建1编号 of 2 gives "3-f".
+            // For example, a previous 钢筋编号 of 2 gives "3-f".
             FJ_bh.Text = (d + 1) + "-f";
         }
 
@@ -360,13 +359,13 @@ namespace Floor
             int d = 0;
             for (i = newRow - 1; i >= 0; i--)
             {
-                if (dgv["构件名称", i].Value.ToString() == "温度筋")
+                if (dgv["位置代码", i].Value.ToString() == "温度筋")
                 {
-                    // The sequence number is parsed from 筋号 here, not from 构件编号.
+                    // The sequence number is parsed from 筋号.
                     d = met.TextToInt(dgv["筋号", i].Value.ToString());
                     WDJ_gjsl.Text = "1";
-                    WDJ_b2.Text = dgv["板钢筋范围宽度2", i].Value.ToString();
-                    WDJ_h2.Text = dgv["板钢筋范围厚度2", i].Value.ToString();
+                    WDJ_b2.Text = dgv["B2", i].Value.ToString();
+                    WDJ_h2.Text = dgv["H2", i].Value.ToString();
                     WDJ_pj.Text = dgv["偏距", i].Value.ToString();
                     break;
                 }

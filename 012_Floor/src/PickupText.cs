@@ -32,7 +32,7 @@ namespace Floor
             form.TopMost = false;
             FloorRebarPicker _banjin = new FloorRebarPicker();
             string PropertyName = context.PropertyDescriptor.Name;
-            if (PropertyName == "GirderLineLayerName")
+            if (PropertyName == "SelectableLayers")
             {
                 string xz = (string)value;
                 // Values longer than 50 characters are not passed on as the starting layer name.

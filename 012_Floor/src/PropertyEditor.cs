@@ -12,8 +12,8 @@ namespace Floor
 {
     #region Property  editing
     /// <summary>
-    /// Modal editor that routes by property name: layer-name properties open a list dialog,
-    /// "MaoGuJiSuang" opens the anchorage dialog, anything else keeps its value.
+    /// Modal editor that routes by property name: the start offset and embed length open a value
+    /// list, the anchorage length opens the anchorage dialog, anything else keeps its value.
     /// </summary>
     public class PropertyEditor : System.Drawing.Design.UITypeEditor
     {
@@ -28,7 +28,7 @@ namespace Floor
         {
             string PropertyName = context.PropertyDescriptor.Name;
 
-            if (PropertyName == "GirderLineLayerName" || PropertyName == "ColumnLineLayerName")
+            if (PropertyName == "BarStartOffset" || PropertyName == "SupportEmbedLength")
             {
                 Form_value fm = new Floor.Form_value(context);
 
@@ -46,7 +46,7 @@ namespace Floor
                     return value.ToString();
                 }
             }
-            else if (PropertyName == "MaoGuJiSuang")
+            else if (PropertyName == "AnchorLength")
             {
                 MaoGuJiSuang ms = new MaoGuJiSuang();
                 ms.ShowDialog();

@@ -21,9 +21,9 @@ namespace Floor
 		public void PickFloorLongSteel(DataGridView dgv, DataGridView dgv1, string txb)    //拾取平法钢筋
         {
             if (!cad.ConnectCAD(g_setup)) return;
-            // The category taken from bw decides the layer, the numbering and which schedule rows
-            // count as the same layer.
-            Category = f_setup.bw.Substring(0, 2);
+            // The category (下 for a 底筋 position, else 上) decides the layer, the numbering and
+            // which schedule rows count as the same layer.
+            Category = f_setup.BarPosition.StartsWith("底") ? "下" : "上";
             if (Category == "下")
                 cad.AddLayer("板通长钢筋", 6);  //底筋
             else
@@ -43,23 +43,23 @@ namespace Floor
             // It is capped at 999 passes.
             while (hebing < 1000)  //循环 
             { 
-                if (!f_setup.aszpj)
+                if (!f_setup.PlaceByConfigFlag)
                 {
-                    BarSpec = cad.PickFloorReinforcingBars("筋直径", f_setup.tcj, f_setup.has_zdybh);  //拾取通长筋
+                    BarSpec = cad.PickFloorReinforcingBars("筋直径", f_setup.UnmarkedThroughBar, f_setup.has_zdybh);  //拾取通长筋
 					// "END" is the pick result that ends the session. Nothing is drawn for that
 					// pass.
 					if (BarSpec == "END") { break; }
                 }
-                else{ BarSpec = f_setup.tcj; }
+                else{ BarSpec = f_setup.UnmarkedThroughBar; }
                 // This value is used below as the bar spacing, not a weight.
                 UnitWeight = Calc.bjjj(BarSpec);   //钢筋间距
 				LayingOrigin = LayingRebarOrigin(BarSpec);        //放置钢筋偏移
 
-				int[] cdkds = Calc.BothEndsDeduction_Hook(f_setup.dbkj,BarSpec);//第一端弯钩＋第二端弯钩  配置文件设置-取端部扣减
+				int[] cdkds = Calc.BothEndsDeduction_Hook(f_setup.EdgeDeduction,BarSpec);//第一端弯钩＋第二端弯钩  配置文件设置-取端部扣减
 				int cdkj = cdkds[0];  //左端扣减长度
 				int cdhj = cdkds[1];  //右端扣减长度
 								
-				int[] zyjcs = Calc.BothEndsDeduction_Hook(f_setup.ldw,BarSpec);//第一端弯钩＋第二端弯钩  配置文件设置-取直弯段
+				int[] zyjcs = Calc.BothEndsDeduction_Hook(f_setup.EndHookLength,BarSpec);//第一端弯钩＋第二端弯钩  配置文件设置-取直弯段
 				int zksd = zyjcs[0];  //左端扣长度
                 int ykcd = zyjcs[1];  //右端扣长度
                 double xysx = 0d;  //详图线角度
@@ -68,13 +68,13 @@ namespace Floor
 
                 try
                 {
-                    if (f_setup.bw == "下")
+                    if (Category == "下")
                     {
                         p0 = cad.ClickSelectPoint("点击起始点");
                         p1 = cad.ClickSelectPoint(p0, "点击与起始点连线方向附近一点(如果是矩形run可以沿长边拾取)");
                         p2 = cad.ClickSelectPoint(p1, "点击中间1点(如果是矩形run可以沿长边拾取)");
                         p3 = cad.ClickSelectPoint(p2, "点击终点(如果是矩形run可以沿长边拾取)");
-                        if (f_setup.fzjb)
+                        if (f_setup.NonOrthogonalSlabFlag)
                         {
                             // Oblique mode uses true distances, truncated to whole units. Example:
                             // (0,0) to (3000,4000) gives 5000.
@@ -101,7 +101,7 @@ namespace Floor
                         int[] anchoratelens = AnchorageLength(Extra1, Extra2, 0, 0, BarSpec, "");//0直段1主筋锚固长度  2弯钩
                         // Length is the span plus both anchorages, scaled by the Y or X scale for
                         // the bar direction, then passed to Calc.ceiling with the configured step.
-                        Length = Calc.ceiling((Length + anchoratelens[0] + anchoratelens[1]) * (ldzzj == 0 ? f_setup.ybl : f_setup.xbl), f_setup.fjcdqz);
+                        Length = Calc.ceiling((Length + anchoratelens[0] + anchoratelens[1]) * (ldzzj == 0 ? f_setup.YRatio : f_setup.XRatio), f_setup.NegativeLengthRounding);
                         p = p0;
                         pp = p3;
 
@@ -113,7 +113,7 @@ namespace Floor
                             p1 = cad.ClickSelectPoint(p0, "点击与起始点连线方向附近一点(如果是矩形run可以沿长边拾取)");
                             // Oblique top bars subtract both end deductions from the straight
                             // distance. No scale is applied here.
-                            if (f_setup.fzjb) { Length = (int)Math.Sqrt((p1[0] - p0[0]) * (p1[0] - p0[0]) + (p1[1] - p0[1]) * (p1[1] - p0[1])) - cdkj - cdhj; }
+                            if (f_setup.NonOrthogonalSlabFlag) { Length = (int)Math.Sqrt((p1[0] - p0[0]) * (p1[0] - p0[0]) + (p1[1] - p0[1]) * (p1[1] - p0[1])) - cdkj - cdhj; }
                             else
                             {
                                 Length = (int)Math.Max((p1[0] - p0[0]), (p1[1] - p0[1]));
@@ -123,16 +123,16 @@ namespace Floor
                                     ldzzj = 0;  //竖
                                     // Here the deductions are removed before scaling, so they are
                                     // scaled too.
-                                    Length = (int)((Length - cdkj - cdhj) * f_setup.ybl);
+                                    Length = (int)((Length - cdkj - cdhj) * f_setup.YRatio);
                                 }
                                 else
                                 {
                                     xysx = 0d;//横
                                     ldzzj = 1;  //横
-                                    Length = (int)((Length - cdkj - cdhj) * f_setup.xbl);
+                                    Length = (int)((Length - cdkj - cdhj) * f_setup.XRatio);
                                 }
                             }
-                            Length = Calc.ceiling(Length, f_setup.fjcdqz);
+                            Length = Calc.ceiling(Length, f_setup.NegativeLengthRounding);
                             p = p0;
                             pp = p1;
                         }
@@ -140,7 +140,7 @@ namespace Floor
                         {
                             p0 = cad.ClickSelectPoint("点击左端起始点");  //左端
                             p1 = cad.ClickSelectPoint(p0, "点击与左端起始点连线方向附近一点");  //左端
-                            if (f_setup.fzjb)
+                            if (f_setup.NonOrthogonalSlabFlag)
                             {
                                 Length1 = (int)Math.Sqrt((p1[0] - p0[0]) * (p1[0] - p0[0]) + (p1[1] - p0[1]) * (p1[1] - p0[1]));
                             }
@@ -156,7 +156,7 @@ namespace Floor
 
                             p2 = cad.ClickSelectPoint("点击右端起始点");  //右端
                             p3 = cad.ClickSelectPoint(p2, "点击与右端起始点连线方向附近一点");  //右端
-                            if (f_setup.fzjb)
+                            if (f_setup.NonOrthogonalSlabFlag)
                             {
                                 Length2 = (int)Math.Sqrt((p3[0] - p2[0]) * (p3[0] - p2[0]) + (p3[1] - p2[1]) * (p3[1] - p2[1]));
                             }
@@ -177,13 +177,13 @@ namespace Floor
                 {
                     break;
                 }
-                if (f_setup.fzjb)  //斜方向
+                if (f_setup.NonOrthogonalSlabFlag)  //斜方向
                 {
                     // In oblique mode the angle always comes from the endpoints, replacing any
                     // value set above.
                     xysx = cad.PointToRadian(p, pp);   //计算线的角度
                 }
-                DrawSteelLine(Category, f_setup.fzjb, p, pp, xysx, cdkj, cdhj, zksd, ykcd);  //画钢筋线
+                DrawSteelLine(Category, f_setup.NonOrthogonalSlabFlag, p, pp, xysx, cdkj, cdhj, zksd, ykcd);  //画钢筋线
 
                 #region 找编号
                 int gs0 = 0;
@@ -201,21 +201,21 @@ namespace Floor
                 gs = gs0;  //已绘板钢筋数量
                 bianhao = "";
                 //寻找显示标注是否相同
-                if (f_setup.xthb && txb != "directionSpan")
+                if (f_setup.MergeIdenticalFlag && txb != "directionSpan")
                 {
                     for (int i = 0; i < gs0; i++)
                     {
-                        if (Convert.ToString(dgv["板筋长度", i].Value) == "") continue;
-                        if (Convert.ToString(dgv["钢筋层位", i].Value) == Category && !Convert.ToString(dgv["板钢筋编号", i].Value).Contains("BY")
-                                  && Calc.TextToInt(Convert.ToString(dgv["直钩长", i].Value)) == Length)
+                        if (Convert.ToString(dgv["直钩长(mm)", i].Value) == "") continue;
+                        if (Convert.ToString(dgv["钢筋层位", i].Value) == Category && !Convert.ToString(dgv["钢筋编号", i].Value).Contains("BY")
+                                  && Calc.TextToInt(Convert.ToString(dgv["直钩长(mm)", i].Value)) == Length)
                         {   // 面筋ok
                             if (txb != "文本框3")
                             {
-                                if (Calc.bjpj(Convert.ToString(dgv["板筋直径", i].Value)) == BarSpec)
+                                if (Calc.bjpj(Convert.ToString(dgv["板筋规格", i].Value)) == BarSpec)
                                 {
-                                    if (Calc.TextToInt(Convert.ToString(dgv["第一端弯钩", i].Value)) == zksd && Calc.TextToInt(Convert.ToString(dgv["第二端弯钩", i].Value)) == ykcd)
+                                    if (Calc.TextToInt(Convert.ToString(dgv["第一端伸长", i].Value)) == zksd && Calc.TextToInt(Convert.ToString(dgv["第二端伸长", i].Value)) == ykcd)
                                     {
-                                        bianhao = Convert.ToString(dgv["板钢筋编号", i].Value);
+                                        bianhao = Convert.ToString(dgv["钢筋编号", i].Value);
                                         // gs < gs0 tells the schedule step below to update row gs
                                         // instead of adding a row.
                                         gs = i;
@@ -239,7 +239,7 @@ namespace Floor
                     {
                         if (Convert.ToString(dgv["钢筋层位", i].Value) == Category)
                         {
-                            maxsxsd = Calc.TextToInt(Convert.ToString(dgv["板钢筋编号", i].Value));
+                            maxsxsd = Calc.TextToInt(Convert.ToString(dgv["钢筋编号", i].Value));
                             break;
                         }
                     }
@@ -247,9 +247,9 @@ namespace Floor
                     // line.
                     for (int i = dgv1.RowCount - 2; i >= 0; i--)   //倒叙取最大的编号  编号表不是从1开始
                     {
-                        if (Convert.ToString(dgv1["钢筋类型", i].Value) == Category)
+                        if (Convert.ToString(dgv1["位置代码", i].Value) == Category)
                         {
-                            maxck = Calc.TextToInt(Convert.ToString(dgv1["钢筋编号", i].Value));
+                            maxck = Calc.TextToInt(Convert.ToString(dgv1["筋号", i].Value));
                             break;
                         }
                     }
@@ -263,8 +263,8 @@ namespace Floor
                 string bh = "";
                 p = cad.ClickSelectPoint("板筋线起点");
                 pp = cad.ClickSelectPoint(p, "板筋线终点");
-                if (f_setup.fzjb) { Spacing = (int)Math.Sqrt((pp[0] - p[0]) * (pp[0] - p[0]) + (pp[1] - p[1]) * (pp[1] - p[1])); }  //斜的
-                else { Spacing = (int)Math.Max((pp[0] - p[0]) * f_setup.xbl, (pp[1] - p[1]) * f_setup.ybl); }
+                if (f_setup.NonOrthogonalSlabFlag) { Spacing = (int)Math.Sqrt((pp[0] - p[0]) * (pp[0] - p[0]) + (pp[1] - p[1]) * (pp[1] - p[1])); }  //斜的
+                else { Spacing = (int)Math.Max((pp[0] - p[0]) * f_setup.XRatio, (pp[1] - p[1]) * f_setup.YRatio); }
                 // Bar count is (width − laying offset) / spacing + 1 + the rounding setting, then
                 // rounded. Example: width 3000, offset 50, spacing 200, setting 0 gives 15.75,
                 // which rounds to 16.
@@ -282,7 +282,7 @@ namespace Floor
                     // jc is 100.
                     float bl = (float)(Length1 - Length2) / Spacing;  //取比例  
                     jc = (int)(bl * UnitWeight);  //间距  
-                    Length1=Calc.ceiling(Length1 - bl * LayingOrigin - cdkj - cdhj, f_setup.fjcdqz);
+                    Length1=Calc.ceiling(Length1 - bl * LayingOrigin - cdkj - cdhj, f_setup.NegativeLengthRounding);
                     // Length2 is recomputed from the rounded Length1 and the bar count, so it
                     // replaces the value measured from the picks. Example: Length1 4000, 11 bars,
                     // jc 100 gives 3000.
@@ -316,7 +316,7 @@ namespace Floor
                 {
                     // A merged bar appends "+width" to the existing span text instead of adding a
                     // row.
-                    dgv["跨数", gs].Value += "+" + Spacing;
+                    dgv["横向长(mm)", gs].Value += "+" + Spacing;
                 }
                 else
                 {
@@ -357,7 +357,7 @@ namespace Floor
             if (cad.ConnectCAD(g_setup))
             {
                 cad.AddLayer("双向板中间区域标注", 4);//青色
-                string[] tcpjs = TextBoxValue(f_setup.bdj);
+                string[] tcpjs = TextBoxValue(f_setup.UnmarkedBottomBar);
                 XBarSpec = tcpjs[0];
                 YBarSpec = tcpjs[1];
                 string[] daipdpj = new string[2] { "下" , "上"};
@@ -375,7 +375,7 @@ namespace Floor
                     y_zs.Clear();
 
                     #region 拾取 或者 选择文本框1、2
-                    if (!f_setup.aszpj && f_setup.lqcc)
+                    if (!f_setup.PlaceByConfigFlag && f_setup.MeasureLengthFlag)
                     {
                         XBarSpec = cad.PickFloorReinforcingBars(daipdpj[0], tcpjs[0], f_setup.has_zdybh);  //拾取通长筋
 						if (XBarSpec == "END") { break; }
@@ -395,9 +395,9 @@ namespace Floor
                     }
                     #endregion
                     #region 拾取轮廓2d块 
-                    if (!f_setup.lqcc)
+                    if (!f_setup.MeasureLengthFlag)
                     {
-                        arrayList = cad.PickFloorData(f_setup.lbx, tcpjs[0], f_setup.has_zdybh, g_setup.gldydx, f_setup.scbzcc);  //矩形  ，配筋，开启关掉 根数
+                        arrayList = cad.PickFloorData(f_setup.SelectableLayers, tcpjs[0], f_setup.has_zdybh, g_setup.gldydx, f_setup.DeleteDimensionsFlag);  //矩形  ，配筋，开启关掉 根数
                         if (arrayList.Count == 0)
                         {
                             break;
@@ -439,7 +439,7 @@ namespace Floor
                         int nn = 4;
 						// nn caps the number of points per direction: 4, or 20 when the four-point
 						// option is off.
-						if (!f_setup.lqcc_4d) nn = 20;
+						if (!f_setup.MeasureLengthFourPointsFlag) nn = 20;
                         #endregion
                         for (int i = 0; i < 2; i++)
                         {
@@ -511,7 +511,7 @@ namespace Floor
 
                     #region X Y方向 底筋 面筋  做标注的数据
                     #region 配置文件-端扣减
-                    int[] yjcs = Calc.BothEndsDeduction_Hook(f_setup.ldw, XBarSpec);
+                    int[] yjcs = Calc.BothEndsDeduction_Hook(f_setup.EndHookLength, XBarSpec);
                     int zksd = yjcs[0];  //左端扣长度
                     int ykcd = yjcs[1];  //右端扣长度
                     #endregion
@@ -554,8 +554,8 @@ namespace Floor
                     {
                         Quantity2 = (int)Math.Round((Width2 - YLayingOrigin) / YUnitWeight + 1f + g_setup.gssrsz);  //横反正是下面的筋
                     }
-                    XLength = Calc.ceiling(gaopds[0] + gaopds[1] + Width2, f_setup.bjcdqz);
-                    YLength = Calc.ceiling(gaopds[2] + gaopds[3] + Height2, f_setup.bjcdqz);  //总长度
+                    XLength = Calc.ceiling(gaopds[0] + gaopds[1] + Width2, f_setup.BottomBarRounding);
+                    YLength = Calc.ceiling(gaopds[2] + gaopds[3] + Height2, f_setup.BottomBarRounding);  //总长度
                     #endregion
                     #region 添加到配筋表
                     int hs0 = 0;
@@ -569,12 +569,12 @@ namespace Floor
                         }
                     }
                     hs = hs0;
-                    if (f_setup.xthb)
+                    if (f_setup.MergeIdenticalFlag)
                     {
                         //寻找显示标注是否相同y_z没有的是高上边
                         for (int i = 0; i < hs0; i++)
                         {//X Y
-                            if (Convert.ToString(dgv["已绘底筋间距(mm)", i].Value) == "") continue;
+                            if (Convert.ToString(dgv["X偏差", i].Value) == "") continue;
                             String gx, gy;
                             if (x_x_Count > 4)
                                 gx = Quantity1 + XBarSpec;
@@ -584,18 +584,18 @@ namespace Floor
                                 gy = Quantity2 + YBarSpec;
                             else
                                 gy = YBarSpec;
-                            if (Convert.ToString(dgv["钢筋层位", i].Value) == "下"
-                                && Convert.ToString(dgv["已绘底筋间距(mm)", i].Value) == gx
-                                && Convert.ToString(dgv["已绘面筋间距(mm)", i].Value) == gy)
+                            if (Convert.ToString(dgv["位置代码", i].Value) == "下"
+                                && Convert.ToString(dgv["X偏差", i].Value) == gx
+                                && Convert.ToString(dgv["Y偏差", i].Value) == gy)
                             {   // 面筋ok
                                 // The stored straight lengths are rebuilt into full lengths, so a
                                 // candidate row can be compared with the new bar lengths.
-                                int[] ve = DeductEndsLengths(Calc.TextToInt(Convert.ToString(dgv["横向底筋直段长(mm)", i].Value)),
-                                                    Calc.TextToInt(Convert.ToString(dgv["竖向底筋直段长(mm)", i].Value)),
-                                                    Calc.TextToInt(Convert.ToString(dgv["横向面筋直段长(mm)", i].Value)),
-                                                    Calc.TextToInt(Convert.ToString(dgv["竖向面筋直段长(mm)", i].Value)));
-                                int xcd_1 = Calc.ceiling(ve[0] + ve[1] + Calc.TextToInt(Convert.ToString(dgv[StringTable.StringLookup.ejmAsiCMZ(15176), i].Value)), f_setup.bjcdqz);
-                                int ycd_1 = Calc.ceiling(ve[2] + ve[3] + Calc.TextToInt(Convert.ToString(dgv[StringTable.StringLookup.ejmAsiCMZ(15184), i].Value)), f_setup.bjcdqz);
+                                int[] ve = DeductEndsLengths(Calc.TextToInt(Convert.ToString(dgv["B1", i].Value)),
+                                                    Calc.TextToInt(Convert.ToString(dgv["B2", i].Value)),
+                                                    Calc.TextToInt(Convert.ToString(dgv["H1", i].Value)),
+                                                    Calc.TextToInt(Convert.ToString(dgv["H2", i].Value)));
+                                int xcd_1 = Calc.ceiling(ve[0] + ve[1] + Calc.TextToInt(Convert.ToString(dgv[StringTable.StringLookup.ejmAsiCMZ(15176), i].Value)), f_setup.BottomBarRounding);
+                                int ycd_1 = Calc.ceiling(ve[2] + ve[3] + Calc.TextToInt(Convert.ToString(dgv[StringTable.StringLookup.ejmAsiCMZ(15184), i].Value)), f_setup.BottomBarRounding);
                                 if ((xcd_1) == XLength && ycd_1 == YLength)
                                 {
                                     hs = i;
@@ -606,18 +606,18 @@ namespace Floor
                     }
                     if (hs < hs0) //有相同的
                     {
-                        bianhao = Convert.ToString(dgv["钢筋编号", hs].Value);
+                        bianhao = Convert.ToString(dgv["筋号", hs].Value);
                         // A match only increments the span count. No new row is added.
-                        dgv["跨数", hs].Value = Calc.TextToInt(Convert.ToString(dgv["跨数", hs].Value)) + 1;
+                        dgv["根数", hs].Value = Calc.TextToInt(Convert.ToString(dgv["根数", hs].Value)) + 1;
                     }
                     else   //不相同的
                     {   //SXurjsxz上部x钢筋编号 dbjsxx 底部钢筋编号
                         int sxurjsxz = 0, xngjbhag = 0;
                         for (int i = hs0 - 1; i >= 0; i--)   //倒叙取最大的编号
                         {
-                            if (Convert.ToString(dgv["钢筋层位", i].Value) == "上")
+                            if (Convert.ToString(dgv["位置代码", i].Value) == "上")
                             {
-                                sxurjsxz = Calc.TextToInt(Convert.ToString(dgv["钢筋编号", i].Value));
+                                sxurjsxz = Calc.TextToInt(Convert.ToString(dgv["筋号", i].Value));
                                 break;
                             }
                         }
@@ -636,7 +636,7 @@ namespace Floor
                     #endregion  配筋配
 
                     #region  绘制四道标注
-                    if (!f_setup.fxbhx)  //左右方向正常
+                    if (!f_setup.DrawBottomLinesFlag)  //左右方向正常
                     {
                         double[] ps = cad.ClickSelectPoint("开始标注平面图");  //标注--悬挑的头--以后可以自动智能
 						cad.DimensionText(StringTable.StringLookup.ejmAsiCMZ(15352), YLength + "@" + Quantity2 + YBarSpec, ps, g_setup.bzzg, 0);  //上X方向
@@ -668,23 +668,23 @@ namespace Floor
                     if (hs >= hs0)
                     {
                         dgv.Rows.Add();
-                        dgv["钢筋编号", hs0].Value = bianhao;//hs0
-                        dgv["钢筋层位", hs0].Value = "平法纵向钢筋";
-                        dgv["跨数", hs0].Value = 1;
-                        dgv["横向底筋直段长(mm)", hs0].Value = Width1;
-                        dgv["竖向底筋直段长(mm)", hs0].Value = Width2;
-                        dgv["横向底筋锚固长(mm)", hs0].Value = Width3;
-                        dgv["横向面筋直段长(mm)", hs0].Value = Height1;
-                        dgv["竖向面筋直段长(mm)", hs0].Value = Height2;
-                        dgv["竖向面筋锚固长(mm)", hs0].Value = Height3;
+                        dgv["筋号", hs0].Value = bianhao;//hs0
+                        dgv["位置代码", hs0].Value = "平法纵向钢筋";
+                        dgv["根数", hs0].Value = 1;
+                        dgv["B1", hs0].Value = Width1;
+                        dgv["B2", hs0].Value = Width2;
+                        dgv["B3", hs0].Value = Width3;
+                        dgv["H1", hs0].Value = Height1;
+                        dgv["H2", hs0].Value = Height2;
+                        dgv["H3", hs0].Value = Height3;
                         if (y_z_Count > 4)
-                            dgv["已绘底筋间距(mm)", hs0].Value = Quantity1 + XBarSpec;
+                            dgv["X偏差", hs0].Value = Quantity1 + XBarSpec;
                         else
-                            dgv["已绘底筋间距(mm)", hs0].Value = XBarSpec;
+                            dgv["X偏差", hs0].Value = XBarSpec;
                         if (x_x_Count > 4)
-                            dgv["已绘面筋间距(mm)", hs0].Value = Quantity2 + YBarSpec;
+                            dgv["Y偏差", hs0].Value = Quantity2 + YBarSpec;
                         else
-                            dgv["已绘面筋间距(mm)", hs0].Value = YBarSpec;
+                            dgv["Y偏差", hs0].Value = YBarSpec;
 
                         dgv["第一端伸长", hs0].Value = zksd;//左右伸长
                         dgv["第二端伸长", hs0].Value = ykcd;//左右伸长    
@@ -708,10 +708,10 @@ namespace Floor
 			if (cad.ConnectCAD(g_setup))
 			{
 				cad.AddLayer("双向板中间区域标注", 4);//青色
-				string[] tcpjs = TextBoxValue(f_setup.bdj);   //文本框5、7  大面钢筋直径 
+				string[] tcpjs = TextBoxValue(f_setup.UnmarkedBottomBar);   //文本框5、7  大面钢筋直径 
 				XBarSpec = tcpjs[0];
 				YBarSpec = tcpjs[1];
-				string[] tcpjs2 = TextBoxValue(f_setup.bfj);   //文本框6\8  大面钢筋直径备份数据
+				string[] tcpjs2 = TextBoxValue(f_setup.UnmarkedNegativeBar);   //文本框6\8  大面钢筋直径备份数据
 				string xpj2 = tcpjs2[0];
 				string ypj2 = tcpjs2[1];
 				ArrayList arrayList = new ArrayList();
@@ -721,7 +721,7 @@ namespace Floor
 				for (int hebing = 1; hebing < 100; hebing++)  //循环
 				{
 					// A result with fewer than two items ends the loop with an error text.
-					arrayList = cad.shuangxiangbanzhizuoxian(f_setup.lbx, g_setup.gldydx);  //矩形  ，配筋，开启关掉 根数
+					arrayList = cad.shuangxiangbanzhizuoxian(f_setup.SelectableLayers, g_setup.gldydx);  //矩形  ，配筋，开启关掉 根数
 					if (arrayList.Count < 2)
 					{
 						reStr = "返回出错";
@@ -762,7 +762,7 @@ namespace Floor
                     #region 配置文件-端扣减
                     // Hook lengths here come from the backup X spec, and they are written only to
                     // the backup row.
-                    int[] yjcs = Calc.BothEndsDeduction_Hook(f_setup.ldw, xpj2);
+                    int[] yjcs = Calc.BothEndsDeduction_Hook(f_setup.EndHookLength, xpj2);
                     int zksd = yjcs[0];  //左端扣长度
                     int ykcd = yjcs[1];  //右端扣长度
                     #endregion
@@ -810,12 +810,12 @@ namespace Floor
 					}
 
                     //要绘制的钢筋总长
-					XLength = Calc.ceiling(gaopds[0] + gaopds[1] + Width2, f_setup.bjcdqz);
-					YLength = Calc.ceiling(gaopds[2] + gaopds[3] + Height2, f_setup.bjcdqz);  //总长度
+					XLength = Calc.ceiling(gaopds[0] + gaopds[1] + Width2, f_setup.BottomBarRounding);
+					YLength = Calc.ceiling(gaopds[2] + gaopds[3] + Height2, f_setup.BottomBarRounding);  //总长度
 					// Backup lengths use the plain end deduction, while the main lengths use the
 					// anchorage calculation.
-					int xcd_2 = Calc.ceiling(gaopds2[0] + gaopds2[1] + Width2, f_setup.bjcdqz);
-					int ycd_2 = Calc.ceiling(gaopds2[2] + gaopds2[3] + Height2, f_setup.bjcdqz);  //总长度
+					int xcd_2 = Calc.ceiling(gaopds2[0] + gaopds2[1] + Width2, f_setup.BottomBarRounding);
+					int ycd_2 = Calc.ceiling(gaopds2[2] + gaopds2[3] + Height2, f_setup.BottomBarRounding);  //总长度
 
                     #region 添加到配筋表gs2
 					int hs0 = 0;
@@ -833,9 +833,9 @@ namespace Floor
 					int sxurjsxz = 0, xngjbhag = 0;
 					for (int i = hs0 - 1; i >= 0; i--)   //倒叙取最大的编号TZ(通长筋)
 					{
-						if (Convert.ToString(dgv["分类名称", i].Value).Contains("TZ"))
+						if (Convert.ToString(dgv["位置代码", i].Value).Contains("TZ"))
 						{
-							sxurjsxz = Calc.TextToInt(Convert.ToString(dgv["钢筋编号", i].Value));
+							sxurjsxz = Calc.TextToInt(Convert.ToString(dgv["筋号", i].Value));
 							break;
 						}
 					}
@@ -861,15 +861,15 @@ namespace Floor
                     #region 添加数量表
                     // This method always adds two rows: the main row and a backup row.
                     dgv.Rows.Add();
-                    dgv["钢筋编号", hs0].Value = bianhao;//hs0
-                    dgv["钢筋层位", hs0].Value = "平法纵向钢筋";
-                    dgv["跨数", hs0].Value = 1;
-					dgv["横向底筋直段长(mm)", hs0].Value = Width1;
-					dgv["竖向底筋直段长(mm)", hs0].Value = Width2;
-					dgv["横向底筋锚固长(mm)", hs0].Value = Width3;
-					dgv["横向面筋直段长(mm)", hs0].Value = Height1;
-					dgv["竖向面筋直段长(mm)", hs0].Value = Height2;
-					dgv["竖向面筋锚固长(mm)", hs0].Value = Height3;
+                    dgv["筋号", hs0].Value = bianhao;//hs0
+                    dgv["位置代码", hs0].Value = "平法纵向钢筋";
+                    dgv["根数", hs0].Value = 1;
+					dgv["B1", hs0].Value = Width1;
+					dgv["B2", hs0].Value = Width2;
+					dgv["B3", hs0].Value = Width3;
+					dgv["H1", hs0].Value = Height1;
+					dgv["H2", hs0].Value = Height2;
+					dgv["H3", hs0].Value = Height3;
 					dgv[dgv.ColumnCount - 1, hs0].Value = false;    // 先是false 
 
 
@@ -881,27 +881,27 @@ namespace Floor
 					{
 						dgv[j, hs0 + 1].Value = dgv[j, hs0].Value;
 					}
-					dgv["钢筋层位", hs0 + 1].Value = "平法纵向钢筋";
+					dgv["位置代码", hs0 + 1].Value = "平法纵向钢筋";
 					if (y_z_Count > 4)
 					{
-						dgv["已绘底筋间距(mm)", hs0].Value = Quantity1 + XBarSpec;
-						dgv["已绘底筋间距(mm)", hs0 + 1].Value = x2_xs + xpj2;
+						dgv["X偏差", hs0].Value = Quantity1 + XBarSpec;
+						dgv["X偏差", hs0 + 1].Value = x2_xs + xpj2;
 					}
 					else
 					{
-						dgv["已绘底筋间距(mm)", hs0].Value = XBarSpec;
-						dgv["已绘底筋间距(mm)", hs0 + 1].Value = xpj2;
+						dgv["X偏差", hs0].Value = XBarSpec;
+						dgv["X偏差", hs0 + 1].Value = xpj2;
 					}
 
 					if (x_x_Count > 4)
 					{
-						dgv["已绘面筋间距(mm)", hs0].Value = Quantity2 + YBarSpec;
-						dgv["已绘面筋间距(mm)", hs0 + 1].Value = y2_zs + ypj2;
+						dgv["Y偏差", hs0].Value = Quantity2 + YBarSpec;
+						dgv["Y偏差", hs0 + 1].Value = y2_zs + ypj2;
 					}
 					else
 					{
-						dgv["已绘面筋间距(mm)", hs0].Value = YBarSpec;
-						dgv["已绘面筋间距(mm)", hs0 + 1].Value = ypj2;
+						dgv["Y偏差", hs0].Value = YBarSpec;
+						dgv["Y偏差", hs0 + 1].Value = ypj2;
 					}
 
 					dgv["第一端伸长", hs0 + 1].Value = zksd;//左右伸长
