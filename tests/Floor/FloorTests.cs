@@ -250,7 +250,7 @@ namespace Tests
             Assert.Equal("10500+12000+3840", Get<TextBox>(h, "textBox_pjfa1").Text);
             Assert.Equal("9500+8000+8840", Get<TextBox>(h, "textBox_pjfa2").Text);
             Assert.Equal(2, Document.ModelSpace.Count(e => e.GetXData("Lucky") != null));
-            h.Close();
+            h.Dispose(); // no Close: a combo's validation throws on close, and WinForms answers with Application.Exit
         }
     }
 }
