@@ -66,6 +66,7 @@ namespace DataTables
         public string Open(string dir, string title, string filter) { return M.Open(dir, filter, title); }
         public void BinarySerialize(string path, object obj) { M.BinarySerialize(path, obj); }
         public void DataTableToDataGridView(DataTable dt, DataGridView dgv) { M.DataTableToDataGridView(dt, dgv); }
+        public int CeilModulus(double num, IList<int> mod) { return M.CeilModulus(num, mod); }
         #endregion
 
         /// <summary>
@@ -362,6 +363,9 @@ namespace DataTables
             temps.Add(ToJson(this, false));
             tempPos = temps.Count - 1;
         }
+
+        /// <summary>保存后清空撤销记录</summary>
+        public void DeleteTemp() { temps.Clear(); tempPos = -1; }
 
         public void Undos()
         {
