@@ -1304,7 +1304,7 @@ namespace Pillar
         }
 
         /// <summary>
-        /// Builds zhjpl from four sides. Equal counts give "11" per bar position on that side;
+        /// Builds zhjpl from four sides. Equal counts give "8" (bar in both floors) per bar position on that side;
         /// otherwise the pattern comes from the pillar.dtw row keyed "lower,upper". Without a match
         /// on both long and short sides, zhjpl stays empty.
         /// </summary>
@@ -1318,7 +1318,7 @@ namespace Pillar
             {
                 for (int j = 1; j <= bc_gs + 1; j++)
                 {
-                    bc_nb += "11";
+                    bc_nb += "8";
                 }
                 bc_nb1 = bc_nb;
             }
@@ -1340,7 +1340,7 @@ namespace Pillar
             {
                 for (int j = 1; j <= hc_gs + 1; j++)
                 {
-                    hc_nb += "11";
+                    hc_nb += "8";
                 }
                 hc_nb1 = hc_nb;
             }

@@ -205,7 +205,7 @@ namespace Pillar
             this.g = this.panel_black.CreateGraphics();
             BufferedGraphics bg = BufferedGraphicsManager.Current.Allocate(this.g, this.panel_black.ClientRectangle);
             bg.Graphics.Clear(Color.Black);
-            GraphicsContainer gContainer = this.g.BeginContainer();
+            GraphicsContainer gContainer = bg.Graphics.BeginContainer();
             Matrix m = new Matrix();
             // Scale, then rotate 270°, then translate: model X (along the column) runs up the
             // screen and model Y runs right. A model point (x, y) lands at screen (point_g.X +
@@ -1079,11 +1079,11 @@ namespace Pillar
                     }
                     this.label1.Text = string.Concat("第", this.bianhao, "柱的坐牛腿偏心：", this.xwz, ";，右牛腿偏心：", this.swz);
                     ArrayList arrL = new ArrayList();
-                    arrL.Add(list);
+                    arrL.Add(list5);
                     arrL.Add(list2);
                     arrL.Add(list3);
                     arrL.Add(list4);
-                    arrL.Add(list5);
+                    arrL.Add(list);
                     arrL.Add(list6);
                     arrL.Add(innerLen);
                     arrL.Add(this.swz);

@@ -79,19 +79,19 @@ namespace Pillar
         /// <param name="dataRow"></param>
         public void SetValue(DataRow dataRow)
         {
-            gjfl = Convert.ToString(dataRow["分类"]);
-            bianhao = Convert.ToString(dataRow["编号"]);
+            gjfl = Convert.ToString(dataRow["柱部位"]);
+            bianhao = Convert.ToString(dataRow["柱编号"]);
             wz = Convert.ToString(dataRow["位置"]);
 
             sl = met.TextToInt(Convert.ToString(dataRow["数量"]));
-            cg = met.TextToInt(Convert.ToString(dataRow["层高"]));
-            lianggao = met.TextToInt(Convert.ToString(dataRow["梁高"]));
+            cg = met.TextToInt(Convert.ToString(dataRow["柱高"]));
+            lianggao = met.TextToInt(Convert.ToString(dataRow["留根"]));
 
-            jm = Convert.ToString(dataRow["箍筋模式"]);
-            jiaojin = Convert.ToString(dataRow["角筋"]);
+            jm = Convert.ToString(dataRow["截面"]);
+            jiaojin = Convert.ToString(dataRow["上接配筋"]);
 
-            Bce = Convert.ToString(dataRow["B边侧穿筋"]);
-            Hce = Convert.ToString(dataRow["H边侧穿筋"]);
+            Bce = Convert.ToString(dataRow["长度配筋"]);
+            Hce = Convert.ToString(dataRow["宽度配筋"]);
 
             gjlx = Convert.ToString(dataRow["封闭箍筋类型"]);
             gj1 = Convert.ToString(dataRow["普通箍筋"]);
@@ -110,27 +110,27 @@ namespace Pillar
             cjmw = Convert.ToString(dataRow["插筋弯折"]);
 
             jcncd= Convert.ToString(dataRow["节点内插入深度"]);
-            jd1 = met.TextToInt(Convert.ToString(dataRow["心±"]));
-            jd2 = met.TextToInt(Convert.ToString(dataRow["面积±"]));
+            jd1 = met.TextToInt(Convert.ToString(dataRow["箍筋端距1"]));
+            jd2 = met.TextToInt(Convert.ToString(dataRow["箍筋端距2"]));
 
             dmw = Convert.ToString(dataRow["低码墙"]);
             dcfdj = Convert.ToString(dataRow["地脚封底筋"]);
             dcdj = Convert.ToString(dataRow["地脚锚固"]);
             djjg= met.TextToInt(Convert.ToString(dataRow["地脚间隔"]));
 
-            bczc=Convert.ToString(dataRow["B边支撑筋"]);
-            sczc = Convert.ToString(dataRow["H边支撑筋"]);
-            zdmw = Convert.ToString(dataRow["楼层中断弯折"]);
-            zdcj = Convert.ToString(dataRow["楼层中断插筋"]);
+            bczc=Convert.ToString(dataRow["逐根钢筋下桩长"]);
+            sczc = Convert.ToString(dataRow["逐根钢筋上桩长"]);
+            zdmw = Convert.ToString(dataRow["锚弯"]);
+            zdcj = Convert.ToString(dataRow["逐根钢筋"]);
 
-            bcjt = Convert.ToString(dataRow["B侧加腿"]);
+            bcjt = Convert.ToString(dataRow["逐根钢筋操作"]);
             scjt = Convert.ToString(dataRow["H侧加腿"]);
 
-            tzhzj = Convert.ToString(dataRow["套柱号柱筋"]);
+            tzhzj = Convert.ToString(dataRow["逐根钢筋规格"]);
 
 
             jjcd = met.TextToInt(Convert.ToString(dataRow["箍筋加厚处长度"]));
-            mgcs = Convert.ToString(dataRow["mgcs"]);
+            mgcs = Convert.ToString(dataRow["插筋根数"]);
         }
     }
 
@@ -175,9 +175,9 @@ namespace Pillar
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 string typestr = Convert.ToString(dt.Rows[i][dt.Columns.Count - 1]);
-                // Only rows whose last column is "pillar" and whose 数量 is above zero are
+                // Only rows whose last column is "显示" and whose 数量 is above zero are
                 // calculated. Other rows are skipped and add nothing to the output.
-                if (Convert.ToString(dt.Rows[i][dt.Columns.Count - 1]) == "pillar" && g.TextToInt(Convert.ToString(dt.Rows[i]["数量"])) > 0)
+                if (Convert.ToString(dt.Rows[i][dt.Columns.Count - 1]) == "显示" && g.TextToInt(Convert.ToString(dt.Rows[i]["数量"])) > 0)
                 {
                     int k = i;
                     // This is the index of the first output row this pillar will add. Every

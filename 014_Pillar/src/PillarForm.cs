@@ -67,7 +67,7 @@ namespace Pillar
             }
             else
             {
-                p_setup.xm_bw = "框柱插件_框柱明细.ysl";
+                p_setup.xm_bw = "\\框柱插件_框柱明细.ysl";
                 Text = p_setup.xm_bw;
                 tButton_save.Enabled = false;
 
@@ -101,17 +101,17 @@ namespace Pillar
         /// </summary>
         private void NewTable()
         {
-            string[] tabHeaderText = new string[]{"名称","重量","设计","层号","平法","CYSJ","WZ","CG","LIANGGAO","CCRCD","KZGHD","JHD","LMND","KZWQPJMND","KZWQPJFWXMND","BCZELGD","KZSQPJMND","KZSQPJVWXMND",
-                "边距","距轴线","纵筋1","纵筋2","山形筋1","山形筋2","箍筋类型","箍筋1","箍筋2","箍筋3","自定义箍筋","暗柱纵筋","暗柱水筋","序号",
-                "hiddenZT","CSZ","编号","状态","显示"};
+            string[] tabHeaderText = new string[]{"柱部位","柱编号","柱高","留根","序号","轴线长","位置","截面","上接配筋","长度配筋","宽度配筋","梁柱箍筋","节点内插入深度","数量",
+                "低码墙","插筋弯折","插筋根数","封闭箍筋类型","普通箍筋","加密区","四肢箍","矮柱箍","自定义数据","矮柱筋","轴线宽","逐根钢筋规格","逐根钢筋下桩长","逐根钢筋上桩长",
+                "逐根钢筋操作","逐根钢筋","锚弯","H侧加腿","箍筋端距1","箍筋端距2","地脚封底筋","地脚锚固","地脚间隔","箍筋加厚处长度","备注","CSZ","状态","显示"};
 
-            string[] tabColName = new string[]{"MC","ZL","SJ","CH","PF","CYSJ","WZ","CG","LIANGGAO","CCRCD","KZGHD","JHD","LMND","KZWQPJMND","KZWQPJFWXMND","BCZELGD","KZSQPJMND","KZSQPJVWXMND",
-                "BJ","JZX","ZJ1","ZJ2","SJ1","SJ2","GJLX","GJ1","GJ2","GJ3","ZDYSJ","AZZJ","AZSJ","XH",
-                "hiddenZT","CSZ","CM","ZHUANGTAI","XS"};
+            string[] tabColName = new string[]{"柱部位","柱编号","柱高","留根","序号","轴线长","位置","截面","上接配筋","长度配筋","宽度配筋","梁柱箍筋","节点内插入深度","数量",
+                "低码墙","插筋弯折","插筋根数","封闭箍筋类型","普通箍筋","加密区","四肢箍","矮柱箍","自定义数据","矮柱筋","轴线宽","逐根钢筋规格","逐根钢筋下桩长","逐根钢筋上桩长",
+                "逐根钢筋操作","逐根钢筋","锚弯","H侧加腿","箍筋端距1","箍筋端距2","地脚封底筋","地脚锚固","地脚间隔","箍筋加厚处长度","备注","CSZ","ZHUANGTAI","XS"};
 
-            int[] colWidth = new int[] {70,60,45,55,45,45,70,60,60,60,60,85,85,85,60,320,50,50,50,50,50,50,65,65,50,
-                70,70,70,70,70,70,80,45,50,85,100,50 };
-            dgv.NewTable_noSort(tabHeaderText, tabColName, colWidth, 30, 1);
+            int[] colWidth = new int[] {70,60,45,45,45,60,60,80,70,85,85,60,60,45,60,60,85,60,85,85,85,85,85,85,60,85,85,85,
+                85,85,60,60,60,60,60,60,60,60,100,50,50,45 };
+            dgv.NewTable_noSort(tabColName, tabHeaderText, colWidth, 30, 0);
             if (p_setup.colWidth != null)
                 for (int i = 0; i < (Math.Min(dgv.ColumnCount, p_setup.colWidth.Count)); i++)
                 {
@@ -138,7 +138,7 @@ namespace Pillar
             if (name != "" && dgv[e.ColumnIndex, e.RowIndex].Value != null)
             {
 
-                string names = "JM,ZJ1,ZJ2,SJ1,SJ2,ZDYSJ";
+                string names = "截面,上接配筋,长度配筋,宽度配筋,普通箍筋,加密区,四肢箍,矮柱筋";
                 if (names.Contains(name))
                 {
                     dgv[e.ColumnIndex, e.RowIndex].Value = dgv[e.ColumnIndex, e.RowIndex].Value.ToString().ToUpper();
@@ -205,7 +205,7 @@ namespace Pillar
             //筛选显示指定行
             for (int i = 0; i < dgv.RowCount - 1; i++)
             {
-                if (comboBox1.Text == "全部" || String.Concat(dgv["CM", i].Value) == comboBox1.Text)
+                if (comboBox1.Text == "全部" || String.Concat(dgv["柱编号", i].Value) == comboBox1.Text)
                 {
                     dgv[colindex, i].Value = "显示";
                 }
@@ -220,9 +220,9 @@ namespace Pillar
             HashSet<string> hs = new HashSet<string>();
             for (int i = 0; i < dgv.RowCount - 1; i++)
             {
-                if (String.Concat(dgv["CM", i].Value) != "")
+                if (String.Concat(dgv["柱编号", i].Value) != "")
                 {
-                    hs.Add(String.Concat(dgv["CM", i].Value));
+                    hs.Add(String.Concat(dgv["柱编号", i].Value));
                 }
             }
             comboBox1.Items.Clear();
@@ -243,7 +243,7 @@ namespace Pillar
             if (dr == DialogResult.Cancel) return;
             if (dgv.RowCount > 1) dgv.Rows.Clear();
 
-            p_setup.xm_bw = "框柱插件_框柱明细.ysl";
+            p_setup.xm_bw = "\\框柱插件_框柱明细.ysl";
             Text = p_setup.xm_bw;
             tButton_saveas_Click(null, null);
         }
@@ -251,7 +251,7 @@ namespace Pillar
         private void tButton_open_Click(object sender, EventArgs e)
         {
             string path = Application.StartupPath + p_setup.xm_bw;
-            string v1 = dgv.Open(path.Substring(0, path.LastIndexOf("\\") + 1), "排列表文件文件(*.ysl)| *.ysl | 所有文件(*.*) | *.* ", "打开Xml文件");
+            string v1 = dgv.Open(path.Substring(0, path.LastIndexOf("\\") + 1), "打开Xml文件", "排列表文件文件(*.ysl)| *.ysl | 所有文件(*.*) | *.* ");
             if (v1 != "")
             {
                 OpenFile(v1);
@@ -344,7 +344,7 @@ namespace Pillar
             for (int i = 0; i < b.Rows.Count; i++)
             {
                 dgv.Rows.Add();
-                dgv["CM", i + rowindexs].Value = b.Rows[i][0].ToString();
+                dgv["柱编号", i + rowindexs].Value = b.Rows[i][0].ToString();
                 dgv["CSZ", i + rowindexs].Value = b.Rows[i][5].ToString();
             }
             CAD.SetWindow(1);
@@ -361,7 +361,7 @@ namespace Pillar
             for (int i = 0; i < b.Rows.Count; i++)
             {
                 dgv.Rows.Add();
-                dgv["CM", i + rowindexs].Value = String.Concat((b.Rows[i]["名称"]));
+                dgv["柱编号", i + rowindexs].Value = String.Concat((b.Rows[i]["名称"]));
                 dgv["ZHUANGTAI", i + rowindexs].Value = 1;
             }
             CAD.SetWindow(1);
@@ -966,7 +966,7 @@ namespace Pillar
                 for (int row_num = 0; row_num < dgv.RowCount - 1; row_num++)
                 {
 
-                    string bhname = String.Concat(dgv["CM", row_num].Value);
+                    string bhname = String.Concat(dgv["柱编号", row_num].Value);
                     if (bhname.IndexOf('#') > 0)
                     {
                         int i2 = bhname.IndexOf('#');

@@ -309,7 +309,7 @@ namespace Pillar
             bool add = false;
             for (; i < dgv.RowCount - 1; i++)
             {
-                string val = $"{dgv["ZhuHao", i].Value}";
+                string val = $"{dgv["柱编号", i].Value}";
                 // When matching by label, any prefix up to '#' is dropped, but only if '#' is not
                 // the first character.
                 if (checkBox_dybh.Checked && val.IndexOf('#') > 0)
@@ -319,42 +319,42 @@ namespace Pillar
                 }
                 // When matching, every row with this label and an empty section is filled, not
                 // just the first one.
-                if (!checkBox_dybh.Checked || (val.Equals(textBox_zhuhao.Text) && string.IsNullOrEmpty($"{dgv["JieMian", i].Value}")))
+                if (!checkBox_dybh.Checked || (val.Equals(textBox_zhuhao.Text) && string.IsNullOrEmpty($"{dgv["截面", i].Value}")))
                 {
                     if (!checkBox_dybh.Checked)
                     {
-                        dgv["ZhuHao", i].Value = textBox_zhuhao.Text;
-                        dgv["ShuLiang", i].Value = 1;
+                        dgv["柱编号", i].Value = textBox_zhuhao.Text;
+                        dgv["数量", i].Value = 1;
                     }
-                    dgv["JieMian", i].Value = textBox_jiemian.Text;
-                    dgv["ZhuJin", i].Value = textBox_zhujin.Text;
-                    dgv["JiaoJin", i].Value = textBox_jiaojin.Text;
-                    dgv["ZhuJinB", i].Value = textBox_B.Text;
-                    dgv["ZhuJinH", i].Value = textBox_H.Text;
-                    dgv["GuJin", i].Value = textBox_gjlx.Text;
-                    dgv["GuJin1", i].Value = textBox_gj1.Text;
-                    dgv["GuJin2", i].Value = textBox_gj2.Text;
-                    dgv["GuJin3", i].Value = textBox_gj3.Text;
-                    dgv["LiangJu_ZhuHaoEx", i].Value = p_setup.mgcs;
-                    dgv[dgv.ColumnCount - 1, i].Value = "9901";
+                    dgv["截面", i].Value = textBox_jiemian.Text;
+                    dgv["矮柱筋", i].Value = textBox_zhujin.Text;
+                    dgv["上接配筋", i].Value = textBox_jiaojin.Text;
+                    dgv["长度配筋", i].Value = textBox_B.Text;
+                    dgv["宽度配筋", i].Value = textBox_H.Text;
+                    dgv["封闭箍筋类型", i].Value = textBox_gjlx.Text;
+                    dgv["普通箍筋", i].Value = textBox_gj1.Text;
+                    dgv["加密区", i].Value = textBox_gj2.Text;
+                    dgv["四肢箍", i].Value = textBox_gj3.Text;
+                    dgv["插筋根数", i].Value = p_setup.mgcs;
+                    dgv[dgv.ColumnCount - 1, i].Value = "显示";
                     // Same 5-character threshold as DataToTectBox uses for an empty list.
                     if (textBox_azsj.Text.Length > 4)
-                        dgv["LiangJu_MaiKeng", i].Value = textBox_azsj.Text.Replace("组筋", "");
+                        dgv["矮柱箍", i].Value = textBox_azsj.Text.Replace("组筋", "");
 
                     if (checkBox_drszz.Checked)
                     {
-                        dgv["LiangJu_ZhuQiWei", i].Value = p_setup.wz;
-                        dgv["LiangJu_ZG", i].Value = p_setup.cg;
-                        dgv["LiangJu_GangLiangGao", i].Value = p_setup.lianggao;
-                        dgv["LiangJu_GuDingGuJin", i].Value = p_setup.gdg;
-                        dgv["LiangJu_GuJinMaiWei", i].Value = p_setup.cjmw;
-                        dgv["LiangJu_JinChuangNuChuang", i].Value = p_setup.jcncd;
-                        dgv["LiangJu_JinDuan1", i].Value = p_setup.jd1;
-                        dgv["LiangJu_JinDuan2", i].Value = p_setup.jd2;
-                        dgv["LiangJu_DiMianJia", i].Value = p_setup.dmw;
+                        dgv["位置", i].Value = p_setup.wz;
+                        dgv["柱高", i].Value = p_setup.cg;
+                        dgv["留根", i].Value = p_setup.lianggao;
+                        dgv["梁柱箍筋", i].Value = p_setup.gdg;
+                        dgv["插筋弯折", i].Value = p_setup.cjmw;
+                        dgv["节点内插入深度", i].Value = p_setup.jcncd;
+                        dgv["箍筋端距1", i].Value = p_setup.jd1;
+                        dgv["箍筋端距2", i].Value = p_setup.jd2;
+                        dgv["低码墙", i].Value = p_setup.dmw;
                     }
                     add = true;
-                    PillarForm form = new PillarForm();
+                    PillarForm form = (PillarForm)dgv.FindForm();
                     form.p_setup = p_setup;
                     // Settings are saved once per filled row.
                     form.tButton_save_Click(null, null);

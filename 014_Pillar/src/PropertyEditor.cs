@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing.Design;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
+using Floor;
 namespace Pillar
 {
     /// <summary>

@@ -61,7 +61,7 @@ namespace Wall
             }
             else
             {
-                this.tb_setup.xm_bw = @"新建工程文件.bwj";
+                this.tb_setup.xm_bw = @"\新建工程文件.bwj";
                 this.Text = this.tb_setup.xm_bw;
                 tButton_save.Enabled = false;
             }
@@ -87,10 +87,10 @@ namespace Wall
 
         private void NewTable()
         {
-            string[] name = { "序号", "连梁编号", "进出连梁", "墙高", "墙厚", "连梁跨度", "左锚", "右锚", "左侧小墙长度", "右侧小墙长度", "标高", "连梁来源", "限制尺寸", "构件问题", "统一编号", "斜筋角度", "是否计算" };
-            string[] text = { "序号", "连梁名称", "进出连梁", "墙高", "墙厚", "单根跨度", "左锚", "右锚", "左侧小墙长度", "右侧小墙长度", "标高", "连梁来源", "限制尺寸（宽X高）", "构件问题", "统一编号", "斜筋角度\n（适用于约束修改）", "是否计算（适用于约束修改）" };
-            int[] width = { 60, 45, 45, 50, 45, 120, 70, 100, 100, 100, 60, 80, 55, 55, 45, 60, 50, 50 };
-            dgv.NewTable_noSort(name, text, width, 30, 1);
+            string[] name = { "分类", "编号", "位置", "连梁表达", "序次", "连长", "箍距", "箍径", "面筋", "底筋", "侧筋", "拉钩", "上下保护层", "两侧保护层", "连接类型", "进出连梁", "是否计算" };
+            string[] text = { "分类", "连梁名称", "位置", "连梁表达", "序次", "连长\n（a+b+c）", "截面", "箍筋", "面筋", "底筋", "侧筋", "拉钩", "上下保护层", "两侧保护层", "连接类型", "进出连梁", "是否计算（适用于约束修改）" };
+            int[] width = { 45, 60, 45, 50, 45, 120, 70, 100, 70, 70, 70, 70, 55, 55, 60, 60, 50 };
+            dgv.NewTable_noSort(name, text, width, 30, 0);
         }
 
 
@@ -153,7 +153,7 @@ namespace Wall
             {
                 if (comboBox1.Text == "" || dgv["进出连梁", k].Value + "" == comboBox1.Text)
                 {
-                    dgv[fzrow, k].Value = "■";
+                    dgv[fzrow, k].Value = "是";
                 }
                 else dgv[fzrow, k].Value = "";
             }
@@ -185,7 +185,7 @@ namespace Wall
             DialogResult dr = System.Windows.Forms.MessageBox.Show(@"转档系统可能还有没保存的数据,请问你是否要保存?", @"保存提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
             if (dr == System.Windows.Forms.DialogResult.Cancel) return;
             if (dgv.RowCount > 1) dgv.Rows.Clear();
-            tb_setup.xm_bw = @"新建工程文件.bwj";
+            tb_setup.xm_bw = @"\新建工程文件.bwj";
             this.Text = tb_setup.xm_bw;
 
             tButton_saveas_Click(null, null);
@@ -200,7 +200,7 @@ namespace Wall
         private void tButton_open_Click(object sender, EventArgs e)
         {
             string lj = System.Windows.Forms.Application.StartupPath + tb_setup.xm_bw;
-            string str = dgv.Open(lj.Substring(0, lj.LastIndexOf(@"\") + 1), @"钢筋数据文件（*.bwj）|*.bwj", @"打开钢筋数据文件");
+            string str = dgv.Open(lj.Substring(0, lj.LastIndexOf(@"\") + 1), @"打开钢筋数据文件", @"钢筋数据文件（*.bwj）|*.bwj");
             if (str != "")
             {
 

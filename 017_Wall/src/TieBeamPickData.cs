@@ -321,8 +321,7 @@ namespace Wall
                     dgv["底筋", i].Value = t_dj.Text;
                     dgv["侧筋", i].Value = t_spj.Text;
                     dgv["拉钩", i].Value = t_lg.Text;
-                    // The last column receives cad.szxylb whatever its header is.
-                    dgv[dgv.ColumnCount-1, i].Value = cad.szxylb;     //设置行类别
+                    dgv[dgv.ColumnCount-1, i].Value = "是";     //设置是否计算
                     tj = true;
                 }
             }

@@ -74,10 +74,15 @@ namespace Wall
 
         private void NewTable()
         {
-            string[] strTableName = new string[] {"楼层","房号","墙体编号","墙长","墙高","门数","门长","门面积","墙面积","线条1","线条2","线条3","线条4","线条5","线条6","表面处理","漆色","基础","改","墙高1","墙高2","门/窗1","门/窗2","门/窗3","门/窗4","备注"};
-            string[] strDisplayName = new string[] {"楼层","房号","墙体编号","墙长\n(mm)","墙高\n(mm)","门洞数","最长洞长\n(mm)","门洞面积\n(㎡)","墙面积\n(㎡)","上线条","下线条","左线条","右线条","线條A","心柱/钢架","表面处理","漆色","基础处理","改","墙高1","墙高2","门/窗1宽\n门/窗1B","门/窗2宽\n门/窗2B","门/窗3宽\n门/窗3B","门/窗4宽\n门/窗4B","备注" };
-            int[] intWidth ={  60, 45  , 45  , 50  , 45, 45, 45, 45, 100,45,110,70,70,80,60,60,50,40,45,45,45,45,60,50,50,50 };
-            dgv.NewTable_noSort(strTableName, strDisplayName,intWidth, 30, 1);
+            string[] strTableName = new string[] {"序号","分段长度","墙体编号","拉钩","钢筋类型","保护层","形式","墙厚","层高","线类型","纵筋","底层尺寸","附加筋1","附加筋2",
+                "水平筋","顶加筋","数量","拉筋开距","拉钩保护层","位置","表面处理","墙类别备注1","墙类别备注2","左端位置","右端位置","定尺长度","搭接系数","钢丝根数","竖筋起点",
+                "水平筋端部","墙长","插筋弯折","基础内长度","接点1","接点2","顶锚弯","两端扣减","备注","选择"};
+            string[] strDisplayName = new string[] {"序号","分段长度\n(mm)","墙体编号","拉钩","钢筋类型","保护层","形式","墙厚\n(mm)","层高\n(mm)","线类型","纵筋","底层尺寸","附加筋1","附加筋2",
+                "水平筋","顶加筋","数量","拉筋开距","拉钩保护层","位置","表面处理","墙类别备注1","墙类别备注2","左端位置","右端位置","定尺长度","搭接系数","钢丝根数","竖筋起点",
+                "水平筋端部","墙长\n(mm)","插筋弯折","基础内长度","接点1","接点2","顶锚弯","两端扣减","备注","选择"};
+            int[] intWidth ={  60, 110, 60, 45, 60, 45, 45, 50, 50, 60, 70, 60, 70, 70, 70, 60, 45, 50, 60, 60, 60, 60, 60, 60, 60, 50, 50, 50, 50,
+                50, 60, 60, 60, 50, 50, 50, 60, 80, 45 };
+            dgv.NewTable_noSort(strTableName, strDisplayName,intWidth, 30, 0);
             for (int i = 14; i < 17; i++)
             {
                 dgv.Columns[i].Visible = w_setup.xsfjj;
@@ -146,9 +151,9 @@ namespace Wall
             for (int i = 0; i < dgv.RowCount - 1; i++)
             {
                 if (comboBox1.Text == "全部" || dgv["墙体编号", i].Value + "" == comboBox1.Text)
-                    dgv[n, i].Value = "";
-                else
                     dgv[n, i].Value = "√";
+                else
+                    dgv[n, i].Value = "";
             }
         }
 
@@ -184,7 +189,7 @@ namespace Wall
         private void tButton_open_Click(object sender, EventArgs e)
         {
             string startPath=Application.StartupPath + w_setup.xm_bw;
-            string fileOpen = dgv.Open(startPath.Substring(0, startPath.LastIndexOf("\\") + 1), "tt.txt", "打开文件");
+            string fileOpen = dgv.Open(startPath.Substring(0, startPath.LastIndexOf("\\") + 1), "打开文件", "墙钢筋文件(*.wzg)|*.wzg");
             if (fileOpen != "")
             {
                 OpenFile(fileOpen);

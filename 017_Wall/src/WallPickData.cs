@@ -631,7 +631,7 @@ namespace Wall
 			dgv[17, newRow].Value = textBox_lckj.Text;
 			//两端扣减
 			dgv[37, newRow].Value = comboBox_ldkj.Text;
-			dgv[dgv.ColumnCount - 1, newRow].Value = false;
+			dgv[dgv.ColumnCount - 1, newRow].Value = "√";
 		}
 		#endregion
 	}

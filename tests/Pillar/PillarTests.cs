@@ -1,0 +1,132 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Pillar;
+using Publics;
+using ToCAD;
+using Xunit;
+
+namespace Tests
+{
+    public class PillarTests : IDisposable
+    {
+        readonly PillarForm form;
+        readonly DataGridView dgv;
+
+        public PillarTests()
+        {
+            EssInfo.dqszPath = Path.Combine(Path.GetTempPath(), "pillar-tests");
+            Directory.CreateDirectory(Path.Combine(EssInfo.dqszPath, "Info"));
+            File.Delete(Application.StartupPath + "/框柱插件_框柱明细.ysl");
+            Document.ModelSpace.Clear();
+            Apption.Input.Clear();
+            form = new PillarForm { g_setup = new GlobalSetup() };
+            form.Show();
+            dgv = (DataGridView)F(form, "dgv");
+        }
+
+        public void Dispose() { form.Dispose(); }
+
+        static object F(object o, string name) => o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+
+        static object Call(object o, string name, params object[] args) => o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
+
+        int Row(params (string col, object v)[] cells)
+        {
+            int r = dgv.Rows.Add();
+            foreach (var c in cells) dgv[c.col, r].Value = c.v;
+            return r;
+        }
+
+        [Fact]
+        public void Pick_dialog_fills_a_column_row_from_the_drawing()
+        {
+            var pick = new PillarPickData(dgv) { p_setup = form.p_setup, g_setup = form.g_setup };
+            pick.Show();
+            Apption.Input.Enqueue(new[] { "KZ1", "600×600", "4C25", "2C22", "2C20", "C10@100/200", "(2)" }
+                .Select(s => Document.AddText(s, new double[] { 0, 0, 0 }, 300)).ToList());
+            Call(pick, "拾取数据_Click", null, null);
+            Call(pick, "加入柱表_Click", null, null);
+            Assert.Equal(new object[] { "KZ1", 1, "600×600", "4C25", "2C22", "2C20", "C10@100/200", "显示" },
+                new[] { "柱编号", "数量", "截面", "上接配筋", "长度配筋", "宽度配筋", "普通箍筋", "XS" }.Select(c => dgv[c, 0].Value));
+            Assert.True(File.Exists(Application.StartupPath + "/框柱插件_框柱明细.ysl"));
+            pick.Dispose();
+        }
+
+        [Fact]
+        public void Splice_editor_moves_a_joint_and_writes_back()
+        {
+            foreach (string n in new[] { "1", "2" })
+                Row(("柱部位", "KZ1-" + n), ("柱编号", n + "层"), ("柱高", "3000"), ("留根", "500"), ("序号", "1000"), ("轴线长", "C25"), ("位置", "-"));
+            dgv.CurrentCell = dgv[0, 0];
+            var zja = new Form_zja(dgv) { p_setup = form.p_setup };
+            Assert.Empty(Modal.Closing(zja.Show));
+            var bars = (List<Gangjin>)F(zja, "list_gangjin");
+            Assert.Equal(2, bars.Count);
+            bars[0].list_jietou[1].isSelected = true;
+            zja.hasSel = true;
+            zja.Jietou_weitiao(10);
+            Assert.Equal("510", bars[0].list_biaozhu[0].str);
+            Call(zja, "tsButton_confirm_Click", null, null);
+            Assert.Equal(510, ((DataGridView)F(zja, "dataGridView1"))[8, 1].Value);
+            Call(zja, "写入单柱_Click", null, null);
+            Assert.Equal(new object[] { "C25", "套筒" }, new[] { dgv[8, 1].Value, dgv[9, 1].Value });
+            zja.Dispose();
+        }
+
+        [Fact]
+        public void Section_change_analysis_of_two_storeys()
+        {
+            Row(("序号", "1"), ("柱部位", "柱"), ("柱编号", "KZ1"), ("位置", "1层"), ("柱高", "3000"), ("留根", "500"), ("截面", "800_800+(400_400)"),
+                ("上接配筋", "4C25"), ("长度配筋", "2C25"), ("宽度配筋", "2C25"), ("箍筋端距1", "500"), ("箍筋端距2", "1000"), ("锚弯", "12d"), ("轴线长", "A_1000"));
+            Row(("序号", "2"), ("柱部位", "柱"), ("柱编号", "KZ1"), ("位置", "2层"), ("柱高", "3000"), ("留根", "500"), ("截面", "600_600+(300_300)"),
+                ("上接配筋", "4C25"), ("长度配筋", "2C25"), ("宽度配筋", "2C25"), ("箍筋端距1", "500"), ("箍筋端距2", "1000"), ("锚弯", "12d"), ("轴线长", "A_1000"));
+            File.Copy("pillar.dtw", Application.StartupPath + "/pillar.dtw", true);
+            var bh = new Form_bhsjcl(dgv) { p_setup = form.p_setup, g_setup = form.g_setup };
+            Assert.Empty(Modal.Closing(() => { bh.Show(); Call(bh, "自动分析数据_Click", null, null); }));
+            Assert.StartsWith("C25,25,25,C25", "" + dgv["逐根钢筋规格", 0].Value);
+            Assert.StartsWith("连接,连接", "" + dgv["逐根钢筋下桩长", 0].Value);
+            Assert.StartsWith("1M300,", "" + dgv["长度配筋", 0].Value);
+            Assert.StartsWith("断,断", "" + dgv["逐根钢筋操作", 0].Value);
+            Assert.Equal("29,28,34,41", dgv["插筋根数", 0].Value);
+            bh.Dispose();
+        }
+
+        [Theory]
+        [InlineData(10, true)]
+        [InlineData(11, false)]
+        public void Schedule_is_raised_unless_the_registration_check_refuses(int rows, bool raised)
+        {
+            for (int i = 0; i < rows; i++) Row(("柱编号", "KZ" + i));
+            DataTable got = null;
+            form.onSetDataTable += d => got = d;
+            var said = Modal.Closing(() => Call(form, "tBoxButton_生成料表_Click", null, null));
+            Assert.Equal(raised, got != null);
+            Assert.Equal(raised, !said.Any(s => s.Contains("功能过于强大")));
+            Assert.Equal("错误", dgv[0, 0].Value);
+        }
+
+        [Fact]
+        public void Row_with_a_wrong_corner_bar_count_is_reported()
+        {
+            Row(("柱部位", "插"), ("柱编号", "KZ1"), ("数量", "1"), ("截面", "600*600"), ("上接配筋", "2C25"), ("XS", "显示"));
+            form.onSetDataTable += d => { };
+            var said = Modal.Closing(() => Call(form, "tBoxButton_生成料表_Click", null, null));
+            Assert.Contains(said, s => s.Contains("该组角筋没有选择"));
+        }
+
+        [Fact]
+        public void Column_table_saves_and_opens()
+        {
+            Row(("柱编号", "KZ7"), ("截面", "500×500"), ("XS", "显示"));
+            form.tButton_save_Click(null, null);
+            dgv.Rows.Clear();
+            Call(form, "OpenFile", Application.StartupPath + "/框柱插件_框柱明细.ysl");
+            Assert.Equal(new object[] { "KZ7", "500×500", "显示" }, new[] { "柱编号", "截面", "XS" }.Select(c => dgv[c, 0].Value));
+        }
+    }
+}

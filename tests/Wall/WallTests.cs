@@ -1,0 +1,127 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Publics;
+using ToCAD;
+using Wall;
+using Xunit;
+
+namespace Tests
+{
+    public class WallTests : IDisposable
+    {
+        readonly GlobalSetup g = new GlobalSetup();
+        readonly WallForm wall;
+        readonly DataGridView dgv;
+
+        public WallTests()
+        {
+            EssInfo.dqszPath = Path.Combine(Path.GetTempPath(), "wall-tests") + "/";
+            Directory.CreateDirectory(EssInfo.dqszPath);
+            File.Delete(EssInfo.dqszPath + "Wz_Setup.byt");
+            File.Delete(Application.StartupPath + "/新建文件.wzg");
+            Document.ModelSpace.Clear();
+            Apption.Input.Clear();
+            wall = new WallForm { g_setup = g };
+            wall.Show();
+            dgv = (DataGridView)F(wall, "dgv");
+            var w = (WallSetup)F(wall, "w_setup");
+            w.zwz = w.ywz = "15D,15D";
+        }
+
+        public void Dispose() { wall.Dispose(); }
+
+        static object F(object o, string name) => o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+
+        static object Call(object o, string name, params object[] args) => o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
+
+        WallPickData Pick(string cg)
+        {
+            var pick = new WallPickData(dgv) { w_setup = (WallSetup)F(wall, "w_setup"), g_setup = g };
+            Assert.Empty(Modal.Closing(pick.Show));
+            foreach (var t in new[] { ("cg", cg), ("qh", "200"), ("sj", "C10@200"), ("spj", "C12@200"), ("lckj", "600") }) ((TextBox)F(pick, "textBox_" + t.Item1)).Text = t.Item2;
+            foreach (string c in new[] { "sqqh", "sqpj", "hzjt" }) ((CheckBox)F(pick, "checkBox_" + c)).Checked = false;
+            return pick;
+        }
+
+        [Fact]
+        public void Picked_wall_bar_becomes_a_wall_row_and_a_label()
+        {
+            var pick = Pick("3000");
+            foreach (int x in new[] { 0, 1500, 3000, 4500 }) Apption.Input.Enqueue(new double[] { x, 0, 0 });
+            Call(pick, "拾取数据_Click", null, null);
+            Assert.Equal(new object[] { "1J32", "1500+1500+1500", 1, "200", "3000", "C10@200", "C12@200", "√" },
+                new[] { 0, 1, 6, 7, 8, 14, 10, dgv.ColumnCount - 1 }.Select(c => dgv[c, 0].Value));
+            Assert.Contains(Document.ModelSpace, e => e.TextString == "1J32");
+            pick.Dispose();
+        }
+
+        [Fact]
+        public void Empty_floor_height_is_refused()
+        {
+            var pick = Pick("");
+            var said = Modal.Closing(() => Call(pick, "拾取数据_Click", null, null));
+            Assert.Contains(said, s => s.Contains("层高数据不能为空"));
+            Assert.Equal(0, dgv.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
+            pick.Dispose();
+        }
+
+        [Fact]
+        public void Picked_tie_beam_becomes_a_tie_beam_row()
+        {
+            var tie = new TieBeamForm { g_setup = g };
+            tie.Show();
+            var tdgv = (DataGridView)F(tie, "dgv");
+            var pick = new TieBeamPickData(tdgv) { tb_setup = (TieBeamSetup)F(tie, "tb_setup"), g_setup = g };
+            pick.Show();
+            Apption.Input.Enqueue(new[] { "LL1(2)", "200×500", "C8@100(2)", "2C20;2C22", "N4C12" }
+                .Select(s => Document.AddText(s, new double[] { 0, 0, 0 }, 300)).ToList());
+            foreach (var p in new[] { new double[] { 0, 0, 0 }, new double[] { 300, 0, 0 }, new double[] { 2100, 0, 0 }, new double[] { 2400, 0, 0 } }) Apption.Input.Enqueue(p);
+            Call(pick, "拾取数据_Click", null, null);
+            Call(pick, "加入连梁表_Click", null, null);
+            Assert.Equal(new object[] { "LL1", 2, "300*1800*300", "200*500", "C8@100N2", "2C20", "2C22", "4C12", "是" },
+                new[] { "编号", "序次", "连长", "箍距", "箍径", "面筋", "底筋", "侧筋", "是否计算" }.Select(c => tdgv[c, 0].Value));
+            pick.Dispose();
+            tie.Dispose();
+        }
+
+        [Fact]
+        public void Settings_dialogs_save_and_the_next_pick_uses_them()
+        {
+            var ws = new WallSetupForm(dgv) { w_setup = (WallSetup)F(wall, "w_setup"), g_setup = g };
+            ws.Show();
+            var grid = (DataGridView)F(ws, "grid");
+            grid[1, grid.Rows.Cast<DataGridViewRow>().First(r => "" + r.Cells[0].Value == "cg").Index].Value = "2900";
+            ws.Close();
+            Assert.Equal("2900", ((WallSetup)new Methods().BinaryDeserialize(EssInfo.dqszPath + "Wz_Setup.byt")).cg);
+            var pick = new WallPickData(dgv) { w_setup = ws.w_setup, g_setup = g };
+            pick.Show();
+            Assert.Equal("2900", ((TextBox)F(pick, "textBox_cg")).Text);
+            pick.Dispose();
+
+            var tb = new TieBeamSetup();
+            var ts = new TieBeamSetupForm { tb_setup = tb, g_setup = g };
+            ts.Show();
+            grid = (DataGridView)F(ts, "grid");
+            grid[1, grid.Rows.Cast<DataGridViewRow>().First(r => "" + r.Cells[0].Value == "lg").Index].Value = "A8@400";
+            ts.Close();
+            var tpick = new TieBeamPickData(new DataGridView()) { tb_setup = tb, g_setup = g };
+            tpick.Show();
+            Assert.Equal("A8@400", ((TextBox)F(tpick, "t_lg")).Text);
+            tpick.Dispose();
+        }
+
+        [Fact]
+        public void Wall_table_saves_and_opens()
+        {
+            dgv.Rows.Add();
+            dgv["墙体编号", 0].Value = "JLQ2"; dgv["分段长度", 0].Value = "200+1500+200";
+            Call(wall, "tButton_save_Click", null, null);
+            dgv.Rows.Clear();
+            Call(wall, "OpenFile", Application.StartupPath + "/新建文件.wzg");
+            Assert.Equal(new object[] { "JLQ2", "200+1500+200" }, new[] { dgv["墙体编号", 0].Value, dgv["分段长度", 0].Value });
+        }
+    }
+}
