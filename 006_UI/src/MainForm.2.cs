@@ -65,7 +65,7 @@ namespace UI
             finally
             {
                 // This runs whether or not the lookup succeeded.
-                essInfo.rea = "感谢您使用A-BIM_" + EssInfo.num;
+                essInfo.rea = "E筋网" + EssInfo.num;
             }
         }
         #endregion
@@ -190,7 +190,7 @@ namespace UI
             if (essInfo.ful == "")
             {
                 firstUse = 1;
-                essInfo.ful = "感谢您使用A筋" + EssInfo.num;
+                essInfo.ful = "E筋网" + EssInfo.num;
             }
             // The usage time is written back only if the timer has counted any.
             if (EssInfo.maxTime > 0) essInfo.time = EssInfo.maxTime;
@@ -296,14 +296,14 @@ namespace UI
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            if (tabControl1.SelectedTab.Name == "一般计算" || tabControl1.SelectedTab.Name == "常规计算")
+            if (tabControl1.SelectedTab.Name == "汇总表" || tabControl1.SelectedTab.Name == "明细表")
             {
                 if (keyData == Keys.Return)
                 {
-                    // On the "常规计算" tab, Enter goes to the detail grid; on "一般计算" it goes to the
+                    // On the "明细表" tab, Enter goes to the detail grid; on "汇总表" it goes to the
                     // summary grid. Returning true consumes the key so the grid does not also move
                     // to the next row.
-                    if (tabControl1.SelectedTab.Name != "一般计算") DetailGrid.Keys_Enter();
+                    if (tabControl1.SelectedTab.Name != "汇总表") DetailGrid.Keys_Enter();
                     else SummaryGrid.Keys_Enter();
                     return true;
                 }
@@ -320,7 +320,7 @@ namespace UI
         {
             if (e.Control && e.KeyCode == Keys.S)
             {
-                if (tabControl1.SelectedTab.Name == "一般计算")
+                if (tabControl1.SelectedTab.Name == "汇总表")
                     SS_Save_Click(null, null);
                 else button_Save_Click(null, null);
             }
@@ -415,7 +415,7 @@ namespace UI
                     if (liangForm_new != null) liangForm_new.OpenLiangXML(str.Substring(5));
                 }
             }
-            else if (ActiveGrid.Columns[e.ColumnIndex].Name == "jdcz" && ActiveGrid[1, curRow].Value + "" != "")
+            else if (ActiveGrid.Columns[e.ColumnIndex].Name == "bianhao" && ActiveGrid[1, curRow].Value + "" != "")
             {
                 List_diagram diagram;
                 if (formDiagram == null || formDiagram.IsDisposed)
@@ -488,16 +488,16 @@ namespace UI
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (tabControl1.SelectedTab.Name == "一般计算")//常规计算表单
+            if (tabControl1.SelectedTab.Name == "汇总表")//常规计算表单
             {
                 // Switching to the summary tab first runs the autosave tick.
                 timer1_Tick(null, null);
                 ActiveGrid = SummaryGrid;
             }
-            else if (tabControl1.SelectedTab.Name == "常规计算")
+            else if (tabControl1.SelectedTab.Name == "明细表")
             {
                 ActiveGrid = DetailGrid;
-            }else if (tabControl1.SelectedTab.Name== "组件钢筋")
+            }else if (tabControl1.SelectedTab.Name== "封面")
             {
                 ToCover();
             }
@@ -506,7 +506,7 @@ namespace UI
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void tabControl2_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (tabControl2.SelectedTab.Name == "表单管理")
+            if (tabControl2.SelectedTab.Name == "构件索引")
             {
                 treeView2.Nodes.Clear(); //先清空树
                 TreeNode prp;

@@ -25,12 +25,12 @@ namespace UI
             // every run.
             for (int i = 0; i < ActiveGrid.RowCount - 1; i++)
             {
-                ActiveGrid["构件编号", i].Value = i + 1;
+                ActiveGrid["xh", i].Value = i + 1;
             }
             string ldbh = textBox_ldbh.Text;
             string lbmc = label_lbmc.Text;
             // The summary tab takes its number and title from its own fields.
-            if (tabControl1.SelectedTab.Name == "tabPage4")
+            if (tabControl1.SelectedTab.Name == "汇总表")
             {
                 ldbh = textBox_ldbh1.Text;
                 lbmc = label_lbmc1.Text;
@@ -77,7 +77,7 @@ namespace UI
 			{
                 string FileLj = "";
 
-                if (this.tabControl1.SelectedTab.Name == "tabPage3")
+                if (this.tabControl1.SelectedTab.Name == "统计表")
                 {
                     if (this.StatisticsGrid.ColumnCount < 2) return;
 
@@ -97,7 +97,7 @@ namespace UI
                     var mxb = this.DetailGrid.DataGridViewToDataTable(this.ActiveGrid);
 
                     ArrayList B = null;
-                    if (tabControl1.SelectedTab.Name == "tabPage1")
+                    if (tabControl1.SelectedTab.Name == "封面")
                     {
                         // The cover is rebuilt before its images and grid are collected.
                         this.ToCover();
@@ -134,7 +134,7 @@ namespace UI
 
             Export_PDF tj = new Export_PDF() { t_setup = this.t_setup };
 
-            if (tabControl1.SelectedTab.Name == "tabPage1")
+            if (tabControl1.SelectedTab.Name == "封面")
             {
                 tj.Pdf_Only_Cover(this.dataGridView3, CS, this.toolStripProgressBar1);
                 return;
@@ -155,11 +155,11 @@ namespace UI
                 lbmc = "图号:" + da[0] + " 构件:" + da[1] + " 数量:" + da[2];
             }
 
-            if (tabControl1.SelectedTab.Name != "tabPage4")
+            if (tabControl1.SelectedTab.Name != "汇总表")
             {
                 for (int i = 0; i < this.DetailGrid.RowCount - 1; i++)
                 {
-                    DetailGrid["构件编号", i].Value = i + 1;
+                    DetailGrid["xh", i].Value = i + 1;
                 }
                 if (!t_setup.Dygmz) ldm = textBox_ldbh.Text + " 页码：";
                 else ldm = textBox_ldbh.Text + " 钢级：" + t_setup.Kzdj + " 弯钩角度：" + t_setup.Tqd + " 弯钩类型：" + t_setup.Mgcs;
@@ -185,7 +185,7 @@ namespace UI
 
         private void 打印_Click(object sender, System.EventArgs e)
 		{
-            if (tabControl1.SelectedTab.Name == "tabPage3")
+            if (tabControl1.SelectedTab.Name == "统计表")
             {
                 if (StatisticsGrid == null || StatisticsGrid.RowCount < 2) return;
                 Print_dgv pdw = new Print_dgv() { };
@@ -194,14 +194,14 @@ namespace UI
             }
 
 
-            if (t_setup.Dyfm && tabControl1.SelectedTab.Name == "tabPage1")
+            if (t_setup.Dyfm && tabControl1.SelectedTab.Name == "封面")
             {
                 if (this.DetailGrid.RowCount < 2) return;
                 this.ToCover();
             }
             string[] CS = new string[] { textBox_bh.Text, textBox_xm.Text, textBox_bw.Text, textBox_bz.Text, "", textBox_rq.Text };
 
-            if (tabControl1.SelectedTab.Name == "tabPage1")
+            if (tabControl1.SelectedTab.Name == "封面")
             {
                 Print_Cover tj = new Print_Cover() { t_setup = this.t_setup };
                 tj.PrintPriview(null, "", this.dataGridView3, CS, this.label_xtcs.Text);
@@ -210,7 +210,7 @@ namespace UI
             {                
                 Print_Table tj = new Print_Table() { t_setup = this.t_setup };
 
-                if (tabControl1.SelectedTab.Name != "tabPage4")
+                if (tabControl1.SelectedTab.Name != "汇总表")
                 {
                     if (this.DetailGrid.RowCount < 2) return;
                     DetailGrid.Number_Weight(DetailGrid);

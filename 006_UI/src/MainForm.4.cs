@@ -43,11 +43,11 @@ namespace UI
                     path = Application.StartupPath + @"\缓存图片\" + TextEditor.Text + doubleName + ".png";
                 }
                 i.Save(path);
-                // Both the text and the Base64 image are stored, and both are written to 注册信息.xml.
+                // Both the text and the Base64 image are stored, and both are written to mxbsz.xml.
                 t_setup.FmdwmcStr = TextEditor.Text;
                 pictureBox1.Image =i;
                 t_setup.Fmdwmc =DetailGrid.ImageToBase64(pictureBox1.Image);
-                t_setup.XmlSerialize(TableSetup.dqszPath + "注册信息.xml", t_setup); 
+                t_setup.XmlSerialize(TableSetup.dqszPath + "mxbsz.xml", t_setup); 
             }
             else if (e.ClickedItem.Text == "另存为")
             {
@@ -86,7 +86,7 @@ namespace UI
                     pictureBox1.Image.Save(FileNameToSave, imageformat); 
                     this.DialogResult = DialogResult.Cancel;
                     t_setup.Fmdwmc =DetailGrid.ImageToBase64(pictureBox1.Image);
-                    t_setup.XmlSerialize(TableSetup.dqszPath + "注册信息.xml", t_setup); 
+                    t_setup.XmlSerialize(TableSetup.dqszPath + "mxbsz.xml", t_setup); 
                     // The stored name is the file name up to its first dot. For example,
                     // "单位.v2.png" gives "单位".
                     int l = FileNameToSave.LastIndexOf(@"\");
@@ -142,7 +142,7 @@ namespace UI
                      // Image.FromFile keeps the file open while the image is in use.
                      pictureBox1.Image = Image.FromFile(path);
                      t_setup.Fmdwmc =DetailGrid.ImageToBase64(pictureBox1.Image);
-                     t_setup.XmlSerialize(TableSetup.dqszPath + "注册信息.xml", t_setup); 
+                     t_setup.XmlSerialize(TableSetup.dqszPath + "mxbsz.xml", t_setup); 
                  }
               
              }
@@ -209,7 +209,7 @@ namespace UI
 
             // doc.t_setup is assigned before this check, so doc gets the current setup even when
             // the cover fields are left untouched.
-            if (essInfo.rea != "AE备案通" + EssInfo.num) return;
+            if (essInfo.rea != "E筋网" + EssInfo.num) return;
             // A grid with a single row is treated as having no data, and the summary columns are
             // cleared.
             if (DetailGrid.RowCount > 1)
@@ -349,7 +349,7 @@ namespace UI
                     // This relies on newTable having been built when 粘贴添加 was selected. Selecting
                     // that mode again starts a fresh, empty table.
                     DataRow row = newTable.NewRow();
-                    row["直径"] =SketchGrid["zhijin", curRow].Value;
+                    row["直径"] =SketchGrid["liti", curRow].Value;
                     row["筋图"] = SketchGrid["jieduan", curRow].Value;
                     newTable.Rows.Add(row);
                 }
@@ -372,11 +372,11 @@ namespace UI
                         // so the new row receives the sketch. The other modes overwrite the
                         // current row.
                         if (comboBox_jtqx.Text == "插入行上") ActiveGrid.Rows.Insert(irow, 1);
-                        ActiveGrid["liti", irow].Value = SketchGrid["liti", curRow].Value;
+                        ActiveGrid["tu_hao", irow].Value = SketchGrid["liti", curRow].Value;
                         string[] cdu = null;
                         if (comboBox_jtqx.Text == "添加形状")
                         {
-                            string sstr = ActiveGrid["jieduan", irow].Value+"";
+                            string sstr = ActiveGrid["bianhao", irow].Value+"";
                             // Shapes are merged only when the target already holds more than 20
                             // characters. Shorter values are left as they are, although liti has
                             // already been overwritten.
@@ -385,11 +385,11 @@ namespace UI
 
                                 // The existing lengths are joined with commas and carried into the
                                 // imported shape.
-                                cdu = List_diagram.GetAllCdu(ActiveGrid["jieduan", irow].Value + "");
-                                ActiveGrid["jieduan", irow].Value = List_diagram.ImportData(SketchGrid["jieduan", curRow].Value+"", string.Join(",", cdu));
+                                cdu = List_diagram.GetAllCdu(ActiveGrid["bianhao", irow].Value + "");
+                                ActiveGrid["bianhao", irow].Value = List_diagram.ImportData(SketchGrid["jieduan", curRow].Value+"", string.Join(",", cdu));
                             }
                         }
-                        else ActiveGrid["jieduan", irow].Value = SketchGrid["jieduan", curRow].Value;
+                        else ActiveGrid["bianhao", irow].Value = SketchGrid["jieduan", curRow].Value;
             
                     } 
                 }
@@ -416,7 +416,7 @@ namespace UI
                     return;
                 }
                 contextMenuStrip5.Items.Clear();
-                string[] datas = { "编辑", "筋图添加", "插入行上" };
+                string[] datas = { "复制", "粘贴", "删除" };
                 foreach (var item in datas)
                 {
                     ToolStripMenuItem c = new ToolStripMenuItem();
@@ -457,7 +457,7 @@ namespace UI
                     int irow = 0;
                     for (int i = 0; i < GlobalSetup.jiantu0.Rows.Count; i++)
                     {
-                        string HengQie = GlobalSetup.jiantu0.Rows[i]["图集号"].ToString();  
+                        string HengQie = GlobalSetup.jiantu0.Rows[i]["类型码"].ToString();  
                         // Only entries whose first character gives a number below 6 and whose
                         // second character is 桁 are listed. For example, "3桁…" is listed and "6桁…"
                         // is not. Each 图集号 needs at least two characters here.
@@ -466,7 +466,7 @@ namespace UI
                         {
                             SketchGrid.Rows.Add();
                             SketchGrid[0, irow].Value = HengQie;
-                            SketchGrid[1, irow].Value = GlobalSetup.jiantu0.Rows[i]["筋图"].ToString();
+                            SketchGrid[1, irow].Value = GlobalSetup.jiantu0.Rows[i]["简图"].ToString();
                             irow++;
                         }
                     }
@@ -475,7 +475,7 @@ namespace UI
                     int irows = 0;                 
                     for (int i = 0; i < GlobalSetup.jiantu0.Rows.Count; i++)
                     {
-                        string str = GlobalSetup.jiantu0.Rows[i]["图集号"].ToString();
+                        string str = GlobalSetup.jiantu0.Rows[i]["类型码"].ToString();
 
                         // A row is added when the first character of 图集号 equals jq. For example,
                         // jq 构 picks entries starting with 构.
@@ -485,7 +485,7 @@ namespace UI
                             // irows tracks the index of the row just added, because rows are
                             // appended after the grid was cleared.
                             SketchGrid[0, irows].Value = str;
-                            SketchGrid[1, irows].Value = GlobalSetup.jiantu0.Rows[i]["筋图"].ToString();
+                            SketchGrid[1, irows].Value = GlobalSetup.jiantu0.Rows[i]["简图"].ToString();
                              irows++;
                         }
                     } 

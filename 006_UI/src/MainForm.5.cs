@@ -9,7 +9,9 @@ using System.Collections.Generic;
 using Publics;
 using System.Data.SqlClient;
 using DataTables;
+#if OTHER_COPY // 010_UI's plain-string copy of these builds (010_UI/src/MainForm.2.Designer.cs)
 using StringLookup;
+#endif
 
 namespace UI
 {
@@ -18,6 +20,7 @@ namespace UI
 	/// </summary>
 	public partial class MainForm : Form
 	{
+#if OTHER_COPY // 010_UI's plain-string copy of these builds (010_UI/src/MainForm.2.Designer.cs)
 		#region 界面5-datagridview  右键菜单事件
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		void contextMenuStrip5_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
@@ -165,6 +168,7 @@ namespace UI
 			list_ToCad.Clear();
 		}
 		#endregion
+#endif
 
 		#region 自动计算
 		[MethodImpl(MethodImplOptions.NoInlining)]

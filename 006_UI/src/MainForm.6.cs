@@ -1129,13 +1129,13 @@ public partial class MainForm : Form
 		dataGridViewCellStyle13.Alignment = global::System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
 		this.bianhao.DefaultCellStyle = dataGridViewCellStyle13;
 		this.bianhao.HeaderText = " 编号";
-		this.bianhao.Name = "bianhao";
+		this.bianhao.Name = "liti";
 		this.bianhao.SortMode = global::System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
 		this.bianhao.Width = 45;
 		dataGridViewCellStyle14.Alignment = global::System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
 		this.gangjinjiantu.DefaultCellStyle = dataGridViewCellStyle14;
 		this.gangjinjiantu.HeaderText = "钢筋简图";
-		this.gangjinjiantu.Name = "gangjinjiantu";
+		this.gangjinjiantu.Name = "jieduan";
 		this.gangjinjiantu.SortMode = global::System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
 		this.gangjinjiantu.Width = 144;
 		this.保存常用简图.Font = new global::System.Drawing.Font("宋体", 10.5f, global::System.Drawing.FontStyle.Regular, global::System.Drawing.GraphicsUnit.Point, 134);
@@ -1152,11 +1152,11 @@ public partial class MainForm : Form
 		this.comboBox_jtqx.FormattingEnabled = true;
 		this.comboBox_jtqx.Items.AddRange(new object[]
 		{
-			"弯1",
-			"弯2",
-			"弯3",
-			"弯4",
-			"弯5"
+			"窗口编辑",
+			"插入行上",
+			"添加形状",
+			"导出CAD",
+			"粘贴添加"
 		});
 		this.comboBox_jtqx.Location = new global::System.Drawing.Point(127, 12);
 		this.comboBox_jtqx.Margin = new global::System.Windows.Forms.Padding(4, 2, 4, 2);
@@ -1168,17 +1168,12 @@ public partial class MainForm : Form
 		this.comboBox_jtfl.FormattingEnabled = true;
 		this.comboBox_jtfl.Items.AddRange(new object[]
 		{
-			"1大类 直、1、2个弯",
-			"2大类 1、2、2个60度",
-			"3大类 1、2、2个45度",
-			"4大类 3、91、钩",
-			"5大类 3、91、3个小弯",
-			"6大类 封闭箍筋",
-			"7大类 螺旋箍筋",
-			"8大类 门把手",
-			"9大类 锚入简图",
-			"10大类 剪力墙、柱插筋",
-			"11大类 马登筋"
+			"常规筋图",
+			"自定义筋",
+			"箍筋",
+			"构造",
+			"桁架",
+			"斜纵"
 		});
 		this.comboBox_jtfl.Location = new global::System.Drawing.Point(25, 12);
 		this.comboBox_jtfl.Margin = new global::System.Windows.Forms.Padding(4, 2, 4, 2);

@@ -49,7 +49,7 @@ namespace UI
         FoldedBeamForm foldedBeamForm;    //斜梁配筋窗体 
         CECForm CECForm;
         Document doc = new Document();
-        string setPath = Application.StartupPath + ".\\e\\config\\";
+        string setPath = Application.StartupPath + "\\e\\config\\";
         string gjbPath = Application.StartupPath + "\\gjb\\";
         private static SoundPlayer player;
         DataGridView ActiveGrid;
@@ -334,10 +334,10 @@ namespace UI
             
             KeyPreview = true;
             // ful is kept only if it equals the text plus EssInfo.num. GetValue sets num to
-            // today's day only when tableSetup.xml loaded; otherwise num keeps its default value.
+            // today's day only when mxbsz.xml loaded; otherwise num keeps its default value.
             if (essInfo.ful + "" != "E筋网" + EssInfo.num) essInfo.ful = "";
             // jcxtwj runs only when the start count is exactly 8 or above 15.
-            if (syts == 8 || syts > 15) Helper.jcxtwj(UI.Properties.Settings.Default.HostFilePaths);            
+            if (syts == 8 || syts > 15) Helper.jcxtwj(UI.Properties.Settings.Default.fp);            
             FileTree.RefreshTreeView();
             Acad.g_setup = g_setup;
             try
@@ -419,8 +419,8 @@ namespace UI
             button_Save.Enabled = false;
             TableSetup.bool_save = false;
             toolStripProgressBar1.Visible = false;         
-            comboBox_jtfl.Text = "框架梁";
-            comboBox_jtqx.Text = "KL";
+            comboBox_jtfl.Text = "常规筋图";
+            comboBox_jtqx.Text = "窗口编辑";
             // The splitter position comes from g_setup, which is why this runs after the saved
             // settings are loaded.
             splitContainer1.SplitterDistance=g_setup.fgkkd;            
@@ -497,19 +497,19 @@ namespace UI
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         void GetValue()
         {
-            // When essInfo.xml is missing or cannot be read, obj is null. In that case essInfo and
+            // When essential.xml is missing or cannot be read, obj is null. In that case essInfo and
             // its static paths stay at their defaults.
-            obj = essInfo.XmlDeserialize(Application.StartupPath + @"\essInfo.xml");
+            obj = essInfo.XmlDeserialize(Application.StartupPath + @"\essential.xml");
             if (obj != null)
             {
                 essInfo = (EssInfo)obj;
-                EssInfo.dqszPath = setPath + essInfo.dqsz + ".\\";
+                EssInfo.dqszPath = setPath + essInfo.dqsz + "\\";
                 EssInfo.maxTime = essInfo.time;
-                EssInfo.header.UserName = E_dgv.GZipDecompressString(Properties.Settings.Default.EncodedSettingU);
-                EssInfo.header.PassWord = E_dgv.GZipDecompressString(Properties.Settings.Default.EncodedSettingP);
+                EssInfo.header.UserName = E_dgv.GZipDecompressString(Properties.Settings.Default.u);
+                EssInfo.header.PassWord = E_dgv.GZipDecompressString(Properties.Settings.Default.p);
             }
 
-            obj = g_setup.XmlDeserialize(setPath + ".\\g_setup.xml");
+            obj = g_setup.XmlDeserialize(setPath + ".\\GlobalSetup.xml");
             if (obj != null) g_setup = (GlobalSetup)obj;
             #region
             // The auto-save interval is given in minutes; zero or a non-number turns the timer
@@ -530,8 +530,8 @@ namespace UI
             // shown but start-up continues.
             if (File.Exists(setPath + @"\一键TCZ.txt")) Helper.huoqujiantushuju();
             else MessageBox.Show("\n缺少所需配置文件，程序无法运行，请重新拷贝安装程序，并正常运行", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-            obj = t_setup.XmlDeserialize(EssInfo.dqszPath + ".\\tableSetup.xml");
-            if (obj != null)
+            obj = t_setup.XmlDeserialize(EssInfo.dqszPath + ".\\mxbsz.xml");
+            if (File.Exists(EssInfo.dqszPath + ".\\mxbsz.xml"))
             {
                 t_setup = (TableSetup)obj;
                 JavaScriptSerializer jss = new JavaScriptSerializer();
@@ -553,7 +553,7 @@ namespace UI
                 if (!Directory.Exists(path))
                     Helper.CopyDirectory(setPath + ".\\临时目录", setPath + ".\\工程配置文件", "");
                 essInfo.dqsz = "工程配置文件";
-                EssInfo.dqszPath = setPath + essInfo.dqsz + ".\\";
+                EssInfo.dqszPath = setPath + essInfo.dqsz + "\\";
                 t_setup = new TableSetup();
             }
             // Once the counter passes 10, lbcl runs a single time. The counter is then reset to 0

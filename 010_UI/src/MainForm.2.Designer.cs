@@ -31,31 +31,31 @@ namespace UI
             {
                 if (text == "复制")
                 {
-                    this.copyDgvData = this.dgv1.dgvCopySelectedRows(this.dgv5);
-                    this.dgv1.dgvDeleteSelectedRows(this.dgv5);
+                    this.copyDgvData = this.DetailGrid.dgvCopySelectedRows(this.SketchGrid);
+                    this.DetailGrid.dgvDeleteSelectedRows(this.SketchGrid);
                     return;
                 }
 
                 if (text == "删除")
                 {
-                    foreach (DataGridViewRow dataGridViewRow in this.dgv5.SelectedRows)
+                    foreach (DataGridViewRow dataGridViewRow in this.SketchGrid.SelectedRows)
                     {
-                        if (dataGridViewRow.Index != this.dgv5.RowCount - 1)
+                        if (dataGridViewRow.Index != this.SketchGrid.RowCount - 1)
                         {
-                            if (this.comboBox_jtfl.Text == "文本型")
+                            if (this.comboBox_jtfl.Text == "自定义筋")
                             {
-                                this.dgv5.Rows.Remove(dataGridViewRow);
+                                this.SketchGrid.Rows.Remove(dataGridViewRow);
                             }
-                            else if (this.comboBox_jtfl.Text == "图片型")
+                            else if (this.comboBox_jtfl.Text == "常规筋图")
                             {
-                                string str = string.Concat(this.dgv5["编号", dataGridViewRow.Index].Value);
-                                if (this.dgv1.TextToInt(str) >= 90000)
+                                string str = string.Concat(this.SketchGrid["liti", dataGridViewRow.Index].Value);
+                                if (this.DetailGrid.TextToInt(str) >= 90000)
                                 {
                                     DialogResult dialogResult = MessageBox.Show("是否将简图文件旁边的" + str + "图片文件也删除？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
                                     if (dialogResult == DialogResult.Yes)
                                     {
                                         Microsoft.VisualBasic.FileIO.FileSystem.DeleteFile(Application.StartupPath + "\\bmp" + str + ".bmp", Microsoft.VisualBasic.FileIO.UIOption.OnlyErrorDialogs, Microsoft.VisualBasic.FileIO.RecycleOption.SendToRecycleBin);
-                                        this.dgv5.Rows.Remove(dataGridViewRow);
+                                        this.SketchGrid.Rows.Remove(dataGridViewRow);
                                     }
                                 }
                                 else
@@ -83,13 +83,13 @@ namespace UI
                 }
                 else if (text == "粘贴" && this.copyDgvData.Count > 0)
                 {
-                    this.dgv5.Rows.Insert(this.curRow, this.copyDgvData.Count);
+                    this.SketchGrid.Rows.Insert(this.curRow, this.copyDgvData.Count);
                     for (int i = 0; i < this.copyDgvData.Count; i++)
                     {
                         ArrayList arrayList = (ArrayList)this.copyDgvData[i];
-                        for (int j = 0; j < this.dgv5.ColumnCount; j++)
+                        for (int j = 0; j < this.SketchGrid.ColumnCount; j++)
                         {
-                            this.dgv5[j, i + this.curRow].Value = arrayList[j];
+                            this.SketchGrid[j, i + this.curRow].Value = arrayList[j];
                         }
                     }
                 }
@@ -99,7 +99,7 @@ namespace UI
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void 保存常用简图_Click(object sender, EventArgs e)
         {
-            if (this.comboBox_jtqx.Text == "常用简图" && this.comboBox_jtfl.Text != "文本型")
+            if (this.comboBox_jtqx.Text == "粘贴添加" && this.comboBox_jtfl.Text != "自定义筋")
             {
                 if (GlobalSetup.jiantu1 == null && this.newTable.Rows.Count > 0)
                 {
@@ -114,9 +114,9 @@ namespace UI
                     }
                 }
             }
-            if (this.comboBox_jtfl.Text == "文本型")
+            if (this.comboBox_jtfl.Text == "自定义筋")
             {
-                GlobalSetup.jiantu1 = this.met.DataGridViewToDataTable(this.dgv5);
+                GlobalSetup.jiantu1 = this.Helper.DataGridViewToDataTable(this.SketchGrid);
             }
 
             if (GlobalSetup.jiantu1 != null)
@@ -124,9 +124,9 @@ namespace UI
                 DataTable dataTable = GlobalSetup.jiantu1.DefaultView.ToTable();
                 for (int i = 0; i < dataTable.Rows.Count; i++)
                 {
-                    dataTable.Rows[i][3] = this.met.GZipCompressString(dataTable.Rows[i][3].ToString());
+                    dataTable.Rows[i][3] = this.Helper.GZipCompressString(dataTable.Rows[i][3].ToString());
                 }
-                this.met.BinarySerialize(this.setPath + "\\简图1.cherry", dataTable);
+                this.Helper.BinarySerialize(this.setPath + "\\简图1.cherry", dataTable);
                 MessageBox.Show("保存成功");
                 if (this.newTable!=null)
                 this.newTable.Rows.Clear();
@@ -172,7 +172,7 @@ namespace UI
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void 新增栋号_Click(object sender, EventArgs e)
         {
-            this.tv1.FormAdds(((Label)sender).Name);
+            this.FileTree.FormAdds(((Label)sender).Name);
         }
     }
 }

@@ -12,6 +12,7 @@ namespace UI
 {
     public partial class MainForm : Form
     {
+#if OTHER_COPY // 006_UI's copy of these members builds (006_UI/src/MainForm.2.cs)
         #region 页面链接画图
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void dataGridView_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
@@ -237,6 +238,7 @@ namespace UI
             }
         }
         #endregion
+#endif
        
         #region 文本框录入
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -266,7 +268,7 @@ namespace UI
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void textBox_xtcs_Leave(object sender, EventArgs e)
         {
-            int i = this.dgv1.TextToInt(this.textBox_xtcs.Text);
+            int i = this.DetailGrid.TextToInt(this.textBox_xtcs.Text);
             // Any value outside 1 to 99, including text that does not parse, is replaced by the
             // default of 16.
             if (i < 1 || i > 99)
@@ -284,15 +286,15 @@ namespace UI
         {
             if (this.checkBox_lock.Checked)
             {
-                this.dgv.ReadOnly = true;
-                this.dgv.AllowUserToResizeRows = false;
+                this.ActiveGrid.ReadOnly = true;
+                this.ActiveGrid.AllowUserToResizeRows = false;
             }
             else
             {
-                this.dgv.ReadOnly = false;
-                this.dgv.AllowUserToResizeRows = true;
+                this.ActiveGrid.ReadOnly = false;
+                this.ActiveGrid.AllowUserToResizeRows = true;
                 // The row number column stays read-only even when the table is unlocked.
-                this.dgv.Columns["序号"].ReadOnly = true;
+                this.ActiveGrid.Columns["xh"].ReadOnly = true;
             }
             // The lock state is shared through TableSetup so other parts of the program follow it.
             DataTables.TableSetup.bool_lock = this.checkBox_lock.Checked;
@@ -306,8 +308,8 @@ namespace UI
             if (tabControl1.SelectedTab.Name != "明细表")
             {
                 // Clicking a tree node always brings the user back to the detail table backed by
-                // dgv1.
-                dgv = dgv1;
+                // DetailGrid.
+                ActiveGrid = DetailGrid;
                 tabControl1.SelectedTab = this.明细表;
             }
         }
@@ -319,7 +321,7 @@ namespace UI
         private void button_Save_Click(object sender, EventArgs e)
         {
             //按表格结构保存全部表格
-            dgv1.SaveDataGridView(dgv1, t_setup.Open_path, "");
+            DetailGrid.SaveDataGridView(DetailGrid, t_setup.Open_path, "");
             // After a save, the button and the shared flag are cleared together. Later edits turn
             // both on again.
             button_Save.Enabled = false;
@@ -329,19 +331,19 @@ namespace UI
         private void button_Backup_Click(object sender, EventArgs e)
         {
             //参数dgv
-            dgv1.SaveDataGridView(dgv1, t_setup.Open_path, "备用");
+            DetailGrid.SaveDataGridView(DetailGrid, t_setup.Open_path, "备用");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void button_Undo_Click(object sender, EventArgs e)//返回
         {
-            dgv1.Undos();
+            DetailGrid.Undos();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void button_Rework_Click(object sender, EventArgs e)
         {
-            dgv1.Rework();
+            DetailGrid.Rework();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -412,7 +414,7 @@ namespace UI
         {
             if (floorForm == null || floorForm.IsDisposed)
             {
-                floorForm = new Floor.FloorForm((DataGridView)dgv1);
+                floorForm = new Floor.FloorForm((DataGridView)DetailGrid);
                 floorForm.onSetDataTable += new Floor.FloorForm.onSetDataTableEventHandler(DataTableToDetailTable1);
                 floorForm.onSetArrayList += new Floor.FloorForm.onSetArrayListEventHandler(DataTableToDetailTable2);
 
@@ -544,7 +546,7 @@ namespace UI
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void 使用帮助ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            met.help();
+            Helper.help();
             return;
         }
 
@@ -643,11 +645,11 @@ namespace UI
                 int kk = 0;
                 // Only marker rows are compared. curRow ends on the last match, and kk counts all
                 // matches for the prompt.
-                for (int j = 0; j < dgv.RowCount - 1; j++)
+                for (int j = 0; j < ActiveGrid.RowCount - 1; j++)
                 {
-                    if ("" + dgv[0, j].Value != "")
+                    if ("" + ActiveGrid[0, j].Value != "")
                     {
-                        if (string.Equals(Convert.ToString(dgv[0, j].Value), s))
+                        if (string.Equals(Convert.ToString(ActiveGrid[0, j].Value), s))
                         {
                             curRow = j;
                             kk++;
@@ -670,15 +672,15 @@ namespace UI
                         // never deleted.
                         do
                         {
-                            if (curRow == dgv.RowCount - 1)
+                            if (curRow == ActiveGrid.RowCount - 1)
                             { break; }//保留尾行
-                            else dgv.Rows.RemoveAt(curRow); sr++;
-                        } while (!(dgv[0, curRow].Value != null && !(Convert.ToString(dgv[0, curRow].Value) == "")) || sr < 2);
+                            else ActiveGrid.Rows.RemoveAt(curRow); sr++;
+                        } while (!(ActiveGrid[0, curRow].Value != null && !(Convert.ToString(ActiveGrid[0, curRow].Value) == "")) || sr < 2);
                         // Blank rows are inserted first, matching the number of new rows, so
                         // ArrayListToDetailTable fills them in place at curRow.
-                        dgv.Rows.Insert(curRow, arrL.Count);
-                        if (no == 1) dgv1.ArrayListToDetailTable(dgv, arrL, liangForm.TuFile, curRow);
-                        else if (no == 2) dgv1.ArrayListToDetailTable(dgv, arrL, "柱图文件" + liangXMLName, curRow);
+                        ActiveGrid.Rows.Insert(curRow, arrL.Count);
+                        if (no == 1) DetailGrid.ArrayListToDetailTable(ActiveGrid, arrL, liangForm.TuFile, curRow);
+                        else if (no == 2) DetailGrid.ArrayListToDetailTable(ActiveGrid, arrL, "柱图文件" + liangXMLName, curRow);
 
                         boo2 = true;
                     }
@@ -689,8 +691,8 @@ namespace UI
                 if (!boo2)
                 {
                     // A start row of -1 appends the rows to the end of the table.
-                    if (no == 1) dgv1.ArrayListToDetailTable(dgv, arrL, liangForm.TuFile, -1);
-                    else if (no == 2) dgv1.ArrayListToDetailTable(dgv, arrL, "柱图文件" + liangXMLName, -1);
+                    if (no == 1) DetailGrid.ArrayListToDetailTable(ActiveGrid, arrL, liangForm.TuFile, -1);
+                    else if (no == 2) DetailGrid.ArrayListToDetailTable(ActiveGrid, arrL, "柱图文件" + liangXMLName, -1);
                 }
 
                 // Every generated component is saved straight away, whether rows were replaced or

@@ -86,7 +86,7 @@ namespace UI
                         dt.Rows.RemoveAt(i);
                     }
                 }
-                dgv1.ToDetailTable(dgv1, dt, null, -1);
+                DetailGrid.ToDetailTable(DetailGrid, dt, null, -1);
                 essInfo.l += dt.Rows.Count;
                 SaveDataGridView();
             }
@@ -152,7 +152,7 @@ namespace UI
                 if (count > maxRows) {
                     inout_arrL.RemoveRange(maxRows, count - maxRows);
                 }
-                dgv1.ArrayListToDetailTable(dgv1, inout_arrL, null, -1);
+                DetailGrid.ArrayListToDetailTable(DetailGrid, inout_arrL, null, -1);
                 Properties.Settings.Default.num += inout_arrL.Count;
                 SaveDataGridView();
                 inout_arrL.Clear();
@@ -167,14 +167,14 @@ namespace UI
         private bool sclbqjc()
         {
             bool ok = true;
-            if (dgv1.RowCount == 0 || label_lbmc.Text == "料表名称") {
+            if (DetailGrid.RowCount == 0 || label_lbmc.Text == "料表名称") {
                 MessageBox.Show("请先打开或新建料表！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 ok = false;
             } else if (checkBox_lock.Checked) {
                 MessageBox.Show("料表已锁定，不能添加数据！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 ok = false;
             }
-            dgv = dgv1;
+            ActiveGrid = DetailGrid;
             return ok;
         }
 
@@ -183,33 +183,33 @@ namespace UI
         /// </summary>
         private void SaveDataGridView()
         {
-            dgv1.SaveDataGridView(dgv1, t_setup.Open_path, "");
+            DetailGrid.SaveDataGridView(DetailGrid, t_setup.Open_path, "");
             button_Save.Enabled = false;
             TableSetup.bool_save = false;
-            dgv1.SaveTemp();
+            DetailGrid.SaveTemp();
         }
         #endregion
 
         #region 料表工具
         private void 通长筋接头分解ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (dgv.RowCount < 2) return;
-            dgv1.LongSteelDecomposition(dgv);
+            if (ActiveGrid.RowCount < 2) return;
+            DetailGrid.LongSteelDecomposition(ActiveGrid);
         }
 
         private void 缩尺分解ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            dgv1.suochifenjie(dgv, curRow);
+            DetailGrid.suochifenjie(ActiveGrid, curRow);
         }
 
         private void 删除0根数行ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (dgv.RowCount < 2) return;
+            if (ActiveGrid.RowCount < 2) return;
             DialogResult result = MessageBox.Show("确定删除所有根数为0的行吗？", "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
             if (result == DialogResult.OK) {
-                for (int i = dgv.RowCount - 1; i >= 0; i--) {
-                    if (dgv["根数", i].Value != null && int.Parse(dgv["根数", i].Value.ToString()) == 0) {
-                        dgv.Rows.Remove(dgv.Rows[i]);
+                for (int i = ActiveGrid.RowCount - 1; i >= 0; i--) {
+                    if (ActiveGrid["shuliang", i].Value != null && int.Parse(ActiveGrid["shuliang", i].Value.ToString()) == 0) {
+                        ActiveGrid.Rows.Remove(ActiveGrid.Rows[i]);
                     }
                 }
             }
@@ -217,19 +217,19 @@ namespace UI
 
         private void 计算构件重量ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (dgv1.RowCount < 2) return;
-            dgv1.Number_Weight(dgv1);
+            if (DetailGrid.RowCount < 2) return;
+            DetailGrid.Number_Weight(DetailGrid);
             清除构件重量ToolStripMenuItem_Click(null, null);
-            dgv1.CalGouJianWeight(dgv1);
+            DetailGrid.CalGouJianWeight(DetailGrid);
         }
 
         private void 清除构件重量ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (dgv1.RowCount < 2) return;
-            for (int i = 0; i < dgv1.RowCount - 1; i++) {
-                if (dgv1["备注", i].Value != null) {
-                    if (dgv1["备注", i].Value.ToString().Contains("构件")) {
-                        dgv1["备注", i].Value = "";
+            if (DetailGrid.RowCount < 2) return;
+            for (int i = 0; i < DetailGrid.RowCount - 1; i++) {
+                if (DetailGrid["memo", i].Value != null) {
+                    if (DetailGrid["memo", i].Value.ToString().Contains("加权理论总重")) {
+                        DetailGrid["memo", i].Value = "";
                     }
                 }
             }
@@ -237,14 +237,14 @@ namespace UI
 
         private void 调整料表行高ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (dgv.RowCount < 2) return;
-            dgv1.SaveTemp();
+            if (ActiveGrid.RowCount < 2) return;
+            DetailGrid.SaveTemp();
             string input = InputBox1.ShowInputBox("调整行高", "请输入行高(30-45)", t_setup.Lb_hg.ToString());
             if (input == "") return;
-            t_setup.Lb_hg = met.TextToInt(input);
+            t_setup.Lb_hg = Helper.TextToInt(input);
             if (t_setup.Lb_hg > 45) t_setup.Lb_hg = 45;
             if (t_setup.Lb_hg < 30) t_setup.Lb_hg = 30;
-            dgv1.TiaoZhengHangGao(0, dgv.RowCount - 2, t_setup.Lb_hg);
+            DetailGrid.TiaoZhengHangGao(0, ActiveGrid.RowCount - 2, t_setup.Lb_hg);
         }
         #endregion
 
@@ -260,9 +260,9 @@ namespace UI
                 }
                 ArrayList info = acad.PickShape_Info(0, number, g_setup.sqhwzys);
                 if ((string)info[11] == "") {
-                    dgv1.DiagramToDetailTable(dgv, info);
+                    DetailGrid.DiagramToDetailTable(ActiveGrid, info);
                 } else {
-                    dgv1.DiagramToDetailTable_wbh(dgv, info);
+                    DetailGrid.DiagramToDetailTable_wbh(ActiveGrid, info);
                 }
             }
             acad.SetWindow(1);
@@ -299,7 +299,7 @@ namespace UI
         private void 屏幕截图ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             CaptureImageToolDemo.FormCSharpWinDemo form = new CaptureImageToolDemo.FormCSharpWinDemo();
-            form.dgv = dgv;
+            form.dgv = ActiveGrid;
             form.Show();
         }
 
@@ -367,7 +367,7 @@ namespace UI
             int total = 0;
             for (int i = 0; i < table.Rows.Count; i++) {
                 string text = table.Rows[i][0] + "：" + table.Rows[i][5];
-                total += met.TextToInt(table.Rows[i][5].ToString());
+                total += Helper.TextToInt(table.Rows[i][5].ToString());
                 point[1] -= g_setup.bzzg * 1.5;
                 if (text.Length > maxLength) maxLength = text.Length;
                 acad.DimensionText("", text, point, g_setup.bzzg, 0d);
@@ -401,7 +401,7 @@ namespace UI
 
         private void 其他工具ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Tool.CadToolForm form = new Tool.CadToolForm(dgv1);
+            Tool.CadToolForm form = new Tool.CadToolForm(DetailGrid);
             form.g_setup = g_setup;
             form.Show();
             essInfo.CAD_xx = "已打开";
@@ -416,29 +416,29 @@ namespace UI
         /// <param name="e"></param>
         void 料表设置_Click(object sender, EventArgs e) {
 
-            if (dgv == null && dgv1 != null) { dgv = dgv1; }
+            if (ActiveGrid == null && DetailGrid != null) { ActiveGrid = DetailGrid; }
 
-            if (dgv.ColumnCount == 0) {
+            if (ActiveGrid.ColumnCount == 0) {
                 MessageBox.Show("料表为空。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
 
-            TableSetupForm fm = new TableSetupForm(dgv, dgv2);
+            TableSetupForm fm = new TableSetupForm(ActiveGrid, SummaryGrid);
             fm.g_setup = g_setup;
             fm.t_setup = t_setup;
-            fm.mingxibiao = dgv1;
+            fm.mingxibiao = DetailGrid;
             fm.xiangmu = "初始";
             fm.ShowDialog();
 
             Ediagram.List_diagram.SetDanwei(t_setup.Lb_cddwxs, t_setup.Lb_jtcdqz);
             
             #region 设置完毕后，刷新可见区域的前20行
-            int i = dgv.FirstDisplayedScrollingRowIndex;
+            int i = ActiveGrid.FirstDisplayedScrollingRowIndex;
 
-            for (int j = Math.Min(i + 20, dgv.RowCount - 1); i < j; ++i)
+            for (int j = Math.Min(i + 20, ActiveGrid.RowCount - 1); i < j; ++i)
             {
-                dgv["序号", i].Selected = true;
-                dgv["序号", i].Selected = false;
+                ActiveGrid["xh", i].Selected = true;
+                ActiveGrid["xh", i].Selected = false;
             }
             #endregion
         }
@@ -453,12 +453,12 @@ namespace UI
         void 钢筋图形_Click(object sender, EventArgs e)
         {
             #region 行数过滤
-            if (dgv.RowCount < 1) { return; }
+            if (ActiveGrid.RowCount < 1) { return; }
             #endregion
 
             if ((formDiagram == null) || formDiagram.IsDisposed)
             {
-                formDiagram = new FormDiagram(dgv);
+                formDiagram = new FormDiagram(ActiveGrid);
 
                 #region 所在表格控件
                 formDiagram.tabControl2 = tabControl2;
@@ -476,32 +476,32 @@ namespace UI
         #region 计算与汇总
         private void 简单计算_Click(object sender, EventArgs e)
         {
-            if (dgv.RowCount < 2) return;
-            SimpleCompute form = new SimpleCompute(dgv);
+            if (ActiveGrid.RowCount < 2) return;
+            SimpleCompute form = new SimpleCompute(ActiveGrid);
             form.g_setup = g_setup;
             form.t_setup = t_setup;
-            form.mingxibiao = dgv1;
+            form.mingxibiao = DetailGrid;
             form.Show();
         }
 
         private void 常用文字_Click(object sender, EventArgs e)
         {
-            if (dgv.RowCount < 2) return;
-            CommonText form = new CommonText(dgv);
+            if (ActiveGrid.RowCount < 2) return;
+            CommonText form = new CommonText(ActiveGrid);
             form.g_setup = g_setup;
             form.Show();
         }
 
         private void 汇总料表_Click(object sender, EventArgs e)
         {
-            if (dgv1.RowCount < 2) return;
-            dgv1.Number_Weight(dgv1);
-            huizongForm form = new huizongForm(dgv1, dgv2);
+            if (DetailGrid.RowCount < 2) return;
+            DetailGrid.Number_Weight(DetailGrid);
+            huizongForm form = new huizongForm(DetailGrid, SummaryGrid);
             form.g_setup = g_setup;
             form.t_setup = t_setup;
-            form.huizongbiao = dgv2;
+            form.huizongbiao = SummaryGrid;
             form.ShowDialog();
-            if (dgv2.RowCount > 1) qiehuandaohuizongyemian();
+            if (SummaryGrid.RowCount > 1) qiehuandaohuizongyemian();
         }
 
         /// <summary>
@@ -510,13 +510,14 @@ namespace UI
         private void qiehuandaohuizongyemian()
         {
             tabControl1.SelectedTab = 汇总表;
-            dgv = dgv2;
+            ActiveGrid = SummaryGrid;
             textBox_ldbh1.Text = textBox_ldbh.Text;
             label_lbmc1.Text = label_lbmc.Text;
             SS_Save_Click(null, null);
         }
         #endregion
 
+#if OTHER_COPY // 006_UI's copy builds (006_UI/src/MainForm.3.cs)
         #region 料牌
         /// <summary>
         /// 按料牌样式预览打印料牌
@@ -556,6 +557,7 @@ namespace UI
             }
         }
         #endregion
+#endif
 
     }
 }

@@ -66,7 +66,7 @@ namespace UI
             this.contextMenuStrip1 = new ContextMenuStrip();
             // The path ends with a backslash, and every project path below is built by appending a
             // folder name directly to it.
-            this.path = Application.StartupPath + @"\Zegapain\";
+            this.path = Application.StartupPath + @"\e\config\";
             this.components = null;
             this.InitializeComponent();
         }
@@ -93,8 +93,8 @@ namespace UI
                     }
                 }
                 while (flag);
-                // A new project is a copy of the 工程0 template folder.
-                this.met.CopyDirectory(this.path + @"工程0", this.path + "工程" + num + @"\", "");
+                // A new project is a copy of the 临时目录 template folder.
+                this.met.CopyDirectory(this.path + @"临时目录", this.path + "工程" + num + @"\", "");
             }
             else if (e.ClickedItem.Text == "复制陪本")
             {
@@ -584,12 +584,12 @@ namespace UI
                 this.g_setup.gldydx = int.Parse(this.comboBox_gldydx.Text);
                 // Settings are saved before dqszPath changes, so the saved file does not depend on
                 // the project being switched.
-                this.g_setup.XmlSerialize(this.path + @"\GlobalSetup.Xml", this.g_setup);
-                this.essInfo.XmlSerialize(Application.StartupPath + @"\Ediagram\EssInfo.Xml", this.essInfo);
+                this.g_setup.XmlSerialize(this.path + @"\GlobalSetup.xml", this.g_setup);
+                this.essInfo.XmlSerialize(Application.StartupPath + @"\essential.xml", this.essInfo);
                 // dqszPath must point to the new project before its TableSetup.Xml is read. A null
                 // result keeps the previous t_setup.
                 Publics.EssInfo.dqszPath = this.path + this.textBox_dqsz.Text + @"\";
-                object obj2 = this.t_setup.XmlDeserialize(Publics.EssInfo.dqszPath + "TableSetup.Xml");
+                object obj2 = this.t_setup.XmlDeserialize(Publics.EssInfo.dqszPath + "mxbsz.xml");
                 if (obj2 != null)
                 {
                     this.t_setup = (DataTables.TableSetup) obj2;
@@ -619,7 +619,7 @@ namespace UI
                 // current project. The method returns before setting the image list.
                 if (list.Count == 0)
                 {
-                    this.met.CopyDirectory(this.path + @"工程0\", this.path + @"工程1\", "");
+                    this.met.CopyDirectory(this.path + @"临时目录\", this.path + @"工程1\", "");
                     TreeNode node = new TreeNode {
                         Text = @"工程1"
                     };

@@ -61,7 +61,7 @@ namespace UI.Properties
 
         [DebuggerNonUserCode]
         [UserScopedSetting]
-        [DefaultSettingValue("COMPRESSED_USER_PLACEHOLDER")]
+        [DefaultSettingValue("H4sIAAAAAAACAwMAAAAAAAAAAAA=")]
         public string u {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
@@ -75,7 +75,7 @@ namespace UI.Properties
 
         [UserScopedSetting]
         [DebuggerNonUserCode]
-        [DefaultSettingValue("COMPRESSED_PASSWORD_PLACEHOLDER")]
+        [DefaultSettingValue("H4sIAAAAAAACAwMAAAAAAAAAAAA=")]
         public string p {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
@@ -98,6 +98,30 @@ namespace UI.Properties
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
                 this["fp"] = value;
+            }
+        }
+
+        [UserScopedSetting]
+        [DebuggerNonUserCode]
+        [DefaultSettingValue("0")]
+        public int IntegerOption {
+            get {
+                return (int)this["IntegerOption"];
+            }
+            set {
+                this["IntegerOption"] = value;
+            }
+        }
+
+        [UserScopedSetting]
+        [DebuggerNonUserCode]
+        [DefaultSettingValue("")]
+        public string ToolNames {
+            get {
+                return (string)this["ToolNames"];
+            }
+            set {
+                this["ToolNames"] = value;
             }
         }
 
