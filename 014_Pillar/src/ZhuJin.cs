@@ -485,7 +485,7 @@ namespace Pillar
             }
         }
         /// <summary>
-        /// Builds one row per bar, sorts them, and merges rows with the same wmxj value. The gjm
+        /// Builds one row per bar, sorts them, and merges rows with the same wmx key. The gjm
         /// flags pick the columns: "wm", "ncd", "zdwm", "xj", "sj", "bj" and "cj". At least one row
         /// must remain after "cj" filtering, because the last row is read directly.
         /// </summary>
@@ -502,7 +502,7 @@ namespace Pillar
             dt.Columns.Add("wmxsj", typeof(string));
             dt.Columns.Add("wmx", typeof(string));
             dt.Columns.Add("cdj", typeof(string));
-            dt.Columns.Add("jgs", typeof(int));
+            dt.Columns.Add("jgs", typeof(string));
             for (int i = 0; i < zhu.zhjgs; i++)
             {
                 DataRow row = dt.NewRow();
@@ -512,12 +512,12 @@ namespace Pillar
                 // "zdwm" also contains "wm", so it is excluded here to reach its own branch below.
                 if (gjm.Contains("wm") && !gjm.Contains("zdwm"))
                 {
-                    row["fw"] = xmwcd[i];
+                    row["zj"] = xmwcd[i];
                     row["wmx"] = zhjgg[i] + zhjcd[i] + xmwcd[i];
                 }
                 else if (gjm.Contains("ncd"))
                 {
-                    row["cdj"] = zhjgg[i] + zhjcd[i];
+                    row["wmx"] = zhjgg[i] + zhjcd[i];
                 }
                 else
                 {
@@ -536,22 +536,22 @@ namespace Pillar
                     }
                     else if (gjm.Contains("sj"))
                     {
-                        row["fw"] = xmwcd[i];
-                        row["wmxsj"] = zdwmcd[i];
+                        row["zj"] = xmwcd[i];
+                        row["fw"] = zdwmcd[i];
                         row["wmx"] = zhjgg[i] + zhjcd[i] + xmwcd[i] + zdwmcd[i];
                     }
                 }
-                row["jgs"] = 1;
+                row["gs"] = 1;
                 dt.Rows.Add(row);
             }
             // Corner rows are tagged "b-" and "h+". Callers look for "h+" in the remark to apply
             // jjcd.
             if (gjm.Contains("bj"))
             {
-                dt.Rows[jiao1 - 1]["cdj"] = "b-";
-                dt.Rows[jiao2 - 1]["cdj"] = "h+";
-                dt.Rows[jiao3 - 1]["cdj"] = "b-";
-                dt.Rows[jiao4 - 1]["cdj"] = "h+";
+                dt.Rows[jiao1 - 1]["jgs"] = "b-";
+                dt.Rows[jiao2 - 1]["jgs"] = "h+";
+                dt.Rows[jiao3 - 1]["jgs"] = "b-";
+                dt.Rows[jiao4 - 1]["jgs"] = "h+";
             }
             if (gjm.Contains("cj"))
             {
@@ -566,32 +566,32 @@ namespace Pillar
                     }
                 }
             }
-            // Sorting puts equal wmxj values next to each other, so the upward walk below can
+            // Sorting puts equal wmx keys next to each other, so the upward walk below can
             // merge them.
             dt.DefaultView.Sort = "gj desc,cdz desc,fw asc,wmxsj desc,wmxj desc";
             DataTable tt = dt.DefaultView.ToTable();
-            string jz = tt.Rows[tt.Rows.Count - 1]["wmxj"] + "";
+            string jz = tt.Rows[tt.Rows.Count - 1]["wmx"] + "";
             string max1 = tt.Rows[tt.Rows.Count - 1]["wmxsj"] + "" + tt.Rows[tt.Rows.Count - 1]["cdz"] + "pl";
             string zx = "";
             int gs = 1;
             tt.Rows[tt.Rows.Count - 1]["cdj"] = max1;
-            // Walks upward from the last row. Each run of equal wmxj is collapsed into its topmost
-            // row: the "pl" fragments are concatenated into cdj and jgs holds the run length. The
+            // Walks upward from the last row. Each run of equal wmx is collapsed into its topmost
+            // row: the "pl" fragments are concatenated into cdj and gs holds the run length. The
             // row below is removed after each merge.
             for (int i = tt.Rows.Count - 2; i >= 0; i--)
             {
                 zx = tt.Rows[i]["wmxsj"] + "" + tt.Rows[i]["cdz"] + "pl";
-                if (jz.Equals(tt.Rows[i]["wmxj"] + ""))
+                if (jz.Equals(tt.Rows[i]["wmx"] + ""))
                 {
                     max1 = zx + max1;
                     gs++;
-                    tt.Rows[i]["jgs"] = gs;
+                    tt.Rows[i]["gs"] = gs;
                     tt.Rows.RemoveAt(i + 1);
                 }
                 else
                 {
                     max1 = zx;
-                    jz = tt.Rows[i]["wmxj"] + "";
+                    jz = tt.Rows[i]["wmx"] + "";
                     gs = 1;
                 }
                 tt.Rows[i]["cdj"] = max1;
@@ -604,7 +604,7 @@ namespace Pillar
             // data.
             dingchizhujinchangdu();
             //合并
-            DataTable tt = xiangtonghebing(zlx + "不减");
+            DataTable tt = xiangtonghebing(zlx + "ncd");
             for (int i = 0; i < tt.Rows.Count; i++)
             {
                 DataRow row = dt.NewRow();
@@ -663,7 +663,7 @@ namespace Pillar
                 zhjcd.Add(zhu.cg - xzzc[i] + zdbhfh);
             }
             //合并
-            DataTable dd = xiangtonghebing(zlx + gjm);
+            DataTable dd = xiangtonghebing(zlx + "zdwm");
             for (int i = 0; i < dd.Rows.Count; i++)
             {
                 DataRow row = dt.NewRow();
@@ -672,7 +672,7 @@ namespace Pillar
                 gs = (int)dd.Rows[i]["gs"];
                 jtxs = met.jtxs(zj, p_setup.jtxs);
                 int lsd = 0;
-                int max1 = (int)dd.Rows[i]["cdj"];
+                int max1 = met.TextToInt(dd.Rows[i]["cdz"] + "");
                 string max2 = "";
                 if (jtxs == "T标")
                 {
@@ -731,7 +731,7 @@ namespace Pillar
         public void chajin_zhujin(ref DataTable dt, string zlx)
         {
             chajin_maowanzhuangchang();
-            DataTable tt = xiangtonghebing(zlx + "插");
+            DataTable tt = xiangtonghebing(zlx + "wm");
             for (int i = 0; i < tt.Rows.Count; i++)
             {
                 DataRow row = dt.NewRow();
@@ -800,7 +800,7 @@ namespace Pillar
             }
             zhidingmaowanchangdu(zlx, "下层", zhu.zdmw);
             //合并
-            DataTable tt = xiangtonghebing(zlx + "插联上弯");
+            DataTable tt = xiangtonghebing(zlx + "sj");
             for (int i = 0; i < tt.Rows.Count; i++)
             {
                 DataRow row = dt.NewRow();
@@ -841,7 +841,7 @@ namespace Pillar
         {
             chajin_maowanzhuangchang();
             zhidingchajin(zhu.zdcj);
-            DataTable tt = xiangtonghebing(zlx + "插");
+            DataTable tt = xiangtonghebing(zlx + "wmcj");
             for (int i = 0; i < tt.Rows.Count; i++)
             {
                 DataRow row = dt.NewRow();

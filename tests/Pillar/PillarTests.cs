@@ -128,5 +128,19 @@ namespace Tests
             Call(form, "OpenFile", Application.StartupPath + "/框柱插件_框柱明细.ysl");
             Assert.Equal(new object[] { "KZ7", "500×500", "显示" }, new[] { "柱编号", "截面", "XS" }.Select(c => dgv[c, 0].Value));
         }
+
+        [Theory]
+        [InlineData("插", "C25 2,C25 2,C22 2,C22 2,C20 2,C20 2")]
+        [InlineData("连", "C25 4,C22 4,C20 4")]
+        public void Column_row_computes_main_bars_per_spec(string part, string bars)
+        {
+            Row(("柱部位", part), ("柱编号", "KZ1"), ("数量", "1"), ("柱高", "3000"), ("截面", "600*600"), ("上接配筋", "4C25"), ("长度配筋", "2C22"),
+                ("宽度配筋", "2C20"), ("插筋弯折", "12"), ("节点内插入深度", "0.6"), ("箍筋端距1", "500"), ("箍筋端距2", "1000"), ("XS", "显示"));
+            DataTable got = null;
+            form.onSetDataTable += d => got = d;
+            Assert.Empty(Modal.Closing(() => Call(form, "tBoxButton_生成料表_Click", null, null)));
+            Assert.Equal(bars, string.Join(",", got.Rows.Cast<DataRow>().Select(r => r[2] + " " + r[4])));
+            Assert.All(got.Rows.Cast<DataRow>(), r => Assert.Matches(@"^\d+,[1-9]\d+", "" + r[1]));
+        }
     }
 }
