@@ -161,9 +161,9 @@ namespace UI
                 {
                     DetailGrid["xh", i].Value = i + 1;
                 }
-                if (!t_setup.Dygmz) ldm = textBox_ldbh.Text + " 页码：";
-                else ldm = textBox_ldbh.Text + " 钢级：" + t_setup.Kzdj + " 弯钩角度：" + t_setup.Tqd + " 弯钩类型：" + t_setup.Mgcs;
-                tj.Pdf_Page(DetailGrid, dataGridView3, da[0] + " 】" + da[1] + " 】" + da[2], ldm, CS, this.toolStripProgressBar1, lbmc);
+                if (!t_setup.Dygmz) ldm = textBox_ldbh.Text + ";页码：";
+                else ldm = textBox_ldbh.Text + ";钢级：" + t_setup.Kzdj + " 弯钩角度：" + t_setup.Tqd + " 弯钩类型：" + t_setup.Mgcs;
+                tj.Pdf_Page(DetailGrid, dataGridView3, da[0] + ";" + da[1] + " 】" + da[2], ldm, CS, this.toolStripProgressBar1, lbmc);
 
             }
             else
@@ -174,9 +174,9 @@ namespace UI
                 string[] da2 = textBox_ldbh1.Text.Split(';');
                 DataGridView dg2 = new DataGridView();
                 if (da2.Length == 3)
-                    tj.Pdf_Page(SummaryGrid, dg2, da2[1] + " 】" + da2[2], da2[0] + " 吊筋料单(自运)", da2, this.toolStripProgressBar1, lbmc);
+                    tj.Pdf_Page(SummaryGrid, dg2, da2[1] + ";" + da2[2], da2[0] + ";吊筋料单(自运)", da2, this.toolStripProgressBar1, lbmc);
                 else
-                    tj.Pdf_Page(SummaryGrid, dg2, "", "台账 吊筋料单(自运)", da2, this.toolStripProgressBar1, lbmc);
+                    tj.Pdf_Page(SummaryGrid, dg2, ";", "台账;吊筋料单(自运)", da2, this.toolStripProgressBar1, lbmc);
             }
 
 
