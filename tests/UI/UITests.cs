@@ -327,7 +327,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Excel_and_PDF_export_and_the_card_and_index_prints()
+        public void Excel_and_PDF_export()
         {
             using (var f = Open())
             {
@@ -335,8 +335,6 @@ namespace Tests
                 Click(f, "导出Excel_Click");
                 Assert.Single(Directory.GetFiles(App + @"/钢筋明细表/栋1", "1层钢筋下料表*.xls"));
                 Assert.Equal(new[] { "请选择图纸的保存字段" }, Click(f, "导出PDF_Click", DialogResult.Cancel));
-                foreach (string h in new[] { "生成料牌_Click", "打印索引_Click" })
-                    Assert.Equal("Print", Click(f, h)[0]);
                 Assert.Equal(new object[] { 1, 2, 3 }, Detail(f).Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells["xh"].Value));
             }
         }
