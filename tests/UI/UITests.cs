@@ -145,8 +145,9 @@ namespace Tests
         /// <summary>The generator's own event, as the main window wired it.</summary>
         static FieldInfo EventField(Form form, string name)
         {
-            for (Type t = form.GetType(); ; t = t.BaseType)
-                if (t.GetField(name, All | BindingFlags.DeclaredOnly) != null) return t.GetField(name, All | BindingFlags.DeclaredOnly);
+            FieldInfo fi = null;
+            for (Type t = form.GetType(); fi == null; t = t.BaseType) fi = t.GetField(name, All | BindingFlags.DeclaredOnly);
+            return fi;
         }
         static Delegate Event(Form form, string name) { return (Delegate)EventField(form, name).GetValue(form); }
 
