@@ -94,7 +94,14 @@ namespace Publics
         public string qddywj(string names)
         {
             string[] m = names.ToLower().Split(',', ';');
-            return string.Join(",", Process.GetProcesses().Select(p => p.ProcessName).Where(p => m.Contains(p.ToLower())).Distinct());
+            return string.Join(",", Process.GetProcesses().Select(ProcessName).Where(p => p != null && m.Contains(p.ToLower())).Distinct());
+        }
+
+        // a process that has ended since the list was taken has no name any more: it is skipped
+        static string ProcessName(Process p)
+        {
+            try { return p.ProcessName; }
+            catch (InvalidOperationException) { return null; }
         }
 
         /// <summary>访问记录: reports the day's use to the server.</summary>

@@ -11,9 +11,14 @@ using Xunit;
 
 namespace Tests
 {
-    public class DataTablesTests
+    public class DataTablesTests : IDisposable
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        // the calculator sets Acad.g_setup's grade symbols: put back what the test found
+        readonly Publics.GlobalSetup saved = Publics.Acad.g_setup;
+
+        public void Dispose() { Publics.Acad.g_setup = saved; }
 
         static T Shown<T>(T c) where T : Control
         {

@@ -8,9 +8,15 @@ using Xunit;
 
 namespace Tests
 {
-    public class SpecRuleTests
+    public class SpecRuleTests : System.IDisposable
     {
         readonly Methods met = new Methods();
+        readonly GlobalSetup saved = Acad.g_setup;
+
+        // the grade coefficient is chosen by the grade lists of Acad.g_setup: the default settings here
+        public SpecRuleTests() { Acad.g_setup = new GlobalSetup(); }
+
+        public void Dispose() { Acad.g_setup = saved; }
 
         [Theory]
         [InlineData("4C25", 4, "C", 25, "C25", 0)]
@@ -183,6 +189,18 @@ namespace Tests
             Assert.Equal(2, EssInfo.state);
             EssInfo.Cal(0);
             File.Delete(sq);
+        }
+
+        [Fact]
+        public void Running_tools_are_looked_up_while_other_processes_end()
+        {
+            var met = new Methods();
+            var churn = System.Threading.Tasks.Task.Run(() =>
+            {
+                for (int i = 0; i < 300; i++)
+                    using (var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("true") { UseShellExecute = false })) p.WaitForExit();
+            });
+            while (!churn.IsCompleted) Assert.Equal("", met.qddywj("no-such-tool"));
         }
     }
 }
