@@ -121,8 +121,7 @@ namespace DataTables
                 int i = 0;
                 // Merges runs of adjacent rows with equal tiaoma. Only the last row of each run
                 // receives the summed shuliang and the joined statistics. For example, three rows with
-                // counts 2, 3 and 1 leave 6 on the third row, while the first two keep their own
-                // values.
+                // counts 2, 3 and 1 leave 6 on the third row, and the first two are emptied.
                 for (; i < dt1.Rows.Count; i++)
                 {
                     if (i == dt1.Rows.Count - 1)
@@ -134,6 +133,7 @@ namespace DataTables
                     {//层数名称相同合并
                         shulian = "" + (IsNumeric(shulian) + IsNumeric("" + dt1.Rows[i + 1]["shuliang"]));
                         daochengfen = "" + daochengfen + "，" + dt1.Rows[i + 1][CuZft];
+                        dt1.Rows[i]["shuliang"] = "";
                     }
                     else
                     {
@@ -144,8 +144,7 @@ namespace DataTables
                     }
                 }
                 // Rows with an empty shuliang are deleted, which also removes the earlier rows of each
-                // run when they lack a quantity. Delete only marks a row, so the index stays valid
-                // during the reverse walk.
+                // run. Delete only marks a row, so the index stays valid during the reverse walk.
                 for (i = dt1.Rows.Count - 1; i >= 0; i--)
                 {
                     if ("" + dt1.Rows[i]["shuliang"] == "")

@@ -98,10 +98,10 @@ namespace Tests
             Func<string, string, string, string[]> r = (spec, n, axis) => new[] { "xh", "x", "bianhao", Shape.Replace("A", axis == "D" ? "A" : axis), "guige", spec, "shuliang", n, "zhouhao", axis, "changdu", "1000" };
             var sum = Detail(r("C12", "2", "A"), r("C12", "3", "D"), r("C8", "4", "C"), r("C12", "", "B"));
             Assert.Empty(Modal.Closing(() => sum.MergeSameData(new Publics.Methods().DataGridViewToDataTable(sum), sum, "再汇总明细表")));
-            Assert.Equal(new[] { "C8", "C12", "C12" }, Col(sum, "guige"));
-            Assert.Equal(new[] { "4", "2", "5" }, Col(sum, "shuliang"));
-            Assert.Equal(new[] { "C", "A", "A，D" }, Col(sum, "zhouhao"));
-            Assert.Equal("3 4.44", Col(sum, "xh")[2] + " " + Col(sum, "zongliang")[2]);
+            Assert.Equal(new[] { "C8", "C12" }, Col(sum, "guige"));
+            Assert.Equal(new[] { "4", "5" }, Col(sum, "shuliang"));
+            Assert.Equal(new[] { "C", "A，D" }, Col(sum, "zhouhao"));
+            Assert.Equal("2 4.44", Col(sum, "xh")[1] + " " + Col(sum, "zongliang")[1]);
         }
 
         [Fact]
