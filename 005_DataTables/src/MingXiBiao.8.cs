@@ -383,7 +383,7 @@ namespace DataTables
 
                 MquOld.Llzl = t_setup.Llzl;
 
-                string strPath = path+fileName;
+                string strPath = path + "\\" + fileName;
                 if (XmlSerializeTable(strPath + ".3xsm", MquOld))
                 {//先删除原文件，再修改文件名为原文件
                     if (File.Exists(strPath + ".3xs"))

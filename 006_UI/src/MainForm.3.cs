@@ -254,10 +254,10 @@ namespace UI
                 OpenFileDialog opfl = new OpenFileDialog();
                 opfl.FileName = "";
                 opfl.InitialDirectory = pathstr;
-                opfl.Filter = "xml文件(*.xml)|*.xml";
+                opfl.Filter = "3xs文件(*.3xs)|*.3xs";
                 if (opfl.ShowDialog() == DialogResult.OK && opfl.FileName != "")
                 {
-                    E_Table E = SummaryGrid.OpenTable(SummaryGrid, opfl.FileName, pathstr);
+                    E_Table E = SummaryGrid.OpenTable(SummaryGrid, Path.ChangeExtension(opfl.FileName, null), pathstr);
                     textBox_ldbh1.Text = E.Bianhao;
                     label_lbmc1.Text = E.Biaoming;
                 }
