@@ -24,8 +24,9 @@ namespace DataTables
         public DataTable WeightStatistics(string name, DataTable dt0, string bw)
         {
             DataTable dt = new DataTable();
-            // This gives one row per distinct component number. Empty numbers are skipped below.
-            DataTable dt3 = new DataView(dt0).ToTable(true, "轴号");
+            // This gives one row per distinct spec (grade letter + diameter, e.g. C12). Empty specs
+            // are skipped below.
+            DataTable dt3 = new DataView(dt0).ToTable(true, "规格");
 
             dt.Columns.AddRange(new DataColumn[]{
                     new DataColumn("工程名"),
@@ -61,7 +62,7 @@ namespace DataTables
 
             for (int i = 0; i < dt3.Rows.Count; i++)
             {
-                string str1 = string.Concat(dt3.Rows[i]["轴号"]);
+                string str1 = string.Concat(dt3.Rows[i]["规格"]);
                 if (str1 != "")
                 {
                     int bj10 = 0;
@@ -72,7 +73,7 @@ namespace DataTables
                     int bj20 = 0;
                     for (int k = 0; k < dt_gj.Rows.Count; k++)
                     {
-                        if (str1.Equals(dt_gj.Rows[k]["轴号"].ToString()))
+                        if (str1.Equals(dt_gj.Rows[k]["规格"].ToString()))
                         {
                             int bj = met.TextToInt(dt_gj.Rows[k]["数量"].ToString());
                             string sttt = dt_gj.Rows[k]["图号"].ToString();
@@ -116,27 +117,25 @@ namespace DataTables
                     DataRow dr = dt.NewRow();
                     dr["工程名"] = name;
                     dr["构件编号"] = str1;
-                    // Single quotes are doubled so that a component number containing an
-                    // apostrophe still makes a valid filter expression. For example, A'1 becomes
-                    // 轴号 ='A''1'.
-                    dr["重量"] = met.TextToNum(dt0.Compute("SUM(总量)", "轴号 ='" + str1.Replace("'", "''") + "'").ToString());
+                    // Single quotes are doubled so that a spec containing an apostrophe still
+                    // makes a valid filter expression. For example, A'1 becomes 规格 ='A''1'.
+                    dr["重量"] = met.TextToNum(dt0.Compute("SUM(总量)", "规格 ='" + str1.Replace("'", "''") + "'").ToString());
                     dr["Φ10"] = bj10;
                     dr["Φ12"] = bj12;
                     dr["Φ14"] = bj14;
                     dr["Φ16"] = bj16;
                     dr["Φ18"] = bj18;
                     dr["Φ20"] = bj20;
-                    // The component number is split into its first character and the rest, which
-                    // serve as sort keys. The rest goes into a float column, so it must be
-                    // numeric, and B2 then sorts before B10.
+                    // The spec is split into its grade letter and its diameter, which serve as sort
+                    // keys. The diameter goes into a float column, so it must be numeric, and C8
+                    // then sorts before C12.
                     dr["Φ25"] = str1.Substring(0, 1);
                     dr["Φ28"] = str1.Substring(1);
                     dr["块数"] = s;
                     dt.Rows.Add(dr);
                 }
             }
-            // The result is ordered by the prefix letter and then by the numeric tail taken from
-            // the component number.
+            // The result is ordered by the grade letter and then by the diameter.
             dt.DefaultView.Sort = "Φ25,Φ28";
             dt = dt.DefaultView.ToTable();
             return dt;

@@ -555,6 +555,7 @@ namespace UI
                 essInfo.dqsz = "工程配置文件";
                 EssInfo.dqszPath = setPath + essInfo.dqsz + "\\";
                 t_setup = new TableSetup();
+                t_setup.SetValue(t_setup);
             }
             // Once the counter passes 10, lbcl runs a single time. The counter is then reset to 0
             // and saved, so it starts counting again.

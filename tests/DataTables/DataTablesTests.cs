@@ -105,12 +105,12 @@ namespace Tests
         }
 
         [Fact]
-        public void WeightStatistics_sums_weight_per_axis_in_number_order()
+        public void WeightStatistics_sums_weight_per_spec_in_diameter_order()
         {
-            Func<string, string, string, string[]> b = (axis, no, kg) => new[] { "zhouhao", axis, "tu_hao", no, "shuliang", "1", "zongliang", kg };
-            var g = Detail(b("B10", "2c12(1500)", "4"), b("B2", "1", "10.5"), b("B2", "", "2"));
+            Func<string, string, string, string[]> b = (spec, no, kg) => new[] { "guige", spec, "tu_hao", no, "shuliang", "1", "zongliang", kg };
+            var g = Detail(b("C12", "2c12(1500)", "4"), b("C8", "1", "10.5"), b("C8", "", "2"));
             var r = new Document().WeightStatistics("工程", g.dgvToDataTable(g), "");
-            Assert.Equal(new[] { "B2", "B10" }, r.Rows.Cast<DataRow>().Select(x => "" + x["构件编号"]));
+            Assert.Equal(new[] { "C8", "C12" }, r.Rows.Cast<DataRow>().Select(x => "" + x["构件编号"]));
             Assert.Equal(new[] { 12.5f, 4f }, r.Rows.Cast<DataRow>().Select(x => (float)x["重量"]));
         }
 

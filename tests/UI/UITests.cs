@@ -320,7 +320,7 @@ namespace Tests
                 Fill(f);
                 Call(f, "GetVersionInfo");
                 ((TabControl)Get(f, "tabControl1")).SelectedTab = (TabPage)Get(f, "封面");
-                Assert.Empty(Modal.Closing(() => Call(f, "tabControl1_SelectedIndexChanged", null, EventArgs.Empty)));
+                Assert.Equal(new[] { ": C12不存在，请设置后再统计！" }, Modal.Closing(() => Call(f, "tabControl1_SelectedIndexChanged", null, EventArgs.Empty)));
                 Assert.Equal("栋1", ((TextBox)Get(f, "textBox_xm")).Text);
                 Assert.Equal("1层 / 表1", ((TextBox)Get(f, "textBox_bw")).Text);
                 Assert.StartsWith("版本日期:", ((TextBox)Get(f, "textBox_rq")).Text);
