@@ -103,19 +103,19 @@ namespace Tests
             Func<string, string, string, string[]> r = (spec, n, axis) => new[] { "xh", "x", "bianhao", Shape.Replace("A", axis == "D" ? "A" : axis), "guige", spec, "shuliang", n, "zhouhao", axis, "changdu", "1000" };
             var sum = Detail(r("C12", "2", "A"), r("C12", "3", "D"), r("C8", "4", "C"), r("C12", "", "B"));
             Assert.Empty(Modal.Closing(() => sum.MergeSameData(new Publics.Methods().DataGridViewToDataTable(sum), sum, "再汇总明细表")));
-            Assert.Equal(new[] { "C8", "C12", "C12" }, Col(sum, "guige"));
-            Assert.Equal(new[] { "4", "2", "5" }, Col(sum, "shuliang"));
-            Assert.Equal(new[] { "C", "A", "A，D" }, Col(sum, "zhouhao"));
-            Assert.Equal("3 4.44", Col(sum, "xh")[2] + " " + Col(sum, "zongliang")[2]);
+            Assert.Equal(new[] { "C8", "C12" }, Col(sum, "guige"));
+            Assert.Equal(new[] { "4", "5" }, Col(sum, "shuliang"));
+            Assert.Equal(new[] { "C", "A，D" }, Col(sum, "zhouhao"));
+            Assert.Equal("2 4.44", Col(sum, "xh")[1] + " " + Col(sum, "zongliang")[1]);
         }
 
         [Fact]
-        public void WeightStatistics_sums_weight_per_axis_in_number_order()
+        public void WeightStatistics_sums_weight_per_spec_in_diameter_order()
         {
-            Func<string, string, string, string[]> b = (axis, no, kg) => new[] { "zhouhao", axis, "tu_hao", no, "shuliang", "1", "zongliang", kg };
-            var g = Detail(b("B10", "2c12(1500)", "4"), b("B2", "1", "10.5"), b("B2", "", "2"));
+            Func<string, string, string, string[]> b = (spec, no, kg) => new[] { "guige", spec, "tu_hao", no, "shuliang", "1", "zongliang", kg };
+            var g = Detail(b("C12", "2c12(1500)", "4"), b("C8", "1", "10.5"), b("C8", "", "2"));
             var r = new Document().WeightStatistics("工程", g.dgvToDataTable(g), "");
-            Assert.Equal(new[] { "B2", "B10" }, r.Rows.Cast<DataRow>().Select(x => "" + x["构件编号"]));
+            Assert.Equal(new[] { "C8", "C12" }, r.Rows.Cast<DataRow>().Select(x => "" + x["构件编号"]));
             Assert.Equal(new[] { 12.5f, 4f }, r.Rows.Cast<DataRow>().Select(x => (float)x["重量"]));
         }
 
