@@ -19,6 +19,7 @@ namespace Pillar
         Publics.Methods met = new Publics.Methods();
         DataGridView dgv;
         Publics.Acad cad = new Publics.Acad();
+        string sCount = "";
         private System.ComponentModel.IContainer components = null;
 
         internal CheckBox checkBox_drszz;
@@ -160,7 +161,7 @@ namespace Pillar
             string sGuJin1 = "";
             string sGuJin2 = "";
             string sGuJin3 = "";
-            string sCount = "";
+            sCount = "";
             float scale = met.TextToNum(textBox_dybl.Text);
             // An unreadable or non-positive detail scale falls back to 1 so picked sizes are not
             // zeroed.
@@ -324,7 +325,7 @@ namespace Pillar
                     if (!checkBox_dybh.Checked)
                     {
                         dgv["柱编号", i].Value = textBox_zhuhao.Text;
-                        dgv["数量", i].Value = 1;
+                        dgv["数量", i].Value = Math.Max(met.IsNumeric(sCount), 1);
                     }
                     dgv["截面", i].Value = textBox_jiemian.Text;
                     dgv["矮柱筋", i].Value = textBox_zhujin.Text;

@@ -51,7 +51,7 @@ namespace Tests
                 .Select(s => Document.AddText(s, new double[] { 0, 0, 0 }, 300)).ToList());
             Call(pick, "拾取数据_Click", null, null);
             Call(pick, "加入柱表_Click", null, null);
-            Assert.Equal(new object[] { "KZ1", 1, "600×600", "4C25", "2C22", "2C20", "C10@100/200", "显示" },
+            Assert.Equal(new object[] { "KZ1", 2, "600×600", "4C25", "2C22", "2C20", "C10@100/200", "显示" },
                 new[] { "柱编号", "数量", "截面", "上接配筋", "长度配筋", "宽度配筋", "普通箍筋", "XS" }.Select(c => dgv[c, 0].Value));
             Assert.True(File.Exists(Application.StartupPath + "/框柱插件_框柱明细.ysl"));
             pick.Dispose();
