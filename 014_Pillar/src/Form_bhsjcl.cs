@@ -388,7 +388,7 @@ namespace Pillar
                 var pj_szu = pj.Split('+');
                 foreach (string t in pj_szu)
                 {
-                    var m = Regex.Match(t, @"(\d+)[A|B|C|D](\d+)");
+                    var m = Regex.Match(t, @"(\d+)([A|B|C|D])(\d+)");
                     int lg_shu = int.Parse(m.Groups[1].Value);
                     string gg = m.Groups[2].Value + m.Groups[3].Value;
                     for (int k = 0; k < lg_shu; k++)
@@ -906,7 +906,7 @@ namespace Pillar
         }
 
         /// <summary>
-        /// Rewrites 长度配筋, 锚弯 and 逐根钢筋 of row dqhs from the CAD labels just selected. Any error is
+        /// Rewrites 逐根钢筋操作, 锚弯 and 逐根钢筋 of row dqhs from the CAD labels just selected. Any error is
         /// swallowed, so the row is then left unchanged.
         /// </summary>
         private void 调整后柱筋_本层桩长_指定插筋()
@@ -952,7 +952,7 @@ namespace Pillar
                 // one), so a uniform column is left as it is.
                 if (ts_xz.Count > 2)
                     dgv["锚弯", dqhs].Value = bh.Substring(1);
-                dgv["长度配筋", dqhs].Value = txt1.Substring(1);
+                dgv["逐根钢筋操作", dqhs].Value = txt1.Substring(1);
                 if (tg_mw)
                     dgv["逐根钢筋", dqhs].Value = bg.Substring(1);
                 else
@@ -1039,8 +1039,8 @@ namespace Pillar
                     dgv["逐根钢筋下桩长", dqhs].Value = bh1.Substring(1);
                 if (dgv["截面", dqhs].Value + "" != "")
                 {
-                    dgv["逐根钢筋规格", dqhs].Value = bh.Substring(1);
-                    dgv["长度配筋", dqhs].Value = txt1.Substring(1);
+                    dgv["逐根钢筋操作", dqhs].Value = bh.Substring(1);
+                    dgv["逐根钢筋规格", dqhs].Value = txt1.Substring(1);
                 }
                 if (tg_szc)
                     dgv["逐根钢筋", dqhs].Value = bg.Substring(1);
@@ -1286,9 +1286,9 @@ namespace Pillar
                     // Entries are "nM<length>" for lower bars that anchor and "nS" for upper bars
                     // that start, one list per floor.
                     if (btg.Length > 2)
-                        dgv["长度配筋", dqhs].Value = btg.Substring(1);
+                        dgv["逐根钢筋", dqhs].Value = btg.Substring(1);
                     if (stg.Length > 2)
-                        dgv["长度配筋", dqhs + 1].Value = stg.Substring(1);
+                        dgv["逐根钢筋", dqhs + 1].Value = stg.Substring(1);
                     //截面数据下截面特殊处理
                     本层上_上层下接头();
                     if (tzh_jt1.Length > 2)
@@ -1455,9 +1455,9 @@ namespace Pillar
             {
                 if (zhjpl[i] == 8)
                 {
-                    if (met.TextToNum(bc_zhjgg[k1]) < met.TextToNum(sc_zhjgg[k2]))
+                    if (met.gjzj(bc_zhjgg[k1]) < met.gjzj(sc_zhjgg[k2]))
                     {
-                        if (p_setup.szjbd == "不调整" || met.TextToNum(sc_zhjgg[k2]) - met.TextToNum(bc_zhjgg[k1]) <= p_setup.bxzdnccj)
+                        if (p_setup.szjbd == "不调整" || met.gjzj(sc_zhjgg[k2]) - met.gjzj(bc_zhjgg[k1]) <= p_setup.bxzdnccj)
                         {
                             bc_zhjgg[k1] = sc_zhjgg[k2];
                         }
@@ -1506,16 +1506,16 @@ namespace Pillar
                 {
                     k1 = Math.Min(k1, bc_zhjgg.Count - 1);
                     k2 = Math.Min(k2, sc_zhjgg.Count - 1);
-                    t1 = met.jtxs(met.TextToNum(bc_zhjgg[k1]), p_setup.jtxs);
-                    t2 = met.jtxs(met.TextToNum(sc_zhjgg[k2]), p_setup.jtxs);
+                    t1 = met.jtxs(met.gjzj(bc_zhjgg[k1]), p_setup.jtxs);
+                    t2 = met.jtxs(met.gjzj(sc_zhjgg[k2]), p_setup.jtxs);
                     // A mixed joint pair is written to both floors; the upper floor also gets the
                     // lower diameter when the sizes differ.
                     if ((t1 == "连接" && t2 == "直锚") || (t1 == "直锚" && t2 == "连接"))
                     {
                         tzh_jt1 = tzh_jt1 + "," + t1;
-                        tzh_jt2 = tzh_jt2 + "," + t1 + (met.TextToNum(bc_zhjgg[k1]) == met.TextToNum(sc_zhjgg[k2]) ? "" : met.TextToNum(bc_zhjgg[k1]) + "");
+                        tzh_jt2 = tzh_jt2 + "," + t1 + (met.gjzj(bc_zhjgg[k1]) == met.gjzj(sc_zhjgg[k2]) ? "" : met.gjzj(bc_zhjgg[k1]) + "");
                     }
-                    else if ((t1 != "直锚" || t2 != "直锚") && Math.Abs(met.TextToNum(bc_zhjgg[k1]) - met.TextToNum(sc_zhjgg[k2])) <= p_setup.hjzjycfw)
+                    else if ((t1 != "直锚" || t2 != "直锚") && Math.Abs(met.gjzj(bc_zhjgg[k1]) - met.gjzj(sc_zhjgg[k2])) <= p_setup.hjzjycfw)
                     {
                         tzh_jt1 += ",";
                         tzh_jt2 += ",";
@@ -1532,14 +1532,14 @@ namespace Pillar
                 if (zhjpl[q1] == 7 || zhjpl[q1] == 6)
                 {
                     tzh_jt1 = tzh_jt1 + ",断";
-                    tzh_jt2 = tzh_jt2 + "," + met.jtxs(met.TextToNum(sc_zhjgg[k2]), p_setup.jtxs);
+                    tzh_jt2 = tzh_jt2 + "," + met.jtxs(met.gjzj(sc_zhjgg[k2]), p_setup.jtxs);
                     k1++;
                     k2++;
                     continue;
                 }
                 if (zhjpl[q1] == 1)
                 {
-                    tzh_jt2 = tzh_jt2 + "," + met.jtxs(met.TextToNum(sc_zhjgg[k2]), p_setup.jtxs);
+                    tzh_jt2 = tzh_jt2 + "," + met.jtxs(met.gjzj(sc_zhjgg[k2]), p_setup.jtxs);
                     k2++;
                     continue;
                 }
