@@ -1251,8 +1251,8 @@ namespace Pillar
                     {
                         // Clamped so the bar lookups below stay in range even when the codes
                         // outnumber the bars.
-                        c1 = Math.Min(c1, bc_zhjgg.Count - 1);
-                        c2 = Math.Min(c2, sc_zhjgg.Count - 1);
+                        c1 = Math.Min(c1, bc_zhjgg.Count);
+                        c2 = Math.Min(c2, sc_zhjgg.Count);
                         if (zhjpl[j] == 0)
                         {
                             c1++;
