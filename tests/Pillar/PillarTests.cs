@@ -88,9 +88,9 @@ namespace Tests
             File.Copy("pillar.dtw", Application.StartupPath + "/pillar.dtw", true);
             var bh = new Form_bhsjcl(dgv) { p_setup = form.p_setup, g_setup = form.g_setup };
             Assert.Empty(Modal.Closing(() => { bh.Show(); Call(bh, "自动分析数据_Click", null, null); }));
-            Assert.StartsWith("C25,25,25,C25", "" + dgv["逐根钢筋规格", 0].Value);
+            Assert.StartsWith("C25,C25,C25,C25", "" + dgv["逐根钢筋规格", 0].Value);
             Assert.StartsWith("连接,连接", "" + dgv["逐根钢筋下桩长", 0].Value);
-            Assert.StartsWith("1M300,", "" + dgv["长度配筋", 0].Value);
+            Assert.StartsWith("1M300,2M300,", "" + dgv["逐根钢筋", 0].Value);
             Assert.StartsWith("断,断", "" + dgv["逐根钢筋操作", 0].Value);
             Assert.Equal("29,28,34,41", dgv["插筋根数", 0].Value);
             bh.Dispose();

@@ -1,0 +1,104 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using Pillar;
+using Publics;
+using ToCAD;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The column window's section-change and splice jobs on rows laid out as the column grid
+    /// defines them, each dialog opened from the column window's own button, then the schedule.
+    /// </summary>
+    public class ColumnJobTests : IDisposable
+    {
+        readonly GlobalSetup had = Acad.g_setup;
+        readonly PillarForm form;
+        readonly DataGridView dgv;
+
+        public ColumnJobTests()
+        {
+            Acad.g_setup = new GlobalSetup(); // C is a second-grade bar: anchorage 28d
+            EssInfo.dqszPath = Path.Combine(Path.GetTempPath(), "pillar-tests");
+            Directory.CreateDirectory(Path.Combine(EssInfo.dqszPath, "Info"));
+            File.Delete(Application.StartupPath + "/框柱插件_框柱明细.ysl");
+            File.Copy("pillar.dtw", Application.StartupPath + "/pillar.dtw", true);
+            Document.ModelSpace.Clear();
+            Apption.Input.Clear();
+            form = new PillarForm { g_setup = new GlobalSetup() };
+            form.Show();
+            dgv = (DataGridView)F(form, "dgv");
+        }
+
+        public void Dispose() { form.Dispose(); Acad.g_setup = had; }
+
+        static object F(object o, string name) => o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+
+        static object Call(object o, string name, params object[] args) => o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
+
+        /// <summary>Two storeys of KZ1 (dowel rows), sections as given, the rest as the pick dialog with its settings writes them.</summary>
+        void Storeys(string face, params string[] sections)
+        {
+            for (int r = 0; r < sections.Length; r++)
+            {
+                dgv.Rows.Add();
+                foreach (var c in new (string, object)[] { ("序号", "" + (r + 1)), ("柱部位", "插"), ("柱编号", "KZ1"), ("位置", r + 1 + "层"), ("柱高", "3000"),
+                    ("留根", "500"), ("截面", sections[r]), ("上接配筋", "4C25"), ("长度配筋", face), ("宽度配筋", face), ("插筋弯折", "12"), ("节点内插入深度", "0.6"),
+                    ("箍筋端距1", "500"), ("箍筋端距2", "1000"), ("锚弯", "12d"), ("轴线长", "A_1000"), ("数量", 1), ("插筋根数", "29,28,34,41"), ("XS", "显示") })
+                    dgv[c.Item1, r].Value = c.Item2;
+            }
+            dgv.CurrentCell = dgv[0, 0];
+        }
+
+        List<string> Schedule()
+        {
+            DataTable got = null;
+            form.onSetDataTable += d => got = d;
+            Assert.Empty(Modal.Closing(() => Call(form, "tBoxButton_生成料表_Click", null, null)));
+            return got.Rows.Cast<DataRow>().Select(r => Regex.Match(r[1] + "", @"^[\d,]+").Value + " " + r[2] + " " + r[4]).ToList();
+        }
+
+        [Fact]
+        public void Section_change_writes_graded_bars_and_anchors_and_keeps_the_face_bars()
+        {
+            Storeys("2C22", "800_800+(400_400)", "600_600+(300_300)");
+            Assert.Empty(Modal.Closing(() =>
+            {
+                Call(form, "tBoxButton_变化处理_Click", null, null);
+                Call(Application.OpenForms.OfType<Form_bhsjcl>().Single(), "自动分析数据_Click", null, null);
+            }));
+            // 12 bars round the section: corner C25, two b-face C22, corner, two h-face ...; every bar
+            // of the 800 storey stops: anchors 12d, C25 300, C22 264 up to 265.
+            Assert.Equal(string.Join(",", Enumerable.Range(1, 12).Select(n => n + "M" + (n % 3 == 1 ? 300 : 265))), dgv["逐根钢筋", 0].Value);
+            Assert.Equal(string.Join(",", Enumerable.Repeat("套筒", 12)), dgv["逐根钢筋操作", 1].Value); // under 40: 套筒
+            Assert.Equal(new object[] { "2C22", "2C22" }, new[] { dgv["长度配筋", 0].Value, dgv["长度配筋", 1].Value });
+            Assert.All(Schedule(), r => Assert.Matches(@"^\d+,\d+ C2[25] \d+$", r));
+        }
+
+        [Fact]
+        public void Picking_adjusted_labels_back_keeps_the_face_bars()
+        {
+            Storeys("2C25", "600_600+(300_300)", "600_600+(300_300)");
+            // The detail labels carry their bar number in the height's hundredths.
+            Func<string[], List<Entity>> labels = t => t.Select((s, i) => Document.AddText(s, new double[] { 0, 0, 0 }, 25 + (i + 1) * 0.01)).ToList();
+            Apption.Input.Enqueue(Document.AddText("KZ11层", new double[] { 0, 0, 0 }, 300));
+            Apption.Input.Enqueue(labels(new[] { "25连接", "25锚" }));
+            Apption.Input.Enqueue(labels(new[] { "25连接", "25断" }));
+            Assert.Empty(Modal.Closing(() =>
+            {
+                Call(form, "tBoxButton_变化处理_Click", null, null);
+                Call(Application.OpenForms.OfType<Form_bhsjcl>().Single(), "拾取到柱表_Click", null, null);
+            }));
+            // bar 2 is cut: 1.2 x 28 x 25 - 留根 500 = 340
+            Assert.Equal(new object[] { "C25+C25", "套筒+断", "500+340", "2C25" },
+                new[] { "逐根钢筋规格", "逐根钢筋操作", "逐根钢筋下桩长", "长度配筋" }.Select(c => dgv[c, 0].Value));
+        }
+    }
+}
