@@ -403,7 +403,7 @@ namespace Pillar
             // If the first two rows' C values carry the same digits, the ab arrangement is assumed
             // and the box is ticked. booUp is still false at this point, so the parent grid is not
             // reordered.
-            if ((string.Concat(this.dgv[2, 0].Value) != "") && (string.Concat(this.dgv[2, 1].Value) != "") && (string.Concat(this.dgv[3, 0].Value) != "") && (string.Concat(this.dgv[3, 1].Value) != ""))
+            if ((string.Concat(this.dgv[2, 0].Value) != "") && (string.Concat(this.dgv[2, 1].Value) != "") && (string.Concat(this.dgv[32, 0].Value) != "") && (string.Concat(this.dgv[32, 1].Value) != ""))
             {
                 Match match = Regex.Match(string.Concat(this.dgv[2, 0].Value), @"\d+");
                 string a = match.Value;
@@ -426,7 +426,7 @@ namespace Pillar
 
         /// <summary>
         /// Recomputes x (column 9) and y (column 10) for every local row from C, a, b and Cr. This
-        /// must run again after Cr changes.
+        /// must run again after a, b or Cr change.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void jisuanchangdu()
@@ -844,16 +844,16 @@ namespace Pillar
                 {
                     if (string.Equals(string.Concat(this.dataGridView1[1, i].Value), weizhi[index]))
                     {
-                        this.dataGridView1[8, i].Value = list2[index];
-                        this.dataGridView1[10, i].Value = list3[index];
+                        this.dataGridView1[3, i].Value = list2[index];
+                        this.dataGridView1[4, i].Value = list3[index];
                         break;
                     }
                 }
             }
             if (string.Equals(string.Concat(this.dataGridView1[0, 0].Value), "H_"))
             {
-                this.dataGridView1[8, 0].Value = list2[0];
-                this.dataGridView1[10, 0].Value = list3[0];
+                this.dataGridView1[3, 0].Value = list2[0];
+                this.dataGridView1[4, 0].Value = list3[0];
             }
             this.jisuanchangdu();
         }
@@ -910,8 +910,8 @@ namespace Pillar
             // grid row 0.
             if (this.weizhi.Count > this.list_gangjin[0].list_biaozhu.Count)
             {
-                list2.Add(this.met.TextToInt(string.Concat(this.dataGridView1[8, 0].Value)));
-                list3.Add(this.met.TextToInt(string.Concat(this.dataGridView1[10, 0].Value)));
+                list2.Add(this.met.TextToInt(string.Concat(this.dataGridView1[3, 0].Value)));
+                list3.Add(this.met.TextToInt(string.Concat(this.dataGridView1[4, 0].Value)));
             }
             for (int i = 0; i < this.list_gangjin[0].list_biaozhu.Count; i++)
             {
@@ -925,8 +925,8 @@ namespace Pillar
         }
 
         /// <summary>
-        /// Copies consecutive parent rows from the current row while their "name-" prefix stays the
-        /// same, derives offsets, then rebuilds the bars and redraws.
+        /// Copies consecutive parent rows from the current row while their 柱编号 stays the same,
+        /// derives offsets, then rebuilds the bars and redraws.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void 导入数据_Click(object sender, EventArgs e)
@@ -938,11 +938,11 @@ namespace Pillar
             else
             {
                 int currentRowIndex = this.dgv.CurrentRow.Index;
-                if (string.Concat(this.dgv[0, currentRowIndex].Value) == "")
+                if (string.Concat(this.dgv[1, currentRowIndex].Value) == "")
                 {
                     return;
                 }
-                if (string.Concat(this.dgv[1, currentRowIndex].Value) == "")
+                if (string.Concat(this.dgv[6, currentRowIndex].Value) == "")
                 {
                     MessageBox.Show("请单击单柱底标高所在的行！", "请注意", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
@@ -952,9 +952,9 @@ namespace Pillar
                     {
                         this.dataGridView1.Rows.Clear();
                     }
-                    // The prefix keeps the hyphen, for example "KZ1-3" gives "KZ1-". The loop
-                    // stops at the first row with a different prefix or with an empty column 0.
-                    Match match = Regex.Match(string.Concat(this.dgv[0, currentRowIndex].Value), @"^(\w+)-");
+                    // One column's storeys are the rows that follow with the same 柱编号. The loop
+                    // stops at the first row with another 柱编号 or none.
+                    Match match = Regex.Match(string.Concat(this.dgv[1, currentRowIndex].Value), @"^.+");
                     this.bianhao = match.Value;
                     string a = "";
                     int index = 0;
@@ -965,38 +965,24 @@ namespace Pillar
                     do
                     {
                         this.dataGridView1.Rows.Add();
-                        this.dataGridView1[0, index].Value = this.dgv[0, currentRowIndex].Value;
-                        this.dataGridView1[1, index].Value = this.dgv[1, currentRowIndex].Value;
+                        // 标高 and 底高 take 柱编号 and 位置, C the 柱高, a and b the two bars' splice
+                        // heights 箍筋端距1 and 箍筋端距2. ab取值 (相对/绝对) and the corbel offsets
+                        // have no column in the column grid, so every storey is laid out relative
+                        // to the next one.
+                        this.dataGridView1[0, index].Value = this.dgv[1, currentRowIndex].Value;
+                        this.dataGridView1[1, index].Value = this.dgv[6, currentRowIndex].Value;
                         this.dataGridView1[2, index].Value = this.dgv[2, currentRowIndex].Value;
-                        this.dataGridView1[3, index].Value = this.dgv[3, currentRowIndex].Value;
-                        this.dataGridView1[4, index].Value = this.dgv[4, currentRowIndex].Value;
-                        // Column 7 of the parent grid overrides column 5 as the bar spec when it
-                        // is not empty.
-                        if (string.Concat(this.dgv[7, currentRowIndex].Value) != "")
+                        this.dataGridView1[3, index].Value = this.dgv[32, currentRowIndex].Value;
+                        this.dataGridView1[4, index].Value = this.dgv[33, currentRowIndex].Value;
+                        // The corner bars (上接配筋) give the bar spec; a row without them takes
+                        // its 矮柱筋.
+                        if (string.Concat(this.dgv[8, currentRowIndex].Value) != "")
                         {
-                            spec = this.met.gjgg(string.Concat(this.dgv[7, currentRowIndex].Value));
+                            spec = this.met.gjgg(string.Concat(this.dgv[8, currentRowIndex].Value));
                         }
                         else
                         {
-                            spec = this.met.gjgg(string.Concat(this.dgv[5, currentRowIndex].Value));
-                        }
-                        // An exact 绝对 sets the left offset xwz from column 3. Any other text
-                        // containing 绝对 sets the right offset swz from column 4.
-                        if (string.Concat(this.dgv[6, currentRowIndex].Value) == "绝对")
-                        {
-                            this.dataGridView1[5, index].Value = this.dgv[6, currentRowIndex].Value;
-                            this.xwz = this.mwcd(string.Concat(this.dgv[3, currentRowIndex].Value), spec, string.Concat(this.dgv[4, currentRowIndex].Value));
-                        }
-                        else
-                        {
-                            if (this.dgv[6, currentRowIndex].Value.ToString().Contains("绝对"))
-                            {
-                                if (string.Concat(this.dgv[4, currentRowIndex].Value) != "")
-                                {
-                                    this.swz = this.mwcd(string.Concat(this.dgv[4, currentRowIndex].Value), spec, string.Concat(this.dgv[3, currentRowIndex].Value));
-                                }
-                            }
-                            this.dataGridView1[5, index].Value = this.dgv[6, currentRowIndex].Value;
+                            spec = this.met.gjgg(string.Concat(this.dgv[23, currentRowIndex].Value));
                         }
                         this.dataGridView1[6, index].Value = spec;
                         jietouType = this.met.jtxs(this.met.gjzj(spec), this.p_setup.jtxs);
@@ -1005,7 +991,7 @@ namespace Pillar
                         {
                             // Cr is filled only when jtxs returns no splice form, using mgcd ×
                             // djxs. Otherwise Cr is 0.
-                            this.dataGridView1[8, index].Value = this.met.ceiling((double)(this.met.mgcd(spec, string.Concat(this.dgv[5, currentRowIndex].Value), 250) * this.p_setup.djxs), 10);
+                            this.dataGridView1[8, index].Value = this.met.ceiling((double)(this.met.mgcd(spec, string.Concat(this.dgv[16, currentRowIndex].Value), 250) * this.p_setup.djxs), 10);
                         }
                         else
                         {
@@ -1013,11 +999,11 @@ namespace Pillar
                         }
                         currentRowIndex++;
                         index++;
-                        if (this.dgv[0, currentRowIndex].Value == null)
+                        if (this.dgv[1, currentRowIndex].Value == null)
                         {
                             break;
                         }
-                        match = Regex.Match(string.Concat(this.dgv[0, currentRowIndex].Value), @"^(\w+)-");
+                        match = Regex.Match(string.Concat(this.dgv[1, currentRowIndex].Value), @"^.+");
                         a = match.Value;
                     }
                     while (string.Equals(this.bianhao, a));
@@ -1108,8 +1094,8 @@ namespace Pillar
         }
 
         /// <summary>
-        /// Copies columns 6 and 7 back to the first parent row whose columns 0, 1 and 2 together
-        /// match exactly, then empties the local grid.
+        /// Copies a and b back to 箍筋端距1 and 箍筋端距2 of the first parent row whose 柱编号, 位置
+        /// and 柱高 together match exactly, then empties the local grid.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void 写入单柱_Click(object sender, EventArgs e)
@@ -1119,11 +1105,11 @@ namespace Pillar
                 string a = string.Concat(this.dataGridView1[0, i].Value, this.dataGridView1[1, i].Value, this.dataGridView1[2, i].Value);
                 for (int j = 0; j < this.dgv.RowCount - 1; j++)
                 {
-                    string b = string.Concat(this.dgv[0, j].Value, this.dgv[1, j].Value, this.dgv[2, j].Value);
+                    string b = string.Concat(this.dgv[1, j].Value, this.dgv[6, j].Value, this.dgv[2, j].Value);
                     if (string.Equals(a, b))
                     {
-                        this.dgv[8, j].Value = this.dataGridView1[6, i].Value;
-                        this.dgv[9, j].Value = this.dataGridView1[7, i].Value;
+                        this.dgv[32, j].Value = this.dataGridView1[3, i].Value;
+                        this.dgv[33, j].Value = this.dataGridView1[4, i].Value;
                         break;
                     }
                 }
@@ -1132,8 +1118,8 @@ namespace Pillar
         }
 
         /// <summary>
-        /// After confirmation, copies columns 6 and 7 to every parent row with the same column 0,
-        /// then empties the local grid.
+        /// After confirmation, copies a and b to 箍筋端距1 and 箍筋端距2 of every parent row with the
+        /// same 柱编号 and 位置, then empties the local grid.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void 写入全表_Click(object sender, EventArgs e)
@@ -1142,14 +1128,14 @@ namespace Pillar
             {
                 for (int i = 0; i < this.dataGridView1.RowCount - 1; i++)
                 {
-                    string a = string.Concat(this.dataGridView1[0, i].Value);
+                    string a = string.Concat(this.dataGridView1[0, i].Value, this.dataGridView1[1, i].Value);
                     for (int j = 0; j < this.dgv.RowCount - 1; j++)
                     {
-                        string b = string.Concat(this.dgv[0, j].Value);
+                        string b = string.Concat(this.dgv[1, j].Value, this.dgv[6, j].Value);
                         if (string.Equals(a, b))
                         {
-                            this.dgv[8, j].Value = this.dataGridView1[6, i].Value;
-                            this.dgv[9, j].Value = this.dataGridView1[7, i].Value;
+                            this.dgv[32, j].Value = this.dataGridView1[3, i].Value;
+                            this.dgv[33, j].Value = this.dataGridView1[4, i].Value;
                         }
                     }
                 }

@@ -100,5 +100,22 @@ namespace Tests
             Assert.Equal(new object[] { "C25+C25", "套筒+断", "500+340", "2C25" },
                 new[] { "逐根钢筋规格", "逐根钢筋操作", "逐根钢筋下桩长", "长度配筋" }.Select(c => dgv[c, 0].Value));
         }
+
+        [Fact]
+        public void Splice_editor_writes_the_moved_splice_where_the_schedule_reads_it()
+        {
+            Storeys("", "600*600", "600*600");
+            Assert.Empty(Modal.Closing(() => Call(form, "tBoxButton_柱筋长度_Click", null, null)));
+            var zja = Application.OpenForms.OfType<Form_zja>().Single();
+            var bars = (List<Gangjin>)F(zja, "list_gangjin");
+            bars[1].list_jietou[1].isSelected = true; // the second bar's splice in 2层
+            zja.hasSel = true;
+            for (int i = 0; i < 3; i++) zja.Jietou_weitiao(10);
+            Call(zja, "tsButton_confirm_Click", null, null);
+            Call(zja, "写入单柱_Click", null, null);
+            Assert.Equal(new object[] { 500, 1030, "4C25", "" }, new[] { "箍筋端距1", "箍筋端距2", "上接配筋", "长度配筋" }.Select(c => dgv[c, 1].Value));
+            // dowels: 0.6 x 28 x 25 = 420 in the foundation, bend 12d = 300, plus the splice height
+            Assert.Equal(new[] { "300,920 C25 2", "300,1420 C25 2", "300,920 C25 2", "300,1450 C25 2" }, Schedule());
+        }
     }
 }

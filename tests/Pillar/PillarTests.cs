@@ -61,7 +61,7 @@ namespace Tests
         public void Splice_editor_moves_a_joint_and_writes_back()
         {
             foreach (string n in new[] { "1", "2" })
-                Row(("柱部位", "KZ1-" + n), ("柱编号", n + "层"), ("柱高", "3000"), ("留根", "500"), ("序号", "1000"), ("轴线长", "C25"), ("位置", "-"));
+                Row(("柱编号", "KZ1"), ("位置", n + "层"), ("柱高", "3000"), ("箍筋端距1", "500"), ("箍筋端距2", "1000"), ("上接配筋", "4C25"));
             dgv.CurrentCell = dgv[0, 0];
             var zja = new Form_zja(dgv) { p_setup = form.p_setup };
             Assert.Empty(Modal.Closing(zja.Show));
@@ -72,9 +72,9 @@ namespace Tests
             zja.Jietou_weitiao(10);
             Assert.Equal("510", bars[0].list_biaozhu[0].str);
             Call(zja, "tsButton_confirm_Click", null, null);
-            Assert.Equal(510, ((DataGridView)F(zja, "dataGridView1"))[8, 1].Value);
+            Assert.Equal(510, ((DataGridView)F(zja, "dataGridView1"))[3, 1].Value);
             Call(zja, "写入单柱_Click", null, null);
-            Assert.Equal(new object[] { "C25", "套筒" }, new[] { dgv[8, 1].Value, dgv[9, 1].Value });
+            Assert.Equal(new object[] { 510, 1000, "4C25" }, new[] { dgv["箍筋端距1", 1].Value, dgv["箍筋端距2", 1].Value, dgv["上接配筋", 1].Value });
             zja.Dispose();
         }
 
