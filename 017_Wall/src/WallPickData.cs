@@ -622,15 +622,15 @@ namespace Wall
 			dgv[10, newRow].Value = textBox_spj.Text;
 			//拉勾
 			dgv[3, newRow].Value = w_setup.lg;
-			dgv[32, newRow].Value = w_setup.cjmw;
-			dgv[33, newRow].Value = w_setup.jcncd;
-			dgv[34, newRow].Value = w_setup.jd1;
-			dgv[35, newRow].Value = w_setup.jd2;
-			dgv[36, newRow].Value = w_setup.dmw;
+			dgv[31, newRow].Value = w_setup.cjmw;
+			dgv[32, newRow].Value = w_setup.jcncd;
+			dgv[33, newRow].Value = w_setup.jd1;
+			dgv[34, newRow].Value = w_setup.jd2;
+			dgv[35, newRow].Value = w_setup.dmw;
 			//拉筋开距
 			dgv[17, newRow].Value = textBox_lckj.Text;
 			//两端扣减
-			dgv[37, newRow].Value = comboBox_ldkj.Text;
+			dgv[36, newRow].Value = comboBox_ldkj.Text;
 			dgv[dgv.ColumnCount - 1, newRow].Value = "√";
 		}
 		#endregion
