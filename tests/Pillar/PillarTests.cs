@@ -51,7 +51,7 @@ namespace Tests
                 .Select(s => Document.AddText(s, new double[] { 0, 0, 0 }, 300)).ToList());
             Call(pick, "拾取数据_Click", null, null);
             Call(pick, "加入柱表_Click", null, null);
-            Assert.Equal(new object[] { "KZ1", 1, "600×600", "4C25", "2C22", "2C20", "C10@100/200", "显示" },
+            Assert.Equal(new object[] { "KZ1", 2, "600×600", "4C25", "2C22", "2C20", "C10@100/200", "显示" },
                 new[] { "柱编号", "数量", "截面", "上接配筋", "长度配筋", "宽度配筋", "普通箍筋", "XS" }.Select(c => dgv[c, 0].Value));
             Assert.True(File.Exists(Application.StartupPath + "/框柱插件_框柱明细.ysl"));
             pick.Dispose();
@@ -61,7 +61,7 @@ namespace Tests
         public void Splice_editor_moves_a_joint_and_writes_back()
         {
             foreach (string n in new[] { "1", "2" })
-                Row(("柱部位", "KZ1-" + n), ("柱编号", n + "层"), ("柱高", "3000"), ("留根", "500"), ("序号", "1000"), ("轴线长", "C25"), ("位置", "-"));
+                Row(("柱编号", "KZ1"), ("位置", n + "层"), ("柱高", "3000"), ("箍筋端距1", "500"), ("箍筋端距2", "1000"), ("上接配筋", "4C25"));
             dgv.CurrentCell = dgv[0, 0];
             var zja = new Form_zja(dgv) { p_setup = form.p_setup };
             Assert.Empty(Modal.Closing(zja.Show));
@@ -72,9 +72,9 @@ namespace Tests
             zja.Jietou_weitiao(10);
             Assert.Equal("510", bars[0].list_biaozhu[0].str);
             Call(zja, "tsButton_confirm_Click", null, null);
-            Assert.Equal(510, ((DataGridView)F(zja, "dataGridView1"))[8, 1].Value);
+            Assert.Equal(510, ((DataGridView)F(zja, "dataGridView1"))[3, 1].Value);
             Call(zja, "写入单柱_Click", null, null);
-            Assert.Equal(new object[] { "C25", "套筒" }, new[] { dgv[8, 1].Value, dgv[9, 1].Value });
+            Assert.Equal(new object[] { 510, 1000, "4C25" }, new[] { dgv["箍筋端距1", 1].Value, dgv["箍筋端距2", 1].Value, dgv["上接配筋", 1].Value });
             zja.Dispose();
         }
 
@@ -88,9 +88,9 @@ namespace Tests
             File.Copy("pillar.dtw", Application.StartupPath + "/pillar.dtw", true);
             var bh = new Form_bhsjcl(dgv) { p_setup = form.p_setup, g_setup = form.g_setup };
             Assert.Empty(Modal.Closing(() => { bh.Show(); Call(bh, "自动分析数据_Click", null, null); }));
-            Assert.StartsWith("C25,25,25,C25", "" + dgv["逐根钢筋规格", 0].Value);
+            Assert.StartsWith("C25,C25,C25,C25", "" + dgv["逐根钢筋规格", 0].Value);
             Assert.StartsWith("连接,连接", "" + dgv["逐根钢筋下桩长", 0].Value);
-            Assert.StartsWith("1M300,", "" + dgv["长度配筋", 0].Value);
+            Assert.StartsWith("1M300,2M300,", "" + dgv["逐根钢筋", 0].Value);
             Assert.StartsWith("断,断", "" + dgv["逐根钢筋操作", 0].Value);
             Assert.Equal("29,28,34,41", dgv["插筋根数", 0].Value);
             bh.Dispose();
