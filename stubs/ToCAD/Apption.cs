@@ -30,11 +30,11 @@ namespace ToCAD
 
         public static void SetForegroundWindow(int handle) { }
 
-        /// <summary>Next answer when it is a T, else null (the prompt was cancelled).</summary>
+        /// <summary>Next answer when it is a T, else null (the prompt was cancelled). A cancel
+        /// consumes the answer, as a user's Enter would.</summary>
         internal static T Next<T>() where T : class
         {
-            if (Input.Count == 0 || !(Input.Peek() is T)) return null;
-            return (T)Input.Dequeue();
+            return Input.Count == 0 ? null : Input.Dequeue() as T;
         }
     }
 }

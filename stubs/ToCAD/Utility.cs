@@ -34,7 +34,8 @@ namespace ToCAD
             return Apption.Next<string>();
         }
 
-        /// <summary>A typed number, or null.</summary>
+        /// <summary>A typed number, or null; an answer of another kind stays for the GetString that
+        /// reads what was typed instead (AutoCAD's GetInput).</summary>
         public static double? GetReal(string prompt)
         {
             Prompts.Add(prompt);

@@ -127,6 +127,7 @@ namespace Tests
         public void Support_bar_reaches_a_third_of_the_longer_span_each_side()
         {
             foreach (var p in new[] { 0, 3000, 9000 }) Apption.Input.Enqueue(new double[] { p, 0, 0 });
+            Apption.Input.Enqueue(null); // Enter ends the supports
             Apption.Input.Enqueue(Text("2C25", 0, 800));
             Click(f, "梁支座布筋");
             var pl = Document.ModelSpace.Single(e => e.ObjectName == "AcDbPolyline");
