@@ -439,9 +439,10 @@ namespace Publics
         }
 
         /// <summary>
-        /// Returns "&lt;bar&gt;&lt;spacing&gt;;&lt;spacing&gt;". For example, "8@200" gives
-        /// "8200;200". Text shorter than six characters with no such match is looked up in
-        /// has_zdybh. An empty pick or a failed lookup asks the user to type the value.
+        /// Returns "&lt;bar&gt;&lt;spacing&gt;;&lt;spacing&gt;". For example, "10@200" gives
+        /// "10200;200". Text shorter than six characters with no such match is looked up in
+        /// has_zdybh; any other label ("C10@150") comes back as it is. An empty pick or a failed
+        /// lookup asks the user to type the value.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string PickFloorReinforcingBars(string info, string wzmpj, Hashtable has_zdybh)
@@ -453,7 +454,7 @@ namespace Publics
                 return base.PromptInputString("请选择" + wzmpj + "位置处的配筋标注文字", wzmpj);
             }
             str2 = this.thgjfh(str2, g_setup.yjgfh, g_setup.ejgfh, g_setup.sjgfh, g_setup.sijgfh);
-            string pattern = @"\Ａ(?<hrb>\d{2,3})@(?<jj>\d{2,4})\Ｚ";
+            string pattern = @"\A(?<hrb>\d{2,3})@(?<jj>\d{2,4})\Z";
             if (Regex.IsMatch(str2, pattern))
             {
                 Match match = Regex.Match(str2, pattern);
@@ -472,7 +473,7 @@ namespace Publics
                     return base.PromptInputString("自动替换失败，请手动输入" + wzmpj, wzmpj);
                 }
             }
-            return str;
+            return str == "" ? str2 : str;
         }
 
         /// <summary>
