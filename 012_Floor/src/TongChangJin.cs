@@ -615,7 +615,7 @@ namespace Floor
                         int sxurjsxz = 0, xngjbhag = 0;
                         for (int i = hs0 - 1; i >= 0; i--)   //倒叙取最大的编号
                         {
-                            if (Convert.ToString(dgv["位置代码", i].Value) == "上")
+                            if (Convert.ToString(dgv["位置代码", i].Value) == "平法纵向钢筋")
                             {
                                 sxurjsxz = Calc.TextToInt(Convert.ToString(dgv["筋号", i].Value));
                                 break;
@@ -833,14 +833,14 @@ namespace Floor
 					int sxurjsxz = 0, xngjbhag = 0;
 					for (int i = hs0 - 1; i >= 0; i--)   //倒叙取最大的编号TZ(通长筋)
 					{
-						if (Convert.ToString(dgv["位置代码", i].Value).Contains("TZ"))
+						if (Convert.ToString(dgv["位置代码", i].Value) == "平法纵向钢筋")
 						{
 							sxurjsxz = Calc.TextToInt(Convert.ToString(dgv["筋号", i].Value));
 							break;
 						}
 					}
-                    // xngjbhag is never changed here, so the number always follows the last TZ
-                    // row.
+                    // xngjbhag is never changed here, so the number always follows the last
+                    // two-way row.
                     bianhao = (Math.Max(sxurjsxz, xngjbhag) + 1) + "TS";  //设置编号
                     #endregion 查找数量表标记
 
