@@ -244,6 +244,7 @@ namespace Floor
                 dgv1.BinarySerialize(Application.StartupPath + f_setup.ComponentPart, arrayList);
                 dgv1.BinarySerialize(EssInfo.dqszPath + "/模块内存储.dat", f_setup);
                 this.temp.Clear();
+                SaveTemp();
                 tButton_save.Enabled = false;
             }
         }
@@ -264,6 +265,7 @@ namespace Floor
                 this.Text = f_setup.ComponentPart;
                 dgv1.BinarySerialize(EssInfo.dqszPath + "/模块内存储.dat", f_setup);
                 this.temp.Clear();
+                SaveTemp();
                 tButton_save.Enabled = false;
             }
         }
