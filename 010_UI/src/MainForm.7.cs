@@ -48,6 +48,7 @@ namespace UI
             if (fenduanxianForm == null || fenduanxianForm.IsDisposed)
             {
                 fenduanxianForm = new Floor.HuaFenDuanXian(DetailGrid);
+                fenduanxianForm.g_setup = g_setup;
                 fenduanxianForm.onSetArrayList += new Floor.HuaFenDuanXian.onSetArrayListEventHandler(DataTableToDetailTable2);
                 fenduanxianForm.Show();
             }

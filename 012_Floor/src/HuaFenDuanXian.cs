@@ -1063,7 +1063,7 @@ namespace Floor
             int dcjs = 0;
             int num0 = starts.Count;
             // Once a step reaches the last zone's start, the joint goes to zcd, to jie + jc, or
-            // (for "中间最小") is rounded to the last zone's end.
+            // is rounded to the last zone's end.
             if (jie + jc >= starts[num0 - 1])
             {
                 kua = num0 - 1;
@@ -1077,11 +1077,8 @@ namespace Floor
                 }
                 else //倒数第二段尾部就是倒数第二个跨的右边
                 {
-                    if (jtbw == "中间最小")
-                    {
-                        dcjs = met.ceiling(ends[num0 - 1] - jie + jtcd, f_setup.LengthRounding);
-                        jie = jie + dcjs - jtcd;
-                    }
+                    dcjs = met.ceiling(ends[num0 - 1] - jie + jtcd, f_setup.LengthRounding);
+                    jie = jie + dcjs - jtcd;
                 }
             }
             else if (jie + jc < starts[kua + 1]) //若小于下一跨始
