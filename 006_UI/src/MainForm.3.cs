@@ -48,12 +48,12 @@ namespace UI
                 if (t_setup.Lb_lpys == "都图")
                 {
                     Print_Card2 tj = new Print_Card2() { t_setup=t_setup};
-                    tj.PrintPriview(ActiveGrid, ldbh + " " + strs[0] + " " + strs[1] + "-" + strs[2], null, null, "");
+                    tj.PrintPriview(ActiveGrid, ldbh + ";" + strs[0] + ";" + strs[1] + "-" + strs[2], null, null, "");
                 }
                 else
                 {
                     Print_Card1 tj = new Print_Card1() { t_setup = t_setup };
-                    tj.PrintPriview(ActiveGrid, ldbh + " " + strs[0] + " " + strs[1] + "-" + strs[2], null, null, "");
+                    tj.PrintPriview(ActiveGrid, ldbh + ";" + strs[0] + ";" + strs[1] + "-" + strs[2], null, null, "");
                 }
 
             }
@@ -227,14 +227,14 @@ namespace UI
                     string[] ot = label_lbmc.Text.Split('》');
                     // An optional fourth title part is appended after 】.
                     string lcmc = ot[1] + " " + ot[2]+(ot.Length>3? " 】" + ot[3]:"");
-                    tj.PrintPriview(this.DetailGrid, textBox_ldbh.Text + " 】" + ot[0] + " 】" + lcmc, this.dataGridView3, CS, this.label_xtcs.Text);
+                    tj.PrintPriview(this.DetailGrid, textBox_ldbh.Text + ";" + ot[0] + ";" + lcmc, this.dataGridView3, CS, this.label_xtcs.Text);
                 }
                 else
                 {
                     if (this.SummaryGrid.RowCount < 2) return;
                     string[] ot = label_lbmc1.Text.Split('》');
                     string lcmc = ot[1] + " " + ot[2] + (ot.Length > 3 ? " 】" + ot[3] : "");
-                    tj.PrintPriview(this.SummaryGrid, textBox_ldbh1.Text + " 】" + ot[0] + " 】" + lcmc+" 】台账 》吊筋料单（自运）", null, null,"");
+                    tj.PrintPriview(this.SummaryGrid, textBox_ldbh1.Text + ";" + ot[0] + ";" + lcmc+" 】台账 》吊筋料单（自运）", null, null,"");
                 }
                 
             }
