@@ -182,6 +182,7 @@ public partial class MainForm : Form
 		this.汇总料表 = new global::System.Windows.Forms.ToolStripButton();
 		this.生成料牌 = new global::System.Windows.Forms.ToolStripButton();
 		this.导出Excel = new global::System.Windows.Forms.ToolStripButton();
+		this.导出PDF = new global::System.Windows.Forms.ToolStripButton();
 		this.打印 = new global::System.Windows.Forms.ToolStripButton();
 		this.statusStrip1 = new global::System.Windows.Forms.StatusStrip();
 		this.toolStripStatusLabel1 = new global::System.Windows.Forms.ToolStripStatusLabel();
@@ -1559,7 +1560,7 @@ public partial class MainForm : Form
 		global::System.Windows.Forms.ToolStripItemCollection toolStripItemCollection14
 			= this.toolStrip2.Items;
 		global::System.Windows.Forms.ToolStripItem[] array3
-			= new global::System.Windows.Forms.ToolStripItem[8];
+			= new global::System.Windows.Forms.ToolStripItem[9];
 		
 			array3[0] = this.料表设置;
 		
@@ -1575,7 +1576,9 @@ public partial class MainForm : Form
 		
 			array3[6] = this.导出Excel;
 		
-			array3[7] = this.打印;
+			array3[7] = this.导出PDF;
+		
+			array3[8] = this.打印;
 		 toolStripItemCollection14.AddRange(array3);
 		this.toolStrip2.Location = new global::System.Drawing.Point(1241, 28);
 		this.toolStrip2.Name = "toolStrip2";
@@ -1639,6 +1642,10 @@ public partial class MainForm : Form
 		this.导出Excel.Size = new global::System.Drawing.Size(109, 36);
 		this.导出Excel.Text = "导出Excel";
 		this.导出Excel.Click += new global::System.EventHandler(this.导出Excel_Click);
+		this.导出PDF.Name = "导出PDF";
+		this.导出PDF.Size = new global::System.Drawing.Size(109, 36);
+		this.导出PDF.Text = "导出PDF";
+		this.导出PDF.Click += new global::System.EventHandler(this.导出PDF_Click);
 		this.打印.Image = (global::System.Drawing.Image) resources.GetObject("打印.Image");
 		this.打印.ImageAlign = global::System.Drawing.ContentAlignment.MiddleLeft;
 		this.打印.ImageScaling = global::System.Windows.Forms.ToolStripItemImageScaling.None;

@@ -162,6 +162,7 @@ namespace UI
         private System.Windows.Forms.ToolStripMenuItem 替换钢筋符号ToolStripMenuItem1;
         private System.Windows.Forms.ToolStripProgressBar toolStripProgressBar1;
         private System.Windows.Forms.ToolStripButton 导出Excel;
+        private System.Windows.Forms.ToolStripButton 导出PDF;
         private System.Windows.Forms.ToolStripButton 斜屋面梁;
         private System.Windows.Forms.Timer timer2;
         private System.Windows.Forms.ToolStripDropDownButton 柱页面;
