@@ -86,7 +86,7 @@ namespace UI
                     if (!Directory.Exists(FileLj)) Directory.CreateDirectory(FileLj);
                     // The timestamp goes down to the second, so each export gets its own file
                     // unless two run within the same second.
-                    string cfy = FileLj + "\\" + this.label_tjbw.Text + "_" + DateTime.Now.ToString("yyMMddHHmmss") + ".Xlsx";
+                    string cfy = FileLj + "\\" + this.label_tjbw.Text + "_" + DateTime.Now.ToString("yyMMddHHmmss") + ".xls";
                     tj.DataGridViewToExcel(cfy, this.StatisticsGrid, this.label_tjbw.Text, "   " + DateTime.Now.ToString("yyyy-MM-dd"), this.label_tjzl.Text, this.label_tjbw.Text, "统计表", true);
                 }
                 else

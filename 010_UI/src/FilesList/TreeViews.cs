@@ -187,7 +187,7 @@ namespace FilesList
                 dgv4["zl", i].Value = Math.Round(sum, 3);
                 all += sum;
             }
-            label_tjbw.Text = node;
+            label_tjbw.Text = node.Replace("\\", "》");
             label_tjzl.Text = "钢筋总量：" + Math.Round(all, 3) + " Kg";
         }
     }
