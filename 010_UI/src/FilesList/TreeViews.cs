@@ -137,11 +137,13 @@ namespace FilesList
             string[] a = (openPath ?? "").Split('\\');
             if (a.Length < 3) throw new Exception("请先打开料表");
             Directory.CreateDirectory(Application.StartupPath + "\\钢筋明细表\\" + a[0] + "\\" + a[1] + (cover == null ? "" : "\\" + a[2] + (a.Length > 3 ? a[3] : "")));
-            foreach (string c in new[] { "Table_Json", "json_图片" }) if (!dt.Columns.Contains(c)) dt.Columns.Add(c);
+            foreach (string c in new[] { "Table_Json", "json_图片", "直径" }) if (!dt.Columns.Contains(c)) dt.Columns.Add(c);
+            // ExcelHelp draws the sketch of a column named 钢筋图形 from json_图片 and sizes its row by 直径's lines.
+            foreach (DataRow r in dt.Rows) { r["json_图片"] = r["bianhao"]; r["直径"] = r["guige"]; }
             List<string> names = new List<string>(), heads = new List<string>();
             List<int> widths = new List<int>();
             foreach (DataGridViewColumn c in dgv1.Columns)
-                if (c.Visible) { names.Add(c.Name); heads.Add(c.HeaderText); widths.Add(c.Width); }
+                if (c.Visible) { names.Add(c.Name == "bianhao" ? "钢筋图形" : c.Name); heads.Add(c.HeaderText); widths.Add(c.Width); }
             new ExcelHelp() { t_setup = t_setup }.gangjinmingxibiao(new List<DataTable> { dt }, new List<string> { openPath }, names, heads, widths, cover);
         }
 
