@@ -331,7 +331,7 @@ namespace UI
         private void button_Backup_Click(object sender, EventArgs e)
         {
             //参数dgv
-            DetailGrid.SaveDataGridView(DetailGrid, t_setup.Open_path, "备用");
+            DetailGrid.SaveDataGridView(DetailGrid, t_setup.Open_path, "备份");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
