@@ -1,0 +1,147 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DataTables;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
+using Publics;
+using UI;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The main window's exports and backup on rows typed into the detail table of 栋1\1层\表1
+    /// (made through the project tree; MainForm without Load), each started as the user starts it.
+    /// </summary>
+    [Collection("CAD")]
+    public class ExportPrintTests : IDisposable
+    {
+        const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
+        static string App { get { return Application.StartupPath; } }
+        static readonly string[] Made = { "e", "images", "DataBase", "BaoCun", "gjb", "钢筋明细表", "导出统计表", "essential.xml" };
+        readonly string[] had = Made.Where(d => Directory.Exists(App + "/" + d) || File.Exists(App + "/" + d)).ToArray();
+        readonly List<string> added = new List<string>();
+
+        public ExportPrintTests()
+        {
+            string b = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "/";
+            foreach (string f in new[] { "e", "images" }.SelectMany(d => Directory.GetFiles(b + d, "*", SearchOption.AllDirectories)))
+            {
+                string to = App + "/" + f.Substring(b.Length);
+                if (File.Exists(to)) continue;
+                Directory.CreateDirectory(Path.GetDirectoryName(to));
+                File.Copy(f, to);
+                added.Add(to);
+            }
+        }
+
+        public void Dispose()
+        {
+            added.ForEach(File.Delete);
+            foreach (string d in Made.Except(had))
+                if (Directory.Exists(App + "/" + d)) Directory.Delete(App + "/" + d, true); else File.Delete(App + "/" + d);
+            foreach (string d in new[] { "/DataBase/栋1", "/BaoCun/栋1", "/钢筋明细表/栋1" }) if (Directory.Exists(App + d)) Directory.Delete(App + d, true);
+        }
+
+        static object Get(object o, string name) { return o.GetType().GetField(name, All).GetValue(o); }
+        static object Call(object o, string name, params object[] a) { return o.GetType().GetMethod(name, All).Invoke(o, a); }
+        static List<string> Click(MainForm f, string handler) { return Modal.Closing(() => Call(f, handler, null, EventArgs.Empty)); }
+
+        /// <summary>A fresh main window with 栋1\1层\表1 made through the tree and three typed rows: sketch 10000 of 3000, C12, 4 each.</summary>
+        static MainForm Open()
+        {
+            var f = new MainForm();
+            f.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), f, "MainForm_Load");
+            ((FilesList.TreeViews)Get(f, "FileTree")).RefreshTreeView();
+            foreach (var add in new[] { "新增栋号:栋1", "新增楼层:1层", "新增料表:表1" })
+            {
+                string[] a = add.Split(':');
+                var t = new Timer { Interval = 30 };
+                t.Tick += (s, e) =>
+                {
+                    foreach (Form d in Application.OpenForms.Cast<Form>().Where(x => x.Modal).ToList())
+                    {
+                        d.Controls.OfType<TextBox>().First().Text = a[1];
+                        d.DialogResult = DialogResult.OK;
+                    }
+                };
+                t.Start();
+                Call(f, "新增栋号_Click", Get(f, a[0]), EventArgs.Empty);
+                t.Stop();
+            }
+            var g = (MingXiBiao)Get(f, "DetailGrid");
+            string bar = Ediagram.List_diagram.ImportData(GlobalSetup.jiantu0.Select("类型码 = '10000'")[0]["简图"] + "", "3000");
+            for (int i = 0; i < 3; i++)
+            {
+                g.Rows.Add();
+                foreach (var c in new[] { "tu_hao:10000", "guige:C12", "shuliang:4", "changdu:3000" }) g[c.Split(':')[0], i].Value = c.Split(':')[1];
+                g["bianhao", i].Value = bar;
+                g.WeightCompute(g, i);
+            }
+            return f;
+        }
+
+        [Fact]
+        public void PDF_export_starts_from_its_toolbar_button()
+        {
+            using (var f = Open())
+            {
+                var button = ((ToolStrip)Get(f, "toolStrip2")).Items["导出PDF"];
+                Assert.Equal(new[] { "请选择图纸的保存字段" }, Modal.Closing(button.PerformClick));
+            }
+        }
+
+        [Fact]
+        public void Statistics_of_a_floor_go_to_an_xls_workbook()
+        {
+            using (var f = Open())
+            {
+                var tree = (FilesList.TreeViews)Get(f, "FileTree");
+                tree.SelectedNode = tree.Nodes.Find(@"栋1\1层", true)[0];
+                Call(tree.contextMenuStrip2, "OnItemClicked", new ToolStripItemClickedEventArgs(tree.contextMenuStrip2.Items[0]));
+                Assert.Equal("统计表", ((TabControl)Get(f, "tabControl1")).SelectedTab.Name);
+                Click(f, "导出Excel_Click"); // then opens the folder: with no file browser here, Process.Start says so
+                string file = Directory.GetFiles(App + "/导出统计表").Single();
+                Assert.Matches(@"/栋1》1层_\d{12}\.xls$", file);
+                using (var fs = File.OpenRead(file))
+                {
+                    ISheet sheet = new HSSFWorkbook(fs).GetSheetAt(0);
+                    Assert.Equal("栋1》1层", sheet.SheetName);
+                    Assert.Equal(@"栋1\1层\表1", sheet.GetRow(3).GetCell(1).StringCellValue);
+                }
+            }
+        }
+
+        [Fact]
+        public void Detail_table_to_Excel_draws_each_sketch_in_its_column()
+        {
+            using (var f = Open())
+            {
+                Click(f, "导出Excel_Click");
+                using (var fs = File.OpenRead(Directory.GetFiles(App + "/钢筋明细表/栋1", "*.xls").Single()))
+                {
+                    ISheet sheet = new HSSFWorkbook(fs).GetSheetAt(0);
+                    int col = sheet.GetRow(2).Cells.First(c => c.StringCellValue == "编号").ColumnIndex;
+                    var pictures = ((HSSFPatriarch)sheet.DrawingPatriarch).Children.Cast<HSSFPicture>().Select(p => (HSSFClientAnchor)p.Anchor).ToList();
+                    Assert.Equal(new[] { 3, 4, 5 }, pictures.Select(a => a.Row1));
+                    Assert.All(pictures, a => Assert.Equal(col, a.Col1));
+                    Assert.All(new[] { 3, 4, 5 }, r => Assert.Equal("", sheet.GetRow(r).GetCell(col).StringCellValue));
+                }
+            }
+        }
+
+        [Fact]
+        public void Backup_says_the_table_is_backed_up()
+        {
+            using (var f = Open())
+            {
+                Assert.Equal(new[] { "提示: 表1已备份!" }, Click(f, "button_Backup_Click"));
+                Assert.Single(Directory.GetFiles(App + "/BaoCun/栋1/1层", "表1@*"));
+            }
+        }
+    }
+}
