@@ -8,9 +8,14 @@ using Xunit;
 
 namespace Tests
 {
-    public class SpecRuleTests
+    public class SpecRuleTests : System.IDisposable
     {
         readonly Methods met = new Methods();
+        readonly GlobalSetup had = Acad.g_setup;
+
+        /// <summary>The grades take the default lists (R first, B,Q,C second ...), whatever an earlier test left.</summary>
+        public SpecRuleTests() { Acad.g_setup = new GlobalSetup(); }
+        public void Dispose() { Acad.g_setup = had; }
 
         [Theory]
         [InlineData("4C25", 4, "C", 25, "C25", 0)]
