@@ -476,7 +476,9 @@ namespace Seltetix
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static Jiemian Extract9(ref string s, bool del)
         {
-            string input = "(C)J(\\d+)" + ("\\" + '(') + "*" + "C" + "(\\d+)" + ("\\" + ')') + "*" + "J" + "(\\d+)";
+            // The second form, W*H[,H2], is the one Jiemian.ToString writes; its groups take the
+            // same numbers 2-4.
+            string input = "(C)J(\\d+)" + ("\\" + '(') + "*" + "C" + "(\\d+)" + ("\\" + ')') + "*" + "J" + "(\\d+)" + "|(?<2>\\d+)\\*(?<3>\\d+)(,(?<4>\\d+))?";
             if (Regex.IsMatch(s, input))
             {
                 Match match = Regex.Match(s, input);
