@@ -538,7 +538,9 @@ namespace Seltetix
             string str4 = "(\\d+)" + str5 + "(\\d+)" + ("" + 'S');
             
             // The longest pattern is tried first, so the shorter forms only apply when it fails.
-            // The shorter forms fill the fields they do not capture with 0.
+            // The shorter forms fill the fields they do not capture with 0. The first spacing is
+            // the digits after the second grade; in the two longer forms the group after str2
+            // takes their last digit, so both groups are read (str4 then has no second spacing).
             if (Regex.IsMatch(s, input))
             {
                 Match match = Regex.Match(s, input);
@@ -553,7 +555,7 @@ namespace Seltetix
                 {
                     str6 = match.Groups[8].Value;
                 }
-                return new Gujing(EString.ToInt(match.Groups[1].Value), (JB) match.Groups[2].Value, EString.ToSingle(match.Groups[3].Value), EString.ToInt(match.Groups[4].Value), EString.ToInt(match.Groups[6].Value), (JB) str6, EString.ToSingle(match.Groups[7].Value), EString.ToInt(match.Groups[9].Value), EString.ToInt(match.Groups[10].Value));
+                return new Gujing(EString.ToInt(match.Groups[1].Value), (JB) match.Groups[2].Value, EString.ToSingle(match.Groups[3].Value), EString.ToInt(match.Groups[7].Value + match.Groups[8].Value), EString.ToInt(match.Groups[6].Value), (JB) str6, EString.ToSingle(match.Groups[7].Value), EString.ToInt(match.Groups[9].Value), EString.ToInt(match.Groups[10].Value));
             }
             if (Regex.IsMatch(s, str4))
             {
@@ -562,7 +564,7 @@ namespace Seltetix
                 {
                     s = new Regex(str4).Replace(s, "", 1);
                 }
-                return new Gujing(EString.ToInt(match2.Groups[1].Value), (JB) match2.Groups[2].Value, EString.ToSingle(match2.Groups[3].Value), EString.ToInt(match2.Groups[4].Value), EString.ToInt(match2.Groups[5].Value), (JB) match2.Groups[6].Value, 0f, EString.ToInt(match2.Groups[7].Value), EString.ToInt(match2.Groups[8].Value));
+                return new Gujing(EString.ToInt(match2.Groups[1].Value), (JB) match2.Groups[2].Value, EString.ToSingle(match2.Groups[3].Value), EString.ToInt(match2.Groups[7].Value + match2.Groups[8].Value), EString.ToInt(match2.Groups[5].Value), (JB) match2.Groups[6].Value, 0f, 0, 0);
             }
             if (Regex.IsMatch(s, str5))
             {
@@ -571,7 +573,7 @@ namespace Seltetix
                 {
                     s = new Regex(str5).Replace(s, "", 1);
                 }
-                return new Gujing(0, (JB) match3.Groups[2].Value, EString.ToSingle(match3.Groups[3].Value), EString.ToInt(match3.Groups[4].Value), EString.ToInt(match3.Groups[5].Value), (JB) match3.Groups[6].Value, 0f, 0, 0);
+                return new Gujing(0, (JB) match3.Groups[2].Value, EString.ToSingle(match3.Groups[3].Value), EString.ToInt(match3.Groups[6].Value), EString.ToInt(match3.Groups[5].Value), (JB) match3.Groups[6].Value, 0f, 0, 0);
             }
             return new Gujing();
         }

@@ -99,7 +99,7 @@ namespace Tests
             foreach (double x in new double[] { 0, 400, 6400, 6800 }) ToCAD.Apption.Input.Enqueue(new double[] { x, 1000 });
             Do(f, "button_shiqu_jzbz_Click", f);
             Assert.Equal("1/2K", LiangGC.Liang.jzbz.lName);
-            Assert.True(LiangGC.Liang.jzbz.lYaoGu[0]); // no first stirrup spacing: stirrups come from the table
+            Assert.False(LiangGC.Liang.jzbz.lYaoGu[0]); // the label's first stirrup spacing (100) is read: no table lookup
             Assert.Equal("Z400+K6000+Z400", Spans());
             Assert.Equal(new Point2D(400, 0), LiangGC.Liang.LiangList[0].CAD_SP);
             f.Close();
