@@ -192,8 +192,8 @@ namespace Beam
             setting.isHebing = checkBox_isHebing.Checked;
             setting.isHebing = checkBox_isHebing.Checked;
             setting.isLiangMin = checkBox_isLiangMin.Checked;
-            // Null when nothing is selected.
-            setting.order = (string)comboBox_order.SelectedItem;
+            // Nothing is selected when the stored order is none of the items: it is kept.
+            setting.order = (string)comboBox_order.SelectedItem ?? setting.order;
             setting.isZhengjiao = checkBox_isZhengjiao.Checked;
             // 1-based, matching the number drawn on each item in comboBox_shiqu_color_DrawItem.
             setting.shiqu_color = comboBox_shiqu_color.SelectedIndex + 1;

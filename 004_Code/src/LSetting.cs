@@ -555,14 +555,8 @@ namespace Code
 
         /// <summary>
         /// 编号顺序 
-        /// "i-8*8@100/200(8)" i-全部
-        /// "j-下部筋" "d-底筋" "s-架立筋" 
-        /// "g-箍筋" "n-拉筋"
-        /// "p-配筋" "z-腰筋" "m-号筋"
-        /// "h-侧面钢筋" "t-贯通筋"
-        /// "l-令发筋"
-        /// 首部 尾部 角柱
-        /// xb/x/sb/s/j
+        /// The order of the material-table sections, as OutLiaoBiaoClass.ToLiaoBiao reads it:
+        /// names separated by ",": "支" top bars, "下" bottom, "右" right top, "四" all other bars.
         /// </summary>
         [System.Xml.Serialization.XmlAttribute]
         public string order;
@@ -986,10 +980,7 @@ namespace Code
             isHebing = true;
             isLiangMin = true;
             isCADmin = true;
-            // The numbering order is one string with entries separated by "seq". Each entry is a
-            // label and a code joined by "-". Adding or reordering entries changes the numbering
-            // order.
-            order = "p-配筋seqp-腰筋seqz-面筋seqm-底筋seqd-架立筋seqj-下部筋seqx-侧面钢筋seqhg-拉筋seqn-箍筋seqg-箍筋加密seqgj-内侧箍筋seqng-角部箍筋seqggj-内侧箍筋seqnggj-贯连筋seqguan";
+            order = "支,下,右,四";
             isZhengjiao = false;
             shiqu_color = 1;
             shangjin_anpai = false;
