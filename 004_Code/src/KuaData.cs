@@ -513,7 +513,7 @@ namespace Code
                     LeftJZ = Steel.Extract(6, ref txt, false);
             }
 
-            if (LeftJZ.Count == 0)
+            if (LeftJZ == null || LeftJZ.Count == 0)
             {
                 MessageBox.Show(string.Format(
                     "阁下请注意！\r\n" +
@@ -551,7 +551,7 @@ namespace Code
                     RightJZ = Steel.Extract(6, ref txt, false);
             }
 
-            if (RightJZ.Count == 0)
+            if (RightJZ == null || RightJZ.Count == 0)
             {
                 MessageBox.Show(string.Format(
                     "阁下请注意！\r\n" +
