@@ -1,9 +1,10 @@
 // Stands in for MSScriptControl.ScriptControl, the COM "Microsoft Script Control 1.0"
 // (msscript.ocx) that runs VBScript. Only the members the callers use: Language, AddObject and
-// Eval. Eval hands the expression and the added objects to NCalc: names are case-insensitive,
-// Max/Min are its built-in functions, and ^ is raised to a power as in VBScript.
+// Eval. Eval hands the expression and the added objects to NCalc: names are case-insensitive and
+// may be any text (直径, ?), Max/Min are its built-in functions, and ^ is raised to a power as in VBScript.
 using System;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using NCalc;
 
 namespace MSScriptControl
@@ -21,6 +22,9 @@ namespace MSScriptControl
 
         public object Eval(string Expression)
         {
+            // NCalc reads a bare name only in ASCII letters, digits and _, and any name in brackets
+            foreach (string n in objects.Keys)
+                Expression = Regex.Replace(Expression, @"(?<![\w.\[])" + Regex.Escape(n) + @"(?![\w.\]])", m => "[" + n + "]", RegexOptions.IgnoreCase);
             var e = new Expression(Expression.Replace("^", "**"), new ExpressionContext { StaticParameters = objects });
             e.Options = ExpressionOptions.IgnoreCaseAtBuiltInFunctions;
             return e.Evaluate();
