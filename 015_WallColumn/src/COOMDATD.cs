@@ -39,7 +39,13 @@ namespace WallColumn
         {
             d.Name = Name;
             DayangE de = d.Floor == null ? null : WallData.Engineering.DayangKu.DayangES(d.Floor).FirstOrDefault(x => x.Name == Name);
-            if (de != null) d.GuJin = de.GuJin;
+            if (de == null) return;
+            // 与 放置柱 从原图库放置的相同（CADForm.PlaceSection）：外框、竖筋、箍筋、标注都换成该截面，插入点不变
+            DayangT n = new DayangT(Cherry.ZAN.XmlNode(new DayangT(de).ToString())) { SetInPoint = 0, InsertionPoint = d.InsertionPoint };
+            d.Floor.SetDayangT(n);
+            d.GuJin = de.GuJin; d.Boxs = n.Boxs; d.Arcs = n.Arcs; d.GuJins = n.GuJins; d.Labelings = n.Labelings; d.GuJinDataS = n.GuJinDataS;
+            d.Arcs.ForEach(z => z.DayangT = d); d.GuJinDataS.ForEach(g => g.Dayang = d);
+            d.TextPoint = n.TextPoint;
         }
     }
 }
