@@ -123,7 +123,7 @@ namespace UI
         }
 
         /// <summary>
-        /// 只允许管道数据中出现列表、字符串和基本类型。
+        /// 只允许管道数据中出现列表、字符串、基本类型和图片（墙柱的大样图）。
         /// </summary>
         private sealed class PipeDataBinder : SerializationBinder
         {
@@ -132,7 +132,7 @@ namespace UI
                 Type type = Type.GetType(typeName + ", " + assemblyName, false);
                 Type element = (type != null && type.IsArray) ? type.GetElementType() : type;
                 if (element == null || !(element == typeof(ArrayList) || element == typeof(object) || element == typeof(string)
-                    || element == typeof(decimal) || element == typeof(DateTime) || element.IsPrimitive)) {
+                    || element == typeof(decimal) || element == typeof(DateTime) || element.IsPrimitive || element == typeof(System.Drawing.Bitmap))) {
                     throw new SerializationException("不支持的数据类型：" + typeName);
                 }
                 return type;

@@ -642,9 +642,9 @@ namespace WallColumn
 		}
 
 		/// <summary>
-		/// Builds the shape text: diameter, then the bottom anchor, the straight length L, then the
-		/// top anchor. When both anchors share a sign they are joined with "+"; otherwise each
-		/// anchor is joined with "-".
+		/// Builds the shape text in the form SetImage.DrawRow draws, "diameter,code,texts": B is
+		/// straight (L), C has both anchors (bottom, L, top) and G one anchor ("", L, anchor).
+		/// DrawRow has no shape with the anchors on opposite sides, so those draw as C too.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void SetData(OutBookData Data)
@@ -652,28 +652,20 @@ namespace WallColumn
 			string N_ = Data.ZJ;
 			if (Data.BWG != 0 && Data.TWG != 0)
 			{
-				if ((Data.BWG > 0 && Data.TWG > 0) || (Data.BWG < 0 && Data.TWG < 0))
-				{
-					N_ = N_ + "+" + Math.Abs(Data.BWG) + "(直锚30d)";
-					N_ = N_ + "+" + Data.L + "+" + Math.Abs(Data.TWG) + "(直锚30d)";
-				}
-				else
-				{
-					N_ = N_ + "-" + Math.Abs(Data.BWG) + "(直锚30d)";
-					N_ = N_ + "+" + Data.L + "-" + Math.Abs(Data.TWG) + "(直锚30d)";
-				}
+				N_ = N_ + ",C," + Math.Abs(Data.BWG) + "(直锚30d)";
+				N_ = N_ + "," + Data.L + "," + Math.Abs(Data.TWG) + "(直锚30d)";
 			}
 			else if (Data.BWG != 0)
 			{
-				N_ = N_ + "-" + Math.Abs(Data.BWG) + "(直锚30d)+" + Data.L;
+				N_ = N_ + ",G,," + Data.L + "," + Math.Abs(Data.BWG) + "(直锚30d)";
 			}
 			else if (Data.TWG != 0)
 			{
-				N_ = N_ + "+" + Data.L + "-" + Math.Abs(Data.TWG) + "(直锚30d)";
+				N_ = N_ + ",G,," + Data.L + "," + Math.Abs(Data.TWG) + "(直锚30d)";
 			}
 			else
 			{
-				N_ = N_ + "+" + Data.L;
+				N_ = N_ + ",B," + Data.L;
 			}
 			this.ImageData = N_;
 		}
