@@ -40,7 +40,7 @@ namespace DataTables
         /// <summary>
         /// 转成 MingXiBiao.ArrayListToDetailTable 的行：先是表头文字行，再每行一个
         /// {编号, 类型码, 尺寸, 级别直径, 根数, 备注}；类型码按两端有无弯锚取 96(无)、10、01、11，
-        /// 尺寸为 弯锚;长度;弯锚，根数 = 根数×系数×构件数
+        /// 尺寸为 弯锚;长度;弯锚（封闭箍为 宽;高），根数 = 根数×系数×构件数
         /// </summary>
         public static ArrayList OutRow(List<OutBookData> datas, List<string> header, string name, int count)
         {
@@ -52,7 +52,7 @@ namespace DataTables
                 string lx = (d.BWG != 0 ? "1" : "0") + (d.TWG != 0 ? "1" : "0");
                 List<string> cc = new List<string>();
                 if (d.BWG != 0) cc.Add(Math.Abs(d.BWG) + "");
-                cc.Add(d.LSs != "" ? d.LSs.Replace("#", ";") : d.L + "");
+                cc.Add(d.LSs != "" ? d.LSs.Replace("#", ";") : d.L == 0 && d.W != 0 ? d.W + ";" + d.H : d.L + "");
                 if (d.TWG != 0) cc.Add(Math.Abs(d.TWG) + "");
                 arrL.Add(new string[] { name + "-" + (i + 1), lx == "00" ? "96" : lx, string.Join(";", cc), d.ZJ, (d.SL * d.XS * count) + "", (d.BZ + " " + d.J1 + " " + d.J2).Trim() });
             }
