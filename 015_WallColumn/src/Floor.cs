@@ -205,7 +205,8 @@ namespace WallColumn {
             // Setting is written before the entities, in the same layout that Floor(XmlNode) reads
             // back.
             string res = "<WallColumn.Floor Name='{0}' Vx='{1}' Vy='{2}' Zoom='{3}' SBGAO='{4}' CENGAO='{5}' CENSU='{6}'>{7}{8}</WallColumn.Floor>";
-            string[] S = (from p in Blocks select p.ToString()).ToArray();
+            // The canvas's own entities (Cherry) write their XML with ToXml; their ToString is display text.
+            string[] S = (from p in Blocks select (string)(p.GetType().GetMethod("ToXml")?.Invoke(p, null) ?? p.ToString())).ToArray();
             string TT = string.Join("\r\n", S);
             return string.Format(res, ZAN.Xtxt(Name), Vx, Vy, Zoom, SBGAO, CENGAO, CENSU, this.Setting.ToString(), TT);
         }
@@ -216,9 +217,8 @@ namespace WallColumn {
             System.Type dm = null;
 
             if (sn.StartsWith("Screeng.", true, null))
-                dm = typeof(Entity).Assembly.GetType("Cherry." + sn.Substring(8), false, true);
-            else
-                dm = System.Type.GetType(sn, false, true);
+                sn = "Cherry." + sn.Substring(8);
+            dm = typeof(Entity).Assembly.GetType(sn, false, true) ?? System.Type.GetType(sn, false, true);
             if (dm == null)
                 return null;
             if (dm.IsAbstract || !(typeof(Entity).IsAssignableFrom(dm) || typeof(Setting).IsAssignableFrom(dm)))
