@@ -93,22 +93,38 @@ namespace Tests
             Assert.DoesNotContain(rows, r => r.Split('|')[2] == "0");
         }
 
+        /// <summary>The main program's window, built as its own tests build it (constructor, no Load), with its start files
+        /// (e\config, images) put beside the running program as the build puts them beside UI.exe; what this adds goes after.</summary>
+        static void WithMainWindow(Action<UI.MainForm> a)
+        {
+            string app = Application.StartupPath + "/", b = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "/";
+            string[] made = new[] { "e", "images", "gjb" }.Where(x => !Directory.Exists(app + x)).ToArray();
+            string[] added = new[] { "e", "images" }.SelectMany(x => Directory.GetFiles(b + x, "*", SearchOption.AllDirectories))
+                .Select(x => x.Substring(b.Length)).Where(x => !File.Exists(app + x)).ToArray();
+            try
+            {
+                foreach (string x in added) { Directory.CreateDirectory(Path.GetDirectoryName(app + x)); File.Copy(b + x, app + x); }
+                using (var m = new UI.MainForm()) a(m);
+            }
+            finally
+            {
+                foreach (string x in added) File.Delete(app + x);
+                foreach (string x in made) if (Directory.Exists(app + x)) Directory.Delete(app + x, true);
+            }
+        }
+
         [Fact]
         public void Column_schedule_with_pictures_reaches_the_main_program()
         {
             Place(Section("600x400", "C25"), 0, 0);
-            string gjb = Application.StartupPath + "/gjb";
-            bool had = Directory.Exists(gjb);
-            UI.MainForm main = null;
-            Modal.Closing(() => main = new UI.MainForm());   // without the main program's start files beside it, it says so and goes on
-            using (var m = main)
+            WithMainWindow(m =>
             {
                 FieldInfo got = typeof(UI.MainForm).GetField("inout_arrL", BindingFlags.Instance | BindingFlags.NonPublic);
                 var server = new Thread((ThreadStart)Delegate.CreateDelegate(typeof(ThreadStart), m, "StartPipeServer")) { IsBackground = true };
                 server.Start();
-                // no table is open in the main window: it says so, and keeps what it got
                 try
                 {
+                    // 含大样图 is checked; no table is open in the main window: it says so, and keeps what it got
                     Modal.Closing(() =>
                     {
                         Menu(f, "柱表(卷)");
@@ -123,9 +139,8 @@ namespace Tests
                 ArrayList rows = (ArrayList)got.GetValue(m);
                 Assert.IsType<Bitmap>(rows[0]);
                 Assert.StartsWith("Z1——非标准柱表", (string)rows[1]);
-                Assert.Equal(4, rows.OfType<string[]>().Sum(r => int.Parse(r[4])));
-            }
-            if (!had && Directory.Exists(gjb)) Directory.Delete(gjb, true);
+                Assert.Equal(new[] { "Z1-1|96|3000|C25|4" }, rows.OfType<string[]>().Select(r => string.Join("|", r.Take(5))));
+            });
         }
 
         [Fact]
