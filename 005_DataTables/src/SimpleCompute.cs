@@ -178,7 +178,7 @@ namespace DataTables
             }
             else
             {
-                string[] ssms = TextBox5.Text.Split('/');
+                string[] ssms = TextBox5.Text.Split('/', eiDialog.Symbols[0]);
                 if (ssms.Length > 1)
                 {
                     if (TextBox7.Text == "" || TextBox8.Text == "")
@@ -216,7 +216,7 @@ namespace DataTables
                         TextBox11.Text = (jmsl + fjmsl + Math.Round((double.Parse(TextBox9.Text) - jmsl * a_jmq - fjmsl * a_jmq - 100) / a_jmq_add) + 1 + fjmsl_jl).ToString();
                     }
                     else
-                        TextBox11.Text = (Math.Round((double)((int.Parse(TextBox9.Text) - 100) / a_jmq + 1+ g_setup.gssrsz)) + fjmsl_jl).ToString();
+                        TextBox11.Text = (Math.Round((double)(int.Parse(TextBox9.Text) - 100) / a_jmq + 1+ g_setup.gssrsz) + fjmsl_jl).ToString();
                 }
             }
         }
