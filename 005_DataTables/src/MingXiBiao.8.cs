@@ -297,7 +297,7 @@ namespace DataTables
                             t_setup.gangjinzhongliang(t_setup, strList);
                         }
 
-                        List_diagram.SetDanwei(t_setup.Lb_cddw == "mm" ? 10 : 1, t_setup.Lb_jtcdqz);
+                        List_diagram.SetDanwei(t_setup.Lb_cddwxs, t_setup.Lb_jtcdqz);
 
                         dgv.Columns["changdu_biao"].HeaderText = "加图尺寸(" + t_setup.Lb_cddw + ")";
 
