@@ -383,10 +383,10 @@ namespace UI
                             if (sstr.Length > 20)
                             {
 
-                                // The existing lengths are joined with commas and carried into the
-                                // imported shape.
+                                // The existing lengths are joined with "|||", as ImportData splits
+                                // them, and carried into the imported shape.
                                 cdu = List_diagram.GetAllCdu(ActiveGrid["bianhao", irow].Value + "");
-                                ActiveGrid["bianhao", irow].Value = List_diagram.ImportData(SketchGrid["jieduan", curRow].Value+"", string.Join(",", cdu));
+                                ActiveGrid["bianhao", irow].Value = List_diagram.ImportData(SketchGrid["jieduan", curRow].Value+"", string.Join("|||", cdu));
                             }
                         }
                         else ActiveGrid["bianhao", irow].Value = SketchGrid["jieduan", curRow].Value;
