@@ -200,7 +200,7 @@ namespace DataTables
 
 
                         //若配置当前类型都有相应结构代码
-                        if (dt0[1].Substring(0, 1) == "1" && dt0[1].Length == 5)
+                        if (dt0[1].Substring(0, 1) == "1" && dt0[1].Length == 2)
                         {
                             if(dt0[1]=="10" && dt0[2].Contains("裁"))
                             {

@@ -87,18 +87,18 @@ namespace Publics
 
         /// <summary>
         /// 获取简图数据: GlobalSetup.jiantu0 from e\config\一键TCZ.txt (one sketch a line: 类型码, 简图
-        /// and an optional 公式, split by tabs; the columns MingXiBiao looks shapes up by) and jiantu1
-        /// from e\config\简图1.cherry (the saved table, column 3 packed).
+        /// and the optional 公式, 轴类型 and 指标号, split by tabs; the columns MingXiBiao looks shapes
+        /// up by) and jiantu1 from e\config\简图1.cherry (the saved table, column 3 packed).
         /// </summary>
         public void huoqujiantushuju()
         {
             string lj = Application.StartupPath + @"\e\config\";
             DataTable dt = new DataTable();
-            dt.Columns.Add("类型码"); dt.Columns.Add("简图"); dt.Columns.Add("公式");
+            dt.Columns.Add("类型码"); dt.Columns.Add("简图"); dt.Columns.Add("公式"); dt.Columns.Add("轴类型"); dt.Columns.Add("指标号");
             foreach (string l in File.ReadAllLines(lj + "一键TCZ.txt"))
             {
                 string[] a = l.Split('\t');
-                if (a.Length > 1) dt.Rows.Add(a[0], a[1], a.Length > 2 ? a[2] : "");
+                if (a.Length > 1) dt.Rows.Add(a[0], a[1], a.Length > 2 ? a[2] : "", a.Length > 3 ? a[3] : "", a.Length > 4 ? a[4] : "");
             }
             GlobalSetup.jiantu0 = dt;
             DataTable dt1 = BinaryDeserialize(lj + "简图1.cherry") as DataTable;
