@@ -302,14 +302,14 @@ namespace DataTables
             int row = Math.Max(dgv.CurrentCell.RowIndex, 0);
             while (row < dgv.RowCount - 1)
             {
-                string jlgs = dgv["图纸及编号", row].Value + "";
+                string jlgs = dgv["zhouhao", row].Value + "";
                 if (jlgs == "")
                 {
                     row++; continue;//当遇到空行时
                 }
                 else
                 {
-                    int jitou = TextToInt(dgv["jj_8", row].Value + "");
+                    int jitou = TextToInt(dgv["shuliang", row].Value + "");
                     if (jitou == 0)
                     {
                         MessageBox.Show("第" + (row + 1) + "行未填写截头数值，请核实，分解截头数量从第一个开始！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -355,14 +355,14 @@ namespace DataTables
             toolStripProgressBar1.Visible = true;
             while (row < dgv.RowCount - 1)
             {
-                string jlgs = dgv["图纸及编号", row].Value + "";
+                string jlgs = dgv["zhouhao", row].Value + "";
                 if (jlgs == "")
                 {
                     row++; continue;//当遇到空行时
                 }
                 else
                 {
-                    int jitou = TextToInt(dgv["jj_8", row].Value + "");
+                    int jitou = TextToInt(dgv["shuliang", row].Value + "");
                     if (jitou == 0)
                     {
                         row++; continue;
@@ -395,15 +395,15 @@ namespace DataTables
         [MethodImpl(MethodImplOptions.NoInlining)]
         private int jietoufenjie(DataGridView dgv, int row, string str = "逐行")
         {
-            // cd is expected as "count*suffix". The part before '*' must be an integer, and the
-            // optional part after it is appended to each segment's jj_4.
-            string cdjj = dgv["cd", row].Value.ToString();
+            // shuliang is expected as "count*suffix". The part before '*' must be an integer, and
+            // the optional part after it is appended to each segment's count.
+            string cdjj = dgv["shuliang", row].Value.ToString();
             string[] strNum = cdjj.Split('*');
             int n = int.Parse(strNum[0]);
             string jjhz = "";
             if (strNum.Length > 1) jjhz = "-" + strNum[1];
-            string gjfl = gjjb(dgv["gjfl", row].Value + "");
-            System.Collections.ArrayList ls = List_diagram.Fenjie(dgv["cd", row].Value + "", n, gjfl == "直钢筋" ? true : false);
+            string gjfl = gjjb(dgv["guige", row].Value + "");
+            System.Collections.ArrayList ls = List_diagram.Fenjie(dgv["bianhao", row].Value + "", n, gjfl == "直钢筋" ? true : false);
             if (ls.Count > 0)
             {
                 bool_up = false;
@@ -411,26 +411,21 @@ namespace DataTables
                 // the source row.
                 dgv.Rows.Insert(row + 1, ls.Count);
                 //复制前隔层数据
-                dgv["sl1", row + 1].Value = dgv["图纸及编号", row].Value;
-                dgv["图纸及编号", row + 1].Value = dgv["图纸及编号", row].Value;
+                dgv["zhouhao", row + 1].Value = dgv["zhouhao", row].Value;
                 for (int j = 0; j < ls.Count; j++)
                 {
                     int k = row + 1 + j;
-                    if (dgv.Name == "dataGridView1") dgv["sl1", k].Value = dgv["sl1", row].Value;
-                    dgv["图纸及编号", k].Value = dgv["图纸及编号", row].Value;
+                    if (dgv.Name == "dataGridView1") dgv["shuliang", k].Value = dgv["shuliang", row].Value;
+                    dgv["zhouhao", k].Value = dgv["zhouhao", row].Value;
                     string[] strCds = (string[])ls[j];
-                    dgv["under", k].Value = "MID";
-                    dgv["jj_3", k].Value = strCds[1];
-                    dgv["jj_4", k].Value = strCds[2] + jjhz;
+                    dgv["bianhao", k].Value = strCds[1];
+                    dgv["shuliang", k].Value = strCds[2] + jjhz;
                     Length_WeightCompute(dgv, k, 0);//公式：计算重量合计
                     this.SetupRowHeight(k, k);
                 }
                 // The source row's quantities are zeroed so its weight is not counted twice
                 // alongside the segments. It is tinted to show it was split.
-                dgv["sl1", row].Value = 0;
-                dgv["sl0", row].Value = 0;
-                dgv["绞弯", row].Value = 0;
-                dgv["fj_dqz", row].Value = "";
+                dgv["shuliang", row].Value = 0;
                 dgv.Rows[row].DefaultCellStyle.BackColor = Color.MistyRose;
                 shezhihanggeshi(dgv, row, "底色", null);
                 row += ls.Count;

@@ -20,12 +20,12 @@ namespace DataTables
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void suochifenjie(DataGridView dgv, int row)
         {
-            if (row < 0 || dgv["jiaohuobiaozhi", row].Value + "" == "" || dgv["bielv", row].Value == null || !dgv["bielv", row].Value.ToString().Contains("锁") || dgv["weiyikehao", row].Value + "" == "AY(普)")
+            if (row < 0 || dgv["memo", row].Value == null || !dgv["memo", row].Value.ToString().Contains("缩") || dgv["guige", row].Value + "" == "AY(普)")
             {
                 MessageBox.Show("不符合公式模板吧？", LogForm.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
-            string szhShow = dgv["DanGeJiShu", row].Value.ToString();
+            string szhShow = dgv["shuliang", row].Value.ToString();
             string[] szhS = szhShow.Split('*');
             int manyS = int.Parse(szhS[0]);
 
@@ -33,12 +33,12 @@ namespace DataTables
             if (szhS.Length > 1)
                 FXH = "*" + szhS[1];
 
-            string[] ZhShuJu = Ediagram.List_diagram.GetAllCdu(dgv["shuju", row].Value + "");
+            string[] ZhShuJu = Ediagram.List_diagram.GetAllCdu(dgv["bianhao", row].Value + "");
             float[] SZPC = new float[ZhShuJu.Length];
             int[] SZZX = new int[ZhShuJu.Length];
             for (int y = 0; y < ZhShuJu.Length; y++)
             {
-                if (ZhShuJu[y].Contains("锁"))
+                if (ZhShuJu[y].Contains("~"))
                 {
                     string[] SZS = ZhShuJu[y].Split('~');
                     SZPC[y] = (float.Parse(SZS[1]) - float.Parse(SZS[0])) / (manyS - 1);
@@ -50,7 +50,7 @@ namespace DataTables
             dgv.Rows.Insert(row + 1, manyS);
             dgv["bianhao", row + 1].Value = dgv["bianhao", row].Value;
 
-            string szhxianShi = dgv["JZCD", row].Value + "";
+            string szhxianShi = dgv["zhouhao", row].Value + "";
             string str_matchfushi = Regex.Match(szhxianShi, @"（.*?）").Value;
             if (str_matchfushi != "")
                 szhxianShi = szhxianShi.Replace(str_matchfushi, "");
@@ -65,20 +65,18 @@ namespace DataTables
                     }
                 }
                 int active = row + 1 + y;
-                dgv["weiyikehao", active].Value = dgv["weiyikehao", row].Value;
-                dgv["leixing", active].Value = dgv["leixing", row].Value;
-                dgv["shuju", active].Value = Ediagram.List_diagram.ImportData(dgv["tubiao", row].Value + "", String.Join(",", ZhShuJu));
+                dgv["guige", active].Value = dgv["guige", row].Value;
+                dgv["tu_hao", active].Value = dgv["tu_hao", row].Value;
+                dgv["bianhao", active].Value = Ediagram.List_diagram.ImportData(dgv["bianhao", row].Value + "", String.Join("|||", ZhShuJu));
 
-                dgv["bielv", active].Value = 1 + FXH;
-                dgv["JZCD", active].Value = (y + 1) + "/" + szhxianShi;
+                dgv["shuliang", active].Value = 1 + FXH;
+                dgv["zhouhao", active].Value = (y + 1) + "/" + szhxianShi;
                 Length_WeightCompute(dgv, active, 0);
                 SetupRowHeight(active, active);
             }
             dgv.Rows[row].DefaultCellStyle.BackColor = Color.MistyRose;
             shezhihanggeshi(this, row, "淡红色", null);
-            dgv["DanGeJiShu", row].Value = 0;
-            dgv["JX", row].Value = 0;
-            dgv["JY", row].Value = 0;
+            dgv["shuliang", row].Value = 0;
             SaveTemp();
             TableSetup.bool_save = true;
         }

@@ -118,28 +118,29 @@ namespace DataTables
   {
    string tableInfo = "";
    // The scan starts at curRow and stops before the grid's last row. It also stops at the next row
-   // whose lb_jg_ is filled, so one group becomes one label.
+   // whose zhouhao is filled, so one group becomes one label.
    for (int i = curRow; i < dgv.RowCount - 1; i++)
    {
-    if (i > curRow && dgv["lb_jg_", i].Value + "" != "") break;
-    // Rows with no bar size, and rows with a size but no lb_bh_ value, add nothing.
-    if (dgv["lb_zjgg_", i].Value + "" != "")
+    if (i > curRow && dgv["zhouhao", i].Value + "" != "") break;
+    // Rows with no bar size, and rows with a size but no tu_hao value, add nothing.
+    if (dgv["guige", i].Value + "" != "")
     {
-     if (dgv["lb_bh_", i].Value + "" == "")
+     if (dgv["tu_hao", i].Value + "" == "")
      {
       continue;
      }
-     string lb = dgv["lb_bh_", i].Value + "";
-     string zjjg = dgv["lb_zjgg_", i].Value + "";
-     string[] ghs = Ediagram.List_diagram.GetAllCdu(dgv["lb_gh_", i].Value + "");
-     List<string> ljtous = Ediagram.List_diagram.GetAllJtou(dgv["lb_ljtou_", i].Value + "");
+     string lb = dgv["tu_hao", i].Value + "";
+     string zjjg = dgv["guige", i].Value + "";
+     string[] ghs = Ediagram.List_diagram.GetAllCdu(dgv["bianhao", i].Value + "");
+     List<string> ljtous = Ediagram.List_diagram.GetAllJtou(dgv["bianhao", i].Value + "");
      string ljs = String.Join("", ljtous);
 
-     string content = dgv["lb_sl_", i].Value + "";
+     string content = dgv["shuliang", i].Value + "";
      string[] cs = content.Split('*');
      // Only the part of the quantity before the first '*' is used.
      string cs_arr = cs[0];
-     string nsl = dgv["lb_nsl_", i].Value + "";
+     // The detail table keeps no lb_nsl_ or lb_scms_ value: both read as empty.
+     string nsl = "", scms = "";
 
      string ljstr = "";
      if (ljs != "" || nsl != "")
@@ -151,13 +152,13 @@ namespace DataTables
 
      int oldLen = tableInfo.Length;
 
-     if (dgv["lb_scms_", i].Value + "" == "")
+     if (scms == "")
      {
       // Each branch needs GetAllCdu to return as many items as it indexes (one, two or three).
       // Fewer items throw IndexOutOfRangeException.
       tableInfo += "(" + cs_arr + zjjg + "," + ghs[0];
      }
-     else if (dgv["lb_scms_", i].Value + "" == "STirrop")
+     else if (scms == "STirrop")
      {
       tableInfo += "(" + cs_arr + zjjg + "," + ghs[0] + "," + ghs[1];
      }

@@ -302,9 +302,9 @@ namespace DataTables
             else if (ComboBox1.Text == "自动")
             {
                 int dr = dgv.CurrentRow.Index;
-                // In automatic mode, the value is derived from this row's number, the anchorage
-                // text and the factor.
-                if (dgv["编号列", dr].Value != null)TextBox1.Text = met.djcd(dgv["编号列", dr].Value + "", TextBox_mg.Text, float.Parse(ComboBox_djxs.Text)) + "";
+                // In automatic mode, the value is derived from this row's spec, the anchorage text
+                // and the factor.
+                if (dgv["guige", dr].Value != null)TextBox1.Text = met.djcd(dgv["guige", dr].Value + "", TextBox_mg.Text, float.Parse(ComboBox_djxs.Text)) + "";
             }
         }
         
@@ -330,8 +330,8 @@ namespace DataTables
             else
             {
                 int curRow = dgv.CurrentRow.Index;
-                string bhz = dgv["编号列", curRow].Value + "";
-                // Numbers shorter than 20 characters are not processed. Focus just moves on.
+                string bhz = dgv["bianhao", curRow].Value + "";
+                // Sketches shorter than 20 characters are not processed. Focus just moves on.
                 if (bhz.Length < 20)
                 {
                     CurrentCell(curRow);
@@ -343,7 +343,7 @@ namespace DataTables
                 }
                 else
                 {
-                    string ycd = dgv["长度列", curRow].Value + "";
+                    string ycd = dgv["changdu_biao", curRow].Value + "";
                     if (ycd.Contains("加工"))
                     {
                         label_ts.Text = "第" + (curRow + 1) + "行，不能计算复杂长度!";
@@ -367,7 +367,7 @@ namespace DataTables
                         {
                             if (ycd.Contains((eiDialog.Symbols)))
                             {
-                                if (Regex.IsMatch(dgv["长度列", curRow].Value + "", @"\+") && checkBox_second.Checked == false)
+                                if (Regex.IsMatch(dgv["changdu_biao", curRow].Value + "", @"\+") && checkBox_second.Checked == false)
                                 {
                                     label_ts.Text = "第" + (curRow + 1) + "行，含加长的长度复杂配置，建议按ctrl+D拆分来生成!";
                                     CurrentCell(curRow);
@@ -382,7 +382,7 @@ namespace DataTables
                             int ss_yzj = met.TextToInt(TextBox1.Text);
                             int ss_ycd = met.TextToInt(ComboBox8.Text);
                             int ss_sjcd = met.TextToInt(ComboBox9.Text);
-                            float sszj = met.gjzj(dgv["规格列", curRow].Value + "");
+                            float sszj = met.gjzj(dgv["guige", curRow].Value + "");
                             // When the marker is present, the entered value is a multiple of the
                             // bar diameter. For example, 35 with diameter 20 gives ceiling(700,
                             // 5).
@@ -393,7 +393,7 @@ namespace DataTables
 
                             if (checkBox_second.Checked)
                             {
-                                if (!Regex.IsMatch(dgv["编号列", curRow].Value + "", "独立支座"))
+                                if (!Regex.IsMatch(dgv["bianhao", curRow].Value + "", "独立支座"))
                                 {
                                     label_ts.Text = "第" + (curRow + 1) + "行，非独立支座，故不能重叠计算!";
                                     CurrentCell(curRow);
@@ -402,7 +402,7 @@ namespace DataTables
                                 else
                                 {
                                     int iszj = 0;
-                                    string szj = dgv["长度列", curRow].Value + "";
+                                    string szj = dgv["changdu_biao", curRow].Value + "";
                                     if (szj != "" && Regex.IsMatch(szj, @"斜进\d+-"))
                                     {
                                         // This takes the first run of digits anywhere in the
@@ -410,16 +410,16 @@ namespace DataTables
                                         Match ma = Regex.Match(szj, @"\d+");
                                         iszj = met.TextToInt(ma.Value);
                                     }
-                                    // For an independent support, the per-metre count is
-                                    // recalculated before the split, and the split's own count
-                                    // overwrites it afterwards.
-                                    dgv["每米根数", curRow].Value = List_diagram.ReCalculate(bhz, ss_wz, iszj);
+                                    // For an independent support, the sketch is recalculated
+                                    // before the split, and the split's own sketch overwrites it
+                                    // afterwards.
+                                    dgv["bianhao", curRow].Value = List_diagram.ReCalculate(bhz, ss_wz, iszj);
                                 }
                             }
 
                             string[] asd=null;
-                            if (Label1.Text == "直上下") asd = List_diagram.SimpleCalculate(dgv["长度列", curRow].Value + "", ss_wz, ss_yzj, ss_ycd, ss_sjcd,sszj, CheckBox2.Checked);
-                            else asd = List_diagram.SimpleCalculate_fan(dgv["长度列", curRow].Value + "", ss_wz, ss_yzj, ss_ycd, ss_sjcd,sszj, CheckBox2.Checked);
+                            if (Label1.Text == "直上下") asd = List_diagram.SimpleCalculate(dgv["bianhao", curRow].Value + "", ss_wz, ss_yzj, ss_ycd, ss_sjcd,sszj, CheckBox2.Checked);
+                            else asd = List_diagram.SimpleCalculate_fan(dgv["bianhao", curRow].Value + "", ss_wz, ss_yzj, ss_ycd, ss_sjcd,sszj, CheckBox2.Checked);
                             // An empty second element means no stock arrangement was found.
                             if (asd[1] == "")
                             {
@@ -432,18 +432,18 @@ namespace DataTables
                                 string syz_z = "";
                                 if (ss_yzj > 0) syz_z = ComboBox1.Text + ss_yzj + eiDialog.Ssyszj;
                                 // When CheckBox4 is checked, the length column is left as it is,
-                                // but the count and the weight are still updated.
+                                // but the sketch and the weight are still updated.
                                 if (!CheckBox4.Checked)
                                 {
                                     // The old length is kept after TripleColon, so it can still be
                                     // seen.
                                     if (CheckBox3.Checked)
-                                        dgv["长度列", curRow].Value = asd[1] + eiDialog.CheckMarkWx + syz_z + eiDialog.TripleColon + dgv["长度列", curRow].Value;
+                                        dgv["changdu_biao", curRow].Value = asd[1] + eiDialog.CheckMarkWx + syz_z + eiDialog.TripleColon + dgv["changdu_biao", curRow].Value;
                                     else 
-                                    dgv["长度列", curRow].Value = asd[1] + eiDialog.CheckMarkWx + syz_z;
+                                    dgv["changdu_biao", curRow].Value = asd[1] + eiDialog.CheckMarkWx + syz_z;
                                 }
                                     
-                                dgv["每米根数", curRow].Value = asd[0];
+                                dgv["bianhao", curRow].Value = asd[0];
                                 // The weight is computed from the values just written, so it must
                                 // come after them.
                                 mingxibiao.Length_WeightCompute(dgv, curRow, 0);
@@ -467,11 +467,11 @@ namespace DataTables
         {
             // The start row is capped at RowCount − 2. The loop then moves down past hidden rows.
             int gs = Math.Min(curRow + 1, dgv.RowCount-2);
-            while (!dgv["chType", gs].Visible)
+            while (!dgv["tu_hao", gs].Visible)
             {
                 gs++;
             }
-            dgv.CurrentCell = dgv["subwayNo", gs];
+            dgv.CurrentCell = dgv["zhouhao", gs];
         }
     }
 }

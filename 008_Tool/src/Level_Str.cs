@@ -14,7 +14,7 @@ namespace Tool
         public const string 绘制分割三分线 = 线圆型及边框线, 绘制分割三分线2 = 线圆型及边框线, 绘制跨四分线 = 增加, 绘制跨四分线2 = 增加;
         public const string 选择一个对象 = "选择跨", 标注此跨 = "第", 跨 = "跨", 选择插入点 = "选择插入点";
         public const string 绘制表格 = "(command \"-insert\" ", 位置钢筋明细表 = "\"钢筋明细表\"", 指定点 = " \"", 酒杯 = "\" 1 1 0 \"", 数组1 = "", 空空空 = "\" \"\" \"\" \"\")";
-        //柱料表的等级列（一组钢筋的首行）
-        public const string 等级 = "lb_jg_";
+        //柱料表的等级列（一组钢筋的首行）：明细表的 zhouhao
+        public const string 等级 = "zhouhao";
     }
 }

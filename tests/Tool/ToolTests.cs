@@ -111,9 +111,9 @@ namespace Tests
         public void Column_schedule_row_is_sent_to_cad_as_a_block_insert(string grade, string command, int messages)
         {
             var g = new DataGridView();
-            foreach (var c in new[] { "lb_jg_", "lb_zjgg_", "lb_bh_", "lb_gh_", "lb_ljtou_", "lb_sl_", "lb_nsl_", "lb_scms_" }) g.Columns.Add(c, c);
+            foreach (var c in new[] { "zhouhao", "guige", "tu_hao", "bianhao", "shuliang" }) g.Columns.Add(c, c);
             string jt = "<Lis_diagram><type1>0</type1><Lis_gj><ECD l=\"3000\" /></Lis_gj></Lis_diagram>";
-            g.Rows.Add(grade, "C25", "角筋", jt, jt, "4", "", "");
+            g.Rows.Add(grade, "C25", "10000", jt, "4");
             var form = new Form(); form.Controls.Add(g); form.Show();
             g.CurrentCell = g[0, 0];
             var t = new CadToolForm(g);
