@@ -23,24 +23,13 @@ namespace Tests
         const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
         const string Label = "1/2K CJ300C600J0 4Y(C.8A)KC.10B100Y200S";
         static string App { get { return Application.StartupPath; } }
-        static readonly string[] Made = { "e", "images", "DataBase", "BaoCun", "gjb", "钢筋明细表", "essential.xml" };
-        readonly string[] had = Made.Where(d => Directory.Exists(App + "/" + d) || File.Exists(App + "/" + d)).ToArray();
-        readonly List<string> added = new List<string>();
+        readonly StartFiles start = new StartFiles();
         readonly string pathSz = FormLiang.path_sz;
         UI.MainForm main; // not shown, so not among the open forms: disposed here even when a test fails (its timers stop)
 
-        /// <summary>The main window's start files go beside the running program, as in UITests.</summary>
+        /// <summary>A clean drawing and beam lists; the main window's start files are beside the running program (start).</summary>
         public BeamEditorTests()
         {
-            string b = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "/";
-            foreach (string f in new[] { "e", "images" }.SelectMany(d => Directory.GetFiles(b + d, "*", SearchOption.AllDirectories)))
-            {
-                string to = App + "/" + f.Substring(b.Length);
-                if (File.Exists(to)) continue;
-                Directory.CreateDirectory(Path.GetDirectoryName(to));
-                File.Copy(f, to);
-                added.Add(to);
-            }
             ToCAD.Document.ModelSpace.Clear(); ToCAD.Apption.Input.Clear();
             LiangGC.ListFGX = new List<Cherry.Entity>(); LiangGC.ListGJ = new List<GangJin>(); LiangGC.ListGJCeShi = new List<Cherry.Entity>();
         }
@@ -49,9 +38,7 @@ namespace Tests
         {
             if (main != null) main.Dispose();
             FormLiang.path_sz = pathSz;
-            added.ForEach(File.Delete);
-            foreach (string d in Made.Except(had))
-                if (Directory.Exists(App + "/" + d)) Directory.Delete(App + "/" + d, true); else File.Delete(App + "/" + d);
+            start.Dispose();
         }
 
         static T Get<T>(object o, string name) { return (T)o.GetType().GetField(name, All).GetValue(o); }

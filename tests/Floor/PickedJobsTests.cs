@@ -160,23 +160,25 @@ namespace Tests
         [Fact]
         public void SegmentedBar_FromTheMainWindow_MeasuredSpans()
         {
-            UI.MainForm main = null;
-            Modal.Closing(() => main = new UI.MainForm()); // it may miss its start files (sketch library): no matter here
-            main.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), main, "MainForm_Load");
-            Directory.CreateDirectory(Dir);
-            EssInfo.dqszPath = Dir;
-            File.Delete(Dir + "\\BanFenDuan.dat");
-            Document.ModelSpace.Clear(); Apption.Input.Clear();
-            Assert.Empty(Click(main, "分段通长筋ToolStripMenuItem_Click"));
-            var h = Get<HuaFenDuanXian>(main, "fenduanxianForm");
-            Get<FloorSetup>(h, "f_setup").MeasureLengthFlag = true;
-            Input(0, 0, 300, 0, 7500, 0, 7800, 0, 15000, 0, 15300, 0, 22500, 0, 22800, 0); Answer(Enter);
-            Input(0, -1000);
-            Assert.Empty(Click(h, "拾取尺寸布筋_Click"));
-            Assert.Equal("12000+11170", Get<TextBox>(h, "textBox_pjfa1").Text);
-            Assert.Equal("11000+9500+3140", Get<TextBox>(h, "textBox_pjfa2").Text);
-            h.Dispose(); // no Close: a combo's validation throws on close
-            main.Dispose();
+            using (new StartFiles())
+            {
+                var main = new UI.MainForm();
+                main.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), main, "MainForm_Load");
+                Directory.CreateDirectory(Dir);
+                EssInfo.dqszPath = Dir;
+                File.Delete(Dir + "\\BanFenDuan.dat");
+                Document.ModelSpace.Clear(); Apption.Input.Clear();
+                Assert.Empty(Click(main, "分段通长筋ToolStripMenuItem_Click"));
+                var h = Get<HuaFenDuanXian>(main, "fenduanxianForm");
+                Get<FloorSetup>(h, "f_setup").MeasureLengthFlag = true;
+                Input(0, 0, 300, 0, 7500, 0, 7800, 0, 15000, 0, 15300, 0, 22500, 0, 22800, 0); Answer(Enter);
+                Input(0, -1000);
+                Assert.Empty(Click(h, "拾取尺寸布筋_Click"));
+                Assert.Equal("12000+11170", Get<TextBox>(h, "textBox_pjfa1").Text);
+                Assert.Equal("11000+9500+3140", Get<TextBox>(h, "textBox_pjfa2").Text);
+                h.Dispose(); // no Close: a combo's validation throws on close
+                main.Dispose();
+            }
         }
 
         [Fact]

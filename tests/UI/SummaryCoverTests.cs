@@ -22,30 +22,14 @@ namespace Tests
     {
         const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
         static string App { get { return Application.StartupPath; } }
-        static readonly string[] Made = { "e", "images", "DataBase", "BaoCun", "gjb", "SSreport", "essential.xml" };
-        readonly string[] had = Made.Where(d => Directory.Exists(App + "/" + d) || File.Exists(App + "/" + d)).ToArray();
-        readonly List<string> added = new List<string>();
+        readonly StartFiles start = new StartFiles();
         readonly string dqsz = EssInfo.dqszPath, tdqsz = TableSetup.dqszPath;
 
-        public SummaryCoverTests()
-        {
-            string b = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "/";
-            foreach (string f in new[] { "e", "images" }.SelectMany(d => Directory.GetFiles(b + d, "*", SearchOption.AllDirectories)))
-            {
-                string to = App + "/" + f.Substring(b.Length);
-                if (File.Exists(to)) continue;
-                Directory.CreateDirectory(Path.GetDirectoryName(to));
-                File.Copy(f, to);
-                added.Add(to);
-            }
-        }
 
         public void Dispose()
         {
             EssInfo.dqszPath = dqsz; TableSetup.dqszPath = tdqsz;
-            added.ForEach(File.Delete);
-            foreach (string d in Made.Except(had))
-                if (Directory.Exists(App + "/" + d)) Directory.Delete(App + "/" + d, true); else File.Delete(App + "/" + d);
+            start.Dispose();
             foreach (string d in new[] { "/DataBase/栋1", "/BaoCun/栋1", "/SSreport/栋1》1层》表1.3xs", "/SSreport/栋1》1层》表1.xml", "/SSreport栋1》1层》表1.3xs", "/e/config/工程配置文件" })
                 if (Directory.Exists(App + d)) Directory.Delete(App + d, true); else if (File.Exists(App + d)) File.Delete(App + d);
         }

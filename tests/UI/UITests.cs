@@ -23,29 +23,11 @@ namespace Tests
     {
         const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
         static string App { get { return Application.StartupPath; } }
-        static readonly string[] Made = { "e", "images", "DataBase", "BaoCun", "gjb", "钢筋明细表", "essential.xml" };
-        readonly string[] had = Made.Where(d => Directory.Exists(App + "/" + d) || File.Exists(App + "/" + d)).ToArray();
-        readonly List<string> added = new List<string>();
-
-        /// <summary>The program's start files (e\config, images) go beside the running program, as the build puts them beside UI.exe.</summary>
-        public UITests()
-        {
-            string b = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "/";
-            foreach (string f in new[] { "e", "images" }.SelectMany(d => Directory.GetFiles(b + d, "*", SearchOption.AllDirectories)))
-            {
-                string to = App + "/" + f.Substring(b.Length);
-                if (File.Exists(to)) continue;
-                Directory.CreateDirectory(Path.GetDirectoryName(to));
-                File.Copy(f, to);
-                added.Add(to);
-            }
-        }
+        readonly StartFiles start = new StartFiles();
 
         public void Dispose()
         {
-            added.ForEach(File.Delete);
-            foreach (string d in Made.Except(had))
-                if (Directory.Exists(App + "/" + d)) Directory.Delete(App + "/" + d, true); else File.Delete(App + "/" + d);
+            start.Dispose();
             foreach (string d in new[] { "/DataBase/栋1", "/BaoCun/栋1", "/钢筋明细表/栋1" }) if (Directory.Exists(App + d)) Directory.Delete(App + d, true);
         }
 

@@ -97,20 +97,8 @@ namespace Tests
         /// (e\config, images) put beside the running program as the build puts them beside UI.exe; what this adds goes after.</summary>
         static void WithMainWindow(Action<UI.MainForm> a)
         {
-            string app = Application.StartupPath + "/", b = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "/";
-            string[] made = new[] { "e", "images", "gjb" }.Where(x => !Directory.Exists(app + x)).ToArray();
-            string[] added = new[] { "e", "images" }.SelectMany(x => Directory.GetFiles(b + x, "*", SearchOption.AllDirectories))
-                .Select(x => x.Substring(b.Length)).Where(x => !File.Exists(app + x)).ToArray();
-            try
-            {
-                foreach (string x in added) { Directory.CreateDirectory(Path.GetDirectoryName(app + x)); File.Copy(b + x, app + x); }
-                using (var m = new UI.MainForm()) a(m);
-            }
-            finally
-            {
-                foreach (string x in added) File.Delete(app + x);
-                foreach (string x in made) if (Directory.Exists(app + x)) Directory.Delete(app + x, true);
-            }
+            using (new StartFiles())
+            using (var m = new UI.MainForm()) a(m);
         }
 
         [Fact]
