@@ -139,6 +139,15 @@ namespace Tests
         /// </summary>
         static void StirrupTable() { LiangGC.setting.gujin_table = "K 4Y(C.8A)KC.10B100Y200S"; } // beam type K (of 1/2K), stirrups
 
+        /// <summary>计算 runs with the section the beam came with (300*600).</summary>
+        static void ComputesWithItsSection(FormLiang f)
+        {
+            List<string> said;
+            Assert.True(Compute(out said), string.Join("|", said));
+            Assert.Equal("300*600", LiangGC.Liang.jzbz.lJieMian.ToString());
+            f.Close();
+        }
+
         static string Spans() { return string.Join("+", LiangGC.Liang.lzList.Select(z => (z is ZhuData ? "Z" : "K") + z.Lenght)); }
 
         [Fact]
@@ -150,12 +159,8 @@ namespace Tests
             File.WriteAllText(path, "1 1, 1/2K CJ300C600J0, 0\r\n;400 6000\r\n", Encoding.GetEncoding("GB2312"));
             Modal.Closing(() => f.GetType().GetMethod("openLiangUrl", All).Invoke(f, new object[] { path }));
             Assert.Equal("Z400+K6000", Spans());
-            ZhuData support = LiangGC.Liang.ZhuList.Single();
-            support.UpLtxt = support.UpRtxt = "LL4C.25T 4";
-            List<string> said;
-            Assert.True(Compute(out said), string.Join("|", said));
-            Assert.Equal("300*600", LiangGC.Liang.jzbz.lJieMian.ToString());
-            f.Close();
+            LiangGC.Liang.ZhuList.Single().UpLtxt = LiangGC.Liang.ZhuList.Single().UpRtxt = "LL4C.25T 4";
+            ComputesWithItsSection(f);
         }
 
         [Fact]
@@ -168,12 +173,8 @@ namespace Tests
             foreach (double x in new double[] { 0, 6000, 6400 }) ToCAD.Apption.Input.Enqueue(new double[] { x, 1000 });
             Do(f, "button_shiqu_jzbz_Click", f);
             Assert.Equal("K6000+Z400", Spans());
-            ZhuData support = LiangGC.Liang.ZhuList.Single();
-            support.UpLtxt = support.UpRtxt = "LL4C.25T 4";
-            List<string> said;
-            Assert.True(Compute(out said), string.Join("|", said));
-            Assert.Equal("300*600", LiangGC.Liang.jzbz.lJieMian.ToString());
-            f.Close();
+            LiangGC.Liang.ZhuList.Single().UpLtxt = LiangGC.Liang.ZhuList.Single().UpRtxt = "LL4C.25T 4";
+            ComputesWithItsSection(f);
         }
 
         [Fact]
@@ -187,10 +188,7 @@ namespace Tests
             StirrupTable();
             f.OpenLiangXML(xml);
             Assert.Equal("K6000+Z400+K6000", Spans());
-            List<string> said;
-            Assert.True(Compute(out said), string.Join("|", said));
-            Assert.Equal("300*600", LiangGC.Liang.jzbz.lJieMian.ToString());
-            f.Close();
+            ComputesWithItsSection(f);
         }
 
         [Fact]

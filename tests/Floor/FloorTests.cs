@@ -21,9 +21,9 @@ namespace Tests
     public class FloorTests
     {
         const BindingFlags All = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-        static readonly string Dir = Path.Combine(Path.GetTempPath(), "floor-tests");
+        internal static readonly string Dir = Path.Combine(Path.GetTempPath(), "floor-tests");
 
-        static FloorForm Open(bool fresh = true)
+        internal static FloorForm Open(bool fresh = true)
         {
             Directory.CreateDirectory(Dir);
             EssInfo.dqszPath = Dir;
@@ -34,28 +34,28 @@ namespace Tests
             return f;
         }
 
-        static T Get<T>(object o, string name) { return (T)o.GetType().GetField(name, All).GetValue(o); }
-        static FloorSetup Setup(object f) { return Get<FloorSetup>(f, "f_setup"); }
-        static DataGridView Grid(object f, string name) { return Get<DataGridView>(f, name); }
+        internal static T Get<T>(object o, string name) { return (T)o.GetType().GetField(name, All).GetValue(o); }
+        internal static FloorSetup Setup(object f) { return Get<FloorSetup>(f, "f_setup"); }
+        internal static DataGridView Grid(object f, string name) { return Get<DataGridView>(f, name); }
 
         /// <summary>Runs a handler (the toolbar button as sender), closing and returning any message.</summary>
-        static List<string> Click(object f, string handler, string button = null)
+        internal static List<string> Click(object f, string handler, string button = null)
         {
             object sender = button == null ? null : Get<object>(f, button);
             return Modal.Closing(() => f.GetType().GetMethod(handler, All).Invoke(f, new[] { sender, EventArgs.Empty }));
         }
 
-        static void Input(params double[] xy)
+        internal static void Input(params double[] xy)
         {
             for (int i = 0; i < xy.Length; i += 2) Apption.Input.Enqueue(new[] { xy[i], xy[i + 1], 0 });
         }
 
-        static string Row(DataGridView g, int row, int count, int from = 0)
+        internal static string Row(DataGridView g, int row, int count, int from = 0)
         {
             return string.Join(",", Enumerable.Range(from, count).Select(i => g[i, row].Value + ""));
         }
 
-        static string[] Texts() { return Document.ModelSpace.Where(e => e.TextString != null).Select(e => e.TextString).ToArray(); }
+        internal static string[] Texts() { return Document.ModelSpace.Where(e => e.TextString != null).Select(e => e.TextString).ToArray(); }
 
         [Fact]
         public void RectangularSlab_BottomBarLengthsCountsAndMerge()
@@ -216,6 +216,7 @@ namespace Tests
             {
                 g[0, 0].Value = v;
                 f.GetType().GetMethod("dataGridView_CellEndEdit", All).Invoke(f, new object[] { g, new DataGridViewCellEventArgs(0, 0) });
+                if (v == "1#") Click(f, "tButton_save_Click"); // every tool saves: the next edit is still undone
             }
             Click(f, "tButton_undo_Click");
             Assert.Equal("1#", g[0, 0].Value + "");

@@ -9,54 +9,22 @@ using Publics;
 using ToCAD;
 using Wall;
 using Xunit;
+using static Tests.FloorTests;
 
 namespace Tests
 {
     /// <summary>
     /// Slab, segmented-bar and wall jobs on picked input: spec labels picked from the drawing, point
-    /// loops the user ends with Enter (a null answer), numbering across runs, undo after a save.
+    /// loops the user ends with Enter (a null answer), numbering across runs.
     /// </summary>
     [Collection("CAD")]
     public class PickedJobsTests
     {
         const BindingFlags All = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-        static readonly string Dir = Path.Combine(Path.GetTempPath(), "picked-jobs-tests");
         const object Enter = null;
 
-        static FloorForm Open()
-        {
-            Directory.CreateDirectory(Dir);
-            EssInfo.dqszPath = Dir;
-            File.Delete(Dir + "/模块内存储.dat"); File.Delete(Application.StartupPath + "/底框");
-            Document.ModelSpace.Clear(); Apption.Input.Clear();
-            var f = new FloorForm(new DataGridView()) { g_setup = new GlobalSetup { dszdbc = "0" } };
-            Assert.Empty(Modal.Closing(f.Show));
-            return f;
-        }
-
-        static T Get<T>(object o, string name) { return (T)o.GetType().GetField(name, All).GetValue(o); }
-        static FloorSetup Setup(object f) { return Get<FloorSetup>(f, "f_setup"); }
-        static DataGridView Grid(object f, string name) { return Get<DataGridView>(f, name); }
-
-        static List<string> Click(object f, string handler, string button = null)
-        {
-            object sender = button == null ? null : Get<object>(f, button);
-            return Modal.Closing(() => f.GetType().GetMethod(handler, All).Invoke(f, new[] { sender, EventArgs.Empty }));
-        }
-
         static void Answer(params object[] a) { foreach (object o in a) Apption.Input.Enqueue(o); }
-        static void Input(params double[] xy)
-        {
-            for (int i = 0; i < xy.Length; i += 2) Apption.Input.Enqueue(new[] { xy[i], xy[i + 1], 0 });
-        }
         static Entity Label(string s) { return Document.AddText(s, new double[] { 0, 0, 0 }, 300); }
-
-        static string Row(DataGridView g, int row, int count, int from = 0)
-        {
-            return string.Join(",", Enumerable.Range(from, count).Select(i => g[i, row].Value + ""));
-        }
-
-        static string[] Texts() { return Document.ModelSpace.Where(e => e.TextString != null).Select(e => e.TextString).ToArray(); }
 
         [Fact]
         public void OneWayThroughBar_TakesThePickedSpec()
@@ -118,22 +86,6 @@ namespace Tests
             Click(f, "tBoxButton_双向通长_Click");
             var g = Grid(f, "dgv1");
             Assert.Equal("1TS,2TS,2TS,3TS", string.Join(",", Enumerable.Range(0, 4).Select(i => g[0, i].Value)));
-        }
-
-        [Fact]
-        public void Undo_AfterASave()
-        {
-            var f = Open();
-            var g = Grid(f, "dgv1");
-            g.Rows.Add();
-            foreach (string v in new[] { "1#", "2#" })
-            {
-                g[0, 0].Value = v;
-                f.GetType().GetMethod("dataGridView_CellEndEdit", All).Invoke(f, new object[] { g, new DataGridViewCellEventArgs(0, 0) });
-                if (v == "1#") Click(f, "tButton_save_Click");
-            }
-            Click(f, "tButton_undo_Click");
-            Assert.Equal("1#", g[0, 0].Value + "");
         }
 
         [Fact]

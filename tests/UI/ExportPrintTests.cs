@@ -10,6 +10,7 @@ using NPOI.SS.UserModel;
 using Publics;
 using UI;
 using Xunit;
+using static Tests.UITests;
 
 namespace Tests
 {
@@ -30,32 +31,11 @@ namespace Tests
             foreach (string d in new[] { "/DataBase/栋1", "/BaoCun/栋1", "/钢筋明细表/栋1" }) if (Directory.Exists(App + d)) Directory.Delete(App + d, true);
         }
 
-        static object Get(object o, string name) { return o.GetType().GetField(name, All).GetValue(o); }
-        static object Call(object o, string name, params object[] a) { return o.GetType().GetMethod(name, All).Invoke(o, a); }
-        static List<string> Click(MainForm f, string handler) { return Modal.Closing(() => Call(f, handler, null, EventArgs.Empty)); }
 
         /// <summary>A fresh main window with 栋1\1层\表1 made through the tree and three typed rows: sketch 10000 of 3000, C12, 4 each.</summary>
         static MainForm Open()
         {
-            var f = new MainForm();
-            f.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), f, "MainForm_Load");
-            ((FilesList.TreeViews)Get(f, "FileTree")).RefreshTreeView();
-            foreach (var add in new[] { "新增栋号:栋1", "新增楼层:1层", "新增料表:表1" })
-            {
-                string[] a = add.Split(':');
-                var t = new Timer { Interval = 30 };
-                t.Tick += (s, e) =>
-                {
-                    foreach (Form d in Application.OpenForms.Cast<Form>().Where(x => x.Modal).ToList())
-                    {
-                        d.Controls.OfType<TextBox>().First().Text = a[1];
-                        d.DialogResult = DialogResult.OK;
-                    }
-                };
-                t.Start();
-                Call(f, "新增栋号_Click", Get(f, a[0]), EventArgs.Empty);
-                t.Stop();
-            }
+            var f = UITests.Open();
             var g = (MingXiBiao)Get(f, "DetailGrid");
             string bar = Ediagram.List_diagram.ImportData(GlobalSetup.jiantu0.Select("类型码 = '10000'")[0]["简图"] + "", "3000");
             for (int i = 0; i < 3; i++)

@@ -8,6 +8,7 @@ using DataTables;
 using Publics;
 using UI;
 using Xunit;
+using static Tests.UITests;
 
 namespace Tests
 {
@@ -34,9 +35,6 @@ namespace Tests
                 if (Directory.Exists(App + d)) Directory.Delete(App + d, true); else if (File.Exists(App + d)) File.Delete(App + d);
         }
 
-        static object Get(object o, string name) { return o.GetType().GetField(name, All).GetValue(o); }
-        static object Call(object o, string name, params object[] a) { return o.GetType().GetMethod(name, All).Invoke(o, a); }
-        static MingXiBiao Detail(MainForm f) { return (MingXiBiao)Get(f, "DetailGrid"); }
         static TableSetup Setup(MainForm f) { return (TableSetup)Get(f, "t_setup"); }
         static string[] Col(DataGridView g, string name) { return g.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => "" + r.Cells[name].Value).ToArray(); }
         static double Kg(DataGridView g) { return Math.Round(Col(g, "zongliang").Sum(s => double.Parse(s)), 2); }

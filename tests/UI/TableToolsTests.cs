@@ -11,6 +11,7 @@ using Ediagram;
 using Publics;
 using UI;
 using Xunit;
+using static Tests.UITests;
 
 namespace Tests
 {
@@ -35,45 +36,7 @@ namespace Tests
             List_diagram.SetDanwei(1, 1);
         }
 
-        static object Get(object o, string name) { return o.GetType().GetField(name, All).GetValue(o); }
-        static void Set(object o, string name, object v) { o.GetType().GetField(name, All).SetValue(o, v); }
-        static object Call(object o, string name, params object[] a) { return o.GetType().GetMethod(name, All).Invoke(o, a); }
-        static MingXiBiao Detail(MainForm f) { return (MingXiBiao)Get(f, "DetailGrid"); }
-        static int Rows(DataGridView g) { return g.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow); }
         static string[] Lengths(object sketch) { return List_diagram.GetAllCdu(sketch + ""); }
-
-        /// <summary>Answers each dialog the action opens: types into its text box and presses its OK button.</summary>
-        static void Typing(Action a, string typed)
-        {
-            var seen = new HashSet<Form>();
-            var t = new Timer { Interval = 30 };
-            t.Tick += (s, e) =>
-            {
-                foreach (Form d in Application.OpenForms.Cast<Form>().Where(x => x.Modal && seen.Add(x)).ToList())
-                {
-                    var tb = d.Controls.OfType<TextBox>().FirstOrDefault();
-                    if (tb != null) tb.Text = typed;
-                    var ok = d.Controls.OfType<Button>().FirstOrDefault(b => b.DialogResult == DialogResult.OK);
-                    d.BeginInvoke((Action)(() => { if (ok != null) ok.PerformClick(); d.DialogResult = DialogResult.OK; }));
-                }
-            };
-            t.Start();
-            try { a(); } finally { t.Stop(); }
-        }
-
-        /// <summary>A fresh main window (no Load) with the table 栋1\1层\表1 made through the tree and open.</summary>
-        static MainForm Open()
-        {
-            foreach (string d in new[] { "/DataBase/栋1", "/BaoCun/栋1", "/钢筋明细表/栋1" }) if (Directory.Exists(App + d)) Directory.Delete(App + d, true);
-            var f = new MainForm();
-            ((FilesList.TreeViews)Get(f, "FileTree")).RefreshTreeView();
-            foreach (var add in new[] { "新增栋号:栋1", "新增楼层:1层", "新增料表:表1" })
-            {
-                string[] a = add.Split(':');
-                Typing(() => Call(f, "新增栋号_Click", Get(f, a[0]), EventArgs.Empty), a[1]);
-            }
-            return f;
-        }
 
         /// <summary>A library sketch (一键TCZ.txt) with its lengths.</summary>
         static string Sketch(string code, string lengths)

@@ -31,19 +31,19 @@ namespace Tests
             foreach (string d in new[] { "/DataBase/栋1", "/BaoCun/栋1", "/钢筋明细表/栋1" }) if (Directory.Exists(App + d)) Directory.Delete(App + d, true);
         }
 
-        static object Get(object o, string name) { return o.GetType().GetField(name, All).GetValue(o); }
-        static void Set(object o, string name, object v) { o.GetType().GetField(name, All).SetValue(o, v); }
-        static object Call(object o, string name, params object[] a) { return o.GetType().GetMethod(name, All).Invoke(o, a); }
-        static List<string> Click(MainForm f, string handler, DialogResult answer = DialogResult.OK)
+        internal static object Get(object o, string name) { return o.GetType().GetField(name, All).GetValue(o); }
+        internal static void Set(object o, string name, object v) { o.GetType().GetField(name, All).SetValue(o, v); }
+        internal static object Call(object o, string name, params object[] a) { return o.GetType().GetMethod(name, All).Invoke(o, a); }
+        internal static List<string> Click(MainForm f, string handler, DialogResult answer = DialogResult.OK)
         {
             return Modal.Closing(() => Call(f, handler, null, EventArgs.Empty), answer);
         }
-        static MingXiBiao Detail(MainForm f) { return (MingXiBiao)Get(f, "DetailGrid"); }
-        static int Rows(DataGridView g) { return g.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow); }
+        internal static MingXiBiao Detail(MainForm f) { return (MingXiBiao)Get(f, "DetailGrid"); }
+        internal static int Rows(DataGridView g) { return g.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow); }
         static object Settings { get { return typeof(MainForm).Assembly.GetType("UI.Properties.Settings").GetProperty("Default").GetValue(null); } }
 
         /// <summary>Answers each dialog the action opens: types into its text box and presses its OK button.</summary>
-        static List<string> Typing(Action a, params string[] typed)
+        internal static List<string> Typing(Action a, params string[] typed)
         {
             var q = new Queue<string>(typed);
             var said = new List<string>();
@@ -66,7 +66,7 @@ namespace Tests
         }
 
         /// <summary>A fresh main window (no Load) with the table 栋1\1层\表1 open, made through the tree.</summary>
-        static MainForm Open(bool show = false)
+        internal static MainForm Open(bool show = false)
         {
             foreach (string d in new[] { "/DataBase/栋1", "/BaoCun/栋1", "/钢筋明细表/栋1" }) if (Directory.Exists(App + d)) Directory.Delete(App + d, true);
             var f = new MainForm();
