@@ -760,7 +760,8 @@ namespace DataTables
             string s1 = "";
             // The sum of all grades is reported as the overall total in kilograms to 3 decimals,
             // with the same 0.0001 nudge. Each grade is appended with its raw sum.
-            if (zls_qb.Sum() > 0) { s1 += "钢筋总量：" + Math.Round(zls_qb.Sum() + 0.0001, 3).ToString("0.000") + " Kg"; }
+            float zls_hj = zls_qb.Sum();
+            if (zls_hj > 0) { s1 += "钢筋总量：" + Math.Round(zls_hj + 0.0001, 3).ToString("0.000") + " Kg"; }
             for (int i = 0; i < strs.Length; i++)
             {
                 if (zls_qb[i] > 0) { s1 = s1 + "," + strs[i] + ":" + zls_qb[i]; }
