@@ -55,6 +55,16 @@ namespace Tests
             return string.Join(",", Enumerable.Range(from, count).Select(i => g[i, row].Value + ""));
         }
 
+        /// <summary>双向通长 over a bay of the given width and 3000 deep between 250 supports, measured by four
+        /// clicks each way, placed at (100,100).</summary>
+        internal static void TwoWayThroughBar(FloorForm f, int width)
+        {
+            var s = Setup(f);
+            s.PlaceByConfigFlag = s.MeasureLengthFlag = s.MeasureLengthFourPointsFlag = true;
+            Input(0, 0, 250, 0, 250 + width, 0, 500 + width, 0, 0, 0, 0, 250, 0, 3250, 0, 3500, 100, 100);
+            Click(f, "tBoxButton_双向通长_Click");
+        }
+
         internal static string[] Texts() { return Document.ModelSpace.Where(e => e.TextString != null).Select(e => e.TextString).ToArray(); }
 
         [Fact]
@@ -134,10 +144,7 @@ namespace Tests
         public void ThroughBar_TwoWaySlab()
         {
             var f = Open();
-            var s = Setup(f);
-            s.PlaceByConfigFlag = s.MeasureLengthFlag = s.MeasureLengthFourPointsFlag = true;
-            Input(0, 0, 250, 0, 6250, 0, 6500, 0, 0, 0, 0, 250, 0, 3250, 0, 3500, 100, 100);
-            Click(f, "tBoxButton_双向通长_Click");
+            TwoWayThroughBar(f, 6000);
             // lengths: bay + both overhangs less the 50 edge deduction, rounded to 50
             Assert.Equal("1TS,平法纵向钢筋,1,250,6000,250,250,3000,250,C6@200,C6@200", Row(Grid(f, "dgv1"), 0, 11));
             Assert.Contains("6400@16C6@200", Texts());

@@ -71,19 +71,15 @@ namespace Tests
         public void TwoWayThroughBars_AreNumberedInTurn()
         {
             var f = Open();
-            var s = Setup(f);
-            s.PlaceByConfigFlag = s.MeasureLengthFlag = s.MeasureLengthFourPointsFlag = true;
-            s.SelectableLayers = "梁";
-            Input(0, 0, 250, 0, 6250, 0, 6500, 0, 0, 0, 0, 250, 0, 3250, 0, 3500, 100, 100);
-            Click(f, "tBoxButton_双向通长_Click");
+            Setup(f).SelectableLayers = "梁";
+            TwoWayThroughBar(f, 6000);
             // the double-layer slab writes a main and a backup row under one number
             Answer(new[] { 0, 250, 6250, 6500 }.Select(x => Document.AddLine(new double[] { x, 0, 0 }, new double[] { x, 3500, 0 }))
                 .Concat(new[] { 0, 250, 3250, 3500 }.Select(y => Document.AddLine(new double[] { 0, y, 0 }, new double[] { 6500, y, 0 })))
                 .Select(e => { e.Layer = "梁"; return e; }).ToList());
             Input(100, 100);
             Click(f, "tBoxButton_双层双向_Click");
-            Input(0, 0, 250, 0, 4250, 0, 4500, 0, 0, 0, 0, 250, 0, 3250, 0, 3500, 100, 100);
-            Click(f, "tBoxButton_双向通长_Click");
+            TwoWayThroughBar(f, 4000);
             var g = Grid(f, "dgv1");
             Assert.Equal("1TS,2TS,2TS,3TS", string.Join(",", Enumerable.Range(0, 4).Select(i => g[0, i].Value)));
         }

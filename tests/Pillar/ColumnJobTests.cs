@@ -17,32 +17,8 @@ namespace Tests
     /// The column window's section-change and splice jobs on rows laid out as the column grid
     /// defines them, each dialog opened from the column window's own button, then the schedule.
     /// </summary>
-    public class ColumnJobTests : IDisposable
+    public partial class PillarTests
     {
-        readonly GlobalSetup had = Acad.g_setup;
-        readonly PillarForm form;
-        readonly DataGridView dgv;
-
-        public ColumnJobTests()
-        {
-            Acad.g_setup = new GlobalSetup(); // C is a second-grade bar: anchorage 28d
-            EssInfo.dqszPath = Path.Combine(Path.GetTempPath(), "pillar-tests");
-            Directory.CreateDirectory(Path.Combine(EssInfo.dqszPath, "Info"));
-            File.Delete(Application.StartupPath + "/框柱插件_框柱明细.ysl");
-            File.Copy("pillar.dtw", Application.StartupPath + "/pillar.dtw", true);
-            Document.ModelSpace.Clear();
-            Apption.Input.Clear();
-            form = new PillarForm { g_setup = new GlobalSetup() };
-            form.Show();
-            dgv = (DataGridView)F(form, "dgv");
-        }
-
-        public void Dispose() { form.Dispose(); Acad.g_setup = had; }
-
-        static object F(object o, string name) => o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-
-        static object Call(object o, string name, params object[] args) => o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
-
         /// <summary>Two storeys of KZ1 (dowel rows), sections as given, the rest as the pick dialog with its settings writes them.</summary>
         void Storeys(string face, params string[] sections)
         {

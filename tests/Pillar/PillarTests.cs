@@ -12,16 +12,23 @@ using Xunit;
 
 namespace Tests
 {
-    public class PillarTests : IDisposable
+    /// <summary>
+    /// The column window and the dialogs its buttons open, on rows laid out as the column grid
+    /// defines them (ColumnJobTests.cs holds the section-change and splice jobs).
+    /// </summary>
+    public partial class PillarTests : IDisposable
     {
+        readonly GlobalSetup had = Acad.g_setup;
         readonly PillarForm form;
         readonly DataGridView dgv;
 
         public PillarTests()
         {
+            Acad.g_setup = new GlobalSetup(); // C is a second-grade bar: anchorage 28d
             EssInfo.dqszPath = Path.Combine(Path.GetTempPath(), "pillar-tests");
             Directory.CreateDirectory(Path.Combine(EssInfo.dqszPath, "Info"));
             File.Delete(Application.StartupPath + "/框柱插件_框柱明细.ysl");
+            File.Copy("pillar.dtw", Application.StartupPath + "/pillar.dtw", true);
             Document.ModelSpace.Clear();
             Apption.Input.Clear();
             form = new PillarForm { g_setup = new GlobalSetup() };
@@ -29,7 +36,7 @@ namespace Tests
             dgv = (DataGridView)F(form, "dgv");
         }
 
-        public void Dispose() { form.Dispose(); }
+        public void Dispose() { form.Dispose(); Acad.g_setup = had; }
 
         static object F(object o, string name) => o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
 
@@ -85,7 +92,6 @@ namespace Tests
                 ("上接配筋", "4C25"), ("长度配筋", "2C25"), ("宽度配筋", "2C25"), ("箍筋端距1", "500"), ("箍筋端距2", "1000"), ("锚弯", "12d"), ("轴线长", "A_1000"));
             Row(("序号", "2"), ("柱部位", "柱"), ("柱编号", "KZ1"), ("位置", "2层"), ("柱高", "3000"), ("留根", "500"), ("截面", "600_600+(300_300)"),
                 ("上接配筋", "4C25"), ("长度配筋", "2C25"), ("宽度配筋", "2C25"), ("箍筋端距1", "500"), ("箍筋端距2", "1000"), ("锚弯", "12d"), ("轴线长", "A_1000"));
-            File.Copy("pillar.dtw", Application.StartupPath + "/pillar.dtw", true);
             var bh = new Form_bhsjcl(dgv) { p_setup = form.p_setup, g_setup = form.g_setup };
             Assert.Empty(Modal.Closing(() => { bh.Show(); Call(bh, "自动分析数据_Click", null, null); }));
             Assert.StartsWith("C25,C25,C25,C25", "" + dgv["逐根钢筋规格", 0].Value);

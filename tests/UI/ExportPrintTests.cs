@@ -21,16 +21,13 @@ namespace Tests
     [Collection("CAD")]
     public class ExportPrintTests : IDisposable
     {
-        const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
-        static string App { get { return Application.StartupPath; } }
         readonly StartFiles start = new StartFiles();
 
         public void Dispose()
         {
             start.Dispose();
-            foreach (string d in new[] { "/DataBase/栋1", "/BaoCun/栋1", "/钢筋明细表/栋1" }) if (Directory.Exists(App + d)) Directory.Delete(App + d, true);
+            DropTables();
         }
-
 
         /// <summary>A fresh main window with 栋1\1层\表1 made through the tree and three typed rows: sketch 10000 of 3000, C12, 4 each.</summary>
         static MainForm Open()

@@ -21,17 +21,15 @@ namespace Tests
     [Collection("CAD")]
     public class SummaryCoverTests : IDisposable
     {
-        const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
-        static string App { get { return Application.StartupPath; } }
         readonly StartFiles start = new StartFiles();
         readonly string dqsz = EssInfo.dqszPath, tdqsz = TableSetup.dqszPath;
-
 
         public void Dispose()
         {
             EssInfo.dqszPath = dqsz; TableSetup.dqszPath = tdqsz;
             start.Dispose();
-            foreach (string d in new[] { "/DataBase/栋1", "/BaoCun/栋1", "/SSreport/栋1》1层》表1.3xs", "/SSreport/栋1》1层》表1.xml", "/SSreport栋1》1层》表1.3xs", "/e/config/工程配置文件" })
+            DropTables();
+            foreach (string d in new[] { "/SSreport/栋1》1层》表1.3xs", "/SSreport/栋1》1层》表1.xml", "/e/config/工程配置文件" })
                 if (Directory.Exists(App + d)) Directory.Delete(App + d, true); else if (File.Exists(App + d)) File.Delete(App + d);
         }
 

@@ -25,14 +25,12 @@ namespace Tests
     [Collection("CAD")]
     public class TableToolsTests : IDisposable
     {
-        const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
-        static string App { get { return Application.StartupPath; } }
         readonly StartFiles start = new StartFiles("单筋.set");
 
         public void Dispose()
         {
             start.Dispose();
-            foreach (string d in new[] { "/DataBase/栋1", "/BaoCun/栋1", "/钢筋明细表/栋1" }) if (Directory.Exists(App + d)) Directory.Delete(App + d, true);
+            DropTables();
             List_diagram.SetDanwei(1, 1);
         }
 

@@ -21,13 +21,19 @@ namespace Tests
     [Collection("CAD")]
     public class UITests : IDisposable
     {
-        const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
-        static string App { get { return Application.StartupPath; } }
+        internal const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
+        internal static string App { get { return Application.StartupPath; } }
         readonly StartFiles start = new StartFiles();
 
         public void Dispose()
         {
             start.Dispose();
+            DropTables();
+        }
+
+        /// <summary>The tables, backups and exports of 栋1 that a test made through the tree.</summary>
+        internal static void DropTables()
+        {
             foreach (string d in new[] { "/DataBase/栋1", "/BaoCun/栋1", "/钢筋明细表/栋1" }) if (Directory.Exists(App + d)) Directory.Delete(App + d, true);
         }
 
@@ -68,7 +74,7 @@ namespace Tests
         /// <summary>A fresh main window (no Load) with the table 栋1\1层\表1 open, made through the tree.</summary>
         internal static MainForm Open(bool show = false)
         {
-            foreach (string d in new[] { "/DataBase/栋1", "/BaoCun/栋1", "/钢筋明细表/栋1" }) if (Directory.Exists(App + d)) Directory.Delete(App + d, true);
+            DropTables();
             var f = new MainForm();
             f.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), f, "MainForm_Load");
             if (show) f.Show();
