@@ -101,11 +101,12 @@ namespace 零星构件
             hookLength = Math.Min(Conversions.ToDouble(mainBar[2]) * 5d, coreDiameter / 2d);
             if (Operators.CompareString(stirrup[4], "", false) != 0)
             {
-                // The densified field is read by fixed position, characters 1–4 and 6–9, so only a
-                // form like "1000+1000" splits correctly.
-                denseCountTop = (int)Math.Round(Math.Round(Conversions.ToDouble(Strings.Mid(TextBox1.Text, 1, 4)) / Conversions.ToDouble(stirrup[3])));
-                denseCountBottom = (int)Math.Round(Math.Round(Conversions.ToDouble(Strings.Mid(TextBox1.Text, 6, 4)) / Conversions.ToDouble(stirrup[3])));
-                normalCount = (int)Math.Round(Math.Round((pileHeight - Conversions.ToDouble(Strings.Mid(TextBox1.Text, 1, 4)) - Conversions.ToDouble(Strings.Mid(TextBox1.Text, 6, 4))) / Conversions.ToDouble(stirrup[4])) - 1d);
+                // The densified field holds the top and bottom lengths joined by a plus sign,
+                // e.g. "1000+1000".
+                string[] denseLengths = TextBox1.Text.Split('+');
+                denseCountTop = (int)Math.Round(Math.Round(Conversions.ToDouble(denseLengths[0]) / Conversions.ToDouble(stirrup[3])));
+                denseCountBottom = (int)Math.Round(Math.Round(Conversions.ToDouble(denseLengths[1]) / Conversions.ToDouble(stirrup[3])));
+                normalCount = (int)Math.Round(Math.Round((pileHeight - Conversions.ToDouble(denseLengths[0]) - Conversions.ToDouble(denseLengths[1])) / Conversions.ToDouble(stirrup[4])) - 1d);
             }
             if (Operators.CompareString(stirrup[4], "", false) != 0)
             {
