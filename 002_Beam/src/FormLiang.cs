@@ -376,10 +376,9 @@ namespace Beam
         /// </summary>
         public void LiangSave(string txt)
         {
-            // After a save in "file" mode the defaults file is reread into the shared settings
-            // through a throwaway form instance.
+            // After a save in "file" mode the defaults file is reread into the shared settings.
             if (FileEdit.SaveFile(txt) && LiangGC.setting.sz == 1)
-                new FormLiang(false).ReadSZfile();
+                ReadSZfile();
         }
         /// <summary>
         /// 根据梁类型设置下拉框
