@@ -134,9 +134,10 @@ namespace Beam
             setting.gujin_lagou_len = textBox_gujin_lagou_len.Text;
 
             setting.lagou_zhijing = textBox_lagou_zhijing.Text;
-            // int.Parse throws on empty or non-numeric text; the save then stops before the file
-            // is written, and the fields already assigned above keep their new values.
-            setting.gujinzj_zjbj = int.Parse(textBox_gujinzj_zjbj.Text);
+            // Empty or non-numeric text keeps the previous value.
+            int zjbj;
+            if (int.TryParse(textBox_gujinzj_zjbj.Text, out zjbj))
+                setting.gujinzj_zjbj = zjbj;
             // 1-based like the other combo indices; no selection stores 0.
             setting.neiguJunfen = comboBox_gujin_neigujunfen.SelectedIndex + 1;
             // An empty box is refilled with the default list, so the form also shows what gets
@@ -164,7 +165,7 @@ namespace Beam
             string s0 = textBox_neigu_widthadd.Text.Replace("-", "").Trim();
             int.TryParse(s0, out setting.neigu_widthadd);
             setting.diaojin_num = textBox_diaojin_num.Text;
-            // Same as above: non-numeric text throws and the settings file is not written.
+            // Non-numeric text throws and the settings file is not written.
             setting.dajiejiagu_jianju = int.Parse(textBox_dajiejiagu_jianju.Text);
             setting.Lgujin_5d = checkBox_Lgujin_5d.Checked;
             // Same uppercase-then-strip rule: "x3,z7" becomes "X,Z".
