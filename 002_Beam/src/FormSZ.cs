@@ -1085,7 +1085,7 @@ namespace Beam
             this.Panel5.Size = new Size(423, 145);
             this.Panel5.TabIndex = 83;
             this.textBox_yaojin_fubanHeight.Location = new Point(110, 119);
-            this.textBox_yaojin_fubanHeight.Mask = "9#";
+            this.textBox_yaojin_fubanHeight.Mask = "9999";
             this.textBox_yaojin_fubanHeight.Name = "textBox_yaojin_fubanHeight";
             this.textBox_yaojin_fubanHeight.PromptChar = ' ';
             this.textBox_yaojin_fubanHeight.Size = new Size(38, 21);
