@@ -534,6 +534,7 @@ namespace Beam
                 LoadLiang();
             }
             this.totalPage = totalPage;
+            currentPage = 0;
             SetPageLabel();
             panel1.Invalidate();
         }
