@@ -35,7 +35,17 @@ namespace Cherry
         /// </summary>
         /// <param name="i">索引</param>
         /// <returns>图形实体</returns>
-        public Entity this[int i] { get { return Blocks[i]; } set { Blocks[i] = value; } }
+        public Entity this[int i]
+        {
+            get { return Blocks[i]; }
+            set
+            {
+                if (ReferenceEquals(Blocks[i], value)) { return; }
+                OpenGLV.VGL.glDeleteLists(Blocks[i].DrawID, 1); DelFenGe(Blocks[i]);
+                Blocks[i].Document = null; Blocks[i].isSelected = false;
+                Blocks[i] = value; FenGe(value);
+            }
+        }
 
         /// <summary>
         /// 获取类型符合要求的实体
