@@ -282,15 +282,15 @@ namespace Cherry
         public override string LispText(double x,double y,string layer)
         {
             // The x and y offsets shift only the exported center; the radius is written as stored.
-            string t=@"(command ""_.circle"" ""{0},{1}"" ""{2}"");";
+            string t=@"(command ""_.circle"" ""{0},{1}"" ""{2}"");{3}{4}";
             string tu = "";
             if (Layer != null && Layer!="")
             {
                 tu = @"(command ""_.change"" ""l"" """" ""_p"" ""la"" """ + Layer + @""" """");";
             }
             string color = ZAN.LispColor(Color);
-            // Only arguments 0 to 2 appear in the format string, so color and tu are not included
-            // in the output.
+            // The color and layer commands follow the circle command, so they apply to the last
+            // created entity.
             return string.Format(t, (center.X + x).ToString(), (center.Y + y).ToString(),radius.ToString(),color,tu);
         }
     }
