@@ -192,7 +192,7 @@ namespace Cherry
             // {4} is the color expression and {5} is the optional layer command. The offsets x and
             // y are added to both ends, and Z is always 0. For example, start (1,2) with x=10 and
             // y=5 gives '(11,7,0).
-            string str = "(vla-put-color {4}){5}(command \"line\" '({0},{1},0) '({2},{3},0) \"\")(setq m (entlast))";
+            string str = "{5}(command \"line\" '({0},{1},0) '({2},{3},0) \"\")(setq m (entlast))(vla-put-color {4})";
             if (this.Layer != "")
             {
                 str2 = "(command \"-layer\" \"sp\" \"" + this.Layer + "\" \"\")";
