@@ -66,7 +66,7 @@ namespace Cherry
                 // the circle.
                 for (int i = 0; i <= num; i++)
                 {
-                    VGL.glVertex2d(this.R * Math.Cos(num2 * i), this.R * Math.Sin(num2 * i));
+                    VGL.glVertex2d(this.X + this.R * Math.Cos(num2 * i), this.Y + this.R * Math.Sin(num2 * i));
                 }
             }
             else
@@ -83,10 +83,10 @@ namespace Cherry
                         VGL.glVertex2d(xi, yi);
                         VGL.glVertex2d(xd, yd);
                     }
-                    xd = this.R * Math.Cos(num2 * j);
-                    yd = this.R * Math.Sin(num2 * j);
-                    xi = num4 * Math.Cos(num2 * j);
-                    yi = num4 * Math.Sin(num2 * j);
+                    xd = this.X + this.R * Math.Cos(num2 * j);
+                    yd = this.Y + this.R * Math.Sin(num2 * j);
+                    xi = this.X + num4 * Math.Cos(num2 * j);
+                    yi = this.Y + num4 * Math.Sin(num2 * j);
                     if (j > 0)
                     {
                         VGL.glVertex2d(xd, yd);
