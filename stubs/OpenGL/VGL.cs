@@ -72,6 +72,7 @@ namespace OpenGLV
         public static int wglDescribePixelFormat(IntPtr hdc, int format, uint size, PixelFormatDescriptor pfd) { return 1; }
         public static IntPtr wglCreateContext(IntPtr hdc) { return new IntPtr(1); }
         public static bool wglMakeCurrent(IntPtr hdc, IntPtr hrc) { return true; }
+        public static bool wglDeleteContext(IntPtr hrc) { return true; }
     }
 
     public static class VGLU
@@ -83,6 +84,7 @@ namespace OpenGLV
     public static class Windows
     {
         public static IntPtr GetDC(IntPtr hwnd) { return hwnd; }
+        public static int ReleaseDC(IntPtr hwnd, IntPtr hdc) { return 1; }
         public static bool SwapBuffers(IntPtr hdc) { return true; }
     }
 

@@ -7,6 +7,7 @@ namespace OpenGLV
     public class OpenGLContext : IDisposable
     {
         IntPtr fdc, frc, hwnd;
+        Graphics graphics;
         PixelFormatDescriptor pfd;
 
         /// <summary>
@@ -32,6 +33,7 @@ namespace OpenGLV
         public OpenGLContext(Graphics g)
         {
             VGL.LoadOpenGL();
+            graphics = g;
             fdc = g.GetHdc();
             pfd = new PixelFormatDescriptor();
             pfd.Flags = OpenGLV.PixelFormatDescriptor.FLAGS.PFD_SUPPORT_OPENGL | OpenGLV.PixelFormatDescriptor.FLAGS.PFD_DRAW_TO_WINDOW | OpenGLV.PixelFormatDescriptor.FLAGS.PFD_DOUBLEBUFFER;
@@ -55,6 +57,19 @@ namespace OpenGLV
         }
         public void Dispose()
         {
+            if (frc != IntPtr.Zero)
+            {
+                VGL.wglDeleteContext(frc);
+                frc = IntPtr.Zero;
+            }
+            if (fdc != IntPtr.Zero)
+            {
+                if (graphics != null)
+                    graphics.ReleaseHdc(fdc);
+                else
+                    Windows.ReleaseDC(hwnd, fdc);
+                fdc = IntPtr.Zero;
+            }
         }
     }
 }
