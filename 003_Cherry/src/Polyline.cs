@@ -574,8 +574,8 @@ namespace Cherry
 		{
 			if(Count<2)
 				return "";
-			// Placeholders: {0} color, {1} point count, {2} point entries, {3} closure and layer
-			// entries.
+			// Placeholders: {0} color, {1} point count, {2} closed flag, {3} width, {4} point
+			// entries followed by closure and layer entries.
 			string top =
 "(entmake(list '(0 . \"LWPOLYLINE\")\n\"  (100 . \"AcDbEntity\")\n\"  (100 . \"AcDbPolyline\")\n{0}  (cons 90 {1})\n\"  (70 . {2})\n(43 . {3})\n\"  {4})\n";
 			string pdata = ";  (cons 10 '({0} {1}))\n";
@@ -591,7 +591,7 @@ namespace Cherry
 				// Each point is shifted by x,y; the third argument is not used by the format.
 				data = data + string.Format(pdata,(p.X+x).ToString(),(p.Y+y).ToString(),Width.ToString());
 			}
-            return String.Format(top,color,Count.ToString(),data,las);
+            return String.Format(top,color,Count.ToString(),(Closed ? 1 : 0).ToString(),Width.ToString(),data + las);
 		}
 	}
 }
