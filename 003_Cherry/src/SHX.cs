@@ -217,7 +217,7 @@ namespace Cherry
             if (angi > 275)
             {
                 angi -= 360;
-                ISN = true;
+                ISN = false;
             }
             else if (angi > 95)
             {
