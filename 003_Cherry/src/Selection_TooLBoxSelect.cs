@@ -27,6 +27,7 @@ namespace Cherry
 
         public override void LMouseDown(int x, int y)
         {
+            base.LMouseDown(x, y);
             this.SelectionSets.Filter();
         }
 
