@@ -35,9 +35,10 @@ namespace Cherry
         static void Cylinder(Bamboo.Point3D sp, Bamboo.Point3D ep, double sr, double er, int slices, int stacks)
         {
             Bamboo.VECTOR3D a = ep - sp;
-            // A zero-length axis draws nothing. k is a × z; it is used as the rotation axis
-            // together with the angle between a and the Z axis.
+            // A zero-length axis draws nothing. k is a × z, or the X axis when a lies along Z; it is
+            // used as the rotation axis together with the angle between a and the Z axis.
             double price = a.Length; if (price <= 0) { return; } Bamboo.VECTOR3D z = new Bamboo.VECTOR3D(0, 0, 1); Bamboo.VECTOR3D k = a & z;
+            if (k.Length <= 0) { k = new Bamboo.VECTOR3D(1, 0, 0); }
             double gl = Bamboo.EvmeFen.ToDu(a.Angle(z));
             OpenGLV.VGL.glTranslated(sp.X, sp.Y, sp.Z);
             // The negative angle turns the Z axis, which gluCylinder draws along, onto the segment
