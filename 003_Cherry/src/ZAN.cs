@@ -802,8 +802,8 @@ namespace Cherry
 			List<double[]> ds = new List<double[]>();
 			for(int i = 0; i < Ys.Count;i++)
 			{
-				// LineSToPS can return null when a scanline is ambiguous, and the Length checks
-				// below would then throw.
+				// LineSToPS can return null when a scanline is ambiguous; bands touching such a
+				// scanline are skipped below.
 				ds.Add(LineSToPS(ps,Ys[i]));
 			}
 			if(ds.Count < 2)
@@ -812,6 +812,10 @@ namespace Cherry
 			}
 			for(int i = 0;i < ds.Count - 1;i++)
 			{
+				if(ds[i] == null || ds[i + 1] == null)
+				{
+					continue;
+				}
 				VGL.glBegin(VGL.GL_POLYGON);
 				double[] n = ds[i];
 				double[] m = ds[i+ 1];
@@ -841,7 +845,7 @@ namespace Cherry
 					// left.
 					int nn = n.Length - 1;
 					int nm = m.Length - 1;
-					while(nn > 1 && nm > 1)
+					while(nn >= 1 && nm >= 1)
 					{
 						VGL.glVertex2d(n[nn-1],Y1);
 						VGL.glVertex2d(m[nm-1],Y2);
@@ -851,11 +855,11 @@ namespace Cherry
 						nm-=2;
 						if(nn <1)
 						{
-							nn = 1;
+							nn = 0;
 						}
 						if(nm <1)
 						{
-							nm = 1;
+							nm = 0;
 						}
 					}
 				}
@@ -1023,6 +1027,7 @@ namespace Cherry
 		{
 			// A positive width draws a ring band between R and R-W; when the inner radius would
 			// fall below 1 it draws a pie fan to the centre instead.
+			double sA0 = sA, A0 = A;
 			if(W > 0)
 			{
 				
@@ -1053,7 +1058,7 @@ namespace Cherry
 				}
 				else
 				{
-					VGL.glBegin(VGL.GL_TRIANGLE_FAN);
+					VGL.glBegin(VGL.GL_TRIANGLES);
 					double m = pt.X + R*Math.Cos(sA);
 					double n = pt.Y + R*Math.Sin(sA);
 					sA+=j;
@@ -1083,8 +1088,8 @@ namespace Cherry
 
 			}
 			// sA and A have been advanced by the loops above when W > 0, so this outline pass
-			// starts from the end angle with nothing left to sweep.
-			DrawArc(Color,pt,R,sA,A);
+			// uses the angles saved at entry.
+			DrawArc(Color,pt,R,sA0,A0);
 
 		}
 		/// <summary>
