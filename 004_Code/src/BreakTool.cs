@@ -205,6 +205,8 @@ namespace Code
             {
                 if (entity.Layer == eTx3cVImML9DIa6P9h.etN7ru9NaY2PIZ7XEE.ejmAsiCMZ(3486))
                 {
+                    if (zhub.lZhu == null || zhub.rZhu == null)
+                        return;
                     var rt = calcJBZJ(GJDATA, zhux + zhub.Lenght / 2);
                     List<GangJin> newlist = new List<GangJin>();
                     foreach (var i in (entity as GangJinC).GjList)
@@ -766,6 +768,7 @@ namespace Code
 
             newgj.SX = x;
             newgj.SLen = null;
+            newgj.FristSJZ = item3.Item1;
             newgj.ListDaJie = new List<DaJie>();
             if (item3.Item2.Count > 0)
             {
