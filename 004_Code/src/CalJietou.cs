@@ -192,16 +192,14 @@ namespace Code
             double djlen = 0;
             double zongmin = 40 * gj.FristSJZ.ZJ;
 
-            // Because djlen is still zero here, minOffset is always zero.
-            double minOffset = 1.3 * djlen;
             if (lay == LiangArc.BotLayerName && djType == 5)
                 djlen = LSettingFunc.getYaoJinDjLen(gj.SX, gj.FristSJZ);
             else
                 djlen = LSettingFunc.GetDaJieLen(djType, new JB_ZJ_B(gj.FristSJZ.JB, gj.FristSJZ.ZJ));
+            double minOffset = 1.3 * djlen;
 
-            // This matches by substring, so types such as 1 or 4 also match and get the 1.4
-            // factor.
-            if ("6, 7, 8, 14, 16".Contains(djType.ToString()))
+            // Types 6, 7, 8, 14 and 16 get the 1.4 factor.
+            if (new[] { 6, 7, 8, 14, 16 }.Contains(djType))
                 zongmin = Math.Max(zongmin * 1.4, minOffset);
             else
                 zongmin = Math.Max(zongmin, minOffset);
