@@ -94,6 +94,8 @@ namespace Code
                             // bar is added, so the list never holds the old and new bars together.
                             LiangGC.ListGJ.Remove(S2.GJDATA);
                             LiangGC.ListGJ.Remove(E2.GJDATA);
+                            LiangGC.ListGJFuShi.Remove(S2);
+                            LiangGC.ListGJFuShi.Remove(E2);
                             GangJin gjS = S2.GJDATA;
                             GangJin gjE = E2.GJDATA; 
                             if (XiuZheng)
@@ -270,8 +272,8 @@ namespace Code
                     }
                     gjE.GJPS.RemoveAll(g => g.X < gjE.SX);
                     var Last1 = gjS.GJPS[gjS.GJPS.Count - 1];
-                    var Last2 = gjE.GJPS[gjE.GJPS.Count - 1];
-                    // If both last points match in Y and Z, the duplicated joint points are
+                    var Last2 = gjE.GJPS[0];
+                    // If gjS's last point and gjE's first point match in Y and Z, the duplicated joint points are
                     // dropped so the merged path does not repeat a point.
                     if (Last1.Y == Last2.Y && Last1.Z == Last2.Z)
                     {
@@ -293,7 +295,7 @@ namespace Code
                 {
                     var mPt = new Point3D(gjS.EX - Math.Abs(gjS.EX - gjE.SX) * 0.5, gjS.Y2, gjS.Z1);
                     //两个都有下降点的情况。   
-                    if (gjS.GJPS != null)
+                    if (gjS.GJPS != null && gjE.GJPS != null)
                     {
                         var a1 = CommonClass.FindPt(gjS.GJPS.Select(t => new Bamboo.Point3D(t.X, t.Y, t.Z)).ToList(), mPt);
                         // When the bars overlap, both paths are cut at the middle point, with new
@@ -306,7 +308,7 @@ namespace Code
                         gjE.GJPS.Insert(0, new JinPoint(mPt.X + 100, a2[0].Y, a2[0].Z));
                     }
                 }
-                if (gjS.GJPS != null)
+                if (gjS.GJPS != null && gjE.GJPS != null)
                     gjS.GJPS.AddRange(gjE.GJPS);
             }
 
@@ -336,7 +338,7 @@ namespace Code
                 else
                     Mlength = LSettingFunc.GetDaJieLen(sxd, (JB_ZJ)mj);
                 DaJie DJ = new DaJie((uint)Math.Abs(gjS.EX - FirstNeedX),
-                    (uint)LSettingFunc.GetDaJieLen(sxd, (JB_ZJ)gjE.FristSJZ), (uint)sxd, (JB_ZJ)gjE.FristSJZ);
+                    (uint)Mlength, (uint)sxd, (JB_ZJ)gjE.FristSJZ);
                 gjS.Add(DJ);
                 FirstNeedX = gjS.EX; 
             }
