@@ -119,12 +119,13 @@ namespace Code
                 if (!isAloneEnt)
                 {
                     var gc = Obj as GangJinC;
-                    // Only the end is copied to group members; each member keeps its own start
-                    // values.
+                    // Both the start and the end are copied to group members.
                     foreach (GangJin g in gc.GjList)
                     {
                         g.ELen = gj.ELen;
                         g.EX = gj.EX;
+                        g.SLen = gj.SLen;
+                        g.SX = gj.SX;
 
                     }
 
@@ -222,6 +223,7 @@ namespace Code
                 {
                     if (LSettingFunc.isJcl)
                     {
+                        laeLen = zhub.Lenght - bhc;
                         if (gj.CengShu > 1 && (zhub.rZhu == null || zhub.lZhu == null)) WanGou = 0; else WanGou = LSettingFunc.GetWanGou(jzb, true);
                     }
                     else
