@@ -82,8 +82,8 @@ namespace Code
       // Columns and spans are restored alternately, starting with a column when isZhu is set. Each
       // item is removed from xml.KC or xml.ZC as it is added, so the same XLiang cannot be
       // restored twice.
-      KuaData kuaData = xml.KC.First<KuaData>();
-      ZhuData zhuData = xml.ZC.First<ZhuData>();
+      KuaData kuaData = xml.KC.FirstOrDefault<KuaData>();
+      ZhuData zhuData = xml.ZC.FirstOrDefault<ZhuData>();
       while (kuaData != null || zhuData != null)
       {
         if (flag)
@@ -166,8 +166,8 @@ namespace Code
       LiangGC.ListGujin = xml.ListGujin;
       LiangGC.LiangView = new LiangJiHe(LiangGC.Liang);
       bool flag = xml.isZhu;
-      KuaData kuaData = xml.KC.First<KuaData>();
-      ZhuData zhuData = xml.ZC.First<ZhuData>();
+      KuaData kuaData = xml.KC.FirstOrDefault<KuaData>();
+      ZhuData zhuData = xml.ZC.FirstOrDefault<ZhuData>();
       while (kuaData != null || zhuData != null)
       {
         if (flag)
