@@ -123,7 +123,7 @@ namespace Code
             gje.FristSJZ = gjs.FristSJZ;
             gje.ListDaJie = gjs.ListDaJie.Select(p => p.Copy()).ToList();
             gje.SX = gjs.SX; gje.EX = gjs.EX;
-            gje.SLen = gjs.SLen; gje.ELen = gjs.ELen;
+            gje.SLen = gjs.SLen == null ? null : gjs.SLen.ToArray(); gje.ELen = gjs.ELen == null ? null : gjs.ELen.ToArray();
 
             gje.GJDATA.Update();
             // GJPS is cleared and refilled with exactly two points, start and end, taken from the
