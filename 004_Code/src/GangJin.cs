@@ -116,6 +116,7 @@ namespace Code
 			this.z1 = 0.0;
 			this.l = null;
 			this.YF = 0.0;
+			this.FristSJZ = gj.FristSJZ;
 			this.ELen = gj.ELen;
 			this.EX = gj.EX;
 			this.SLen = gj.SLen;
@@ -123,7 +124,6 @@ namespace Code
 			this.Y = gj.Y;
 			this.Y1 = gj.Y1;
 			this.Y2 = gj.Y2;
-			this.FristSJZ = gj.FristSJZ;
 			this.Z = gj.Z;
 			this.Z1 = gj.Z1;
 			this.ListDaJie = gj.ListDaJie.Select<DaJie, DaJie>((DaJie dj) => dj.Copy()).ToList<DaJie>();
@@ -706,11 +706,11 @@ namespace Code
 			GangJin gangJin = new GangJin();
 			gangJin.SX = this.SX;
 			gangJin.EX = this.EX;
+			gangJin.FristSJZ = this.FristSJZ;
 			if (this.ELen != null)
 				gangJin.ELen = this.ELen.ToArray<long>();
 			if (this.SLen != null)
 				gangJin.SLen = this.SLen.ToArray<long>();
-			gangJin.FristSJZ = this.FristSJZ;
 			gangJin.Layer = this.Layer;
 			gangJin.Color = this.Color;
 			gangJin.CengShu = this.CengShu;
@@ -805,7 +805,7 @@ namespace Code
 				x += daJie.length / 2.0;
 				msg = x.ToString();
 				if (isEdit)
-					msg = msg + ",闭口未切:" + (x + this.sLenCount).ToString() + Environment.NewLine;
+					msg = msg + ",闭口未切:" + (x + this.eLenCount).ToString() + Environment.NewLine;
 			}
 			else if (position == -1)
 			{
@@ -819,7 +819,7 @@ namespace Code
 				DaJie daJie = this.ListDaJie[position - 1];
 				double x = daJie.length;
 				daJie = this.ListDaJie[position];
-				x += x / 2.0;
+				x += daJie.length;
 				x = daJie.x + x / 2.0;
 				msg = x.ToString();
 			}
@@ -1345,10 +1345,10 @@ namespace Code
 					double xx = this.EX;
 					if (IsStart)
 						xx = this.sX;
-					// Takes the column with the smallest X - xx, which is the column furthest to
-					// the left of the bar end, since the value is signed and not absolute.
-					double minL = LiangGC.Liang.ZhuList.Min(zh => zh.X - xx);
-					ZhuData zhuData = LiangGC.Liang.ZhuList.Where(zh => zh.X - xx == minL).ToList()[0];
+					// Takes the column with the smallest absolute distance |X - xx|, which is the
+					// column nearest the bar end.
+					double minL = LiangGC.Liang.ZhuList.Min(zh => Math.Abs(zh.X - xx));
+					ZhuData zhuData = LiangGC.Liang.ZhuList.Where(zh => Math.Abs(zh.X - xx) == minL).ToList()[0];
 					KuaData znZhu = null;
 					// && binds tighter than ||, so the right column is used either when the end
 					// lies past this column and it has a right neighbour, or when the end is
