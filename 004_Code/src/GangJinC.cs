@@ -406,7 +406,7 @@ namespace Code
             else if (u.Num == u1.Num)
             {
                 StrBegin = "L" + (string.IsNullOrEmpty(u1.NumStr) ? u1.Num.ToString() : u1.NumStr);
-                if ((left + right).Length == 1) StrBegin += left + right;
+                if ((left + right).Length == 3) StrBegin += left + right;
             }
             else StrBegin = StrBegin1 + "~" + StrEnd;
             return StrBegin;
@@ -1092,7 +1092,7 @@ namespace Code
             if (SLenCount > 0 || ELenCount > 0)
             {
                 // The hook lengths of both ends are added to the number shown above.
-                text = "扣" + (long.Parse(text) + ELenCount + SLenCount).ToString() + "反丝";
+                text = "扣" + (long.Parse(text.Replace("反丝", "")) + ELenCount + SLenCount).ToString() + "反丝";
                 if (count != 0)
                 {
                     box = SHX.DrawTextBox(text, p3, fontsize, 0, 0.8, 0);
@@ -1218,7 +1218,7 @@ namespace Code
                         y = LSettingFunc.GetGuJinSet(0, k.Width) - za;
                     else
                     {
-                        za = zhu.rZhu.GuJin.ZJ * 2;
+                        za = k.GuJin.ZJ * 2;
                         y = LSettingFunc.GetGuJinSet(1, k.Height) - za - FristSJZ.ZJ / 2 - (Layer == ("顶排筋") ? (LiangGC.setting.top_duopai_suojin * (CengShu - 1)) : Layer == ("底排筋") ? (LiangGC.setting.bottom_duopai_suojin * (CengShu - 1)) : 0);
                     }
                     // The leg is the clear height y divided by the cosine of the angle minus 90.
@@ -1341,7 +1341,7 @@ namespace Code
                     double za = LiangGC.Liang.ZhuList.Min(t => Math.Abs(t.X - sx));
                     ZhuData zhu = LiangGC.Liang.ZhuList.Where(t => Math.Abs(t.X - sx) == za).ToList()[0];
                     KuaData k = null;
-                    if (zhu.rZhu != null && sx > zhu.rZhu.X + zhu.rZhu.Lenght)
+                    if (zhu.rZhu != null && sx > zhu.X + zhu.Lenght)
                         k = zhu.rZhu;
                     else k = zhu.lZhu;
                     za = k.GuJin.ZJ * 2;
