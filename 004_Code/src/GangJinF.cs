@@ -365,7 +365,7 @@ namespace Code
                             jb = ListDaJie[i - 1].rsjz;
                             p1 = new Point2D(x1, y + 30, 0);
                             p2 = new Point2D(x2, y + 30, 0);
-                            SHX.DrawText(GJData.GetLenght(i - 1).DelGeWei(5, 0.01).ToString(), p1, p2, 200);
+                            SHX.DrawText(GJData.GetLenght(i).DelGeWei(5, 0.01).ToString(), p1, p2, 200);
                             s = jb.JB + jb.ZJ;
                             p1 = new Point2D(x1, y - 230, 0);
                             p2 = new Point2D(x2, y - 230, 0);
@@ -578,9 +578,8 @@ namespace Code
             {
                 for (int i = 0; i < psdj.Count; i++)
                 {
-                    // The height comes from the i-th bar vertex, not from the splice point. An
-                    // index outside points lands in the catch and returns 0.
-                    bd = new Box2D(psdj[i].X - 200, points[i].Y - 100, psdj[i].X + 200, points[i].Y + 100);
+                    // The height comes from the splice point itself.
+                    bd = new Box2D(psdj[i].X - 200, psdj[i].Y - 100, psdj[i].X + 200, psdj[i].Y + 100);
                     if (bd.Intersection(p)) return 31 + i;
                 }
             }
