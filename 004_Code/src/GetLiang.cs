@@ -975,6 +975,7 @@ namespace Code
                         if (Math.Abs(dd.Item1 - EnF.GetBoundingBox()[0]) < 30)//当X值相差小于30时，判断为同一类杆件
                         {
                             WZs[j] = new Tuple<double, string>(dd.Item1, dd.Item2 + "|" + LSettingFunc.CADToEJin(EnF.TextString));//添加到前一个里面
+                            break;
                         }
                         else if (j == WZs.Count - 1)
                         {
@@ -1058,7 +1059,7 @@ namespace Code
             for (int i = dt3.Rows.Count - 2; i >= 0; i--)
             {
                 double s1 = (double)dt3.Rows[i]["X值"]; double s2 = (double)dt3.Rows[i + 1]["X值"];
-                if (s2 - s1 > height)
+                if (s1 - s2 > height)
                 {
                     result += "+" + dt3.Rows[i]["文字"].ToString();
                 }
