@@ -842,7 +842,7 @@ namespace Code
             {
                 // Extra anchorage length is added only while the end stays at least 25 inside the
                 // column length.
-                if (ngj.SX - X + EString.ToInt(LiangGC.setting.lae_qz_fujia) <= lZhu.Lenght - 25)
+                if (X - ngj.SX + EString.ToInt(LiangGC.setting.lae_qz_fujia) <= lZhu.Lenght - 25)
                     ngj.SX -= EString.ToInt(LiangGC.setting.lae_qz_fujia);
             }
             if (ngj.eLenCount == 0 && rZhu != null)
@@ -997,9 +997,9 @@ namespace Code
                 if (g.LD == null)
                 {
                     JB_ZJ_B zj = new JB_ZJ_B(g.ZJ.JB, g.ZJ.ZJ, false);
-                    double llen = LSettingFunc.TLaeLen(Lenght, zj, lZhu == null);
+                    double llen = LSettingFunc.TLaeLen(lZhu.Lenght, zj, lZhu == null);
                     //正常的长度
-                    double zclen = Lenght - bhc;
+                    double zclen = lZhu.Lenght - bhc;
                     //二排以上减去序号
                     zclen -= (g.Pai - 1) * LiangGC.setting.top_duopai_suojin;
                     int wangou = LSettingFunc.TWanGou(zj, lZhu, zclen, llen, g.Pai, lZhu == null, false);
