@@ -747,96 +747,96 @@ namespace Code
         /// <returns></returns>
         public LSetting Copy(LSetting l,Code.SaveLSettingData saveData)
         {
-            // lnew starts from the constructor defaults. Only the fields that XiuGai writes are
-            // then taken from saveData.
+            // lnew starts from the constructor defaults, takes the fields below from l, and then
+            // the fields that XiuGai writes are taken from saveData.
             LSetting lnew = new LSetting();
 
-            this.gujinJiamiLen = l.gujinJiamiLen;
-            this.dajieLen = l.dajieLen;
-            this.danmianhanLen = l.danmianhanLen;
-            this.shuangmianhanLen = l.shuangmianhanLen;
-            this.duihanLen = l.duihanLen;
-            this.taotongLen = l.taotongLen;
+            lnew.gujinJiamiLen = l.gujinJiamiLen;
+            lnew.dajieLen = l.dajieLen;
+            lnew.danmianhanLen = l.danmianhanLen;
+            lnew.shuangmianhanLen = l.shuangmianhanLen;
+            lnew.duihanLen = l.duihanLen;
+            lnew.taotongLen = l.taotongLen;
 
-            this.zhujin_zhizuo = l.zhujin_zhizuo;
-            this.zhujin_baohuceng1 = l.zhujin_baohuceng1;
-            this.zhujin_baohuceng2 = l.zhujin_baohuceng2;
-            this.tiaoliang_baohuceng = l.tiaoliang_baohuceng;
-            this.isYaojintongchang = l.isYaojintongchang;
-            this.isJietouFenqu = l.isJietouFenqu;
-            this.iszhimaoOver5 = l.iszhimaoOver5;
-            this.isjclzhimao = l.isjclzhimao;
-            this.lae_qz_fujia = l.lae_qz_fujia;
-            this.top_height_0 = l.top_height_0;
-            this.bottom_height_0 = l.bottom_height_0;
-            this.top_duopai_suojin = l.top_duopai_suojin;
-            this.isLbianYanshen5 = l.isLbianYanshen5;
-            this.bottom_duopai_suojin = l.bottom_duopai_suojin;
-            this.bottom_peizhi = l.bottom_peizhi;
-            this.bottom_shangpingLen = l.bottom_shangpingLen;
-            this.bottom_height = l.bottom_height;
-            this.bottom_jiaodutype = l.bottom_jiaodutype;
-            this.bottom_L_wangou_135 = l.bottom_L_wangou_135;
-            this.yaojin_wangou = l.yaojin_wangou;
-            this.yaojin_G_maogu = l.yaojin_G_maogu;
-            this.yaojin_N_maogu = l.yaojin_N_maogu;
-            this.yaojin_G_dajie = l.yaojin_G_dajie;
-            this.yaojin_N_dajie = l.yaojin_N_dajie;
-            this.yaojin_fubanHeight = l.yaojin_fubanHeight;
-            this.yaojin_yaojin = l.yaojin_yaojin;
-            this.yaojin_banhou = l.yaojin_banhou;
-            this.yaojin_table = l.yaojin_table;
-            this.yaojin_LL_600 = l.yaojin_LL_600;
-            this.lagou_zhijing = l.lagou_zhijing;
-            this.gujinzj_zjbj = l.gujinzj_zjbj;
-            this.diaojin_num = l.diaojin_num;
-            this.gujin_table = l.gujin_table;
+            lnew.zhujin_zhizuo = l.zhujin_zhizuo;
+            lnew.zhujin_baohuceng1 = l.zhujin_baohuceng1;
+            lnew.zhujin_baohuceng2 = l.zhujin_baohuceng2;
+            lnew.tiaoliang_baohuceng = l.tiaoliang_baohuceng;
+            lnew.isYaojintongchang = l.isYaojintongchang;
+            lnew.isJietouFenqu = l.isJietouFenqu;
+            lnew.iszhimaoOver5 = l.iszhimaoOver5;
+            lnew.isjclzhimao = l.isjclzhimao;
+            lnew.lae_qz_fujia = l.lae_qz_fujia;
+            lnew.top_height_0 = l.top_height_0;
+            lnew.bottom_height_0 = l.bottom_height_0;
+            lnew.top_duopai_suojin = l.top_duopai_suojin;
+            lnew.isLbianYanshen5 = l.isLbianYanshen5;
+            lnew.bottom_duopai_suojin = l.bottom_duopai_suojin;
+            lnew.bottom_peizhi = l.bottom_peizhi;
+            lnew.bottom_shangpingLen = l.bottom_shangpingLen;
+            lnew.bottom_height = l.bottom_height;
+            lnew.bottom_jiaodutype = l.bottom_jiaodutype;
+            lnew.bottom_L_wangou_135 = l.bottom_L_wangou_135;
+            lnew.yaojin_wangou = l.yaojin_wangou;
+            lnew.yaojin_G_maogu = l.yaojin_G_maogu;
+            lnew.yaojin_N_maogu = l.yaojin_N_maogu;
+            lnew.yaojin_G_dajie = l.yaojin_G_dajie;
+            lnew.yaojin_N_dajie = l.yaojin_N_dajie;
+            lnew.yaojin_fubanHeight = l.yaojin_fubanHeight;
+            lnew.yaojin_yaojin = l.yaojin_yaojin;
+            lnew.yaojin_banhou = l.yaojin_banhou;
+            lnew.yaojin_table = l.yaojin_table;
+            lnew.yaojin_LL_600 = l.yaojin_LL_600;
+            lnew.lagou_zhijing = l.lagou_zhijing;
+            lnew.gujinzj_zjbj = l.gujinzj_zjbj;
+            lnew.diaojin_num = l.diaojin_num;
+            lnew.gujin_table = l.gujin_table;
             // The array is assigned by reference, so both settings objects share the same column
             // list.
-            this.yuancai_table = l.yuancai_table;
-            this.LL_table = l.LL_table;
-            this.shiqu_jzbz = l.shiqu_jzbz;
-            this.shiqu_cc = l.shiqu_cc;
-            this.shiqu_sbyw = l.shiqu_sbyw;
-            this.shiqu_xbyw = l.shiqu_xbyw;
-            this.shiqu_szyw = l.shiqu_szyw;
-            this.shiqu_djwz = l.shiqu_djwz;
-            this.shiqu_djbz = l.shiqu_djbz;
-            this.isKaiqi_yuyin = l.isKaiqi_yuyin;
-            this.isHalfScreen = l.isHalfScreen;
-            this.gjin_jianju = l.gjin_jianju;
-            this.isHebing = l.isHebing;
-            this.isLiangMin = l.isLiangMin;
-            this.isCADmin = l.isCADmin;
-            this.order = l.order;
-            this.isZhengjiao = l.isZhengjiao;
-            this.shiqu_color = l.shiqu_color;
-            this.drawline4 = l.drawline4;
-            this.line_light = l.line_light;
-            this.fansi = l.fansi;
-            this.isfenqu = l.isfenqu;
-            this.isJichuliang = l.isJichuliang;
-            this.liangnames = l.liangnames;
-            this.fushitu_jiange = l.fushitu_jiange;
-            this.fushitu_xiShu = l.fushitu_xiShu;
+            lnew.yuancai_table = l.yuancai_table;
+            lnew.LL_table = l.LL_table;
+            lnew.shiqu_jzbz = l.shiqu_jzbz;
+            lnew.shiqu_cc = l.shiqu_cc;
+            lnew.shiqu_sbyw = l.shiqu_sbyw;
+            lnew.shiqu_xbyw = l.shiqu_xbyw;
+            lnew.shiqu_szyw = l.shiqu_szyw;
+            lnew.shiqu_djwz = l.shiqu_djwz;
+            lnew.shiqu_djbz = l.shiqu_djbz;
+            lnew.isKaiqi_yuyin = l.isKaiqi_yuyin;
+            lnew.isHalfScreen = l.isHalfScreen;
+            lnew.gjin_jianju = l.gjin_jianju;
+            lnew.isHebing = l.isHebing;
+            lnew.isLiangMin = l.isLiangMin;
+            lnew.isCADmin = l.isCADmin;
+            lnew.order = l.order;
+            lnew.isZhengjiao = l.isZhengjiao;
+            lnew.shiqu_color = l.shiqu_color;
+            lnew.drawline4 = l.drawline4;
+            lnew.line_light = l.line_light;
+            lnew.fansi = l.fansi;
+            lnew.isfenqu = l.isfenqu;
+            lnew.isJichuliang = l.isJichuliang;
+            lnew.liangnames = l.liangnames;
+            lnew.fushitu_jiange = l.fushitu_jiange;
+            lnew.fushitu_xiShu = l.fushitu_xiShu;
 
-            this.view_3d_angle = l.view_3d_angle;
-            this.mianjin_weiyi = l.mianjin_weiyi;
-            this.isCalDiantie = l.isCalDiantie;
+            lnew.view_3d_angle = l.view_3d_angle;
+            lnew.mianjin_weiyi = l.mianjin_weiyi;
+            lnew.isCalDiantie = l.isCalDiantie;
 
             #region 配筋设置钻心柱边缘筋
 
-            this.diantie_s_len1 = l.diantie_s_len1;
-            this.diantie_s_len2 = l.diantie_s_len2;
-            this.diantie_x_len1 = l.diantie_x_len1;
-            this.diantie_x_len2 = l.diantie_x_len2;
-            this.diantie_guige = l.diantie_guige;
-            this.diantie_length = l.diantie_length;
-            this.diantie_genshuUp = l.diantie_genshuUp;
+            lnew.diantie_s_len1 = l.diantie_s_len1;
+            lnew.diantie_s_len2 = l.diantie_s_len2;
+            lnew.diantie_x_len1 = l.diantie_x_len1;
+            lnew.diantie_x_len2 = l.diantie_x_len2;
+            lnew.diantie_guige = l.diantie_guige;
+            lnew.diantie_length = l.diantie_length;
+            lnew.diantie_genshuUp = l.diantie_genshuUp;
 
             #endregion
 
-            // The returned object gets the saveData fields on top of the defaults.
+            // The returned object gets the saveData fields on top of the copied values.
             lnew.XiuGai(saveData);
             return lnew;
         }
