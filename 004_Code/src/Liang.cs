@@ -505,7 +505,7 @@ namespace Code
 					ZAN.DrawLineS(Color3ub.Red, ps, 4);
 					//绘制引线
 					double msg_x = x0 + lk.Width + w + k / 2, msg_y = ty + 200;
-					double msg_t = msg_y * Math.Tan(60);
+					double msg_t = (msg_y - ty) * Math.Tan(60 * Math.PI / 180);
 					ps = new List<Point2D>();
 					ps.Add(new Point2D(msg_x, ty));
 					ps.Add(new Point2D(msg_x + msg_t, msg_y));
