@@ -100,7 +100,7 @@ namespace Code
                             double xx = dlz.X + dlz.Lenght * 0.25;
                             double yy = 0.5 * (dy + uy);
                             //数据输出
-                            List<string> tei = Regex.Split(LiangGC.LiangView.FocusTag, @"/r/n|/n/r|/n|/r").ToList();
+                            List<string> tei = Regex.Split(LiangGC.LiangView.FocusTag, @"\r\n|\n\r|\n|\r").ToList();
                             // The leader top is raised by 160 for each line plus one more, so the
                             // notes, written 180 apart starting 180 below it, fit between the top
                             // and the span.
@@ -225,7 +225,7 @@ namespace Code
         /// </summary>
         private void DrawText(string str,double x,double y,double z,bool isUp=false)
         {
-            List<string> tei = Regex.Split(str, @"/r/n|/n/r|/n|/r").ToList();
+            List<string> tei = Regex.Split(str, @"\r\n|\n\r|\n|\r").ToList();
             if (isUp == true)
             {
                 z = z + tei.Count * 160;
