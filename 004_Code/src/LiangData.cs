@@ -505,7 +505,7 @@ namespace Code
                 // Otherwise a first value smaller than the second starts with a column.
                 if (nums.Count == 3)
                     isr = true;
-                else
+                else if (nums.Count > 1)
                     isr = nums[0] < nums[1];//当数字为无支撑悬挑时梁默认为左端支座
             }
             LiangGC.LiangView.lzList.Clear();
