@@ -282,7 +282,7 @@ namespace Code
             // This output and the FSJZ setter must agree on the separator: the setter splits on a
             // comma and parses the second part as a float, so any extra text after the comma makes
             // the parse fail.
-            get { return (string)rsjz.JB + ",」" + rsjz.ZJ; }
+            get { return (string)rsjz.JB + "," + rsjz.ZJ; }
             set
             {
                 var sp = value.Split(',');
