@@ -189,7 +189,7 @@ namespace Code
                 Match m1 = ss.Match(e);
                 if (!m1.Success)
                     return;
-                string S = m1.Value.ToLower();
+                string S = m1.Value.Replace("左距", "").ToLower();
                 double jzz = EString.Eval(S, "?", ChanGj.FristSJZ.ZJ);
                 double MouseX = Doc.MousePoint.X;
                 double AbsSx = Math.Abs(ChanGj.SX - MouseX);
@@ -316,6 +316,8 @@ namespace Code
             // If no column crosses the bar, nothing is changed and no undo step is recorded.
             if (ListJJ.Count == 0)
                 return;
+            if (jin0 < jin1)
+                ListJJ.Add(new Point2D(jin0, jin1, 0));
             UndoClass.AddUndo();
             var obj = Doc.Selections[0];
             // Each piece is a copy without splices or end lengths; only GJPS points within 10 of
