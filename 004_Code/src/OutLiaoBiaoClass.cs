@@ -125,8 +125,8 @@ namespace Code
                     }
                     else if (order[i] == "右")
                     {
-                        gjc1 = gjc_disTao.Where(gj => gj.Layer == "右上筋1").OrderBy(u => u.Num).ThenByDescending(u => u.Y).ToList();
-                        if (LSettingFunc.isJcl)
+                        gjc1 = gjc_disTao.Where(gj => gj.Layer == "右上筋1" && (LSettingFunc.isJcl || !order.Contains("支"))).OrderBy(u => u.Num).ThenByDescending(u => u.Y).ToList();
+                        if (LSettingFunc.isJcl && !order.Contains("支"))
                             gjc1.AddRange(gjc_disTao.Where(gj => gj.Layer == "上筋1").ToList());
                     }
                     if (gjx_arr != null)
@@ -661,8 +661,8 @@ namespace Code
             var interx_jiagu = new double[] { dbox.X1, dbox.X2 };
             double min_y = 0;
             // The upper cut point is taken at the height of the first stirrup element, and the
-            // lower one at y = 0. The list must not be empty, or this throws.
-            double max_y = LiangGC.ListGJCeShi.OfType<GujinC>().ToList()[0].Y;
+            // lower one at y = 0. With no stirrup element, 0 is used.
+            double max_y = LiangGC.ListGJCeShi.OfType<GujinC>().Select(u => u.Y).DefaultIfEmpty(0).First();
             if (arr_fdx != null)
             {
                 if (arr_fdx[0] != null)
@@ -693,10 +693,9 @@ namespace Code
             if (lis.Count == 0) return;
             for (int i = 0; i < lis.Count; i++)
             {
-                // LiangList is indexed by the stirrup index i here, before the count check at 734.
-                // It throws when there are more stirrup groups than spans and the setting and beam
-                // style conditions both hold.
-                bool isDiao = LiangGC.setting.Lgujin_5d && LiangGC.setting.LType == BeamStyle.宏梁 && (!LiangGC.Liang.LiangList[i].YaoJin.N) ? true : false;
+                // LiangList is indexed by the stirrup index i here, only when such a span exists.
+                // Stirrup groups beyond the span count are not treated as hangers.
+                bool isDiao = LiangGC.setting.Lgujin_5d && LiangGC.setting.LType == BeamStyle.宏梁 && LiangGC.Liang.LiangList.Count > i && (!LiangGC.Liang.LiangList[i].YaoJin.N) ? true : false;
                 var danpai = "";
                 // Stirrup groups wholly outside the range are skipped. Touching a bound counts as
                 // outside.
@@ -1055,14 +1054,13 @@ namespace Code
             var view = dt.DefaultView;
             view.Sort = "jingjishu";
             dt = view.ToTable();
-            // Tie hooks merge on grade, shape, diameter and layer. The length text in "jiangong"
-            // is not in the key, so neighbours with different hook lengths are summed into the
-            // first one.
+            // Tie hooks merge on grade, shape, diameter, layer and the length text in "jiangong",
+            // so neighbours with different hook lengths stay as separate rows.
             for (int i = dt.Rows.Count - 1; i > 0; i--)
             {
                 var rowf = dt.Rows[i];
                 var rowb = dt.Rows[i - 1];
-                if ((string)rowf["jingjishu"] == (string)rowb["jingjishu"] && (string)rowf["xingzhuang"] == (string)rowb["xingzhuang"] && (double)rowf["length"] == (double)rowb["length"] && (string)rowf["ceng"] == (string)rowb["ceng"])
+                if ((string)rowf["jingjishu"] == (string)rowb["jingjishu"] && (string)rowf["xingzhuang"] == (string)rowb["xingzhuang"] && (double)rowf["length"] == (double)rowb["length"] && (string)rowf["ceng"] == (string)rowb["ceng"] && (string)rowf["jiangong"] == (string)rowb["jiangong"])
                 {
                     var ji = (int)rowf["jishu"] + (int)rowb["jishu"];
                     rowb["jishu"] = ji;
@@ -1217,7 +1215,7 @@ namespace Code
             var dtx_s_len1 = LiangGC.setting.diantie_s_len1;
             var dtx_s_len2 = LiangGC.setting.diantie_s_len2;
             var kua = LiangGC.Liang.LiangList;
-            var gjc_list = LiangGC.ListGJCeShi.OfType<GangJinC>().Where(u => u.Layer == "下筋1").ToList();
+            var gjc_list = LiangGC.ListGJCeShi.OfType<GangJinC>().Where(u => u.Layer == "上筋1").ToList();
             int shangbumax = LiangGC.Liang.ShangBuMax;
             string dianjin_guige = "5@25";
             var guige_setting = LiangGC.setting.diantie_guige;
@@ -1236,8 +1234,8 @@ namespace Code
             var list = new List<double[]>();
             for (int k = 0; k < 2; k++)
             {
-                // The second pass switches to the bottom-row limits and XiaBuMax. Both passes read
-                // layer "下筋1".
+                // The second pass switches to the bottom-row limits and XiaBuMax. The first pass
+                // reads layer "上筋1" and the second reads layer "下筋1".
                 if (k == 1)
                 {
                     gjc_list = LiangGC.ListGJCeShi.OfType<GangJinC>().Where(u => u.Layer == "下筋1").ToList();
