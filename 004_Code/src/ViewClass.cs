@@ -144,7 +144,8 @@ namespace Code
             // The current view type is read before addLZGF, which could otherwise be confused with
             // the value it sets.
             bool IsCS = LiangGC.ViewType == 1;
-            addLZGF(LiangGC.ViewType);
+            if (LiangGC.ViewType == 3) { View3D(); return; }
+            addLZGF(IsCS ? 1 : 2);
             if (LiangGC.ListGJ.Count > 0)
             {
                 if (IsCS) 
@@ -511,7 +512,7 @@ namespace Code
                     if (Position > 0)
                     {
                         listgjs = LiangGC.ListGJ.Where(g => g.Layer == GjStr[Position - 1][0]).ToList();
-                        if (listgjs.Count == 0) listgjs = LiangGC.ListGJ.Where(g => g.Layer == GjStr[Position - 1][0]).ToList();
+                        if (listgjs.Count == 0) listgjs = LiangGC.ListGJ.Where(g => g.Layer == GjStr[Position - 1][1]).ToList();
                         if (listgjs.Count == 0) listgjs = LiangGC.ListGJ.ToList();
                         if (listgjs.Count > 0) y = (int)listgjs.Min(g => g.Y);
                     }
@@ -668,7 +669,7 @@ namespace Code
             // ss is the step between plan bands. Band k is drawn at ss times k, so each bar height
             // in Z gets its own strip.
             double ss = LiangGC.Liang.MinDY - LiangGC.Liang.MaxUY - LiangGC.setting.fushitu_jiange * (1 + LiangGC.setting.fushitu_xiShu);
-            List<GangJin> ggs = gjs.OrderByDescending(gj => gj.Z).OrderBy(gj => gj.SX).ToList();
+            List<GangJin> ggs = gjs.OrderByDescending(gj => gj.Z).ThenBy(gj => gj.SX).ToList();
             while (ggs.Count > 0)
             {
                 GangJin ffs = ggs[0];
@@ -721,7 +722,7 @@ namespace Code
             {
                 GangJin ffs = ggs[0];
                 LiangGC.Liang.MoveZS.Add(ffs.Z);
-                ggs.RemoveAll(g => Math.Abs(g.Z - ffs.Z) < 20);
+                ggs.RemoveAll(g => Math.Abs(g.Z - ffs.Z) < 31);
             }
             var MoveZS = LiangGC.Liang.MoveZS.ToList();
             int j = 0;
@@ -804,13 +805,12 @@ namespace Code
                 GangJinC ff = (GangJinC)yglist[i];
                 // A 150 tolerance is used. Any overlap with a bar in that row rules it out, and
                 // the first row without overlap is used.
-                if (gj.SX <= ff.SX + juli && gj.EX >= ff.EX - juli) continue;
-                else if (ff.SX <= gj.SX + juli && ff.EX >= gj.EX - juli) continue;
-                else if (gj.SX >= ff.SX + juli && gj.SX <= ff.EX - juli) continue;
-                else if (gj.EX >= ff.SX + juli && gj.EX <= ff.EX - juli) continue;
+                if (gj.SX <= ff.SX + juli && gj.EX >= ff.EX - juli) { y = 0; IsLine = true; break; }
+                else if (ff.SX <= gj.SX + juli && ff.EX >= gj.EX - juli) { y = 0; IsLine = true; break; }
+                else if (gj.SX >= ff.SX + juli && gj.SX <= ff.EX - juli) { y = 0; IsLine = true; break; }
+                else if (gj.EX >= ff.SX + juli && gj.EX <= ff.EX - juli) { y = 0; IsLine = true; break; }
                 y = ff.Y;
                 IsLine = false;
-                break;
             }
             // When no row fits, the bar goes one gap below Y.
             if (yglist.Count == 0 || y == 0) y = Y - LiangGC.setting.gjin_jianju;
