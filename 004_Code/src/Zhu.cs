@@ -689,7 +689,7 @@ namespace Code
                             var dir = l2.Vector;
                             l2 = new Line2D(line.StartPoint, line.StartPoint + dir);
                             up = (int)(l2.RecentlyPt(line.EndPoint) - line.EndPoint).Length;
-                            if (l1.Position(line.EndPoint) == -1)
+                            if (l2.Position(line.EndPoint) == -1)
                                 up = -up;
                         }
                     }
