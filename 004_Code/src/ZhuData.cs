@@ -292,6 +292,7 @@ namespace Code
      yb = rZhu.wbox;
     }
     BeamTool.ConnectCross(lggs, rggs, wb.X1, wb.X2, yb.X1, yb.X2, RBmao, LBmao);
+    if (r_Zhu == null) rggs = lggs;
    }
    #region 顶墙断
    if (rZhu == null&& rggs!=null)
