@@ -425,7 +425,7 @@ namespace DataTables
             dgv.Columns[3].Width = met.ceiling(45 * Publics.EssInfo.xtxsbl, 1);
             dgv.Columns[dgv.ColumnCount - 1].Width = Math.Max(70, w);
 
-            dt_tj.DefaultView.Sort = "类型,块数";
+            dt_tj.DefaultView.Sort = "";
             DataTable dtt = dt_tj.DefaultView.ToTable();
             for (int i = 0; i < dtt.Rows.Count; i++)
             {
