@@ -813,7 +813,7 @@ namespace DataTables
             #region 日期
             IRow row1 = sheet.CreateRow(1);
             row1.Height = 400;
-            cell = row1.CreateCell(ncount - 3);
+            cell = row1.CreateCell(Math.Max(ncount - 3, 0));
             cell.SetCellValue(riqi);
             sheet.AddMergedRegion(new CellRangeAddress(1, 1, Math.Max(ncount - 3, 0), ncount - 1));
             cell.CellStyle = rightStyle;
@@ -836,7 +836,7 @@ namespace DataTables
                         cell.CellStyle = style10;
 
                     cell.CellStyle.WrapText = true;
-                    sheet.SetColumnWidth(k, dgv.Columns[k].Width * 35);
+                    sheet.SetColumnWidth(p, dgv.Columns[k].Width * 35);
                     p++;
                 }
             }
@@ -885,7 +885,7 @@ namespace DataTables
                 cell2.CellStyle = xmmcStyle;
             }
 
-                using (FileStream fs = File.OpenWrite(fileName))
+                using (FileStream fs = File.Create(fileName))
                 {
                     book.Write(fs);//向打开的这个xls文件中写入数据
                 }
