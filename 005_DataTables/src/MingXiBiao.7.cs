@@ -303,6 +303,7 @@ namespace DataTables
                 if (ItemText == ("批处理一级编号") && Columns[curCol].Name == ("yiji"))
                 {
                     string BJ = InputBox.ShowInputBox("请输入批处理的一级编号", "表格管理", "22");
+                    if (BJ == "") return;
                     for (int i = 0; i < SelectedCells.Count; i++)
                     {
                         if (SelectedCells[i].Value != null && SelectedCells[i].ColumnIndex == 6)
