@@ -287,8 +287,8 @@ namespace DataTables
      strCodeResource = string.Format("{0}{1}", strCodeResource, codes[code39fromChar.IndexOf(strSource[i])]);
     }
    }
-   // The '*' pattern is appended once, after all data characters.
-   strCodeResource = string.Format("{0}{1}", strCodeResource, codes[code39fromChar.IndexOf('*')]);
+   // The '*' pattern is placed before and after all data characters.
+   strCodeResource = string.Format("{0}{1}{2}", codes[code39fromChar.IndexOf('*')], strCodeResource, codes[code39fromChar.IndexOf('*')]);
 
    int strCodeResourceLength = strCodeResource.Length;
    for (int i = 0; i < strCodeResourceLength; i++)
