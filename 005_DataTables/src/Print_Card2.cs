@@ -36,9 +36,12 @@ namespace DataTables
             // upper bound.
             int j = Math.Min(endPage * 10 - 1, dgvPrint.RowCount - 2);
 
-            // The copy is built in a fresh grid with no columns defined, so it only holds the
-            // values if cells exist for every source column index.
-            DataGridView dgv = new DataGridView();
+            // The copy is built in a fresh MingXiBiao whose columns come from NewTable, so cells
+            // exist for every source column index.
+            MingXiBiao mxbPage = new MingXiBiao();
+            mxbPage.t_setup = t_setup;
+            mxbPage.NewTable();
+            DataGridView dgv = mxbPage;
             mxb.t_setup = t_setup;
             int m = 0;
             for (int k = i; k < j + 1; ++k)
