@@ -68,9 +68,11 @@ namespace DataTables
                 PWidth = pdDocument.DefaultPageSettings.Bounds.Width;
                 PHeigh = pdDocument.DefaultPageSettings.Bounds.Height;
 
+                pdDocument.PrintPage -= new PrintPageEventHandler(dgvPrinter_PrintPage);
                 pdDocument.PrintPage += new PrintPageEventHandler(dgvPrinter_PrintPage);	//打印时的函数
                 pdDocument.DocumentName = "导联采样索引图";			//文件名称
                 //打印预览
+                dlgPrintPreview.MouseWheel -= dlgPrintPreview_MouseWheel;
                 dlgPrintPreview.MouseWheel += dlgPrintPreview_MouseWheel;
                 // Page settings are applied even if the printer dialog is cancelled, but the
                 // preview opens only on OK.
