@@ -143,7 +143,7 @@ namespace DataTables
                     dgvPrint.Rows[i].Height = 910;
                 }
 
-                while (pageH + dgvPrint.Rows[i].Height <= PHeigh - PBottom && i < dgvPrint.RowCount - 1)
+                while (pageH + met.ceiling(dgvPrint.Rows[i].Height / MB_Setup.xtxsbl, 1) <= PHeigh - PBottom && i < dgvPrint.RowCount - 1)
                 {
                     pageH += met.ceiling(dgvPrint.Rows[i].Height / MB_Setup.xtxsbl, 1);
                     i++;
@@ -190,11 +190,11 @@ namespace DataTables
             if (staPage == 0)
                 staPage = 1;
 
-            if (staPage > endPage)
-                staPage = endPage;
-
             if (endPage > ht.Count)
                 endPage = ht.Count;
+
+            if (staPage > endPage)
+                staPage = endPage;
 
             int staRow = 0;
             int endRow = 0;
