@@ -181,9 +181,9 @@ namespace DataTables
                 {
                     dgvPrint.Rows[rowIndex].Height = 910;
                 }
-                // The fit test uses the raw row height, while the running total adds the scaled
-                // height. This can differ from the row loop in dgvPrinter_PrintPage.
-                while (topdown + dgvPrint.Rows[rowIndex].Height <= PHeigh - PBottom && rowIndex < dgvPrint.RowCount - 1)
+                // The fit test and the running total both use the scaled height, as the row loop
+                // in dgvPrinter_PrintPage does.
+                while (topdown + met.ceiling(dgvPrint.Rows[rowIndex].Height / Publics.EssInfo.xtxsbl, 1) <= PHeigh - PBottom && rowIndex < dgvPrint.RowCount - 1)
                 {
                     topdown += met.ceiling(dgvPrint.Rows[rowIndex].Height / Publics.EssInfo.xtxsbl, 1);
                     rowIndex++;
@@ -223,8 +223,8 @@ namespace DataTables
             // The requested range is clamped to 1..page count. A start page of 0 means print from
             // page 1.
             if (staPage == 0) staPage = 1;
-            if (staPage > endPage) staPage = endPage;
             if (endPage > ym.Count) endPage = ym.Count;
+            if (staPage > endPage) staPage = endPage;
             // The copy starts at the row after the last row of the page before staPage, and ends
             // at the last row of endPage.
             if (staPage > 1) h = (int)ym[staPage - 1] + 1;
@@ -478,10 +478,10 @@ namespace DataTables
                                 MessageBox.Show(ex.Message);
                             }
                         }
-                        // This reads Columns[j], the grid's j-th column, while j counts colName.
+                        // This reads colName[j], the j-th printed column.
                         // Each top border is drawn unless it is the yxjg column with a separator
                         // list set.
-                        if (dgvPrint.Columns[j].Name != "yxjg" || t_setup.Dyhfgx.Length < 2)
+                        if (colName[j] != "yxjg" || t_setup.Dyhfgx.Length < 2)
                         {
                             e.Graphics.DrawLine(p, w, topdown, w + colWidth[j + 1], topdown);
                         }
