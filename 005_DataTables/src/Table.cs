@@ -76,6 +76,8 @@ namespace DataTables
                         table.Shouhang = int.Parse(xn.InnerText);
                     else if (xn.Name == "BH")
                         table.BH = xn.InnerText;
+                    else if (xn.Name == "Rq")
+                        table.Rq = xn.InnerText;
                 }
             }
             return table;
@@ -169,7 +171,7 @@ namespace DataTables
                         setup = new MB_Setup();
                         foreach (XmlNode xn in xe)
                         {
-                            if (xn.Name == "Lb_lk")
+                            if (xn.Name == "Lb_lk" || xn.Name == "Lb_lk_str")
                             {
                                 setup.Lb_lk_str = xn.InnerText;
                                 // Lb_lk is static, so each load replaces the one list shared by
