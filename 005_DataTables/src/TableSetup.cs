@@ -710,7 +710,7 @@ namespace DataTables
                         else if (node.Name == "kzdj") setup.Kzdj = node.InnerText;
                         else if (node.Name == "tqd") setup.Tqd = node.InnerText;
                         else if (node.Name == "mgcs") setup.Mgcs = node.InnerText;
-                        else if (node.Name == "djxs") setup.Djxs = float.Parse(node.InnerText);
+                        else if (node.Name == "djxs") setup.Djxs = float.Parse(node.InnerText, System.Globalization.CultureInfo.InvariantCulture);
                         else if (node.Name == "gujin") setup.Gujin = node.InnerText;
                         else if (node.Name == "yanshenlv") setup.Yanshenlv = node.InnerText;
                         else if (node.Name == "kqyybb") setup.Kqyybb = bool.Parse(node.InnerText);
