@@ -212,7 +212,7 @@ namespace UI
             {
                 // Only the text before the first backslash is used, so "工程A\表1" maps to "备份\工程A".
                 int sepIndex = t_setup.Open_path.IndexOf(@"\");
-                string filepath = t_setup.Open_path.Substring(0, sepIndex);
+                string filepath = sepIndex < 0 ? t_setup.Open_path : t_setup.Open_path.Substring(0, sepIndex);
                 string backpath = Application.StartupPath + @"\备份\" + filepath;
                 if (!Directory.Exists(backpath)) return;
                 int day = Helper.TextToInt(g_setup.gjbbfbl);
@@ -231,7 +231,7 @@ namespace UI
                             // file is deleted once that date plus the configured number of days is
                             // earlier than now, so with 7 days a backup dated the 1st goes after
                             // the 8th.
-                            DateTime wdrq = DateTime.Parse("20" + tempvale.Value);
+                            DateTime wdrq = DateTime.Parse("20" + tempvale.Groups[1].Value);
                             if (wdrq.ToOADate() + day < DateTime.Now.ToOADate())
                             {
                                 File.Delete(file);
