@@ -68,7 +68,15 @@ namespace UI
 								if (result == DialogResult.Yes)
 								{
 									//删除磁盘图片文件 CAD简图的
-									Microsoft.VisualBasic.FileIO.FileSystem.DeleteFile(Application.StartupPath + StringLookup.StringLookup.GetString(7696) + dlTuH + StringLookup.StringLookup.GetString(7712), Microsoft.VisualBasic.FileIO.UIOption.OnlyErrorDialogs, Microsoft.VisualBasic.FileIO.RecycleOption.SendToRecycleBin);
+									string jtPath = Application.StartupPath + StringLookup.StringLookup.GetString(7696) + dlTuH + StringLookup.StringLookup.GetString(7712);
+									try
+									{
+										if (System.IO.File.Exists(jtPath)) Microsoft.VisualBasic.FileIO.FileSystem.DeleteFile(jtPath, Microsoft.VisualBasic.FileIO.UIOption.OnlyErrorDialogs, Microsoft.VisualBasic.FileIO.RecycleOption.SendToRecycleBin);
+									}
+									catch (OperationCanceledException)
+									{
+										continue;
+									}
 									// The row is removed only after the image file delete call
 									// returns.
 									SketchGrid.Rows.Remove(dr);
