@@ -396,7 +396,7 @@ namespace Seltetix
                         g.SX -= Daje(g, g.SB);
                 }
             }
-            if (ls != null && cs != null)
+            if (cs != null && rs != null)
             {
                 // End positions are saved before joining, so only bars whose end did not grow from
                 // a join are extended.
