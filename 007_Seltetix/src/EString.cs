@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
+using System.Globalization;
 
 namespace Seltetix
 {
@@ -32,7 +33,7 @@ namespace Seltetix
 							string text2 = m[i].ToString();
 							double num = 0.0;
 							double.TryParse(text2, out num);
-							scriptControl.AddObject(text, num, false);
+							scriptControl.ExecuteStatement(text + " = " + num.ToString("R", CultureInfo.InvariantCulture));
 						}
 						i += 2;
 					}

@@ -1,6 +1,7 @@
 // Stands in for MSScriptControl.ScriptControl, the COM "Microsoft Script Control 1.0"
-// (msscript.ocx) that runs VBScript. Only the members the callers use: Language, AddObject and
-// Eval. Eval hands the expression and the added objects to NCalc: names are case-insensitive and
+// (msscript.ocx) that runs VBScript. Only the members the callers use: Language, ExecuteStatement
+// and Eval. ExecuteStatement runs an assignment "name = value"; Eval hands the expression and the
+// assigned names to NCalc: names are case-insensitive and
 // may be any text (直径, ?), Max/Min are its built-in functions, and ^ is raised to a power as in VBScript.
 using System;
 using System.Collections.Generic;
@@ -15,9 +16,10 @@ namespace MSScriptControl
 
         public string Language { get; set; }
 
-        public void AddObject(string Name, object Object, bool AddMembers = false)
+        public void ExecuteStatement(string Statement)
         {
-            objects[Name] = Object;
+            int i = Statement.IndexOf('=');
+            objects[Statement.Substring(0, i).Trim()] = Eval(Statement.Substring(i + 1));
         }
 
         public object Eval(string Expression)
