@@ -21,7 +21,7 @@ namespace Seltetix
             if (string.IsNullOrEmpty(v)) return;
             // Grade is exactly six digits. The first spacing is limited to 1 to 10000. The second
             // spacing is optional and parses to 0 when absent.
-            var b = Regex.Match(v, @"([1-9][0-9]{5,5})[~@](-?[1-9][0-9]*.?[0-9]*)[@~](-?[0-9]+)[\/;](10000|1?[0-9]?[0-9][1-9])[;/]?[@~]?(-?[0-9]+)?");
+            var b = Regex.Match(v, @"([1-9][0-9]{5,5})[~@](-?[1-9][0-9]*.?[0-9]*)[@~](-?[0-9]+)[\/;](10000|0*[1-9][0-9]{0,3})[;/]?[@~]?(-?[0-9]+)?");
             if (b.Success)
             {
                 JB = b.Groups[1].Value;
@@ -42,10 +42,10 @@ namespace Seltetix
             if (string.IsNullOrEmpty(v)) return;
             // Same pattern as the other constructor, plus an optional trailing ";" that is removed
             // together with the match.
-            var b = Regex.Match(v, @"([1-9][0-9]{5,5})[~@](-?[1-9][0-9]*.?[0-9]*)[@~](-?[0-9]+)[\/;](10000|1?[0-9]?[0-9][1-9])[;/]?[@~]?(-?[0-9]+)?;?");
+            var b = Regex.Match(v, @"([1-9][0-9]{5,5})[~@](-?[1-9][0-9]*.?[0-9]*)[@~](-?[0-9]+)[\/;](10000|0*[1-9][0-9]{0,3})[;/]?[@~]?(-?[0-9]+)?;?");
             if (b.Success)
             {
-                v = new Regex(@"([1-9][0-9]{5,5})[~@](-?[1-9][0-9]*.?[0-9]*)[@~](-?[0-9]+)[\/;](10000|1?[0-9]?[0-9][1-9])[;/]?[@~]?(-?[0-9]+)?;?").Replace(v, "", 1);
+                v = new Regex(@"([1-9][0-9]{5,5})[~@](-?[1-9][0-9]*.?[0-9]*)[@~](-?[0-9]+)[\/;](10000|0*[1-9][0-9]{0,3})[;/]?[@~]?(-?[0-9]+)?;?").Replace(v, "", 1);
                 JB = b.Groups[1].Value;
                 float zj_ = (float)EString.Val(b.Groups[2].Value);
                 zj = JB_ZJ.CZJ(zj_);
@@ -77,8 +77,8 @@ namespace Seltetix
         /// Empty when the diameter or both spacings are zero. The second spacing is printed only
         /// when it is non-zero.
         /// </summary>
-        public string RepString { get { return zj == 0 || jj == 0 ? "" : string.Format("{0}~{1}@{2}/{3}@{4}", JB.RepString, ZJ, JJ, JJ2 == 0 ? "" : ("~" + JJ2)); } }
-        public override string ToString() { return zj == 0 || jj == 0 ? "" : string.Format("{0}~{1}@{2}/{3}@{4}", JB, ZJ, JJ, JJ2 == 0 ? "" : ("~" + JJ2)); }
+        public string RepString { get { return zj == 0 || jj == 0 ? "" : string.Format("{0}~{1}@{2}{3}", JB.RepString, ZJ, JJ, JJ2 == 0 ? "" : ("~" + JJ2)); } }
+        public override string ToString() { return zj == 0 || jj == 0 ? "" : string.Format("{0}~{1}@{2}{3}", JB, ZJ, JJ, JJ2 == 0 ? "" : ("~" + JJ2)); }
         public static bool operator ==(JB_ZJ_2JJ j1, JB_ZJ_2JJ j2) { return j1.JB == j2.JB && j1.zj == j2.zj && j1.jj == j2.jj; }
         public static bool operator !=(JB_ZJ_2JJ j1, JB_ZJ_2JJ j2) { return  j1.JB != j2.JB||j1.zj!=j2.zj || j1.jj != j2.jj; }
         /// <summary>
