@@ -295,7 +295,7 @@ namespace Seltetix
 				{
 					Start.Add(ind);
 					Length.Add(length);
-					Type.Add(m.Groups[0].Value.ToUpper());
+					Type.Add(m.Value.Substring(m.Value.IndexOf('{')).ToUpper());
 				}
 				// The match is blanked with spaces of equal length rather than removed, so later
 				// match indices still point into the unchanged s.
@@ -321,7 +321,7 @@ namespace Seltetix
 			// The numbers in the text are 1-based, and ZHI and KUA are 0-based.
 			i--;
 			if (i < 0) return;
-			v = new Regex(@"\s*\{").Replace(v, "", 1);
+			v = new Regex(@"^\s*[1-9][0-9]*\s*\{[^\}\{]*\}").Replace(v, "", 1);
 			if (n == "{配筋}")
 			{
 				LiangZhi Z = ZHI(i);
