@@ -323,6 +323,7 @@ namespace Tool
         /// </summary>
         public void Send_email()
         {
+            DataTable old_user = myCon1.GetTable("select * from csUsers where userId='admin'");
             Get_info();
 
             MailAddress from = new MailAddress("toolbox-service@mail.example");
@@ -348,7 +349,19 @@ namespace Tool
             myMail.Priority = MailPriority.High;  //设置高优先级
             SmtpClient client = new SmtpClient(System.Configuration.ConfigurationManager.AppSettings["smtp"] ?? "127.0.0.1");
             client.Credentials = new NetworkCredential("toolbox-service@mail.example", "YOUR_SMTP_PASSWORD");
-            client.Send(myMail);
+            try
+            {
+                client.Send(myMail);
+            }
+            catch
+            {
+                if (old_user.Rows.Count > 0)
+                    myCon1.ExecSql("update csUsers set passWord='" + old_user.Rows[0]["passWord"].ToString().Replace("'", "''")
+                        + "',passWordTwo='" + old_user.Rows[0]["passWordTwo"].ToString().Replace("'", "''")
+                        + "',passWordJob='" + old_user.Rows[0]["passWordJob"].ToString().Replace("'", "''") + "' where userId='admin' ");
+                myCon1.ExecSql("update sysPara set masterPassword='" + result[0].Replace("'", "''") + "'  where id='1'  ");
+                throw;
+            }
         }
 
         /// <summary>
