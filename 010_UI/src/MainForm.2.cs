@@ -323,6 +323,7 @@ namespace UI
 		void DeleteBackup(){
 			if (g_setup.gjbbfbl!=null && g_setup.gjbbfbl!=AesDecrypt.Decrypt(11260) && !string.IsNullOrEmpty(t_setup.Open_path)) {
 				int a=t_setup.Open_path.IndexOf(AesDecrypt.Decrypt(11268));
+				if (a<0) return;
 				string b=t_setup.Open_path.Substring(0, a);
 				string path=Application.StartupPath+AesDecrypt.Decrypt(11274)+b;
 				if (!Directory.Exists(path)) return;
