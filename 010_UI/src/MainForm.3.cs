@@ -190,7 +190,7 @@ namespace UI
                 // The timer handler runs once before switching, so the detail table is refreshed
                 // as soon as it is shown.
                 timer1_Tick(null, null);
-                dgv = dgv2;
+                dgv = dgv1;
             }
             else if (tabControl1.SelectedTab.Name == "序钢筋")
             {
