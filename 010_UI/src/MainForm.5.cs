@@ -140,8 +140,8 @@ namespace UI
                         text = $"{textBox_ldbh.Text}#构件展开流到#{t_setup.Kzdj}{t_setup.Tqd}{t_setup.Mgcs}";
 
 
-                    // When the label is "构件清单", lbmcArry stays null, and indexing it here throws.
-                    exp.Pdf_Page(dgv1, dataGridView3, lbmcArry[0] + ">" + lbmcArry[1] + ">" + lbmcArry[2], text, data, toolStripProgressBar1, unitizedSubstationEngineering);
+                    // When the label is "构件清单", lbmcArry stays null, and the label text is used as the title.
+                    exp.Pdf_Page(dgv1, dataGridView3, lbmcArry == null ? label_lbmc.Text : lbmcArry[0] + ">" + lbmcArry[1] + ">" + lbmcArry[2], text, data, toolStripProgressBar1, unitizedSubstationEngineering);
                 }
                 else
                 {
@@ -306,6 +306,8 @@ namespace UI
                 {
                     // Strips the folder and every backslash, so a choice inside a subfolder is
                     // flattened into a single file name under SSGJ.
+                    if (!path.StartsWith(initialDir + @"\", StringComparison.OrdinalIgnoreCase))
+                        initialDir = Path.GetDirectoryName(path);
                     path = path.Replace(initialDir, "");
                     path = path.Replace(@"\", "");
                     dgv2.SS_Save(dgv2, textBox_ldbh1.Text, initialDir, path);
