@@ -576,11 +576,12 @@ namespace UI
                 this.g_setup.sijgfh = this.textBox_4jgfh.Text;
                 this.g_setup.bzys = this.comboBox_bzys.Text;
                 // float.Parse and int.Parse throw on text that is not a number, and nothing in
-                // this handler catches the exception.
+                // this handler catches the exception. The listed "90.5(直钩)" is read by its
+                // leading whole number.
                 this.g_setup.bzzg = float.Parse(this.textBox_bzzg.Text);
                 this.g_setup.bzzk = float.Parse(this.textBox_bzzk.Text);
                 this.g_setup.hxxk = float.Parse(this.textBox_hxxk.Text);
-                this.g_setup.sqhwzys = int.Parse(this.comboBox_sqhwzys.Text);
+                this.g_setup.sqhwzys = this.met.TextToInt(this.comboBox_sqhwzys.Text);
                 this.g_setup.gldydx = int.Parse(this.comboBox_gldydx.Text);
                 // Settings are saved before dqszPath changes, so the saved file does not depend on
                 // the project being switched.
