@@ -43,9 +43,9 @@ namespace Ediagram
             {
                 if (hasTemp)
                 {
-                    // hasTemp stays true after this, so the next MouseMove will move whatever
-                    // shape is now last.
+                    // The preview is removed, so the next MouseMove creates a new one.
                     formShapes.RemoveAt(formShapes.Count - 1);
+                    hasTemp = false;
                 }
             }
 
