@@ -91,6 +91,7 @@ namespace Ediagram
                     count = 0;
                     formShapes.RemoveAt(formShapes.Count - 1);
                     textNum--;
+                    hasTemp = false;
                 }
             }
         }
