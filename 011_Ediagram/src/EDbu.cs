@@ -131,6 +131,7 @@ namespace Ediagram
                 pa = new Point[] { new Point(X, (int)(Y + upordown * bili)), new Point(X, (int)(Y - upordown * bili * 12))};
             }
 
+            if (pa == null) { pen.Dispose(); return; }
             // Rotates every point about (X,Y) by the snapped angle.
             matrix.TransformPoints(pa);
             g.DrawLines(pen, pa);
