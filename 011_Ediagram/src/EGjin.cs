@@ -851,7 +851,7 @@ namespace Ediagram
                             lis_jdian.RemoveAt(i);
                             lis_jdian.Insert(i, jt);
                         }
-                        else
+                        else if (lis_jdian.Count > 2)
                         {
                             lis_jdian.RemoveAt(i);
                             if (lis_cdu.Count > 0)
