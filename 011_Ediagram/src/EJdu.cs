@@ -109,9 +109,9 @@ namespace Ediagram
             g.DrawLines(pen, pa);            pen.Dispose();
             if (isSelected)
             {
-                // int.Parse throws when str holds text that is not a whole number; this only runs
+                // A label that is not a whole number falls back to the computed angle; this only runs
                 // while the element is selected.
-                int ii = int.Parse(str1);                float koujian = List_diagram.GetKoujian(ii);
+                int ii;                if (!int.TryParse(str1, out ii)) ii = angle;                float koujian = List_diagram.GetKoujian(ii);
                 StringFormat strFormat1 = new StringFormat();
                 strFormat1.Alignment = StringAlignment.Near;
                 Font f3 = new Font("GB2312", (float)(6 * bili), FontStyle.Regular);
