@@ -150,9 +150,11 @@ namespace Ediagram
             // The marker shapes are laid out as if axis-aligned around (X,Y) and then rotated
             // about that point by angle.
             matrix.RotateAt(angle, new Point(X, Y));//对箭头进行旋转
-            // i is the scale truncated to an integer. With bili below 1 every offset becomes 0 and
-            // the marker collapses to a point.
-            int i = (int)bili;
+            matrix.Translate(X, Y);
+            matrix.Scale((float)bili, (float)bili);
+            matrix.Translate(-X, -Y);
+            // i is the unit offset; the matrix scales the offsets by bili about (X,Y).
+            int i = 1;
             Point[] lostpoint;
             #region 绘制各种类型的箭头
             if (type == "1")
@@ -330,8 +332,8 @@ namespace Ediagram
             matrix.RotateAt(angle, new Point(X, Y));//对箭头进行旋转
             matrix.TransformPoints(points);
             path.AddLines(points);
-            // bili is truncated before scaling. With bili below 1 the pen width is 0.
-            Pen p = new Pen(Color.Transparent, 6 * (int)bili);
+            // The pen width scales with bili.
+            Pen p = new Pen(Color.Transparent, (float)(6 * bili));
             path.Widen(p);
             if (path.IsVisible(point))
             {
