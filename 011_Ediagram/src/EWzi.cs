@@ -100,7 +100,12 @@ namespace Ediagram
             int width1 = (int)(fontSize *bili* len *1.6);
             int height = (int)(fontSize * bili * 1.5);
             textRect = new Rectangle();
-            textRect.Location = new Point(X, Y);
+            int left = X;
+            if (align == 3)
+                left = X - width1;
+            else if (align != 1)
+                left = X - width1 / 2;
+            textRect.Location = new Point(left, Y);
             textRect.Width = width1;
             textRect.Height = height;
             return textRect;
