@@ -49,11 +49,18 @@ namespace Ediagram
             // The arc and handles need exactly three points.
             if (pointList.Count != 3) return;
 
-            // rec_arc, min and max are recomputed on every draw. ContainsPoint relies on the
-            // values from the last draw.
-            this.CalRect();
+            // rec_arc, min and max are recomputed on every draw of non-collinear points.
+            // ContainsPoint relies on the values from the last draw.
+            if (IsCollinear())
+            {
+                g.DrawLines(pen, new Point[] { pointList[0], pointList[1], pointList[2] });
+            }
+            else
+            {
+                this.CalRect();
 
-            g.DrawArc(pen, rec_arc, (float)min, (float)(Math.Abs(max - min)));
+                g.DrawArc(pen, rec_arc, (float)min, (float)(Math.Abs(max - min)));
+            }
             pen.Dispose();
 
             if (isSelected)
@@ -112,7 +119,10 @@ namespace Ediagram
             bool tag = false;
             path = new System.Drawing.Drawing2D.GraphicsPath();
             // The sweep here is max-min without Abs, while Draw uses the absolute value.
-            path.AddArc(rec_arc, (float)min, (float)(max - min));
+            if (pointList.Count == 3 && IsCollinear())
+                path.AddLines(new Point[] { pointList[0], pointList[1], pointList[2] });
+            else
+                path.AddArc(rec_arc, (float)min, (float)(max - min));
 
             if (pointRects != null)
                 path.AddRectangles(this.pointRects);
@@ -164,6 +174,12 @@ namespace Ediagram
             
         }
 
+        private bool IsCollinear()
+        {
+            Point a = pointList[0], b = pointList[1], c = pointList[2];
+            return (long)(b.X - a.X) * (c.Y - a.Y) - (long)(b.Y - a.Y) * (c.X - a.X) == 0;
+        }
+
         /// <summary>
         /// 功能：计算出椭圆弧的矩形
         /// 
@@ -171,6 +187,8 @@ namespace Ediagram
         public void CalRect()
         {
             /*计算一段圆弧，必须要有三个点，先求出这三个点的中垂线，然后就得到了这段弧的圆心、半径以及最大角度和最小角度*/
+
+            if (IsCollinear()) return;
 
             float x1 = pointList[0].X;
             float y1 = pointList[0].Y;
