@@ -240,9 +240,9 @@ namespace Ediagram
                 this.pointRects = new Rectangle[this.pointList.Count];
                 for (int i = 0; i < this.pointList.Count; i++)
                 {
-                    // The cast truncates, so a bili below 1 gives 0 and the division on the next
-                    // line throws.
-                    int n = (int)bili;
+                    // The cast truncates, and a bili below 1 is raised to 1 so the division on the
+                    // next line stays defined.
+                    int n = Math.Max(1, (int)bili);
                     // Dividing and multiplying by n snaps each coordinate down to a multiple of n;
                     // with n 3 an X of 10 becomes 9.
                     Point p = new Point(pointList[i].X / n * n, pointList[i].Y / n * n);//缩小bili倍
