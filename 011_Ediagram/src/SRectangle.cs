@@ -82,7 +82,7 @@ namespace Ediagram
         {
             List<Point> list = new List<Point>();
             // Handle 2 takes X from pointList[0] and Y from pointList[1]; handle 3 takes the
-            // reverse. The corners are assumed to be the normalized ones.
+            // reverse. The stored corners were normalized when the handle was grabbed (IsInRect).
             switch (n_snap)
             {
                 case 0:
@@ -152,6 +152,17 @@ namespace Ediagram
             }
             //是否为空
             if (!isSnapped)
-                n_snap = -1;        }
+                n_snap = -1;
+            else
+            {
+                // The stored corners are normalized to match the drawn handles, so the grabbed
+                // handle moves its own corner for the whole drag.
+                pointList = new List<Point>
+                {
+                    new Point(Math.Min(pointList[0].X, pointList[1].X), Math.Min(pointList[0].Y, pointList[1].Y)),
+                    new Point(Math.Max(pointList[0].X, pointList[1].X), Math.Max(pointList[0].Y, pointList[1].Y))
+                };
+            }
+        }
     }
 }
