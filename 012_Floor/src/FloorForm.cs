@@ -69,7 +69,7 @@ namespace Floor
             try
             {
                 if (dgv1.TextToInt(g_setup.dszdbc) > 0)
-                    timer1.Interval = (dgv1.TextToInt(g_setup.dszdbc) - 1) * 60000;
+                    timer1.Interval = dgv1.TextToInt(g_setup.dszdbc) * 60000;
                 else
                     timer1.Enabled = false;
                 object obj = dgv1.BinaryDeserialize(EssInfo.dqszPath + "/模块内存储.dat");
