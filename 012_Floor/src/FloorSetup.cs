@@ -287,7 +287,7 @@ namespace Floor
                             int c = _zdybh[i].IndexOfAny(new char[] { ' ', ' ', ':' });
                             if (c > -1)
                             {
-                                _zdybh[i] = _zdybh[i].Replace(_zdybh[i].Substring(c, 1), ":");
+                                _zdybh[i] = _zdybh[i].Replace(_zdybh[i].Substring(c, 1), " ");
                             }
                             sa = _zdybh[i].Split(' ');
                             // The key is the first space-separated field. The value is the second
