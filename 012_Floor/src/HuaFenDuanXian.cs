@@ -941,8 +941,8 @@ namespace Floor
         {
             //首段长度计算
             int dydcd = sdcd;
-            // The scan runs from the last zone down to index 1; zone 0 is never tested.
-            for (int i = ends.Count - 1; i > 0; i--)
+            // The scan runs from the last zone down to index 0.
+            for (int i = ends.Count - 1; i >= 0; i--)
             {
                 if (sdcd > ends[i])
                 {
@@ -1714,7 +1714,9 @@ namespace Floor
             {
                 string[] sh = huoqubianhao();
                 // The next number is the found number plus one, with the prefix and suffix kept.
-                textBox_xybh.Text = sh[0] + (int.Parse(sh[1]) + 1) + sh[2];
+                int bhs;
+                int.TryParse(sh[1], out bhs);
+                textBox_xybh.Text = sh[0] + (bhs + 1) + sh[2];
             }
         }
 
