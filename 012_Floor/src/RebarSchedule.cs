@@ -439,7 +439,7 @@ namespace Floor
                         // The spacing note format depends on the note column. It is either the
                         // spacing with the extra column wrapped around it, the extra prefix plus
                         // spacing, or a plain prefix plus spacing.
-                        if (dgv[StringTable.StringLookup.ejmAsiCMZ(9386), i].Value.ToString().Contains(StringTable.StringLookup.ejmAsiCMZ(9404)))
+                        if ((dgv[StringTable.StringLookup.ejmAsiCMZ(9386), i].Value + "").Contains(StringTable.StringLookup.ejmAsiCMZ(9404)))
                         {
                             dr[5] = StringTable.StringLookup.ejmAsiCMZ(9410) + jj + StringTable.StringLookup.ejmAsiCMZ(9416) + dgv[StringTable.StringLookup.ejmAsiCMZ(9422), i].Value + StringTable.StringLookup.ejmAsiCMZ(9438);
 
@@ -703,9 +703,6 @@ namespace Floor
         private DataTable jisuanbanmianjin(DataGridView dgv, DataTable dt, int i)
         {
             BarCount = ((DataTables.DataTableEvaluator)biao).TextToInt(dgv[StringTable.StringLookup.ejmAsiCMZ(10180), i].Value + "");
-            // Unlike the bottom-bar method, lengths here start from the widths minus the end hook
-            // deductions, not from anchorages.
-            int[] aa = DeductEndsLengths(((DataTables.DataTableEvaluator)biao).TextToInt(dgv[StringTable.StringLookup.ejmAsiCMZ(10200), i].Value + ""), ((DataTables.DataTableEvaluator)biao).TextToInt(dgv[StringTable.StringLookup.ejmAsiCMZ(10208), i].Value + ""), ((DataTables.DataTableEvaluator)biao).TextToInt(dgv[StringTable.StringLookup.ejmAsiCMZ(10216), i].Value + ""), ((DataTables.DataTableEvaluator)biao).TextToInt(dgv[StringTable.StringLookup.ejmAsiCMZ(10224), i].Value + ""));
             string[] bh = new string[] { StringTable.StringLookup.ejmAsiCMZ(10232), StringTable.StringLookup.ejmAsiCMZ(10242), StringTable.StringLookup.ejmAsiCMZ(10252), StringTable.StringLookup.ejmAsiCMZ(10260), StringTable.StringLookup.ejmAsiCMZ(10268), StringTable.StringLookup.ejmAsiCMZ(10280), StringTable.StringLookup.ejmAsiCMZ(10292), StringTable.StringLookup.ejmAsiCMZ(10300) };
             for (int j = 0; j < 2; j++)
             {
@@ -717,6 +714,9 @@ namespace Floor
                     Grade2 = "";
                     int jj = 0;
                     Calc.gs_gg1_gg2_jj(BarSpec, ref Quantity, ref Grade1, ref Grade2, ref jj);
+                    // Unlike the bottom-bar method, lengths here start from the widths minus the end hook
+                    // deductions, not from anchorages.
+                    int[] aa = DeductEndsLengths(((DataTables.DataTableEvaluator)biao).TextToInt(dgv[StringTable.StringLookup.ejmAsiCMZ(10200), i].Value + ""), ((DataTables.DataTableEvaluator)biao).TextToInt(dgv[StringTable.StringLookup.ejmAsiCMZ(10208), i].Value + ""), ((DataTables.DataTableEvaluator)biao).TextToInt(dgv[StringTable.StringLookup.ejmAsiCMZ(10216), i].Value + ""), ((DataTables.DataTableEvaluator)biao).TextToInt(dgv[StringTable.StringLookup.ejmAsiCMZ(10224), i].Value + ""));
                     LayingOrigin = LayingRebarOrigin(BarSpec);
                     // The length pairs the deducted widths the same way as in jisuanbandijin: left
                     // and right for j = 0, top and bottom for j = 1.
