@@ -48,12 +48,17 @@ namespace FoldedBeam
             h_setup.TieBarCount = comboBox_lgsl.Text;
             h_setup.TieBarDiameter = textBox_lgpj.Text;
             h_setup.CoverMark = textBox_wmpd.Text;
-            // int.Parse throws on empty or non-numeric text, which stops the form from saving
-            // these settings.
-            h_setup.StirrupTopCover = int.Parse(textBox_gjsxbhc.Text);
-            h_setup.StirrupSideCover = int.Parse(textBox_gjlcbhc.Text);
-            h_setup.StirrupSpacing = int.Parse(textBox_wmbh.Text);
-            h_setup.AdjustmentCount = int.Parse(textBox_fjguj.Text);
+            // Empty or non-numeric text keeps the previously stored value for that setting.
+            h_setup.StirrupTopCover = ParseOrKeep(textBox_gjsxbhc.Text, h_setup.StirrupTopCover);
+            h_setup.StirrupSideCover = ParseOrKeep(textBox_gjlcbhc.Text, h_setup.StirrupSideCover);
+            h_setup.StirrupSpacing = ParseOrKeep(textBox_wmbh.Text, h_setup.StirrupSpacing);
+            h_setup.AdjustmentCount = ParseOrKeep(textBox_fjguj.Text, h_setup.AdjustmentCount);
+        }
+
+        private static int ParseOrKeep(string text, int current)
+        {
+            int value;
+            return int.TryParse(text, out value) ? value : current;
         }
         #endregion
 
@@ -103,7 +108,7 @@ namespace FoldedBeam
             {
                 gjjl = cad.PickText("选取钢架检测框：",g_setup.sqhwzys);
                 if(gjjl!="") pj = cad.thgjfh(gjjl, g_setup.yjgfh, g_setup.ejgfh, g_setup.sjgfh, g_setup.sijgfh);
-            } while (gjjl == "" && pj == "");
+            } while (gjjl == "" && string.IsNullOrEmpty(pj));
             met.gujinshuju(pj, ref j, ref wjm, ref wmzg, ref hczg, ref jchd, ref thgs);
             double a = 0, b = 0;
             int GjChang = 0;        //钢架计算而来的长度
@@ -201,7 +206,7 @@ namespace FoldedBeam
             string wenzi =(sz + met.TextToInt(textBox_fjguj.Text)) + "桁架" + name + "标注文本" + gjbz;
             cad.DimensionText("", wenzi, pass, g_setup.bzzg, 0);
             //以下添加C型钢标注
-            if ((comboBox_lgsl.Text == "1" && (wh[1] - int.Parse(textBox_wmbh.Text)) >= 450) || met.TextToNum(comboBox_lgsl.Text) > 0)
+            if ((comboBox_lgsl.Text == "1" && (wh[1] - int.Parse(textBox_wmbh.Text)) >= 450) || (comboBox_lgsl.Text != "1" && met.TextToNum(comboBox_lgsl.Text) > 0))
             {
                 int sl = 1;//层数           
                 if (comboBox_lgsl.Text == "1")
