@@ -36,6 +36,7 @@ namespace FoldedBeam
                         p_list.Add(bzxz);
                         qdzbx0 = bzxz;
                     }
+                    if (p_list.Count < 2) jg = false;
                 }
                 catch
                 {
