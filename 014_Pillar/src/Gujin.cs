@@ -418,8 +418,8 @@ namespace Pillar
             }
             else if (gjm == Mark.ToString(23308))
             {
-                // Integer division with no rounding up, unlike the matching count in gujinjisuan.
-                gs = (zhu.lianggao - 100) / met.bjjj(zhu.gj3) + 1;
+                // Rounded up the same way as the matching count in gujinjisuan.
+                gs = met.ceiling((zhu.lianggao - 100) / (double)met.bjjj(zhu.gj3) + 0.4, 1) + 1;
                 bz = Mark.ToString(23318); 
             }
 
