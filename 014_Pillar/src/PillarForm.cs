@@ -21,6 +21,7 @@ namespace Pillar
         public GlobalSetup g_setup;
         public PillarSetup p_setup;
         private ToolTip toolTip1;
+        private string filePath;
 
 
         public PillarForm()
@@ -52,7 +53,7 @@ namespace Pillar
         private void PillarForm_Load(object sender, EventArgs e)
         {
             if (dgv.TextToInt(g_setup.dszdbc) > 0)
-                timer1.Interval = (dgv.TextToInt(g_setup.dszdbc) - 1) * 60000;
+                timer1.Interval = dgv.TextToInt(g_setup.dszdbc) * 60000;
             else
                 timer1.Enabled = false;
 
@@ -242,6 +243,7 @@ namespace Pillar
             DialogResult dr = MessageBox.Show("是否清空数据？", "注意", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
             if (dr == DialogResult.Cancel) return;
             if (dgv.RowCount > 1) dgv.Rows.Clear();
+            filePath = null;
 
             p_setup.xm_bw = "\\框柱插件_框柱明细.ysl";
             Text = p_setup.xm_bw;
@@ -262,6 +264,7 @@ namespace Pillar
         {
             if (dgv.RowCount > 1) dgv.Rows.Clear();
             dgv.DataTableToDataGridView((DataTable)dgv.BinaryDeserialize(fileName), dgv);
+            filePath = fileName;
 
             if (fileName.Contains(Application.StartupPath))
             {
@@ -283,7 +286,7 @@ namespace Pillar
             }
             else
             {
-                dgv.BinarySerialize(Application.StartupPath + p_setup.xm_bw, dgv.DataGridViewToDataTable(dgv));
+                dgv.BinarySerialize(filePath ?? Application.StartupPath + p_setup.xm_bw, dgv.DataGridViewToDataTable(dgv));
                 dgv.BinarySerialize(EssInfo.dqszPath + "\\Info\\框柱插件.dat", p_setup);
                 dgv.DeleteTemp();
                 tButton_save.Enabled = false;
@@ -295,6 +298,7 @@ namespace Pillar
             string name = dgv.Saveas(Application.StartupPath + p_setup.xm_bw, "排列表文件文件(*.ysl)| *.ysl | 所有文件(*.*) | *.* ", null, null);
             if (name != "")
             {
+                filePath = name;
                 if (name.Contains(Application.StartupPath))
                 {
                     p_setup.xm_bw = name.Replace(Application.StartupPath, "");
@@ -529,17 +533,17 @@ namespace Pillar
             if (类别.Contains("KZ") && points == 4)  //框架柱需使用大样插件   
             {
                 float realwidth = dgv.ceiling((float)dt2.Rows[dt2.Rows.Count - 1]["XZB"] - (float)dt2.Rows[0]["XZB"] + 60, 5); //实际宽
-                float realheight = dgv.ceiling((float)dt3.Rows[dt3.Rows.Count - 1]["YZB"] - (float)dt3.Rows[0]["YZB"] + 60, 5); //实际长
+                float realheight = dgv.ceiling((float)dt.Rows[dt.Rows.Count - 1]["YZB"] - (float)dt.Rows[0]["YZB"] + 60, 5); //实际长
                 string title = "JM" + dt2.Rows[0][0];  //标题
                 //角筋算法：从Y最大角点往回走
                 List<string> zhujos = new List<string>();
                 List<int> zhuj = new List<int>();
-                for (int i = 1; i < dt3.Rows.Count; i++)
+                for (int i = 1; i < dt.Rows.Count; i++)
                 {
-                    if (Convert.ToInt32(dt3.Rows[i]["类型"]) == 1) break;
-                    if (zhujos.Count==0||(String.Concat(dt3.Rows[i]["TYP"])!=zhujos[zhujos.Count-1]))
+                    if (Convert.ToInt32(dt.Rows[i]["类型"]) == 1) break;
+                    if (zhujos.Count==0||(String.Concat(dt.Rows[i]["TYP"])!=zhujos[zhujos.Count-1]))
                     {
-                        zhujos.Add(String.Concat(dt3.Rows[i]["TYP"]));
+                        zhujos.Add(String.Concat(dt.Rows[i]["TYP"]));
                         zhuj.Add(1);
                     }
                     else
