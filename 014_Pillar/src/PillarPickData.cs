@@ -106,7 +106,7 @@ namespace Pillar
             textBox_dybl.Text = cad.GetScale().ToString();
         }
         /// <summary>
-        /// Merges one embedded-bar entry into the comma list. The last character is a one-digit
+        /// Merges one embedded-bar entry into the comma list. The trailing digits are the
         /// count, and the rest is the name. An entry whose name is already listed has its counts
         /// added, e.g. "X200a2" plus "X200a3" becomes "组筋X200a5". A list shorter than 5 characters
         /// counts as empty and is replaced.
@@ -117,19 +117,19 @@ namespace Pillar
                 textBox_azsj.Text = shuju;
             else
             {
-                string zujian_name = shuju.Substring(0, shuju.Length - 1);
+                string zujian_name = shuju.Substring(0, shuju.Length - TrailingDigits(shuju));
                 string[] zugao = textBox_azsj.Text.Split(',');
                 bool isAdd = false;
                 for (int i = 0; i < zugao.Length; i++)
                 {
-                    string name = zugao[i].Substring(0, zugao[i].Length - 1);
+                    string name = zugao[i].Substring(0, zugao[i].Length - TrailingDigits(zugao[i]));
                     // The "组筋" mark on merged entries is stripped before comparing, so an entry
                     // can be merged again.
                     name = name.Replace("组筋", "");
                     if (zujian_name.Equals(name))
                     {
-                        int nNumAdd = int.Parse(shuju.Substring(shuju.Length - 1));
-                        int nNumExists = int.Parse(zugao[i].Substring(zugao[i].Length - 1));
+                        int nNumAdd = int.Parse(shuju.Substring(shuju.Length - TrailingDigits(shuju)));
+                        int nNumExists = int.Parse(zugao[i].Substring(zugao[i].Length - TrailingDigits(zugao[i])));
                         zugao[i] = "组筋" + zujian_name + (nNumAdd + nNumExists);
                         isAdd = true;
                         break;
@@ -142,6 +142,13 @@ namespace Pillar
                 else if (!isAdd)
                     textBox_azsj.Text += "," + shuju;
             }
+        }
+        private static int TrailingDigits(string s)
+        {
+            int n = 0;
+            while (n < s.Length && char.IsDigit(s[s.Length - 1 - n]))
+                n++;
+            return n;
         }
         private void 拾取数据_Click(object sender, EventArgs e)
         {
