@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing.Design;
+using System.Globalization;
 using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -364,12 +365,12 @@ namespace Pillar
                 if (!(_ngqzms is null) && _ngqzms.Length > 1)
                 {
                     List<int> list1 = new List<int>();
-                    // Any decimal in the text makes int.Parse throw, because the pattern can match
-                    // a fractional part. Text with two or more characters but no digits leaves
-                    // list1 empty, and list1[0] then throws.
+                    // A decimal in the text is rounded to the nearest whole number, because the
+                    // pattern can match a fractional part. Text with two or more characters but no
+                    // digits leaves list1 empty, and list1[0] then throws.
                     Regex regex1 = new Regex(@"([+-]?[0-9]+\d*\.?\d*)");
                     for (Match match1 = regex1.Match(_ngqzms); match1.Success; match1 = match1.NextMatch())
-                        list1.Add(int.Parse(match1.Value));
+                        list1.Add((int)Math.Round(double.Parse(match1.Value, CultureInfo.InvariantCulture)));
                     list1.Sort();
                     // A sentinel is appended after sorting. With the default "25,50,75" the
                     // smallest step is 25, which is over 10, so the list becomes 25,50,75,100.
