@@ -516,7 +516,9 @@ namespace WallColumn
         {
             Point2D[] ps = PLine.Coordinates.Select(p => p).ToArray();
            
-             return new Polyline(ps);
+             ColumnBox c = new ColumnBox(ps);
+             c.Color = Color;
+             return c;
         }
 
 
