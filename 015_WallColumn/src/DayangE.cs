@@ -227,7 +227,7 @@ namespace WallColumn
                     if ((Boxs as ColumnArc).isLuo)
                     {
                         d3.W = d3.SL;
-                        d3.BWG = CH / (d3.SL - 1);
+                        d3.BWG = d3.SL == 1 ? CH : CH / (d3.SL - 1);
                         d3.SL = 1; d3.BZ = "";
                     }
                 }
@@ -412,7 +412,7 @@ namespace WallColumn
                         if (y > TY)
                         {
                             double G = j - (y - TY);
-                            if (G <= 60 && G <= j * 0.5) return;
+                            if (G <= 60 || G <= j * 0.5) return;
                         }
                         sl++;
                     }
