@@ -223,7 +223,7 @@ namespace WallColumn
             // labels. The XML constructor reads them back by element name.
             string Str = "<WallColumn.DayangT Name=\"{0}\" GuJin=\"{1}\" InsertionPoint=\"{2}\" TextPoint=\"{3}\" Color=\"{4}\">{5}</WallColumn.DayangT>";
             List<Entity> bS = new List<Entity>();
-            bS.Add(Boxs);
+            if (Boxs != null) bS.Add(Boxs);
             bS.AddRange(Arcs);
             bS.AddRange(GuJins);
             bS.AddRange(GuJinDataS);
@@ -484,7 +484,7 @@ namespace WallColumn
             }
             if (Select(e)) return true;
             foreach (Point2D p in (Boxs as ColumnBox).PLine.Coordinates)
-                if (e.Intersection(p)) return true;
+                if (e.Intersection(p + iPoint)) return true;
             return false;
         }
 
