@@ -432,7 +432,7 @@ namespace WallColumn
             jt = Math.Max(jt, k1.Width);
             jt = Math.Max(jt, k1.Height);
             jt = Math.Max(jt, 500);
-            jt += Dayang.Floor.LH;
+            jt += LH;
 
 
             // The zones apply only when at least one JJ1 still fits between them. Otherwise JY and
