@@ -144,6 +144,7 @@ namespace WallColumn
 			this.Column1.HeaderText = global::WallColumn.StringStore.Strings.Get(3412);
 			this.Column1.Name = global::WallColumn.StringStore.Strings.Get(3424);
 			this.Column1.ReadOnly = true;
+			this.Column1.SortMode = DataGridViewColumnSortMode.NotSortable;
 			dataGridViewCellStyle4.Alignment = DataGridViewContentAlignment.MiddleCenter;
 			dataGridViewCellStyle4.Format = global::WallColumn.StringStore.Strings.Get(3442);
 			dataGridViewCellStyle4.NullValue = null;
@@ -151,6 +152,7 @@ namespace WallColumn
 			this.Column2.DefaultCellStyle = dataGridViewCellStyle4;
 			this.Column2.HeaderText = global::WallColumn.StringStore.Strings.Get(3450);
 			this.Column2.Name = global::WallColumn.StringStore.Strings.Get(3462);
+			this.Column2.SortMode = DataGridViewColumnSortMode.NotSortable;
 			dataGridViewCellStyle5.Alignment = DataGridViewContentAlignment.MiddleCenter;
 			dataGridViewCellStyle5.Format = global::WallColumn.StringStore.Strings.Get(3480);
 			dataGridViewCellStyle5.NullValue = null;
@@ -158,6 +160,7 @@ namespace WallColumn
 			this.Column3.DefaultCellStyle = dataGridViewCellStyle5;
 			this.Column3.HeaderText = global::WallColumn.StringStore.Strings.Get(3488);
 			this.Column3.Name = global::WallColumn.StringStore.Strings.Get(3500);
+			this.Column3.SortMode = DataGridViewColumnSortMode.NotSortable;
 			this.button1.Location = new Point(283, 235);
 			this.button1.Name = global::WallColumn.StringStore.Strings.Get(3518);
 			this.button1.Size = new Size(75, 23);
