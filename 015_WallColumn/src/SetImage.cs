@@ -248,6 +248,8 @@ namespace WallColumn
 				W=700;
 				L=mH;
 			}
+			if(mH<=0)
+				for(int ii=1;ii<VS.Count;ii++) W=Math.Max(W,(int)SHX.GetWidth(VS[ii],15d)+2);
 			Bitmap p2=new Bitmap(W,L);
 			Graphics g2=Graphics.FromImage(p2);
 			g2.Clear(Color.White);
@@ -324,13 +326,13 @@ namespace WallColumn
 			if(mhL>0) mhL=1;
 			if(mhL2>0) mhL+=mhL2/4;
 			int mhL3=30*mhL;
-			// As written, these steps always set mhL to 1, so the text block height in wrapped
-			// mode is 20 px.
-			mhL=2;
-			mhL2=2-mhL;
+			// Row count for the notes in wrapped mode, also four per row. Rows are 30 px apart
+			// after a 20 px first line.
+			mhL=(TxtS.Count-1)%4;
+			mhL2=(TxtS.Count-1)-mhL;
 			if(mhL>0) mhL=1;
 			if(mhL2>0) mhL+=mhL2/4;
-			int mhL4=20*mhL;
+			int mhL4=30*mhL-10;
 			int W=bp1.Width+bp2.Width+bp3.Width+bp4.Width;
 			int H=Math.Max(bp1.Height,bp2.Height);
 			// The first set of branches handles the case where all four parts fit side by side
@@ -473,9 +475,10 @@ namespace WallColumn
 			} else {
 				int p,zz,yy;
 				// A legend taller than the outline is cut into columns. Each column's height is
-				// rounded down to a multiple of the 30 px row height so that no row is split. t1
-				// shifts the source upward by one column each pass.
+				// rounded down to a multiple of the 30 px row height, but is at least one row, so
+				// that no row is split. t1 shifts the source upward by one column each pass.
 				p=bp1.Height-bp1.Height%30;
+				if(p<30) p=30;
 				yy=bp2.Height;
 				zz=bp1.Width+10;
 				int t1=0;
@@ -490,7 +493,7 @@ namespace WallColumn
 					zz+=bp2.Width+10;
 				}
 			}
-			int pp=bp1.Height+10+(bp3.Height-bp4.Height)/2;
+			int pp=bp1.Height+10+Math.Max(0,(bp3.Height-bp4.Height)/2);
 			if(bp3.Height>=bp4.Height) {
 				g.DrawImage(bp4,bp3.Width+10,pp);
 			} else {
