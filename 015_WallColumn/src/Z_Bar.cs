@@ -266,7 +266,7 @@ namespace WallColumn
 				return null;
 			}
 			List<Z_Bar> lis = base.Document.OfType<Z_Bar>();
-			return lis.FirstOrDefault(IsNear);
+			return lis.FirstOrDefault((Z_Bar z) => z != this && IsNear(z));
 		}
 
 		/// <summary>
@@ -542,6 +542,7 @@ namespace WallColumn
 		{
 			this.DayangT = null;
 			int lb = BytS[st++];
+			st += 4;
 			this._Point = new Point2D(BytS, ref st);
 			byte jb = BytS[st++];
 			// The diameter is stored as a 4-byte float, so st moves by 4 after it.
