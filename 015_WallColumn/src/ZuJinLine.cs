@@ -132,7 +132,7 @@ namespace WallColumn
                         J.CY = (long)this[i].Y;
                         J.SY = (long)this[i].Y;
                         J.EY = (long)this[i + 1].Y;
-                        J.Joint = new Joint(this[1].JType, this[1].Length);
+                        J.Joint = new Joint(this[i].JType, this[i].Length);
                     }
                 }
                 break;
@@ -632,7 +632,17 @@ namespace WallColumn
                 ZAN.DrawLineS(c, new double[] { x, y, x, this[i + 1].Y }, 40, false);
                 // In the export, the bent ends are merged into the first and last polylines as an
                 // extra vertex, rather than drawn as separate lines.
-                if (i == 0 && BWG != 0)
+                if (i == 0 && i == Count - 2 && BWG != 0 && TWG != 0)
+                {
+                    int sv = BWG > 0 ? 200 : -200;
+                    int tv = TWG > 0 ? 200 : -200;
+                    r += LWPOLYLINE(fx, fy, 50, false, new Point2D(x + sv, y, 0), new Point2D(x, y, 0), new Point2D(x, this[i + 1].Y, 0), new Point2D(x + tv, this[i + 1].Y, 0));
+                    string fm = @"(MY:DWGTEXT 4 'Standard_30 {0} {1} {2} 150 0 1 0)
+";
+                    r += string.Format(fm, Math.Abs(BWG), x + sv / 2 + fx, y - 190 + fy);
+                    r += string.Format(fm, Math.Abs(TWG), x + tv / 2 + fx, this[i + 1].Y + 40 + fy);
+                }
+                else if (i == 0 && BWG != 0)
                 {
                     int sv = BWG > 0 ? 200 : -200;
                     r += LWPOLYLINE(fx, fy, 50, false, new Point2D(x + sv, y, 0), new Point2D(x, y, 0), new Point2D(x, this[i + 1].Y, 0));
