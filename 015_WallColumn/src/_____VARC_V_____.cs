@@ -300,7 +300,7 @@ namespace WallColumn
         {
             double s, e;
             s = CY; e = EY;
-            if (p.N == "首端") { s = SY; e = CY; }
+            if (EY <= CY) { s = SY; e = CY; }
             // A growing segment needs a real joint length, so an empty non-"isC" joint is first
             // replaced with the floor default for JBZJ.
             if (!Joint.isC && Joint.Length == 0)
@@ -309,7 +309,7 @@ namespace WallColumn
             // for.
             if (p.Y < e - 150 && p.Y - Joint.Length > s + 150)
             {
-                if (p.N == "首端")
+                if (EY <= CY)
                     EY = CY;
                 else
                     SY = CY;
@@ -411,9 +411,9 @@ namespace WallColumn
                     {
                         var r = System.Text.RegularExpressions.Regex.Match(v,
                             @"V\s*形\s*柱\s*(对\s*焊|套\s*管)?\s*\d*");
-                        string st = r.Value;
-                        // st holds the whole regex match, including the "V形柱" prefix.
-                        if (st == "套管" || st == "套筒")
+                        string st = System.Text.RegularExpressions.Regex.Replace(r.Groups[1].Value, @"\s", "");
+                        // st holds the joint keyword from the match, with white space removed.
+                        if (st == "套管" || st == "对焊")
                         {
                             joint = st == "对焊" ? JointType.对焊 : JointType.套筒;
                             Joint = new Joint(joint, 0);
