@@ -461,7 +461,7 @@ namespace Publics
                         }
                     }
                 }
-                for (int i = 0; i < list2.Count; i++)
+                for (int i = 0; i < Math.Min(list2.Count, list3.Count); i++)
                 {
                     // Each label is moved right by 3 units per character, and its y is taken from
                     // the top of the text.
