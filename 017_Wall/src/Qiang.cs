@@ -530,9 +530,8 @@ namespace Wall
             bz =bw+ "内高 " + jcncd + " " + "间距 " + jj;
 
             dybh = qsjxh(met.gjjb(pj), d1, 0);
-            // The "联通M" test here is true for both faces, so that type always takes the two-row
-            // straight path.
-            if (dmw == 0 || (gjfl == "联通M") ||(gjfl == "联通M"&& bw == "外侧"))
+            // In the "联通M" type the outer face always takes the two-row straight path.
+            if (dmw == 0 || (gjfl == "联通M"&& bw == "外侧"))
             {
                 DataRow dr = dt.NewRow();
                 dr[1] = (d1 > 0 ? d1 + "+" : "") + (jcncd + jd1 + cg) + (jtxs == "双侧" ? "M" : "");
@@ -774,8 +773,9 @@ namespace Wall
             {
                 pj = wspj;//外侧为主
             }
-            // When neither side's model is longer than four characters, pj keeps the value from
-            // the previous call, so this return only catches a short leftover.
+            else
+                pj = nspj;
+            // When neither side's model is longer than four characters, nothing is written.
             if (pj.Length < 5) return;
 
             gg = met.gjgg(pj);
@@ -1213,7 +1213,7 @@ namespace Wall
             // when column 46 is filled and the last column holds the tick mark.
             for (int a = 0; a < dgv.RowCount - 1; a++)
             {
-                if (dgv[46, a].Value != null && dgv[hs, a].Value.ToString() == "√")
+                if (dgv[46, a].Value != null && Convert.ToString(dgv[hs, a].Value) == "√")
                 {
                     try
                     {
@@ -1364,7 +1364,7 @@ namespace Wall
 
 //------------把竖筋按型号/尺寸/长度排序--------
 
-                shujin.DefaultView.Sort = "F4 asc,F1 asc,F2 asc";    //先照料类 再按类内直径 最后按序号
+                shujin.DefaultView.Sort = "images4 asc,images1 asc,images2 asc";    //先照料类 再按类内直径 最后按序号
                 DataTable dt_2 = shujin.DefaultView.ToTable();
 
                 // Throws when no row was moved into the merge table; the caller runs this only
