@@ -44,7 +44,7 @@ namespace Wall
         private void TieBeamForm_Load(object sender, EventArgs e)
         {
             if (dgv.TextToInt(g_setup.dszdbc) > 0)
-                timer1.Interval = (dgv.TextToInt(g_setup.dszdbc) - 1) * 1000 * 60;
+                timer1.Interval = dgv.TextToInt(g_setup.dszdbc) * 1000 * 60;
             else timer1.Enabled = false;
             //读取项目设置
             Object pd = dgv.BinaryDeserialize(EssInfo.dqszPath + @"pd24.bin");
@@ -184,6 +184,7 @@ namespace Wall
         {
             DialogResult dr = System.Windows.Forms.MessageBox.Show(@"转档系统可能还有没保存的数据,请问你是否要保存?", @"保存提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
             if (dr == System.Windows.Forms.DialogResult.Cancel) return;
+            tButton_save_Click(null, null);
             if (dgv.RowCount > 1) dgv.Rows.Clear();
             tb_setup.xm_bw = @"\新建工程文件.bwj";
             this.Text = tb_setup.xm_bw;
