@@ -33,7 +33,7 @@ namespace Wall
         private void WallForm_Load(object sender, EventArgs e)
         {
             if (dgv.TextToInt(g_setup.dszdbc) > 0)
-                timer1.Interval = (dgv.TextToInt(g_setup.dszdbc) - 1) * 60 * 1000;
+                timer1.Interval = dgv.TextToInt(g_setup.dszdbc) * 60 * 1000;
             else
                 timer1.Enabled = false;
             object obj = dgv.BinaryDeserialize(EssInfo.dqszPath + "Wz_Setup.byt");
