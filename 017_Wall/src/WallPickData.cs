@@ -397,7 +397,7 @@ namespace Wall
 				//不合长度
 				if (!checkBox_hzjt.Checked) {
 					//判断是否有相同的数据
-					xs15 = IsEquality("D", str, "");
+					xs15 = IsEquality("1", str, "");
 					if (xs15 == "") {
 						//获取行号
 						int[] hj = Row_Number();
@@ -437,6 +437,9 @@ namespace Wall
 					ccd[5]=ccd2[1];
 					ccd[1] =  met.ceiling(ccd[1] - ccd3[0],5);
 					double[] dt = cad.ClickSelectPoint("选择标注的起始点");
+					if (dt == null) {
+						break;
+					}
 					// This is integer division, done before the result becomes a double, so an odd
 					// deduction of 25 shifts the start by 12, not 12.5.
 					double sz = ccd3[0] / 2;
@@ -503,7 +506,7 @@ namespace Wall
 						d5 = value1 + "+" + d1;
 					}
 					// The shape mode is passed as text so it compares against the grid's form
-					// column. Mode 1 with hooks and the plain "D" case never match each other.
+					// column. Mode 1 with hooks and the plain case never match each other.
 					xs15 = IsEquality(LineMode + "", str, d5);
 					if (xs15 == "") {
 						int[] hj = Row_Number();
