@@ -520,9 +520,8 @@ namespace Wall
             // column 46 has a value and the last column reads "是".
             for (int i = 0; i < dgv.RowCount - 1; i++)
             {
-                // If the last column is null, ToString throws here, outside the try, and ends the
-                // whole loop.
-                if (dgv[46, i].Value != null && dgv[clz, i].Value.ToString() == "是")
+                // A null last column does not read "是", so the row is skipped.
+                if (dgv[46, i].Value != null && dgv[clz, i].Value != null && dgv[clz, i].Value.ToString() == "是")
                 {
                     try
                     {
