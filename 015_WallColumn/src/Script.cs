@@ -22,7 +22,7 @@ namespace WallColumn
                         string ss = m[k].ToString();
                         double d1 = 0;
                         double.TryParse(ss, out d1);
-                        sc.AddObject(s1, d1, false);
+                        sc.ExecuteStatement(s1 + " = " + d1.ToString("R", System.Globalization.CultureInfo.InvariantCulture));
                     }
                 }
                 object r = sc.Eval(Txt);
