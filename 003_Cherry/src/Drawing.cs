@@ -447,6 +447,7 @@ namespace Cherry
         }
         public void Open() { if (gl == null) gl = new OpenGLContext(Handle); }
         protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); Open(); }
+        protected override void OnHandleDestroyed(EventArgs e) { gl?.Dispose(); gl = null; base.OnHandleDestroyed(e); }
         protected override void OnPaint(PaintEventArgs e) { DPaint(); }
         protected override void OnResize(EventArgs e) { base.OnResize(e); DPaint(); }
 
@@ -525,6 +526,7 @@ namespace Cherry
             double z = Math.Max(Math.Abs(PrintPage_Ep.X - PrintPage_Sp.X) / r.Width, Math.Abs(PrintPage_Ep.Y - PrintPage_Sp.Y) / r.Height);
             Paint(r.Width, r.Height, (PrintPage_Sp.X + PrintPage_Ep.X) / 2, (PrintPage_Sp.Y + PrintPage_Ep.Y) / 2, z);
             c.SwapBuffers();
+            c.Dispose();
             gl?.MakeCurrent();
             e.HasMorePages = false;
         }
