@@ -832,7 +832,7 @@ namespace Ediagram
                 // 360 are kept for an angle and below 100 for an arrow diameter.
                 if (Regex.IsMatch(str, "^[-]?(\\d+)\\.?([0]|[5])$"))
                 {
-                    int a = int.Parse(str);
+                    double a = double.Parse(str);
                     if (a < 360)
                         Lis_gj[no1].lis_jdu[no2].str = str;
                 }
@@ -1657,7 +1657,8 @@ namespace Ediagram
                         // corner adds "-2~".
                         if (Lis[i].lis_jdian[j + 1] is EWzhe && j < Lis[i].lis_jdu.Count)
                         {
-                            int angle = int.Parse(Lis[i].lis_jdu[j].GetTxt());
+                            int angle;
+                            if (!int.TryParse(Lis[i].lis_jdu[j].GetTxt(), out angle)) angle = Lis[i].lis_jdu[j].angle;
                             float temp = 0;
                             temp = GetKoujian(angle);
                             if (temp != 0)
