@@ -86,8 +86,8 @@ namespace Ediagram
             SolidBrush brush = new SolidBrush(penColor);
             Matrix matrix = new Matrix();
             matrix.RotateAt(angle_center, new Point(x, y));
-            // (int)bili truncates, so for bili 1.5 the label offset is 15, not 22.5.
-            Point[] p4 = new Point[] { new Point(x + 15 * (int)bili, y) };
+            // The offsets scale with bili, as the font does; for bili 1.5 the label offset is 22.
+            Point[] p4 = new Point[] { new Point(x + (int)(15 * bili), y) };
             matrix.TransformPoints(p4);
             string str1 = "";
             if (str == "" || str == null)
@@ -96,7 +96,7 @@ namespace Ediagram
             Font f1 = new Font("GB2312", (float)(8 * bili), FontStyle.Regular);
             StringFormat strFormat = new StringFormat();
             strFormat.Alignment = StringAlignment.Center;
-            g.DrawString(str1, f1, brush, new Point(p4[0].X, p4[0].Y - 5 * (int)bili), strFormat);
+            g.DrawString(str1, f1, brush, new Point(p4[0].X, p4[0].Y - (int)(5 * bili)), strFormat);
             brush.Dispose();
             Pen pen = new Pen(penColor);
             pen.Width = (float)bili;
@@ -116,12 +116,12 @@ namespace Ediagram
                 strFormat1.Alignment = StringAlignment.Near;
                 Font f3 = new Font("GB2312", (float)(6 * bili), FontStyle.Regular);
                 int l = 3 * str1.Length;
-                Point location1 = new Point(p4[0].X + l * (int)bili, p4[0].Y - 3 * (int)bili);
+                Point location1 = new Point(p4[0].X + (int)(l * bili), p4[0].Y - (int)(3 * bili));
                 // For a label pointing left, the secondary text moves to the left and is
                 // right-aligned so it does not run over the main label.
                 if (angle_center > 90 && angle_center < 270)
                 {
-                    location1 = new Point(p4[0].X - l * (int)bili, p4[0].Y - 3 * (int)bili);
+                    location1 = new Point(p4[0].X - (int)(l * bili), p4[0].Y - (int)(3 * bili));
                     strFormat1.Alignment = StringAlignment.Far;
                 }
                 g.DrawString("(" + koujian + "°)", f3, Brushes.DarkBlue, location1, strFormat1);            }
@@ -188,8 +188,8 @@ namespace Ediagram
             CadAngle();
             Matrix matrix = new Matrix();
             matrix.RotateAt(angle_center, new Point(x, y));
-            Point[] p4 = new Point[] { new Point(x + 15 * (int)bili, y) };
-            matrix.TransformPoints(p4);            Point location = new Point(p4[0].X, p4[0].Y - 5 * (int)bili);
+            Point[] p4 = new Point[] { new Point(x + (int)(15 * bili), y) };
+            matrix.TransformPoints(p4);            Point location = new Point(p4[0].X, p4[0].Y - (int)(5 * bili));
             string str1 = "" + angle;
             if (str != "" && str != null)
                 str1 = str;
