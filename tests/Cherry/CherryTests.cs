@@ -169,6 +169,18 @@ namespace Tests
             Assert.Equal(record, s);
         }
 
+        [Fact]
+        public void Text_along_a_line_pointing_down_right_is_recorded_on_the_side_it_is_drawn()
+        {
+            ZAN.StartData();
+            SHX.DrawText("KL1", new Point2D(0, 0), new Point2D(100, -100), 100, 10);  // 315°, 10 to the left of the line
+            byte[] r = Assert.Single(ZAN.DataS);
+            ZAN.EndData();
+            int n = 25;
+            Assert.Equal(50 + 10 / Math.Sqrt(2), ZAN.GetDouble(r, ref n), 6);
+            Assert.Equal(-50 + 10 / Math.Sqrt(2), ZAN.GetDouble(r, ref n), 6);
+        }
+
         [Theory]
         [InlineData("line")]
         [InlineData("polyline")]
