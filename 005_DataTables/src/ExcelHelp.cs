@@ -535,7 +535,7 @@ namespace DataTables
                         , (string)ks[7], k + "-" + ks[8], (bool)ks[9]);
                 }
             }
-            using (FileStream fs = File.OpenWrite(fileName))
+            using (FileStream fs = File.Create(fileName))
             {
                 book.Write(fs);//向打开的这个xls文件中写入数据
             }
@@ -670,7 +670,7 @@ namespace DataTables
             // An empty fileName means the caller writes the shared workbook itself.
             if (fileName != "")
             {
-                using (FileStream fileStream = File.OpenWrite(fileName))
+                using (FileStream fileStream = File.Create(fileName))
                 {
                     book.Write(fileStream);
                 }
@@ -710,7 +710,7 @@ namespace DataTables
             #region 日期
             IRow row1 = sheet.CreateRow(1);
             row1.Height = 400;
-            cell = row1.CreateCell(ncount-3);
+            cell = row1.CreateCell(Math.Max(ncount - 3, 0));
             cell.SetCellValue(riqi);
             sheet.AddMergedRegion(new CellRangeAddress(1, 1, Math.Max(ncount - 3,0), ncount - 1));
             cell.CellStyle = rightStyle;
@@ -773,7 +773,7 @@ namespace DataTables
             }
             if (fileName != "")
             {
-                using (FileStream fs = File.OpenWrite(fileName))
+                using (FileStream fs = File.Create(fileName))
                 {
                     book.Write(fs);//向打开的这个xls文件中写入数据
                 }
