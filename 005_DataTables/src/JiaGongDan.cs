@@ -190,6 +190,7 @@ namespace DataTables
                 if (this.ItemText == "統一修改" && Columns[curCol].Name == "HN")
                 {
                     string str = InputBox.ShowInputBox("請輸入數據", "統一修改", "當前值");
+                    if (str == "") return;
 
                     for(int i=0;i<SelectedCells.Count;i++)
                     {
