@@ -134,7 +134,7 @@ namespace Publics
                         if (node.Name == "tjbb")
                             setup.tjbb = node.InnerText;//输入检查板筋钢筋级别规格表达式
                         else if (node.Name == "gssrsz")
-                            setup.gssrsz = float.Parse(node.InnerText);
+                            setup.gssrsz = float.Parse(node.InnerText, System.Globalization.CultureInfo.InvariantCulture);
                         else if (node.Name == "gjbbfbl")
                             setup.gjbbfbl = node.InnerText;
                         else if (node.Name == "dszdbc")
@@ -158,11 +158,11 @@ namespace Publics
                         else if (node.Name == "bzys")
                             setup.bzys = node.InnerText;
                         else if (node.Name == "bzzg")
-                            setup.bzzg = float.Parse(node.InnerText);
+                            setup.bzzg = float.Parse(node.InnerText, System.Globalization.CultureInfo.InvariantCulture);
                         else if (node.Name == "bzzk")
-                            setup.bzzk = float.Parse(node.InnerText);
+                            setup.bzzk = float.Parse(node.InnerText, System.Globalization.CultureInfo.InvariantCulture);
                         else if (node.Name == "hxxk")
-                            setup.hxxk = float.Parse(node.InnerText);
+                            setup.hxxk = float.Parse(node.InnerText, System.Globalization.CultureInfo.InvariantCulture);
                         else if (node.Name == "sqhwzys")
                             setup.sqhwzys = int.Parse(node.InnerText);
                         else if (node.Name == "gldydx")
