@@ -90,11 +90,10 @@ namespace DataTables
         /// </summary>
         public override void YeMaFanWei()
         {
-            // The clamps run in this order, so endPage is only limited to totalPage after staPage
-            // has been compared with it.
+            // endPage is limited to totalPage before staPage is compared with it.
             if (staPage == 0) staPage = 1; //开始页为0则强制为1；
-            if (staPage > endPage) staPage = endPage; //开始页数大于结束页则强制为结束页码；
             if (endPage > totalPage) endPage = totalPage; //结束页大于总页数则强制为总页数；
+            if (staPage > endPage) staPage = endPage; //开始页数大于结束页则强制为结束页码；
             // Converts pages to row indexes at ten cards per page. Example: pages 2 to 3 over 23
             // rows gives st = 10 and en = min(29, 22) = 22.
             int st = (staPage - 1) * 10;

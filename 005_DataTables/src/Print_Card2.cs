@@ -24,11 +24,11 @@ namespace DataTables
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override void YeMaFanWei()
         {
-            // Clamps the requested page range: a start of 0 becomes 1, a start past the end is
-            // pulled back to the end, and the end is capped at the total page count.
+            // Clamps the requested page range: a start of 0 becomes 1, the end is capped at the
+            // total page count, and a start past the end is pulled back to the end.
             if (staPage == 0) { staPage = 1; }
-            if (staPage > endPage) { staPage = endPage; }
             if (endPage > totalPage) { endPage = totalPage; }
+            if (staPage > endPage) { staPage = endPage; }
             // Each page holds ten rows. For pages 2 to 3 with 35 rows (RowCount 36), i is 10 and j
             // is min(29, 34) = 29, so rows 10 to 29 are copied.
             int i = (staPage - 1) * 10;
