@@ -163,7 +163,7 @@ namespace UI
                 }
                 if (!t_setup.Dygmz) ldm = textBox_ldbh.Text + ";页码：";
                 else ldm = textBox_ldbh.Text + ";钢级：" + t_setup.Kzdj + " 弯钩角度：" + t_setup.Tqd + " 弯钩类型：" + t_setup.Mgcs;
-                tj.Pdf_Page(DetailGrid, dataGridView3, da[0] + ";" + da[1] + " 】" + da[2], ldm, CS, this.toolStripProgressBar1, lbmc);
+                tj.Pdf_Page(DetailGrid, dataGridView3, da == null ? label_lbmc.Text : da[0] + ";" + da[1] + " 】" + da[2], ldm, CS, this.toolStripProgressBar1, lbmc);
 
             }
             else
