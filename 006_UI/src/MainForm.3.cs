@@ -296,6 +296,8 @@ namespace UI
                     // Helper.Saveas returns a full path. The SSreport folder and the backslashes
                     // are stripped so that SS_Save gets the folder and the bare file name
                     // separately.
+                    if (!xhdpath.StartsWith(xhLj + @"\", StringComparison.OrdinalIgnoreCase))
+                        xhLj = Path.GetDirectoryName(xhdpath);
                     xhdpath = xhdpath.Replace(xhLj, "");
                     xhdpath = xhdpath.Replace(@"\", "");
                     SummaryGrid.SS_Save(SummaryGrid, textBox_ldbh1.Text, xhLj, xhdpath);
