@@ -315,7 +315,7 @@ namespace Publics
                         }
                     }
                 }
-                for (int i = 0; i < list2.Count; i++)
+                for (int i = 0; i < Math.Min(list2.Count, list3.Count); i++)
                 {
                     int nextCircle_x = (int)((list2[i][0] - xMin) / btt_x + 30 + btt_x_num);
                     // Label x is clamped to the range 3 to 150.
@@ -364,7 +364,7 @@ namespace Publics
                         }
                     }
                 }
-                for (int i = 0; i < list2.Count; i++)
+                for (int i = 0; i < Math.Min(list2.Count, list3.Count); i++)
                 {
                     int nextCircle_x = btt_x_num;
                     int nextCircle_y = (int)((-list2[i][1] - yMin) / btt_y + 3.0 + btt_y_num);
