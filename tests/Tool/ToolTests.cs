@@ -211,7 +211,7 @@ namespace Tests
             Directory.CreateDirectory(db);
             File.WriteAllText(Path.Combine(db, "toolbox.xml"), "<toolbox><csUsers><userId>admin</userId><email>admin@mail.example</email><passWord>a</passWord><passWordTwo>b</passWordTwo><passWordJob>c</passWordJob></csUsers><sysPara><id>1</id><masterPassword>12345</masterPassword></sysPara></toolbox>");
             File.Delete(Path.Combine(Application.StartupPath, "sjbd.txt"));
-            var smtp = new MailServer.SmtpServer(mail);
+            MailServer.SmtpServer smtp = null;
             try
             {
                 string[] cs = { "127.0.0.1", "toolbox", "sa", "" };
@@ -224,6 +224,11 @@ namespace Tests
                     return CadToolTests.Click(f, "button1");
                 };
                 Assert.Contains("重置密码不成功", reset("nobody", "admin@mail.example").Single());
+                // no mail host yet: the mail fails and the account keeps its passwords
+                Assert.DoesNotContain("重置密码成功", reset("admin", "admin@mail.example").Single());
+                Assert.Equal("a", new sql_(cs).GetTable("select * from csUsers where userId='admin'").Rows[0]["passWord"]);
+                Assert.Equal("12345", new sql_(cs).GetTable("select * from sysPara where id='1'").Rows[0]["masterPassword"]);
+                smtp = new MailServer.SmtpServer(mail);
                 Assert.Contains("重置密码成功", reset("Admin", "admin@mail.example").Single());
                 var users = new sql_(cs).GetTable("select * from csUsers where userId='admin'").Rows[0];
                 Assert.Equal("12345", users["passWordJob"]);
@@ -232,11 +237,10 @@ namespace Tests
             }
             finally
             {
-                smtp.Stop();
                 File.Delete(Path.Combine(Application.StartupPath, "sjbd.txt"));
                 File.Delete(Path.Combine(db, "toolbox.xml"));
                 if (!had) Directory.Delete(db, true);
-                Directory.Delete(mail, true);
+                if (smtp != null) { smtp.Stop(); Directory.Delete(mail, true); }
             }
         }
     }

@@ -406,12 +406,14 @@ namespace Tests
                 dszdbc.Text = "不检查";
                 Assert.Contains("保存失败: 懏筋长度不能小于5mm", Modal.Closing(s.Close));
                 dszdbc.Text = "12";
+                ((ComboBox)Get(s, "comboBox_sqhwzys")).Text = "90.5(直钩)";
                 Modal.Closing(s.Close);
                 Assert.True(s.IsDisposed);
             }
             using (var f = new MainForm())
             {
                 Assert.Equal("12", ((GlobalSetup)Get(f, "g_setup")).dszdbc);
+                Assert.Equal(90, ((GlobalSetup)Get(f, "g_setup")).sqhwzys);
                 Assert.Equal(12 * 60000, ((Timer)Get(f, "timer2")).Interval);
             }
         }
