@@ -445,7 +445,7 @@ namespace Beam
             this.Label15.Text = "主筋保护层(X)";
             this.textBox_zhujin_zhizuo.BorderStyle = BorderStyle.None;
             this.textBox_zhujin_zhizuo.Location = new Point(67, 44);
-            this.textBox_zhujin_zhizuo.Mask = "9";
+            this.textBox_zhujin_zhizuo.Mask = "9999";
             this.textBox_zhujin_zhizuo.Name = "textBox_zhujin_zhizuo";
             this.textBox_zhujin_zhizuo.PromptChar = ' ';
             this.textBox_zhujin_zhizuo.Size = new Size(23, 14);
@@ -657,7 +657,7 @@ namespace Beam
             this.Label27.TabIndex = 86;
             this.Label27.Text = "箍筋加密(右)";
             this.textBox_lae_lb.Location = new Point(37, 95);
-            this.textBox_lae_lb.Mask = "9#";
+            this.textBox_lae_lb.Mask = "";
             this.textBox_lae_lb.Name = "textBox_lae_lb";
             this.textBox_lae_lb.PromptChar = ' ';
             this.textBox_lae_lb.Size = new Size(115, 21);
@@ -681,7 +681,7 @@ namespace Beam
             this.label19.TabIndex = 69;
             this.label19.Text = "梁拉筋(背)";
             this.textBox_lae_zq.Location = new Point(37, 46);
-            this.textBox_lae_zq.Mask = "9#";
+            this.textBox_lae_zq.Mask = "";
             this.textBox_lae_zq.Name = "textBox_lae_zq";
             this.textBox_lae_zq.PromptChar = ' ';
             this.textBox_lae_zq.Size = new Size(115, 21);
@@ -852,7 +852,7 @@ namespace Beam
             this.textBox_top_KL_LL_wangou.Text = "3d*2";
             this.textBox_top_KL_LL_wangou.TextAlign = HorizontalAlignment.Center;
             this.textBox_top_height_0.Location = new Point(249, 8);
-            this.textBox_top_height_0.Mask = "9#";
+            this.textBox_top_height_0.Mask = "";
             this.textBox_top_height_0.Name = "textBox_top_height_0";
             this.textBox_top_height_0.PromptChar = ' ';
             this.textBox_top_height_0.Size = new Size(54, 21);
@@ -1011,7 +1011,7 @@ namespace Beam
             this.textBox_bottom_tiaoliang_maogu.Text = "15d+d1";
             this.textBox_bottom_tiaoliang_maogu.TextAlign = HorizontalAlignment.Center;
             this.textBox_bottom_height.Location = new Point(267, 164);
-            this.textBox_bottom_height.Mask = "9#";
+            this.textBox_bottom_height.Mask = "9999";
             this.textBox_bottom_height.Name = "textBox_bottom_height";
             this.textBox_bottom_height.PromptChar = ' ';
             this.textBox_bottom_height.Size = new Size(54, 21);
@@ -1026,7 +1026,7 @@ namespace Beam
             this.textBox_bottom_L_JZL_wangou.Text = "15d+t";
             this.textBox_bottom_L_JZL_wangou.TextAlign = HorizontalAlignment.Center;
             this.textBox_bottom_peizhi.Location = new Point(267, 116);
-            this.textBox_bottom_peizhi.Mask = "9";
+            this.textBox_bottom_peizhi.Mask = "";
             this.textBox_bottom_peizhi.Name = "textBox_bottom_peizhi";
             this.textBox_bottom_peizhi.PromptChar = ' ';
             this.textBox_bottom_peizhi.Size = new Size(54, 21);
@@ -1093,7 +1093,7 @@ namespace Beam
             this.textBox_yaojin_fubanHeight.Text = "800";
             this.textBox_yaojin_fubanHeight.TextAlign = HorizontalAlignment.Center;
             this.textBox_yaojin_banhou.Location = new Point(347, 119);
-            this.textBox_yaojin_banhou.Mask = "9#";
+            this.textBox_yaojin_banhou.Mask = "9999";
             this.textBox_yaojin_banhou.Name = "textBox_yaojin_banhou";
             this.textBox_yaojin_banhou.PromptChar = ' ';
             this.textBox_yaojin_banhou.Size = new Size(38, 21);
@@ -1101,7 +1101,7 @@ namespace Beam
             this.textBox_yaojin_banhou.Text = "200";
             this.textBox_yaojin_banhou.TextAlign = HorizontalAlignment.Center;
             this.textBox_yaojin_yaojin.Location = new Point(237, 119);
-            this.textBox_yaojin_yaojin.Mask = "?9#";
+            this.textBox_yaojin_yaojin.Mask = "";
             this.textBox_yaojin_yaojin.Name = "textBox_yaojin_yaojin";
             this.textBox_yaojin_yaojin.PromptChar = ' ';
             this.textBox_yaojin_yaojin.Size = new Size(38, 21);
@@ -1222,7 +1222,7 @@ namespace Beam
             this.checkBox_Lgujin_5d.Text = "L钢筋输入5d增长";
             this.checkBox_Lgujin_5d.UseVisualStyleBackColor = true;
             this.textBox_dajiejiagu_jianju.Location = new Point(411, 88);
-            this.textBox_dajiejiagu_jianju.Mask = "9";
+            this.textBox_dajiejiagu_jianju.Mask = "9999";
             this.textBox_dajiejiagu_jianju.Name = "textBox_dajiejiagu_jianju";
             this.textBox_dajiejiagu_jianju.PromptChar = ' ';
             this.textBox_dajiejiagu_jianju.Size = new Size(30, 21);
@@ -1315,7 +1315,7 @@ namespace Beam
             this.textBox_gujinzj_zjbj.BorderStyle = BorderStyle.None;
             this.textBox_gujinzj_zjbj.ForeColor = Color.Blue;
             this.textBox_gujinzj_zjbj.Location = new Point(6, 106);
-            this.textBox_gujinzj_zjbj.Mask = "9";
+            this.textBox_gujinzj_zjbj.Mask = "9999";
             this.textBox_gujinzj_zjbj.Name = "textBox_gujinzj_zjbj";
             this.textBox_gujinzj_zjbj.PromptChar = ' ';
             this.textBox_gujinzj_zjbj.Size = new Size(30, 14);
@@ -1345,7 +1345,7 @@ namespace Beam
             this.Label12.Text = "箍筋表";
             this.Label12.TextAlign = ContentAlignment.TopCenter;
             this.textBox_gujin_danzhi_len.Location = new Point(127, 93);
-            this.textBox_gujin_danzhi_len.Mask = "9999";
+            this.textBox_gujin_danzhi_len.Mask = "";
             this.textBox_gujin_danzhi_len.Name = "textBox_gujin_danzhi_len";
             this.textBox_gujin_danzhi_len.PromptChar = ' ';
             this.textBox_gujin_danzhi_len.Size = new Size(42, 21);
@@ -1353,7 +1353,7 @@ namespace Beam
             this.textBox_gujin_danzhi_len.Text = "200";
             this.textBox_gujin_danzhi_len.TextAlign = HorizontalAlignment.Center;
             this.textBox_gujin_height.Location = new Point(127, 59);
-            this.textBox_gujin_height.Mask = "9999";
+            this.textBox_gujin_height.Mask = "";
             this.textBox_gujin_height.Name = "textBox_gujin_height";
             this.textBox_gujin_height.PromptChar = ' ';
             this.textBox_gujin_height.Size = new Size(42, 21);
@@ -1361,7 +1361,7 @@ namespace Beam
             this.textBox_gujin_height.Text = "800";
             this.textBox_gujin_height.TextAlign = HorizontalAlignment.Center;
             this.textBox_gujin_lagou_len.Location = new Point(127, 122);
-            this.textBox_gujin_lagou_len.Mask = "9999";
+            this.textBox_gujin_lagou_len.Mask = "";
             this.textBox_gujin_lagou_len.Name = "textBox_gujin_lagou_len";
             this.textBox_gujin_lagou_len.PromptChar = ' ';
             this.textBox_gujin_lagou_len.Size = new Size(42, 21);
@@ -1369,7 +1369,7 @@ namespace Beam
             this.textBox_gujin_lagou_len.Text = "150";
             this.textBox_gujin_lagou_len.TextAlign = HorizontalAlignment.Center;
             this.textBox_gujin_width.Location = new Point(127, 31);
-            this.textBox_gujin_width.Mask = "9999";
+            this.textBox_gujin_width.Mask = "";
             this.textBox_gujin_width.Name = "textBox_gujin_width";
             this.textBox_gujin_width.PromptChar = ' ';
             this.textBox_gujin_width.Size = new Size(42, 21);
@@ -1914,7 +1914,7 @@ namespace Beam
             this.panel1.Size = new Size(420, 155);
             this.panel1.TabIndex = 97;
             this.textBox_diantie_length.Location = new Point(201, 129);
-            this.textBox_diantie_length.Mask = "999";
+            this.textBox_diantie_length.Mask = "";
             this.textBox_diantie_length.Name = "textBox_diantie_length";
             this.textBox_diantie_length.PromptChar = ' ';
             this.textBox_diantie_length.Size = new Size(53, 21);
@@ -1967,7 +1967,7 @@ namespace Beam
             this.textBox_diantie_x_len2.Font = new Font("宋体", 9f);
             this.textBox_diantie_x_len2.ForeColor = Color.Brown;
             this.textBox_diantie_x_len2.Location = new Point(105, 95);
-            this.textBox_diantie_x_len2.Mask = "9#";
+            this.textBox_diantie_x_len2.Mask = "9999";
             this.textBox_diantie_x_len2.Name = "textBox_diantie_x_len2";
             this.textBox_diantie_x_len2.PromptChar = ' ';
             this.textBox_diantie_x_len2.Size = new Size(35, 21);
@@ -1977,7 +1977,7 @@ namespace Beam
             this.textBox_diantie_x_len1.Font = new Font("宋体", 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
             this.textBox_diantie_x_len1.ForeColor = Color.Brown;
             this.textBox_diantie_x_len1.Location = new Point(63, 95);
-            this.textBox_diantie_x_len1.Mask = "9#";
+            this.textBox_diantie_x_len1.Mask = "9999";
             this.textBox_diantie_x_len1.Name = "textBox_diantie_x_len1";
             this.textBox_diantie_x_len1.PromptChar = ' ';
             this.textBox_diantie_x_len1.Size = new Size(30, 21);
@@ -1987,7 +1987,7 @@ namespace Beam
             this.textBox_diantie_s_len2.Font = new Font("宋体", 9f);
             this.textBox_diantie_s_len2.ForeColor = Color.Brown;
             this.textBox_diantie_s_len2.Location = new Point(105, 6);
-            this.textBox_diantie_s_len2.Mask = "9#";
+            this.textBox_diantie_s_len2.Mask = "9999";
             this.textBox_diantie_s_len2.Name = "textBox_diantie_s_len2";
             this.textBox_diantie_s_len2.PromptChar = ' ';
             this.textBox_diantie_s_len2.Size = new Size(35, 21);
@@ -1997,7 +1997,7 @@ namespace Beam
             this.textBox_diantie_s_len1.Font = new Font("宋体", 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
             this.textBox_diantie_s_len1.ForeColor = Color.Brown;
             this.textBox_diantie_s_len1.Location = new Point(63, 6);
-            this.textBox_diantie_s_len1.Mask = "9#";
+            this.textBox_diantie_s_len1.Mask = "9999";
             this.textBox_diantie_s_len1.Name = "textBox_diantie_s_len1";
             this.textBox_diantie_s_len1.PromptChar = ' ';
             this.textBox_diantie_s_len1.Size = new Size(30, 21);
