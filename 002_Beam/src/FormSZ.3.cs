@@ -165,8 +165,10 @@ namespace Beam
             string s0 = textBox_neigu_widthadd.Text.Replace("-", "").Trim();
             int.TryParse(s0, out setting.neigu_widthadd);
             setting.diaojin_num = textBox_diaojin_num.Text;
-            // Non-numeric text throws and the settings file is not written.
-            setting.dajiejiagu_jianju = int.Parse(textBox_dajiejiagu_jianju.Text);
+            // Empty or non-numeric text keeps the previous value.
+            int jianju;
+            if (int.TryParse(textBox_dajiejiagu_jianju.Text, out jianju))
+                setting.dajiejiagu_jianju = jianju;
             setting.Lgujin_5d = checkBox_Lgujin_5d.Checked;
             // Same uppercase-then-strip rule: "x3,z7" becomes "X,Z".
             string str2 = textBox_gujin_table.Text.ToUpper();
