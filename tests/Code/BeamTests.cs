@@ -192,6 +192,22 @@ namespace Tests
         }
 
         [Fact]
+        public void SettingsDialogKeepsTheValuesItShowsAndSavesWithAnEmptyBox()
+        {
+            var f = Open();
+            var sz = new FormSZ(LiangGC.setting);
+            Assert.Empty(Modal.Closing(sz.Show));
+            Get<TextBoxBase>(sz, "textBox_gujinzj_zjbj").Text = "";
+            Do(sz, "button_ok_Click");
+            f.ReadSZfile();
+            Assert.Equal("800", LiangGC.setting.yaojin_fubanHeight);
+            Assert.Equal(20, LiangGC.setting.gujinzj_zjbj);
+            Assert.Equal(100, LiangGC.setting.dajiejiagu_jianju);
+            Assert.Equal("w-50", LiangGC.setting.gujin_width);
+            sz.Close(); f.Close();
+        }
+
+        [Fact]
         public void ExportToCadLeavesTheDrawing()
         {
             var f = Open();
