@@ -64,7 +64,7 @@ namespace WallColumn
                         if (y > TY)
                         {
                             double yl = gj - (y - TY);
-                            if (yl <= 60 && yl <= gj * 0.5) return;
+                            if (yl <= 60 || yl <= gj * 0.5) return;
                         }
                         i++;
                     }
@@ -259,7 +259,7 @@ namespace WallColumn
                         if (y > TY)
                         {
                             double yl = gj - (y - TY);
-                            if (yl <= 60 && yl <= gj * 0.5) return;
+                            if (yl <= 60 || yl <= gj * 0.5) return;
                         }
                         i++;
                     }
@@ -473,7 +473,7 @@ namespace WallColumn
                     if (y > TY)
                     {
                         double yl = gj - (y - TY);
-                        if (yl <= 60 && yl <= gj * 0.5) return;
+                        if (yl <= 60 || yl <= gj * 0.5) return;
                     }
                     ZAN.DrawLineS(Color3ub.Pink, new double[] { X, y, X + 200, y }, 8);
                 }
