@@ -716,7 +716,7 @@ namespace Code
                 gjs = LiangGC.ListGJ.Where(gj => gj.Layer == eTx3cVImML9DIa6P9h.etN7ru9NaY2PIZ7XEE.ejmAsiCMZ(11714) && gj.YaoJinType != 4).ToList();
 
             int oldpsCount = LiangGC.Liang.MoveZS.Count;
-            ggs = gjs.OrderBy(gj => gj.Z).OrderBy(gj => gj.SX).ToList();
+            ggs = gjs.OrderBy(gj => gj.Z).ThenBy(gj => gj.SX).ToList();
 
             while (ggs.Count > 0)
             {
