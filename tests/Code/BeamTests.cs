@@ -128,6 +128,21 @@ namespace Tests
         }
 
         [Fact]
+        public void SpanWithoutSupportsSavesAndOpens()
+        {
+            var f = Open();
+            LiangGC.Liang.Add(new KuaData(6000, "", "", 1));
+            LiangGC.Liang.FocusTag = BeamLabel;
+            string path = Path.Combine(Dir, "one.xml");
+            f.SaveLiangXML(f.GetLiangXML(), path);
+
+            var g = Open();
+            Assert.NotNull(FileEdit.SetLiang(FileEdit.GZipDecompressString(File.ReadAllText(path))));
+            Assert.Equal("K6000", Spans());
+            f.Close(); g.Close();
+        }
+
+        [Fact]
         public void JzbzOpensAndStepsToNextBeam()
         {
             var f = Open();
