@@ -23,6 +23,7 @@ namespace Wall
         TieBeamSetup tb_setup;//连梁配置IO文件
 
         private System.Windows.Forms.ToolTip toolTip1 = new System.Windows.Forms.ToolTip();
+        private string filePath;
         public TieBeamForm()
         {
             InitializeComponent();
@@ -186,6 +187,7 @@ namespace Wall
             if (dr == System.Windows.Forms.DialogResult.Cancel) return;
             tButton_save_Click(null, null);
             if (dgv.RowCount > 1) dgv.Rows.Clear();
+            filePath = null;
             tb_setup.xm_bw = @"\新建工程文件.bwj";
             this.Text = tb_setup.xm_bw;
 
@@ -214,6 +216,7 @@ namespace Wall
         {
             if (dgv.RowCount > 1) dgv.Rows.Clear();
             dgv.DataTableToDataGridView((System.Data.DataTable)dgv.BinaryDeserialize(fileName), dgv);
+            filePath = fileName;
             if (fileName.Contains(Application.StartupPath))
             {
                 tb_setup.xm_bw = fileName.Replace(Application.StartupPath, "");
@@ -238,7 +241,7 @@ namespace Wall
                 tButton_saveas_Click(null, null);
                 return;
             }
-            dgv.BinarySerialize(System.Windows.Forms.Application.StartupPath + tb_setup.xm_bw, dgv.DataGridViewToDataTable(dgv));
+            dgv.BinarySerialize(filePath ?? System.Windows.Forms.Application.StartupPath + tb_setup.xm_bw, dgv.DataGridViewToDataTable(dgv));
             dgv.BinarySerialize(EssInfo.dqszPath + @"pd24.bin", tb_setup);
             dgv.DeleteTemp();
             tButton_save.Enabled = false;
@@ -254,6 +257,7 @@ namespace Wall
             string str = dgv.Saveas(System.Windows.Forms.Application.StartupPath + tb_setup.xm_bw, @"钢筋数据文件（*.bwj）|*.bwj", null, null);
             if (str != "")
             {
+                filePath = str;
                 if (str.Contains(Application.StartupPath))
                 {
                     this.tb_setup.xm_bw = str.Replace(Application.StartupPath, "");
