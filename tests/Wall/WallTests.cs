@@ -59,6 +59,21 @@ namespace Tests
         }
 
         [Fact]
+        public void Same_wall_bar_picked_again_adds_to_its_row_quantity()
+        {
+            ((WallSetup)F(wall, "w_setup")).hbspjsj = true;
+            var pick = Pick("3000");
+            for (int n = 0; n < 2; n++)
+            {
+                foreach (int x in new[] { 0, 1500, 3000, 4500 }) Apption.Input.Enqueue(new double[] { x, 0, 0 });
+                Call(pick, "拾取数据_Click", null, null);
+            }
+            Assert.Equal(1, dgv.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
+            Assert.Equal(2, dgv[16, 0].Value);
+            pick.Dispose();
+        }
+
+        [Fact]
         public void Empty_floor_height_is_refused()
         {
             var pick = Pick("");
