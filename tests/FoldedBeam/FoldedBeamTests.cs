@@ -44,6 +44,20 @@ namespace Tests
         }
 
         [Fact]
+        public void Shallow_frame_with_one_tie_bar_gets_no_tie_bar_label()
+        {
+            var host = new FoldedBeamForm();
+            var hf = Open(host, "200C");
+            foreach (object o in new object[] { Text("钢架 GJ6000x300"), Text("C8@200"), new double[] { 0, 0, 0 }, new double[] { 1500, 0, 0 },
+                new double[] { 3000, 0, 0 }, new double[] { 4500, 0, 0 }, new double[] { 6000, 0, 0 }, new double[] { 100, 100, 0 } }) Apption.Input.Enqueue(o);
+            Call(hf, "量取尺寸_Click", null, null);
+            // only the stirrup label: 300 less the 120 spacing is under 450, so no tie-bar line
+            Assert.Single(Document.ModelSpace, e => e.TextString != null && e.TextString.Contains("桁架"));
+            hf.Dispose();
+            host.Dispose();
+        }
+
+        [Fact]
         public void Purlin_without_a_notch_is_refused()
         {
             var host = new FoldedBeamForm();
