@@ -304,9 +304,8 @@ namespace Code
             {
                 GujinData gj = GujData[id];
 
-                // This pattern has nine capture groups, so Groups.Count is always 10 whether or
-                // not it matches; a failed match gives empty values, which clear Neigu_num to 0
-                // and leave the other fields as they were.
+                // This pattern has ten capture groups, so Groups.Count is 11 and the branch below
+                // never runs: the typed text changes only the label, not the stirrup data.
                 string pattern = @"^(([\w]+[,./].*|[\w]+)-[\d,]+-[\w,]+/(\d,)?[1-9]\d*)?([+](\d,)?[1-9]\d*[A-Z][A-Z]\d{1,}-\d+)?([+](([\w]+[,./].*|[\w]+)-[\d,]+-[\w,]+|\+[\w,]+-\d+)?)?([*](\d+))?$";
                 Match m1 = Regex.Match(newtxt1, pattern);
                 string[] data = new string[6];
