@@ -39,8 +39,7 @@ namespace 零星构件
         }
         private void 操作CAD_Click(object sender, EventArgs e)
         {
-            bool flag = !CAD.Acad.连接CAD();
-            if (!flag)
+            if (CAD.Acad.连接CAD())
             {
                 base.WindowState = FormWindowState.Minimized;
 
@@ -108,8 +107,7 @@ namespace 零星构件
         }
         private void Button1_Click(object sender, EventArgs e)
         {
-            bool flag = !CAD.Acad.连接CAD();
-            if (!flag)
+            if (CAD.Acad.连接CAD())
             {
                 base.WindowState = FormWindowState.Minimized;
                 CAD.Acad.创建图层("", 2);
@@ -119,15 +117,13 @@ namespace 零星构件
                 string[] array = CAD.Acad.钢筋数组(this.ComboBox1.Text);
                 int num4 = Conversions.ToInteger(array[3]);
                 int num5 = Conversions.ToInteger(array[3]);
-                bool flag2 = Versioned.IsNumeric(this.ComboBox3.Text);
-                if (flag2)
+                if (Versioned.IsNumeric(this.ComboBox3.Text))
                 {
                     num4 = (int)Math.Round(Conversions.ToDouble(this.ComboBox3.Text) * 2.0);
                 }
                 else
                 {
-                    bool flag3 = Operators.CompareString(this.ComboBox3.Text, "同间距", false) == 0;
-                    if (flag3)
+                    if (Operators.CompareString(this.ComboBox3.Text, "同间距", false) == 0)
                     {
                         checked
                         {
@@ -135,15 +131,13 @@ namespace 零星构件
                         }
                     }
                 }
-                bool flag4 = Versioned.IsNumeric(this.ComboBox4.Text);
-                if (flag4)
+                if (Versioned.IsNumeric(this.ComboBox4.Text))
                 {
                     num5 = (int)Math.Round(Conversions.ToDouble(this.ComboBox4.Text) * 2.0);
                 }
                 else
                 {
-                    bool flag5 = Operators.CompareString(this.ComboBox4.Text, "同间距", false) == 0;
-                    if (flag5)
+                    if (Operators.CompareString(this.ComboBox4.Text, "同间距", false) == 0)
                     {
                         checked
                         {
@@ -167,8 +161,7 @@ namespace 零星构件
                             int num8 = (int)Math.Round(Math.Abs(array3[1] - array2[1]));
                             num = (int)Math.Round(Math.Round((double)(num7 - num4) / Conversions.ToDouble(array[3]) + 1.0 + num6));
                             num2 = (int)Math.Round(Math.Round((double)(num8 - num5) / Conversions.ToDouble(array[4]) + 1.0 + num6));
-                            bool flag6 = Operators.CompareString(this.ComboBox2.Text, "矩形", false) == 0;
-                            if (flag6)
+                            if (Operators.CompareString(this.ComboBox2.Text, "矩形", false) == 0)
                             {
                                 num3 += num * num2;
                             }
@@ -183,8 +176,7 @@ namespace 零星构件
                         ProjectData.SetProjectError(ex);
                         ProjectData.ClearProjectError();
                     }
-                    bool flag7 = this.TextBox_lgcd.TextLength > 2;
-                    if (flag7)
+                    if (this.TextBox_lgcd.TextLength > 2)
                     {
                         CAD.Acad.arrL.Add(new string[]
                         {

@@ -20,15 +20,13 @@ namespace Seltetix
 				// m holds name/value pairs: m[0] is a name, m[1] its value, and so on. A trailing
 				// unpaired name is ignored, a blank name skips its pair, and a value that does not
 				// parse becomes 0.
-				bool flag = m != null && m.Length > 1;
-				if (flag)
+				if (m != null && m.Length > 1)
 				{
 					int i = 1;
 					while (i < m.Length)
 					{
 						string text = m[i - 1].ToString().Trim();
-						bool flag2 = text == "";
-						if (!flag2)
+						if (text != "")
 						{
 							string text2 = m[i].ToString();
 							double num = 0.0;
@@ -39,9 +37,8 @@ namespace Seltetix
 					}
 				}
 				object obj = scriptControl.Eval(Txt.Replace("^", "^"));
-				bool flag3 = obj == null;
 				double result;
-				if (flag3)
+				if (obj == null)
 				{
 					result = 0.0;
 				}
@@ -64,17 +61,15 @@ namespace Seltetix
 		public static T[] StrToArr<T>(this string v, char[] sep)
 		{
 			// A null string gives a one-element array holding default(T).
-			bool flag = v == null;
 			T[] result;
-			if (flag)
+			if (v == null)
 			{
 				result = new T[1];
 			}
 			else
 			{
 				string[] source = v.Split(sep);
-				bool flag2 = source.Length == 0;
-				if (flag2)
+				if (source.Length == 0)
 				{
 					result = new T[1];
 				}
@@ -96,9 +91,8 @@ namespace Seltetix
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static T[] StrToArr<T>(this string v)
 		{
-			bool flag = v == null;
 			T[] result;
-			if (flag)
+			if (v == null)
 			{
 				result = new T[1];
 			}
@@ -108,8 +102,7 @@ namespace Seltetix
 				{
 						','
 				});
-				bool flag2 = source.Length == 0;
-				if (flag2)
+				if (source.Length == 0)
 				{
 					result = new T[1];
 				}
@@ -153,9 +146,8 @@ namespace Seltetix
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static double Val(this string InputStr)
 		{
-			bool flag = InputStr == null;
 			double result;
-			if(flag)
+			if(InputStr == null)
 			{
 				 result = 0d;
 			}
@@ -172,14 +164,12 @@ namespace Seltetix
 				for (i = 0; i < length - 1; i++)
 				{
 					c = InputStr[i];
-					bool flag2 = c != '\t' && c != '\n' && c != '\r' && c != ' ' && c != '\u3000';
-					if (flag2)
+					if (c != '\t' && c != '\n' && c != '\r' && c != ' ' && c != '\u3000')
 					{
 						break;
 					}
 				}
-				bool flag3 = i >= length;
-				if (flag3)
+				if (i >= length)
 				{
 					result = 0.0;
 				}
@@ -224,8 +214,7 @@ namespace Seltetix
 								{
 									// Zeros before the first significant digit of the integer part
 									// are dropped, but zeros after the point are kept as digits.
-									bool flag6 = num != 0 || flag4;
-									if (flag6)
+									if (num != 0 || flag4)
 									{
 										num4 = num4 * 10.0 + (double)c - 48.0;
 										num++;
@@ -235,8 +224,7 @@ namespace Seltetix
 							}
 							else
 							{
-								bool flag7 = flag4;
-								if (flag7)
+								if (flag4)
 								{
 									break;
 								}
@@ -250,8 +238,7 @@ namespace Seltetix
 							i++;
 						}
 					}
-					bool flag8 = flag4;
-					if (flag8)
+					if (flag4)
 					{
 						// Example: "12.50" collects 1250 from 4 digits, 2 of them before the
 						// point, so it scales by 10^-2 to 12.5.
@@ -259,15 +246,13 @@ namespace Seltetix
 						num5 -= (double)num2;
 						num4 *= Math.Pow(10.0, num5);
 					}
-					bool flag9 = double.IsInfinity(num4);
-					if (flag9)
+					if (double.IsInfinity(num4))
 					{
 						result = 0.0;
 					}
 					else
 					{
-						bool flag10 = flag5;
-						if (flag10)
+						if (flag5)
 						{
 							num4 = -num4;
 						}
@@ -282,9 +267,8 @@ namespace Seltetix
 		public static List<int> ToIntS(this string s)
 		{
 			List<int> list = new List<int>();
-			bool flag = s == null || s.Trim() == "";
 			List<int> result;
-			if (flag)
+			if (s == null || s.Trim() == "")
 			{
 				result = list;
 			}
@@ -303,24 +287,21 @@ namespace Seltetix
 
 		public static Match GetMatch(ref string v, string pattern, bool del = false)
 		{
-			bool flag = v == null || v.Trim() == "";
 			Match result;
-			if (flag)
+			if (v == null || v.Trim() == "")
 			{
 				result = null;
 			}
 			else
 			{
-				bool flag2 = !Regex.IsMatch(v, pattern);
-				if (flag2)
+				if (!Regex.IsMatch(v, pattern))
 				{
 					result = null;
 				}
 				else
 				{
 					Match match = Regex.Match(v, pattern);
-					bool flag3 = del;
-					if (flag3)
+					if (del)
 					{
 						v = new Regex(pattern).Replace(v, "", 1);
 					}

@@ -19,8 +19,7 @@ namespace Seltetix
 			double i = 0.0;
 			double j = 0.0;
 			d.Fenlr(ref i, ref j);
-			bool flag = j >= v;
-			if (flag)
+			if (j >= v)
 			{
 				i += 1.0;
 			}

@@ -26,21 +26,18 @@ namespace Seltetix
 			this.JJ2 = 0U;
 			// A null or empty string, or text that does not match, leaves every field zero, so
 			// Method is false.
-			bool flag = string.IsNullOrEmpty(v);
-			if (!flag)
+			if (!string.IsNullOrEmpty(v))
 			{
 				string pattern = "(?:i:(\\d+))?";
 				string pattern2 = "(\\d)([\\d.]+)(?:%(\\d)([\\d.]+))?_ZJ";
 
                 string pattern3 = pattern2 + "i:(\\d+)" + pattern;
 				Match match = EString.GetMatch(ref v, pattern3, false);
-				bool flag2 = !(match == null);
-				if (flag2)
+				if (match != null)
 				{
 					this.JB1 = new JB(match.Groups[1].Value);
 					// When no second JB is captured, JB2 repeats JB1 so both halves carry a type.
-					bool flag3 = match.Groups[3].Value == "";
-					if (flag3)
+					if (match.Groups[3].Value == "")
 					{
 						this.JB2 = this.JB1;
 					}
@@ -60,30 +57,26 @@ namespace Seltetix
 		{
 			// A record without a nonzero ZJ1 and JJ1 writes as an empty string, so it disappears
 			// on a round trip.
-			bool flag = !this.Method;
 			string result;
-			if (flag)
+			if (!this.Method)
 			{
 				result = "";
 			}
 			else
 			{
 				string text = this.JB1.ToString() + this.ZJ1.ToString();
-				bool flag2 = this.ZJ2 != 0f;
-				if (flag2)
+				if (this.ZJ2 != 0f)
 				{
 					text = text + "%" + this.JB2.ToString() + this.ZJ2.ToString();
 				}
-				bool flag3 = this.JJ1 == 0U;
-				if (flag3)
+				if (this.JJ1 == 0U)
 				{
 					result = "";
 				}
 				else
 				{
 					text = text + "_ZJi:" + this.JJ1.ToString();
-					bool flag4 = this.JJ2 != 0U;
-					if (flag4)
+					if (this.JJ2 != 0U)
 					{
 						text = text + "i:" + this.JJ2.ToString();
 					}
@@ -110,8 +103,7 @@ namespace Seltetix
 		{
 			get
 			{
-				bool flag = this.ZJ1 == 0f || this.JJ1 == 0U;
-				return !flag;
+				return !(this.ZJ1 == 0f || this.JJ1 == 0U);
 			}
 		}
 
@@ -137,9 +129,8 @@ namespace Seltetix
 			{
 				// With no second value, the first pair is returned, so callers always get a usable
 				// pair.
-				bool flag = this.ZJ2 == 0f;
 				JB_ZJ result;
-				if (flag)
+				if (this.ZJ2 == 0f)
 				{
 					result = new JB_ZJ(this.JB1, this.ZJ1);
 				}

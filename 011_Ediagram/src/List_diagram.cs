@@ -1452,8 +1452,7 @@ namespace Ediagram
             {
                 for (int j = 0; j < Lis_gj.Count; j++)
                 {
-                    bool flag = Lis_gj[j].DeleteJdian();
-                    if (flag)
+                    if (Lis_gj[j].DeleteJdian())
                         return;
                 }
                 for (int j = 0; j < Lis_gj.Count; j++)
