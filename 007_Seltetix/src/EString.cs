@@ -37,19 +37,17 @@ namespace Seltetix
 					}
 				}
 				object obj = scriptControl.Eval(Txt.Replace("^", "^"));
-				double result;
 				if (obj == null)
 				{
-					result = 0.0;
+					return 0.0;
 				}
 				else
 				{
 					double num2 = 0.0;
 					// A result that does not parse as a double yields 0.
 					double.TryParse(obj.ToString(), out num2);
-					result = num2;
+					return num2;
 				}
-				return result;
 			}
 			catch
 			{
@@ -61,21 +59,20 @@ namespace Seltetix
 		public static T[] StrToArr<T>(this string v, char[] sep)
 		{
 			// A null string gives a one-element array holding default(T).
-			T[] result;
 			if (v == null)
 			{
-				result = new T[1];
+				return new T[1];
 			}
 			else
 			{
 				string[] source = v.Split(sep);
 				if (source.Length == 0)
 				{
-					result = new T[1];
+					return new T[1];
 				}
 				else
 				{
-                    result = source.Select((Func<string, T>)((V) =>
+                    return source.Select((Func<string, T>)((V) =>
                     {
                         // Blank entries become default(T) rather than being passed to the
                         // converter. A converter that rejects text throws to the caller.
@@ -85,16 +82,14 @@ namespace Seltetix
                     })).ToArray<T>();
                 }
 			}
-			return result;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static T[] StrToArr<T>(this string v)
 		{
-			T[] result;
 			if (v == null)
 			{
-				result = new T[1];
+				return new T[1];
 			}
 			else
 			{
@@ -104,11 +99,11 @@ namespace Seltetix
 				});
 				if (source.Length == 0)
 				{
-					result = new T[1];
+					return new T[1];
 				}
 				else
 				{
-					result = source.Select((string V) =>
+					return source.Select((string V) =>
                     {
                         if (V.Trim() == "") { return default(T); }
 
@@ -116,7 +111,6 @@ namespace Seltetix
                     }).ToArray<T>();
 				}
 			}
-			return result;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -146,10 +140,9 @@ namespace Seltetix
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static double Val(this string InputStr)
 		{
-			double result;
 			if(InputStr == null)
 			{
-				 result = 0d;
+				 return 0d;
 			}
 
 			else
@@ -171,7 +164,7 @@ namespace Seltetix
 				}
 				if (i >= length)
 				{
-					result = 0.0;
+					return 0.0;
 				}
 				else
 				{
@@ -248,7 +241,7 @@ namespace Seltetix
 					}
 					if (double.IsInfinity(num4))
 					{
-						result = 0.0;
+						return 0.0;
 					}
 					else
 					{
@@ -256,21 +249,18 @@ namespace Seltetix
 						{
 							num4 = -num4;
 						}
-						result = num4;
+						return num4;
 					}
 				}
 			}
-
-			return result;
 		}
 
 		public static List<int> ToIntS(this string s)
 		{
 			List<int> list = new List<int>();
-			List<int> result;
 			if (s == null || s.Trim() == "")
 			{
-				result = list;
+				return list;
 			}
 			else
 			{
@@ -280,23 +270,21 @@ namespace Seltetix
 					list.Add(match.Value.ToInt());
 					s = new Regex("\\d+").Replace(s, "", 1);
 				}
-				result = list;
+				return list;
 			}
-			return result;
 		}
 
 		public static Match GetMatch(ref string v, string pattern, bool del = false)
 		{
-			Match result;
 			if (v == null || v.Trim() == "")
 			{
-				result = null;
+				return null;
 			}
 			else
 			{
 				if (!Regex.IsMatch(v, pattern))
 				{
-					result = null;
+					return null;
 				}
 				else
 				{
@@ -305,10 +293,9 @@ namespace Seltetix
 					{
 						v = new Regex(pattern).Replace(v, "", 1);
 					}
-					result = match;
+					return match;
 				}
 			}
-			return result;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -57,10 +57,9 @@ namespace Seltetix
 		{
 			// A record without a nonzero ZJ1 and JJ1 writes as an empty string, so it disappears
 			// on a round trip.
-			string result;
 			if (!this.Method)
 			{
-				result = "";
+				return "";
 			}
 			else
 			{
@@ -71,7 +70,7 @@ namespace Seltetix
 				}
 				if (this.JJ1 == 0U)
 				{
-					result = "";
+					return "";
 				}
 				else
 				{
@@ -80,10 +79,9 @@ namespace Seltetix
 					{
 						text = text + "i:" + this.JJ2.ToString();
 					}
-					result = text;
+					return text;
 				}
 			}
-			return result;
 		}
 
 		public static implicit operator JB_ZJ_JJ(string v)
@@ -129,16 +127,14 @@ namespace Seltetix
 			{
 				// With no second value, the first pair is returned, so callers always get a usable
 				// pair.
-				JB_ZJ result;
 				if (this.ZJ2 == 0f)
 				{
-					result = new JB_ZJ(this.JB1, this.ZJ1);
+					return new JB_ZJ(this.JB1, this.ZJ1);
 				}
 				else
 				{
-					result = new JB_ZJ(this.JB2, this.ZJ2);
+					return new JB_ZJ(this.JB2, this.ZJ2);
 				}
-				return result;
 			}
 		}
 	}
