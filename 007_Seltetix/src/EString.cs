@@ -25,28 +25,28 @@ namespace Seltetix
 					int i = 1;
 					while (i < m.Length)
 					{
-						string text = m[i - 1].ToString().Trim();
-						if (text != "")
+						string name = m[i - 1].ToString().Trim();
+						if (name != "")
 						{
-							string text2 = m[i].ToString();
-							double num = 0.0;
-							double.TryParse(text2, out num);
-							scriptControl.ExecuteStatement(text + " = " + num.ToString("R", CultureInfo.InvariantCulture));
+							string valueText = m[i].ToString();
+							double value = 0.0;
+							double.TryParse(valueText, out value);
+							scriptControl.ExecuteStatement(name + " = " + value.ToString("R", CultureInfo.InvariantCulture));
 						}
 						i += 2;
 					}
 				}
-				object obj = scriptControl.Eval(Txt.Replace("^", "^"));
-				if (obj == null)
+				object result = scriptControl.Eval(Txt.Replace("^", "^"));
+				if (result == null)
 				{
 					return 0.0;
 				}
 				else
 				{
-					double num2 = 0.0;
+					double number = 0.0;
 					// A result that does not parse as a double yields 0.
-					double.TryParse(obj.ToString(), out num2);
-					return num2;
+					double.TryParse(result.ToString(), out number);
+					return number;
 				}
 			}
 			catch
@@ -148,11 +148,11 @@ namespace Seltetix
 			else
 			{
 			    char c;
-				int num = 0;
-				int num2 = 0;
-				int num3 = 0;
+				int digitCount = 0;
+				int fractionDigits = 0;
+				int integerDigits = 0;
 				int length = InputStr.Length;
-				double num4 = 0.0;
+				double value = 0.0;
 				int i;
 				for (i = 0; i < length - 1; i++)
 				{
@@ -169,9 +169,9 @@ namespace Seltetix
 				else
 				{
 					c = InputStr[i];
-					bool flag4 = false;
-					bool flag5 = false;
-					double num5 = 0.0;
+					bool seenPoint = false;
+					bool negative = false;
+					double exponent = 0.0;
 					char c2 = c;
 					if (c2 != '-')
 					{
@@ -182,7 +182,7 @@ namespace Seltetix
 					}
 					else
 					{
-						flag5 = true;
+						negative = true;
 						i++;
 					}
 					while (i < length)
@@ -199,31 +199,31 @@ namespace Seltetix
 									{
 										break;
 									}
-									num4 = num4 * 10.0 + (double)c - 48.0;
+									value = value * 10.0 + (double)c - 48.0;
 									i++;
-									num++;
+									digitCount++;
 								}
 								else
 								{
 									// Zeros before the first significant digit of the integer part
 									// are dropped, but zeros after the point are kept as digits.
-									if (num != 0 || flag4)
+									if (digitCount != 0 || seenPoint)
 									{
-										num4 = num4 * 10.0 + (double)c - 48.0;
-										num++;
+										value = value * 10.0 + (double)c - 48.0;
+										digitCount++;
 									}
 									i++;
 								}
 							}
 							else
 							{
-								if (flag4)
+								if (seenPoint)
 								{
 									break;
 								}
 								i++;
-								flag4 = true;
-								num3 = num;
+								seenPoint = true;
+								integerDigits = digitCount;
 							}
 						}
 						else
@@ -231,25 +231,25 @@ namespace Seltetix
 							i++;
 						}
 					}
-					if (flag4)
+					if (seenPoint)
 					{
 						// Example: "12.50" collects 1250 from 4 digits, 2 of them before the
 						// point, so it scales by 10^-2 to 12.5.
-						num2 = num - num3;
-						num5 -= (double)num2;
-						num4 *= Math.Pow(10.0, num5);
+						fractionDigits = digitCount - integerDigits;
+						exponent -= (double)fractionDigits;
+						value *= Math.Pow(10.0, exponent);
 					}
-					if (double.IsInfinity(num4))
+					if (double.IsInfinity(value))
 					{
 						return 0.0;
 					}
 					else
 					{
-						if (flag5)
+						if (negative)
 						{
-							num4 = -num4;
+							value = -value;
 						}
-						return num4;
+						return value;
 					}
 				}
 			}
