@@ -17,7 +17,7 @@ namespace Tests
 {
     /// <summary>
     /// The main window's sketch lengths, sketch library and table tools on rows typed into the
-    /// detail table (issue 18). MainForm is built without its Load (the licence path stays in
+    /// detail table. MainForm is built without its Load (the licence path stays in
     /// force) and a table 栋1\1层\表1 is made through the project tree first. Length_WeightCompute
     /// addresses its columns by hidden ids (et[n]), so the tools that call it stop there with an
     /// ArgumentException: these tests read what each tool wrote before it.
