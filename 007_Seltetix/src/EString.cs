@@ -20,39 +20,34 @@ namespace Seltetix
 				// m holds name/value pairs: m[0] is a name, m[1] its value, and so on. A trailing
 				// unpaired name is ignored, a blank name skips its pair, and a value that does not
 				// parse becomes 0.
-				bool flag = m != null && m.Length > 1;
-				if (flag)
+				if (m != null && m.Length > 1)
 				{
 					int i = 1;
 					while (i < m.Length)
 					{
-						string text = m[i - 1].ToString().Trim();
-						bool flag2 = text == "";
-						if (!flag2)
+						string name = m[i - 1].ToString().Trim();
+						if (name != "")
 						{
-							string text2 = m[i].ToString();
-							double num = 0.0;
-							double.TryParse(text2, out num);
-							scriptControl.ExecuteStatement(text + " = " + num.ToString("R", CultureInfo.InvariantCulture));
+							string valueText = m[i].ToString();
+							double value = 0.0;
+							double.TryParse(valueText, out value);
+							scriptControl.ExecuteStatement(name + " = " + value.ToString("R", CultureInfo.InvariantCulture));
 						}
 						i += 2;
 					}
 				}
-				object obj = scriptControl.Eval(Txt.Replace("^", "^"));
-				bool flag3 = obj == null;
-				double result;
-				if (flag3)
+				object result = scriptControl.Eval(Txt.Replace("^", "^"));
+				if (result == null)
 				{
-					result = 0.0;
+					return 0.0;
 				}
 				else
 				{
-					double num2 = 0.0;
+					double number = 0.0;
 					// A result that does not parse as a double yields 0.
-					double.TryParse(obj.ToString(), out num2);
-					result = num2;
+					double.TryParse(result.ToString(), out number);
+					return number;
 				}
-				return result;
 			}
 			catch
 			{
@@ -64,23 +59,20 @@ namespace Seltetix
 		public static T[] StrToArr<T>(this string v, char[] sep)
 		{
 			// A null string gives a one-element array holding default(T).
-			bool flag = v == null;
-			T[] result;
-			if (flag)
+			if (v == null)
 			{
-				result = new T[1];
+				return new T[1];
 			}
 			else
 			{
 				string[] source = v.Split(sep);
-				bool flag2 = source.Length == 0;
-				if (flag2)
+				if (source.Length == 0)
 				{
-					result = new T[1];
+					return new T[1];
 				}
 				else
 				{
-                    result = source.Select((Func<string, T>)((V) =>
+                    return source.Select((Func<string, T>)((V) =>
                     {
                         // Blank entries become default(T) rather than being passed to the
                         // converter. A converter that rejects text throws to the caller.
@@ -90,17 +82,14 @@ namespace Seltetix
                     })).ToArray<T>();
                 }
 			}
-			return result;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static T[] StrToArr<T>(this string v)
 		{
-			bool flag = v == null;
-			T[] result;
-			if (flag)
+			if (v == null)
 			{
-				result = new T[1];
+				return new T[1];
 			}
 			else
 			{
@@ -108,14 +97,13 @@ namespace Seltetix
 				{
 						','
 				});
-				bool flag2 = source.Length == 0;
-				if (flag2)
+				if (source.Length == 0)
 				{
-					result = new T[1];
+					return new T[1];
 				}
 				else
 				{
-					result = source.Select((string V) =>
+					return source.Select((string V) =>
                     {
                         if (V.Trim() == "") { return default(T); }
 
@@ -123,7 +111,6 @@ namespace Seltetix
                     }).ToArray<T>();
 				}
 			}
-			return result;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -153,42 +140,38 @@ namespace Seltetix
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static double Val(this string InputStr)
 		{
-			bool flag = InputStr == null;
-			double result;
-			if(flag)
+			if(InputStr == null)
 			{
-				 result = 0d;
+				 return 0d;
 			}
 
 			else
 			{
 			    char c;
-				int num = 0;
-				int num2 = 0;
-				int num3 = 0;
+				int digitCount = 0;
+				int fractionDigits = 0;
+				int integerDigits = 0;
 				int length = InputStr.Length;
-				double num4 = 0.0;
+				double value = 0.0;
 				int i;
 				for (i = 0; i < length - 1; i++)
 				{
 					c = InputStr[i];
-					bool flag2 = c != '\t' && c != '\n' && c != '\r' && c != ' ' && c != '\u3000';
-					if (flag2)
+					if (c != '\t' && c != '\n' && c != '\r' && c != ' ' && c != '\u3000')
 					{
 						break;
 					}
 				}
-				bool flag3 = i >= length;
-				if (flag3)
+				if (i >= length)
 				{
-					result = 0.0;
+					return 0.0;
 				}
 				else
 				{
 					c = InputStr[i];
-					bool flag4 = false;
-					bool flag5 = false;
-					double num5 = 0.0;
+					bool seenPoint = false;
+					bool negative = false;
+					double exponent = 0.0;
 					char c2 = c;
 					if (c2 != '-')
 					{
@@ -199,7 +182,7 @@ namespace Seltetix
 					}
 					else
 					{
-						flag5 = true;
+						negative = true;
 						i++;
 					}
 					while (i < length)
@@ -216,33 +199,31 @@ namespace Seltetix
 									{
 										break;
 									}
-									num4 = num4 * 10.0 + (double)c - 48.0;
+									value = value * 10.0 + (double)c - 48.0;
 									i++;
-									num++;
+									digitCount++;
 								}
 								else
 								{
 									// Zeros before the first significant digit of the integer part
 									// are dropped, but zeros after the point are kept as digits.
-									bool flag6 = num != 0 || flag4;
-									if (flag6)
+									if (digitCount != 0 || seenPoint)
 									{
-										num4 = num4 * 10.0 + (double)c - 48.0;
-										num++;
+										value = value * 10.0 + (double)c - 48.0;
+										digitCount++;
 									}
 									i++;
 								}
 							}
 							else
 							{
-								bool flag7 = flag4;
-								if (flag7)
+								if (seenPoint)
 								{
 									break;
 								}
 								i++;
-								flag4 = true;
-								num3 = num;
+								seenPoint = true;
+								integerDigits = digitCount;
 							}
 						}
 						else
@@ -250,43 +231,36 @@ namespace Seltetix
 							i++;
 						}
 					}
-					bool flag8 = flag4;
-					if (flag8)
+					if (seenPoint)
 					{
 						// Example: "12.50" collects 1250 from 4 digits, 2 of them before the
 						// point, so it scales by 10^-2 to 12.5.
-						num2 = num - num3;
-						num5 -= (double)num2;
-						num4 *= Math.Pow(10.0, num5);
+						fractionDigits = digitCount - integerDigits;
+						exponent -= (double)fractionDigits;
+						value *= Math.Pow(10.0, exponent);
 					}
-					bool flag9 = double.IsInfinity(num4);
-					if (flag9)
+					if (double.IsInfinity(value))
 					{
-						result = 0.0;
+						return 0.0;
 					}
 					else
 					{
-						bool flag10 = flag5;
-						if (flag10)
+						if (negative)
 						{
-							num4 = -num4;
+							value = -value;
 						}
-						result = num4;
+						return value;
 					}
 				}
 			}
-
-			return result;
 		}
 
 		public static List<int> ToIntS(this string s)
 		{
 			List<int> list = new List<int>();
-			bool flag = s == null || s.Trim() == "";
-			List<int> result;
-			if (flag)
+			if (s == null || s.Trim() == "")
 			{
-				result = list;
+				return list;
 			}
 			else
 			{
@@ -296,38 +270,32 @@ namespace Seltetix
 					list.Add(match.Value.ToInt());
 					s = new Regex("\\d+").Replace(s, "", 1);
 				}
-				result = list;
+				return list;
 			}
-			return result;
 		}
 
 		public static Match GetMatch(ref string v, string pattern, bool del = false)
 		{
-			bool flag = v == null || v.Trim() == "";
-			Match result;
-			if (flag)
+			if (v == null || v.Trim() == "")
 			{
-				result = null;
+				return null;
 			}
 			else
 			{
-				bool flag2 = !Regex.IsMatch(v, pattern);
-				if (flag2)
+				if (!Regex.IsMatch(v, pattern))
 				{
-					result = null;
+					return null;
 				}
 				else
 				{
 					Match match = Regex.Match(v, pattern);
-					bool flag3 = del;
-					if (flag3)
+					if (del)
 					{
 						v = new Regex(pattern).Replace(v, "", 1);
 					}
-					result = match;
+					return match;
 				}
 			}
-			return result;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
