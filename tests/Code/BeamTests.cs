@@ -198,27 +198,17 @@ namespace Tests
             var sz = new FormSZ(LiangGC.setting);
             Assert.Empty(Modal.Closing(sz.Show));
             Get<TextBoxBase>(sz, "textBox_tiaoliang_baohuceng").Text = "40";
-            Do(sz, "button_ok_Click");
-            f.ReadSZfile();
-            Assert.Equal(40, LiangGC.setting.tiaoliang_baohuceng);
-            Assert.True(LiangGC.Liang.AllGangJinCalc());
-            Assert.Equal(40, LiangGC.ListGJ.Min(g => g.SX));
-            sz.Close(); f.Close();
-        }
-
-        [Fact]
-        public void SettingsDialogKeepsTheValuesItShowsAndSavesWithAnEmptyBox()
-        {
-            var f = Open();
-            var sz = new FormSZ(LiangGC.setting);
-            Assert.Empty(Modal.Closing(sz.Show));
             Get<TextBoxBase>(sz, "textBox_gujinzj_zjbj").Text = "";
             Do(sz, "button_ok_Click");
             f.ReadSZfile();
-            Assert.Equal("800", LiangGC.setting.yaojin_fubanHeight);
+            Assert.Equal(40, LiangGC.setting.tiaoliang_baohuceng);
+            // An empty box keeps its value, and the masked boxes keep what they were built with.
             Assert.Equal(20, LiangGC.setting.gujinzj_zjbj);
+            Assert.Equal("800", LiangGC.setting.yaojin_fubanHeight);
             Assert.Equal(100, LiangGC.setting.dajiejiagu_jianju);
             Assert.Equal("w-50", LiangGC.setting.gujin_width);
+            Assert.True(LiangGC.Liang.AllGangJinCalc());
+            Assert.Equal(40, LiangGC.ListGJ.Min(g => g.SX));
             sz.Close(); f.Close();
         }
 
