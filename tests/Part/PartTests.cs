@@ -66,13 +66,8 @@ namespace Tests
         [Fact]
         public void 桩芯_生成料表()
         {
-            Assert.Equal("桩芯|20200|100;2200;|C20|6*2|主筋|\n|74206|230;85;17|A8|1*2|箍筋@100|G\n|10000|430;;|C10|2*2|固定筋|", Sent(new 桩芯(), "Button1_Click"));
-        }
-
-        [Fact]
-        public void 桩芯_加密区长度非四位数_生成料表()
-        {
             var f = new 桩芯();
+            Assert.Equal("桩芯|20200|100;2200;|C20|6*2|主筋|\n|74206|230;85;17|A8|1*2|箍筋@100|G\n|10000|430;;|C10|2*2|固定筋|", Sent(f, "Button1_Click"));
             Set(f, "TextBox40", "A8@100/200", "TextBox1", "500+500");
             // 500/100 = 5 dense at each end, (1500 - 1000)/200 - 1 = 1 normal (rounded to even), plus 3: 14, pitch 1450/14.
             Assert.Equal("桩芯|20200|100;2200;|C20|6*2|主筋|\n|74206|230;104;14|A8|1*2|箍筋@100|G\n|10000|430;;|C10|2*2|固定筋|", Sent(f, "Button1_Click"));
