@@ -517,7 +517,7 @@ namespace UI
         }
         #endregion
 
-#if OTHER_COPY // 006_UI's copy builds (006_UI/src/MainForm.3.cs)
+#if OTHER_COPY // 006_UI's copy builds (006_UI/src/MainForm.Export.cs)
         #region 料牌
         /// <summary>
         /// 按料牌样式预览打印料牌

@@ -12,7 +12,7 @@ namespace UI
 {
     public partial class MainForm : Form
     {
-#if OTHER_COPY // 006_UI's copy of these members builds (006_UI/src/MainForm.2.cs)
+#if OTHER_COPY // 006_UI's copy of these members builds (006_UI/src/MainForm.Lifecycle.cs)
         #region 页面链接画图
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void dataGridView_CellDoubleClick(object sender, DataGridViewCellEventArgs e)

@@ -9,7 +9,7 @@ using System.Collections.Generic;
 using Publics;
 using System.Data.SqlClient;
 using DataTables;
-#if OTHER_COPY // 010_UI's plain-string copy of these builds (010_UI/src/MainForm.2.Designer.cs)
+#if OTHER_COPY // 010_UI's plain-string copy of these builds (010_UI/src/MainForm.SketchMenu.cs)
 using StringLookup;
 #endif
 
@@ -20,7 +20,7 @@ namespace UI
 	/// </summary>
 	public partial class MainForm : Form
 	{
-#if OTHER_COPY // 010_UI's plain-string copy of these builds (010_UI/src/MainForm.2.Designer.cs)
+#if OTHER_COPY // 010_UI's plain-string copy of these builds (010_UI/src/MainForm.SketchMenu.cs)
 		#region 界面5-datagridview  右键菜单事件
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		void contextMenuStrip5_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
