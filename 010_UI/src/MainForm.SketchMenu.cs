@@ -54,7 +54,15 @@ namespace UI
                                     DialogResult dialogResult = MessageBox.Show("是否将简图文件旁边的" + str + "图片文件也删除？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
                                     if (dialogResult == DialogResult.Yes)
                                     {
-                                        Microsoft.VisualBasic.FileIO.FileSystem.DeleteFile(Application.StartupPath + "\\bmp" + str + ".bmp", Microsoft.VisualBasic.FileIO.UIOption.OnlyErrorDialogs, Microsoft.VisualBasic.FileIO.RecycleOption.SendToRecycleBin);
+                                        string bmpPath = Application.StartupPath + "\\bmp" + str + ".bmp";
+                                        try
+                                        {
+                                            if (System.IO.File.Exists(bmpPath)) Microsoft.VisualBasic.FileIO.FileSystem.DeleteFile(bmpPath, Microsoft.VisualBasic.FileIO.UIOption.OnlyErrorDialogs, Microsoft.VisualBasic.FileIO.RecycleOption.SendToRecycleBin);
+                                        }
+                                        catch (OperationCanceledException)
+                                        {
+                                            continue;
+                                        }
                                         this.SketchGrid.Rows.Remove(dataGridViewRow);
                                     }
                                 }
