@@ -33,15 +33,7 @@ namespace Tests
         static MainForm Open()
         {
             var f = UITests.Open();
-            var g = (MingXiBiao)Get(f, "DetailGrid");
-            string bar = Ediagram.List_diagram.ImportData(GlobalSetup.jiantu0.Select("类型码 = '10000'")[0]["简图"] + "", "3000");
-            for (int i = 0; i < 3; i++)
-            {
-                g.Rows.Add();
-                foreach (var c in new[] { "tu_hao:10000", "guige:C12", "shuliang:4", "changdu:3000" }) g[c.Split(':')[0], i].Value = c.Split(':')[1];
-                g["bianhao", i].Value = bar;
-                g.WeightCompute(g, i);
-            }
+            Fill(f);
             return f;
         }
 

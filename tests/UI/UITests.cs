@@ -265,7 +265,7 @@ namespace Tests
         }
 
         /// <summary>Three straight bars from the sketch library typed into the open table: C12, 4 of 3000 each.</summary>
-        static void Fill(MainForm f)
+        internal static void Fill(MainForm f)
         {
             var g = Detail(f);
             string bar = Ediagram.List_diagram.ImportData(GlobalSetup.jiantu0.Select("类型码 = '10000'")[0]["简图"] + "", "3000");
