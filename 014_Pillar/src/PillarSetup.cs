@@ -390,7 +390,7 @@ namespace Pillar
 
         /// <summary>
         /// PropertyEditor has no branch for ngkdtz, so its dialog button returns the current value
-        /// unchanged as text.
+        /// unchanged.
         /// </summary>
         [DefaultValue(10), Editor(typeof(Pillar.PropertyEditor), typeof(UITypeEditor)),
             Description("根据现场需要，可以适当加大内箍的宽度。"), Category("2、常规设置"), DisplayName("10.内箍宽度调整")

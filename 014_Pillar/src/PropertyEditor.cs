@@ -45,9 +45,8 @@ namespace Pillar
                 return value.ToString();
             }
 
-            // ToString is applied to the value, so the grid converts it back to the property's
-            // type. For ngkdtz an int becomes text.
-            return value.ToString();
+            // The value goes back as it came, so an int property such as ngkdtz stays an int.
+            return value;
         }
     }
 }

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
+using System.Drawing.Design;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -133,6 +135,25 @@ namespace Tests
             dgv.Rows.Clear();
             Call(form, "OpenFile", Application.StartupPath + "/框柱插件_框柱明细.ysl");
             Assert.Equal(new object[] { "KZ7", "500×500", "显示" }, new[] { "柱编号", "截面", "XS" }.Select(c => dgv[c, 0].Value));
+        }
+
+        class Context : ITypeDescriptorContext
+        {
+            public PropertyDescriptor PropertyDescriptor { get; set; }
+            public IContainer Container => null;
+            public object Instance => null;
+            public void OnComponentChanged() { }
+            public bool OnComponentChanging() => true;
+            public object GetService(Type t) => null;
+        }
+
+        [Fact]
+        public void Setup_editor_gives_an_int_setting_back_so_the_grid_can_set_it()
+        {
+            var pd = TypeDescriptor.GetProperties(form.p_setup)["ngkdtz"];
+            object v = ((UITypeEditor)pd.GetEditor(typeof(UITypeEditor))).EditValue(new Context { PropertyDescriptor = pd }, null, pd.GetValue(form.p_setup));
+            pd.SetValue(form.p_setup, v); // the .NET property grid sets what the editor returns as it is
+            Assert.Equal(10, form.p_setup.ngkdtz);
         }
 
         [Theory]
