@@ -91,8 +91,9 @@ namespace Wall
         {
             string lh = lianghao;
             // Only the part after the last '#' is compared with the first cell of each schedule
-            // row. Every matching row is read, and later rows overwrite the values set by earlier
-            // ones.
+            // row. Every matching row is read, and later rows overwrite the section and the tie set
+            // by earlier ones. The first bar-spacing cell is the stirrup; later ones go on to the
+            // side bar and the tie.
             string[] lhs= lh.Split('#');
             for (int i = 0; i < lis.Count; i++)
             {
@@ -115,7 +116,7 @@ namespace Wall
                         if (!bl)
                         {
                             p = @"(\d+)(\D*\d+[@&]\d+)\D*(\d+).*$";
-                            if (Regex.IsMatch(a, p))
+                            if (gujin == "" && Regex.IsMatch(a, p))
                             {
                                 Match m = Regex.Match(a, p);
                                 gujin = m.Groups[1].Value + m.Groups[2].Value + cad.gjbz + m.Groups[3].Value;

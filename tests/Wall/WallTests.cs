@@ -103,6 +103,20 @@ namespace Tests
         }
 
         [Fact]
+        public void Tie_beam_schedule_row_gives_the_stirrup_side_bar_and_tie()
+        {
+            var pick = new TieBeamPickData(new DataGridView()) { tb_setup = new TieBeamSetup(), g_setup = g };
+            pick.Show();
+            ((TextBox)F(pick, "textBox1")).Text = "LL1\t2C10@100(2)\t2C12@200(2)\t2A6@400(2)";
+            Call(pick, "lianliangbiaoshuju");
+            Apption.Input.Enqueue(new[] { Document.AddText("LL1(2)", new double[] { 0, 0, 0 }, 300) }.ToList());
+            foreach (int x in new[] { 0, 300, 2100, 2400 }) Apption.Input.Enqueue(new double[] { x, 0, 0 });
+            Call(pick, "拾取数据_Click", null, null);
+            Assert.Equal(new[] { "2C10@100N2", "2C12@200N2", "2A6@400N2" }, new[] { "t_guj", "t_spj", "t_lg" }.Select(t => ((TextBox)F(pick, t)).Text));
+            pick.Dispose();
+        }
+
+        [Fact]
         public void Settings_dialogs_save_and_the_next_pick_uses_them()
         {
             var ws = new WallSetupForm(dgv) { w_setup = (WallSetup)F(wall, "w_setup"), g_setup = g };
