@@ -116,7 +116,7 @@ namespace 零星构件
                 int num3 = 0;
                 string[] array = CAD.Acad.钢筋数组(this.ComboBox1.Text);
                 int num4 = Conversions.ToInteger(array[3]);
-                int num5 = Conversions.ToInteger(array[3]);
+                int num5 = Conversions.ToInteger(array[4]);
                 if (Versioned.IsNumeric(this.ComboBox3.Text))
                 {
                     num4 = (int)Math.Round(Conversions.ToDouble(this.ComboBox3.Text) * 2.0);

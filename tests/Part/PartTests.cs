@@ -101,14 +101,16 @@ namespace Tests
             Assert.Equal(new[] { "2400", "1700" }, new[] { f.Controls.Find("Label2", true)[0].Text, f.Controls.Find("Label4", true)[0].Text });
         }
 
-        // Ties (length > 2 characters) or chairs over two picked rectangles, 3000x2400 and 1200x1200 at C6@600*600.
+        // Ties (length > 2 characters) or chairs over two picked rectangles, 3000x2400 and 1200x1200.
         [Theory]
-        [InlineData("梅花形", "160", "顶板拉勾|74220|160|C6|37|梅花形@600x600|")]
-        [InlineData("矩形", "", "顶板拉勾|75018|150;150;200|C6|24|矩形@600x600|")]
-        public void 拉钩马櫈_开始拾取(string layout, string tieLength, string row)
+        [InlineData("梅花形", "160", "C6@600*600", "顶板拉勾|74220|160|C6|37|梅花形@600x600|")]
+        [InlineData("矩形", "", "C6@600*600", "顶板拉勾|75018|150;150;200|C6|24|矩形@600x600|")]
+        // Y rows at 300 start half of 300 in: 5*8 + 2*4.
+        [InlineData("矩形", "", "C6@600*300", "顶板拉勾|75018|150;150;200|C6|48|矩形@600x300|")]
+        public void 拉钩马櫈_开始拾取(string layout, string tieLength, string spec, string row)
         {
             var f = new 拉钩马櫈();
-            Set(f, "ComboBox2", layout, "TextBox_lgcd", tieLength);
+            Set(f, "ComboBox2", layout, "TextBox_lgcd", tieLength, "ComboBox1", spec);
             ToCAD.Document.ModelSpace.Clear();
             ToCAD.Apption.Input.Clear();
             foreach (var p in new[] { new double[] { 0, 0, 0 }, new double[] { 3000, 2400, 0 }, new double[] { 100, 100, 0 }, new double[] { 1300, 1300, 0 } })
