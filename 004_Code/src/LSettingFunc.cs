@@ -1091,7 +1091,7 @@ namespace Code
 				'\r',
 				'\n'
 			};
-			string[] array = new Regex("\\s+").Replace(LLS, " ").Split(separator);
+			string[] array = new Regex("[^\\S\\r\\n]+").Replace(LLS, " ").Split(separator);
 			LLS = "";
 			string[] array2 = array;
 			foreach (string text in array2)

@@ -199,6 +199,7 @@ namespace Tests
             Assert.Empty(Modal.Closing(sz.Show));
             Get<TextBoxBase>(sz, "textBox_tiaoliang_baohuceng").Text = "40";
             Get<TextBoxBase>(sz, "textBox_gujinzj_zjbj").Text = "";
+            Get<TextBoxBase>(sz, "textBox_LL_table").Text = "KL1  KL1(2) 300x600\r\n\r\n L1 L1(1)\t250x500";
             Do(sz, "button_ok_Click");
             f.ReadSZfile();
             Assert.Equal(40, LiangGC.setting.tiaoliang_baohuceng);
@@ -207,6 +208,8 @@ namespace Tests
             Assert.Equal("800", LiangGC.setting.yaojin_fubanHeight);
             Assert.Equal(100, LiangGC.setting.dajiejiagu_jianju);
             Assert.Equal("w-50", LiangGC.setting.gujin_width);
+            // The abbreviation table is tidied line by line: one entry a line.
+            Assert.Equal("L1 L1(1) 250x500", LSettingFunc.GetLabelTag("L1"));
             Assert.True(LiangGC.Liang.AllGangJinCalc());
             Assert.Equal(40, LiangGC.ListGJ.Min(g => g.SX));
             sz.Close(); f.Close();
