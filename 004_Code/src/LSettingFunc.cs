@@ -174,27 +174,27 @@ namespace Code
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static string DjTypeToDjName(int DjType)
 		{
-			// Any type not listed returns "绑扎".
+			// Type 5 and any type not listed return "绑扎".
 			string result = "绑扎";
 			switch (DjType)
 			{
-			case 2:
+			case 1:
 				result = "单边一级";
 				break;
-			case 4:
+			case 3:
 				result = "对焊";
 				break;
-			case 3:
+			case 4:
 				result = "螺纹";
 				break;
-			case 6:
+			case 7:
 				result = "平面";
 				break;
-			case 5:
+			case 6:
 				result = "搭焊";
 				break;
-			case 7:
-				result = "绑扎";
+			case 2:
+				result = "单边二级";
 				break;
 			}
 			return result;

@@ -215,6 +215,15 @@ namespace Tests
             sz.Close(); f.Close();
         }
 
+        // A splice named in the stock-length table is shown on the bar under the same name.
+        [Theory]
+        [InlineData("单边一级")] [InlineData("单边二级")] [InlineData("对焊")] [InlineData("螺纹")]
+        [InlineData("绑扎")] [InlineData("搭焊")] [InlineData("平面")]
+        public void SpliceNameComesBackFromItsType(string name)
+        {
+            Assert.Equal(name, LSettingFunc.DjTypeToDjName(LSettingFunc.DjNameToDjType(name)));
+        }
+
         [Fact]
         public void ExportToCadLeavesTheDrawing()
         {
