@@ -388,9 +388,9 @@ namespace Cherry{
             string b="";
             if(Layer!=null&&Layer!="")b+="(command \"layer\" \"l\" \""+Layer+"\" \"\") ";
             string colorstr=ZAN.LispColor(Color);
-            // The x and y offsets move the insertion point. The text goes between quotes
-            // unescaped, and the angle is passed as stored.
-            S=string.Format(S, b, cTextString, (cPosition.X+x), (cPosition.Y+y), cHeight, colorstr, cOblique);
+            // The x and y offsets move the insertion point. The text goes between quotes with
+            // its backslashes and quotes escaped as LISP reads them, and the angle is passed as stored.
+            S=string.Format(S, b, cTextString.Replace("\\","\\\\").Replace("\"","\\\""), (cPosition.X+x), (cPosition.Y+y), cHeight, colorstr, cOblique);
             return S;
         }
     }

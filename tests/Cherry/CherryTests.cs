@@ -182,6 +182,15 @@ namespace Tests
         }
 
         [Theory]
+        [InlineData("梁KL1 (2)", "梁KL1 (2)")]
+        [InlineData("梁\"KL1\")\\A", "梁\\\"KL1\\\")\\\\A")]
+        public void Text_LISP_keeps_the_text_inside_its_quoted_string(string text, string quoted)
+        {
+            DBText t = new DBText(text, new Point2D(10, 20), 100, 0) { Color = Color3ub.White };
+            Assert.Equal("7(command \"text\" \"10,20\" 100 0 \"" + quoted + "\")\r\n", t.LispText(0, 0, ""));
+        }
+
+        [Theory]
         [InlineData("line")]
         [InlineData("polyline")]
         [InlineData("circle")]
