@@ -53,18 +53,18 @@ Point -= V * W * 0.5;
         if ((V & v) < 0) {
             return false;
         }
-        // vv is V turned 90 degrees to the left. With the signs used here, a point on the positive
-        // vv side of the baseline is rejected.
+        // vv is V turned 90 degrees to the left, the way the text stands. A point below the
+        // baseline, above the top or past the end is rejected.
         VECTOR2D vv = new VECTOR2D(-V.Y, V.X);
-        if ((vv & v) > 0) {
+        if ((vv & v) < 0) {
             return false;
         }
         v = v - vv * H;
-        if ((V & v) > 0) {
+        if ((vv & v) > 0) {
             return false;
         }
         v = v - V * W;
-        if ((vv & v) < 0) {
+        if ((V & v) > 0) {
             return false;
         }
         return true;

@@ -182,6 +182,19 @@ namespace Tests
         }
 
         [Theory]
+        [InlineData(0.5, 0, 50, true)]
+        [InlineData(0.5, 0, 150, false)]   // above the top
+        [InlineData(0.5, 0, -10, false)]   // below the baseline
+        [InlineData(0, -10, 50, false)]    // before the start
+        [InlineData(1, 10, 50, false)]     // past the end
+        public void SHXBox_holds_the_points_inside_the_drawn_text(double along, double dx, double y, bool inside)
+        {
+            double w = SHX.GetWidth("KL1", 100);
+            SHXBox b = new SHXBox(Color3ub.Red, "KL1", new Point2D(0, 0), 100);
+            Assert.Equal(inside, b.Selection(new Point2D(w * along + dx, y)));
+        }
+
+        [Theory]
         [InlineData("梁KL1 (2)", "梁KL1 (2)")]
         [InlineData("梁\"KL1\")\\A", "梁\\\"KL1\\\")\\\\A")]
         public void Text_LISP_keeps_the_text_inside_its_quoted_string(string text, string quoted)
