@@ -224,8 +224,8 @@ namespace Cherry{
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override void DrawShow(bool sel=false)
         {
-            // PenS is reset to an empty list here and nothing in DrawShow fills it. While it is
-            // empty, Select and LBoxSelect return false.
+            // PenS is rebuilt on every draw and gets the outline of the drawn text (below), which
+            // Select and LBoxSelect test.
             PenS=new List<double[]>();
             Leng=0;
             // DrawShow draws at the insertion point with alignment 0 and an angle changed by ToDu.
@@ -236,6 +236,7 @@ namespace Cherry{
             // corners.
             Box = new Box2D(cPosition, new Point2D(cPosition.X + Leng, cPosition.Y + cHeight));
             Box = Box.Rotation(cPosition, cOblique, ref BoxPts);
+            PenS.Add(new double[]{BoxPts[0].X,BoxPts[0].Y,BoxPts[1].X,BoxPts[1].Y,BoxPts[2].X,BoxPts[2].Y,BoxPts[3].X,BoxPts[3].Y,BoxPts[0].X,BoxPts[0].Y});
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

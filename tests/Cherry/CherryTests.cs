@@ -194,6 +194,16 @@ namespace Tests
             Assert.Equal(inside, b.Selection(new Point2D(w * along + dx, y)));
         }
 
+        [Fact]
+        public void A_drawn_text_is_hit_by_Select_and_LBoxSelect_on_its_outline()
+        {
+            DBText t = new DBText("梁KL1", new Point2D(0, 0), 100, 0);
+            d.AddEntity(t);
+            Assert.True(t.Select(new Box2D(-5, 40, 5, 60)));
+            Assert.True(t.LBoxSelect(new Box2D(-5, 40, 5, 60)));
+            Assert.False(t.Select(new Box2D(-5, 200, 5, 210)));
+        }
+
         [Theory]
         [InlineData("梁KL1 (2)", "梁KL1 (2)")]
         [InlineData("梁\"KL1\")\\A", "梁\\\"KL1\\\")\\\\A")]
