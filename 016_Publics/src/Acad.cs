@@ -48,7 +48,7 @@ namespace Publics
                         {
                             Entity entity = (Entity)list[j];
                             int num5 = (int)entity.Rotation;
-                            if (((num5 == num3) && Regex.IsMatch(entity.TextString, @"^C\d{2,4}$")) && Regex.IsMatch(entity.TextString, @"^φ\d{2,3}$"))
+                            if ((num5 == num3) && (Regex.IsMatch(entity.TextString, @"^C\d{2,4}$") || Regex.IsMatch(entity.TextString, @"^φ\d{2,3}$")))
                             {
                                 Rectangle rect;
                                 // num3 is the rotation cut to a whole number and compared in
