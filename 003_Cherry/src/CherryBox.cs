@@ -53,18 +53,18 @@ Point -= V * W * 0.5;
         if ((V & v) < 0) {
             return false;
         }
-        // vv is V turned 90 degrees to the left. With the signs used here, a point on the positive
-        // vv side of the baseline is rejected.
+        // vv is V turned 90 degrees to the left, the way the text stands. A point below the
+        // baseline, above the top or past the end is rejected.
         VECTOR2D vv = new VECTOR2D(-V.Y, V.X);
-        if ((vv & v) > 0) {
+        if ((vv & v) < 0) {
             return false;
         }
         v = v - vv * H;
-        if ((V & v) > 0) {
+        if ((vv & v) > 0) {
             return false;
         }
         v = v - V * W;
-        if ((vv & v) < 0) {
+        if ((V & v) > 0) {
             return false;
         }
         return true;
@@ -224,8 +224,8 @@ namespace Cherry{
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override void DrawShow(bool sel=false)
         {
-            // PenS is reset to an empty list here and nothing in DrawShow fills it. While it is
-            // empty, Select and LBoxSelect return false.
+            // PenS is rebuilt on every draw and gets the outline of the drawn text (below), which
+            // Select and LBoxSelect test.
             PenS=new List<double[]>();
             Leng=0;
             // DrawShow draws at the insertion point with alignment 0 and an angle changed by ToDu.
@@ -236,6 +236,7 @@ namespace Cherry{
             // corners.
             Box = new Box2D(cPosition, new Point2D(cPosition.X + Leng, cPosition.Y + cHeight));
             Box = Box.Rotation(cPosition, cOblique, ref BoxPts);
+            PenS.Add(new double[]{BoxPts[0].X,BoxPts[0].Y,BoxPts[1].X,BoxPts[1].Y,BoxPts[2].X,BoxPts[2].Y,BoxPts[3].X,BoxPts[3].Y,BoxPts[0].X,BoxPts[0].Y});
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -388,9 +389,9 @@ namespace Cherry{
             string b="";
             if(Layer!=null&&Layer!="")b+="(command \"layer\" \"l\" \""+Layer+"\" \"\") ";
             string colorstr=ZAN.LispColor(Color);
-            // The x and y offsets move the insertion point. The text goes between quotes
-            // unescaped, and the angle is passed as stored.
-            S=string.Format(S, b, cTextString, (cPosition.X+x), (cPosition.Y+y), cHeight, colorstr, cOblique);
+            // The x and y offsets move the insertion point. The text goes between quotes with
+            // its backslashes and quotes escaped as LISP reads them, and the angle is passed as stored.
+            S=string.Format(S, b, cTextString.Replace("\\","\\\\").Replace("\"","\\\""), (cPosition.X+x), (cPosition.Y+y), cHeight, colorstr, cOblique);
             return S;
         }
     }

@@ -182,6 +182,38 @@ namespace Tests
         }
 
         [Theory]
+        [InlineData(0.5, 0, 50, true)]
+        [InlineData(0.5, 0, 150, false)]   // above the top
+        [InlineData(0.5, 0, -10, false)]   // below the baseline
+        [InlineData(0, -10, 50, false)]    // before the start
+        [InlineData(1, 10, 50, false)]     // past the end
+        public void SHXBox_holds_the_points_inside_the_drawn_text(double along, double dx, double y, bool inside)
+        {
+            double w = SHX.GetWidth("KL1", 100);
+            SHXBox b = new SHXBox(Color3ub.Red, "KL1", new Point2D(0, 0), 100);
+            Assert.Equal(inside, b.Selection(new Point2D(w * along + dx, y)));
+        }
+
+        [Fact]
+        public void A_drawn_text_is_hit_by_Select_and_LBoxSelect_on_its_outline()
+        {
+            DBText t = new DBText("梁KL1", new Point2D(0, 0), 100, 0);
+            d.AddEntity(t);
+            Assert.True(t.Select(new Box2D(-5, 40, 5, 60)));
+            Assert.True(t.LBoxSelect(new Box2D(-5, 40, 5, 60)));
+            Assert.False(t.Select(new Box2D(-5, 200, 5, 210)));
+        }
+
+        [Theory]
+        [InlineData("梁KL1 (2)", "梁KL1 (2)")]
+        [InlineData("梁\"KL1\")\\A", "梁\\\"KL1\\\")\\\\A")]
+        public void Text_LISP_keeps_the_text_inside_its_quoted_string(string text, string quoted)
+        {
+            DBText t = new DBText(text, new Point2D(10, 20), 100, 0) { Color = Color3ub.White };
+            Assert.Equal("7(command \"text\" \"10,20\" 100 0 \"" + quoted + "\")\r\n", t.LispText(0, 0, ""));
+        }
+
+        [Theory]
         [InlineData("line")]
         [InlineData("polyline")]
         [InlineData("circle")]
