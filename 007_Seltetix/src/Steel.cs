@@ -1060,7 +1060,7 @@ namespace Seltetix
                 // Connects to the local machine only. Any failure in connecting, serializing or
                 // draining is swallowed, so the caller gets no signal that the records were not
                 // delivered.
-                using (NamedPipeClientStream stream = new NamedPipeClientStream(".", "DetailPipe", PipeDirection.Out, PipeOptions.None, TokenImpersonationLevel.Impersonation))
+                using (NamedPipeClientStream stream = new NamedPipeClientStream(".", "DetailPipe", PipeDirection.Out, PipeOptions.None, TokenImpersonationLevel.Identification))
                 {
                     // 0x1388 is 5000, so the connect waits at most five seconds before throwing
                     // into the empty catch.
