@@ -32,7 +32,6 @@ namespace UI
 				if (curText == StringLookup.StringLookup.GetString(7564))
 				{
 					copyDgvData = DetailGrid.dgvCopySelectedRows(SketchGrid);
-					DetailGrid.dgvDeleteSelectedRows(SketchGrid);
 				}
 				else if (curText == StringLookup.StringLookup.GetString(7572) && copyDgvData.Count > 0)
 				{

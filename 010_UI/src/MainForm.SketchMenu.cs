@@ -32,7 +32,6 @@ namespace UI
                 if (text == "复制")
                 {
                     this.copyDgvData = this.DetailGrid.dgvCopySelectedRows(this.SketchGrid);
-                    this.DetailGrid.dgvDeleteSelectedRows(this.SketchGrid);
                     return;
                 }
 

@@ -110,6 +110,23 @@ namespace Tests
         }
 
         [Fact]
+        public void Copying_library_rows_from_the_row_menu_keeps_them_in_the_library()
+        {
+            using (var f = Open())
+            {
+                var lib = (DataGridView)Get(f, "SketchGrid");
+                ((ComboBox)Get(f, "comboBox_jtfl")).Text = "常规筋图";
+                int n = lib.RowCount;
+                lib.ClearSelection();
+                lib.Rows[1].Selected = true;
+                Set(f, "curCol", -1);                                          // the row header
+                Call(f, "contextMenuStrip5_ItemClicked", null, new ToolStripItemClickedEventArgs(new ToolStripMenuItem("复制")));
+                Assert.Equal(n, lib.RowCount);
+                Assert.Single((ArrayList)Get(f, "copyDgvData"));
+            }
+        }
+
+        [Fact]
         public void A_custom_sketch_code_is_looked_up_in_the_shipped_custom_library()
         {
             using (var f = Open())
