@@ -539,7 +539,7 @@ namespace UI
                 MessageBox.Show("无当前工程名称，保存设置失败!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 e.Cancel = true;
             }
-            else if (this.met.TextToInt(this.comboBox_dszdbc.Text) >= 5)
+            else if (this.comboBox_dszdbc.Items.Contains(this.comboBox_dszdbc.Text) || this.met.TextToInt(this.comboBox_dszdbc.Text) >= 5)
             {
                 this.essInfo.dqsz = this.textBox_dqsz.Text;
                 this.g_setup.tjbb = this.comboBox_tjbb.Text;

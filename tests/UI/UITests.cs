@@ -403,7 +403,7 @@ namespace Tests
                 var tv = (TreeView)Get(s, "treeView1");
                 Call(s, "treeView1_NodeMouseClick", tv, new TreeNodeMouseClickEventArgs(tv.Nodes.Cast<TreeNode>().First(n => n.Text.EndsWith("工程配置文件")), MouseButtons.Left, 1, 0, 0));
                 var dszdbc = (ComboBox)Get(s, "comboBox_dszdbc");
-                dszdbc.Text = "不检查";
+                dszdbc.Text = "3";
                 Assert.Contains("保存失败: 懏筋长度不能小于5mm", Modal.Closing(s.Close));
                 dszdbc.Text = "12";
                 ((ComboBox)Get(s, "comboBox_sqhwzys")).Text = "90.5(直钩)";
@@ -415,6 +415,11 @@ namespace Tests
                 Assert.Equal("12", ((GlobalSetup)Get(f, "g_setup")).dszdbc);
                 Assert.Equal(90, ((GlobalSetup)Get(f, "g_setup")).sqhwzys);
                 Assert.Equal(12 * 60000, ((Timer)Get(f, "timer2")).Interval);
+                Call(f, "系统设置ToolStripMenuItem_Click", null, EventArgs.Empty);
+                var s = Application.OpenForms.OfType<SystemSetupForm>().Single();
+                ((ComboBox)Get(s, "comboBox_dszdbc")).Text = "不检查";        // a listed option
+                Modal.Closing(s.Close);
+                Assert.True(s.IsDisposed);
             }
         }
     }
