@@ -3092,7 +3092,7 @@ namespace Ediagram
             int count = 0;
             if (list_diagram1.type1 == 0)
             {
-                for (int i = 0; i < list_diagram1.Lis_gj.Count; i++)
+                for (int i = 0; i < list_diagram1.Lis_gj.Count && count < strArray.Length; i++)
                 {
                     for (int j = 0; j < list_diagram1.Lis_gj[i].lis_cdu.Count; j++)
                     {

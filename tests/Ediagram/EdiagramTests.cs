@@ -191,6 +191,16 @@ namespace Tests
             Assert.False(List_diagram.ExRead(List_diagram.SetDot(List_diagram.ExWrite(bar))).Lis_gj[0].isDotted);
         }
 
+        [Fact]
+        public void SerialDataShorterThanTheFirstBar_FillsWhatItHas()
+        {
+            var d = List_diagram.ExRead(List_diagram.CreateEGjin(new[] { new Point(40, 24), new Point(140, 24), new Point(140, 80) }));
+            d.Lis_gj.Add(new EGjin(new[] { new Point(40, 100), new Point(140, 100) }, true));
+            d.Lis_gj[1].CalCdu(true, 0);
+            string back = List_diagram.ImportData_Serial(List_diagram.ExWrite(d), "3000");
+            Assert.Equal("3000", List_diagram.GetAllCdu(back)[0]);
+        }
+
         static DataGridView Grid(string sketch)
         {
             var host = new Form();
