@@ -60,9 +60,9 @@ namespace FoldedBeam
                     double[] bzxz = cad.ClickSelectPoint("\n移动鼠标定位要添加的标高对应位置：");
                     if (bzxz == null) break;
                     string bg = cad.PickText("\n请拾取标高文本（+xx.xx）", g_setup.sqhwzys);
-                    // A text that parses to zero is treated as unreadable, so a real elevation of
-                    // zero can never be accepted.
-                    while (met.TextToNum(bg) == 0)
+                    // A text that does not start with a number is unreadable, and the user is
+                    // asked to type one; a zero elevation is taken.
+                    while (!System.Text.RegularExpressions.Regex.IsMatch(bg.Trim(), @"^[-+]?(\d+\.?\d*|\.\d+)"))
                     {
                         bg = cad.PromptInputString("\n输入要添加的标高（+xx.xx）", "");
                     }

@@ -58,6 +58,18 @@ namespace Tests
         }
 
         [Fact]
+        public void Folded_beam_takes_a_zero_elevation_text()
+        {
+            Document.ModelSpace.Clear();
+            Apption.Input.Clear();
+            foreach (object o in new object[] { new double[] { 0, 0, 0 }, Text("0.000"), "5.00" }) Apption.Input.Enqueue(o);
+            var zl = new ZheLiang { g_setup = new GlobalSetup() };
+            zl.PickPoint_Text();
+            var bg = (System.Collections.Generic.List<double[]>)typeof(ZheLiang).GetField("bg_list", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(zl);
+            Assert.Equal(0, bg.Single()[2]);
+        }
+
+        [Fact]
         public void Purlin_without_a_notch_is_refused()
         {
             var host = new FoldedBeamForm();
