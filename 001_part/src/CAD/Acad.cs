@@ -164,7 +164,7 @@ namespace CAD
 			{
 				try
 				{
-					using (NamedPipeClientStream pipe = new NamedPipeClientStream(".", "DetailPipe", PipeDirection.Out))
+					using (NamedPipeClientStream pipe = new NamedPipeClientStream(".", "DetailPipe", PipeDirection.Out, PipeOptions.None, System.Security.Principal.TokenImpersonationLevel.Identification))
 					{
 						pipe.Connect(5000);
 						new BinaryFormatter().Serialize(pipe, rows);
