@@ -352,6 +352,7 @@ namespace DataTables
                 try
                 {
                     System.Runtime.Serialization.Formatters.Binary.BinaryFormatter f = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                    f.Binder = new LiaoBiaoBinder();
                     fs = new FileStream(path, FileMode.Open);
                     lb = (LiaoBiao)f.Deserialize(fs);
                 }
@@ -362,7 +363,7 @@ namespace DataTables
                         DialogResult DialogResult = MessageBox.Show("此明细表数据格式已经过时，如打开将可能丢失重要数据（如原材料明细表生成的[供应页需求]、[锁齿]等）。\n是否现在转换？", LogForm.MessageBoxTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Information);
                         if (DialogResult == DialogResult.Yes)
                         {
-                            lb = (LiaoBiao)BinaryDeserialize(path.Replace(".bst", ".MIT"));
+                            lb = (LiaoBiao)LiaoBiaoBinder.Deserialize(path.Replace(".bst", ".MIT"));
                         }
                     }
                     else
@@ -431,6 +432,35 @@ namespace DataTables
                 table.Fmbz = lb.fmbz;
             }
             return table;
+        }
+
+        /// <summary>
+        /// 料表文件(.bst/.MIT)里只有 LiaoBiao 和它字段的类型：DataTable、List&lt;int&gt;、Hashtable
+        /// (Mono 写 Hashtable 时另带 Version)；别的类型不读。
+        /// </summary>
+        private sealed class LiaoBiaoBinder : System.Runtime.Serialization.SerializationBinder
+        {
+            static readonly Type[] allowed = { typeof(LiaoBiao), typeof(DataTable), typeof(System.Collections.Generic.List<int>), typeof(Hashtable), typeof(Version) };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                foreach (Type t in allowed) if (t.FullName == typeName) return t;
+                throw new System.Runtime.Serialization.SerializationException("不支持的数据类型：" + typeName);
+            }
+
+            /// <summary>同 BinaryDeserialize，只是经此 binder：读不出时为 null。</summary>
+            public static object Deserialize(string path)
+            {
+                try
+                {
+                    using (FileStream fs = new FileStream(path, FileMode.Open))
+                        return new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter { Binder = new LiaoBiaoBinder() }.Deserialize(fs);
+                }
+                catch
+                {
+                    return null;
+                }
+            }
         }
     }
 }

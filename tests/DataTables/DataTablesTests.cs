@@ -198,6 +198,30 @@ namespace Tests
             foreach (DataGridViewColumn c in g.Columns) Assert.Equal(Col(g, c.Name), Col(h, c.Name));
         }
 
+        /// <summary>
+        /// An old binary table file (.bst, or the .MIT beside a .bst that does not read) opens as a
+        /// table; one holding a type a table file does not hold is not read.
+        /// </summary>
+        [Theory]
+        [InlineData(".bst", false)]
+        [InlineData(".bst", true)]
+        [InlineData(".MIT", false)]
+        [InlineData(".MIT", true)]
+        public void Old_binary_table_file_opens_only_table_types(string ext, bool other)
+        {
+            var dt = new DataTable();
+            dt.Columns.Add("edgeBandingTemplete"); dt.Columns.Add("edgeBandingConfiguration"); dt.Columns.Add("countReqirementInNest");
+            dt.Rows.Add("30;x", "", "");
+            var lb = new LiaoBiao { dataTable = dt, name = "工程", ysbj = new List<int> { 0 }, hasT = new System.Collections.Hashtable { { 0, other ? (object)new System.Drawing.Point(1, 2) : "T" } } };
+            string bst = Path.Combine(Path.GetTempPath(), "lb-" + Guid.NewGuid() + ".bst");
+            using (var fs = File.Create(bst.Replace(".bst", ext))) new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(fs, lb);
+            if (ext == ".MIT") File.WriteAllText(bst, "旧");
+            E_Table t = null;
+            try { Modal.Closing(() => t = Detail().OpenTable_y(bst), DialogResult.Yes); }
+            finally { File.Delete(bst); File.Delete(bst.Replace(".bst", ".MIT")); }
+            Assert.Equal(other ? null : "工程", t?.Biaoming);
+        }
+
         [Fact]
         public void Saving_an_empty_table_writes_no_file()
         {
