@@ -226,16 +226,15 @@ namespace DataTables
                                 string[] cdu1 = List_diagram.GetAllCdu(dt11.Rows[i]["bianhao"] + "");
                                 string[] cdu2 = List_diagram.GetAllCdu(dt11.Rows[i - 1]["bianhao"] + "");
                                 // A single-bridge "#" row and len_one rows skip the equal-length
-                                // requirement. cduid is taken from cdu1 only, so it indexes cdu2
-                                // assuming cdu2 is at least as long.
+                                // requirement, so each list's last index is taken from that list.
                                 if ((cdu1.Length == cdu2.Length && cdu1.Length > 1) || dt11.Rows[i]["memo"] + "" == "#"//之前查找原因是假桥后数量被合并为0 判断1个桥的情况
                                     || len_one)
                                 {
-                                    int cduid = cdu1.Length - 1;
+                                    int cduid = cdu1.Length - 1, cduid2 = cdu2.Length - 1;
                                     // The end values must match either in the same order or
-                                    // reversed.
-                                    if ((cdu1[0] == cdu2[0] && cdu1[cduid] == cdu2[cduid])
-                                        || (cdu1[0] == cdu2[cduid] && cdu1[cduid] == cdu2[0]))
+                                    // reversed; a row without lengths has no ends to match.
+                                    if (cduid >= 0 && cduid2 >= 0 && ((cdu1[0] == cdu2[0] && cdu1[cduid] == cdu2[cduid2])
+                                        || (cdu1[0] == cdu2[cduid2] && cdu1[cduid] == cdu2[0])))
                                     {//进一步比较上下边偏距是否相同
                                         List<string> fa = List_diagram.GetAllJtou(dt11.Rows[i]["bianhao"] + "");
                                         List<string> fb = List_diagram.GetAllJtou(dt11.Rows[i - 1]["bianhao"] + "");

@@ -109,6 +109,21 @@ namespace Tests
             Assert.Equal("2 4.44", Col(sum, "xh")[1] + " " + Col(sum, "zongliang")[1]);
         }
 
+        /// <summary>Two "#" (single-bridge) rows of one spec join when their bridge lengths start and end alike, whatever their counts.</summary>
+        [Theory]
+        [InlineData("1000;300;200", "1000;300;200", "2")]
+        [InlineData("1000;200", "1000;300;200", "2")]
+        [InlineData("1000;200", "1000;300;250", "1,1")]
+        [InlineData("1000;200", "", "1,1")]
+        public void MergeSameData_joins_single_bridge_rows_whose_ends_match(string upper, string lower, string counts)
+        {
+            Func<string, string, string[]> r = (axis, ls) => new[] { "xh", "x", "guige", "C12a", "shuliang", "1", "zhouhao", axis, "memo", "#", "bianhao",
+                Bar.Replace("ECDS", string.Concat(ls.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).Select(l => "<ECD x=\"270\" y=\"72\" r=\"true\" b=\"true\" p1=\"0\" p2=\"0\" z=\"2\" a=\"0\" x1=\"10\" l=\"" + l + "\" />"))) };
+            var sum = Detail(r("A", upper), r("B", lower), new[] { "xh", "x", "bianhao", Shape, "guige", "C8", "shuliang", "1" });
+            Modal.Closing(() => sum.MergeSameData(new Publics.Methods().DataGridViewToDataTable(sum), sum));
+            Assert.Equal(counts, string.Join(",", Col(sum, "guige").Zip(Col(sum, "shuliang"), (spec, n) => spec == "C12a" ? n : null).Where(n => n != null)));
+        }
+
         [Fact]
         public void WeightStatistics_sums_weight_per_spec_in_diameter_order()
         {
@@ -320,6 +335,10 @@ namespace Tests
         }
 
         const string Shape = "<Lis_diagram><type1>1</type1><formula>A</formula></Lis_diagram>";
+
+        /// <summary>A drawn bar (type 0) whose bar lengths (ECD) go in place of ECDS.</summary>
+        const string Bar = "<Lis_diagram><type1>0</type1><formula></formula><diaHeight>45</diaHeight><textHeight>20</textHeight><shuoming></shuoming><bianhao></bianhao>"
+            + "<Lis_gj><EJD f=\"0\" x=\"120\" y=\"72\" a=\"0\" /><EJD f=\"0\" x=\"420\" y=\"72\" a=\"0\" />ECDS<IsDotted>false</IsDotted><IsThick>true</IsThick></Lis_gj></Lis_diagram>";
 
         /// <summary>
         /// The page routine of each print class drawn on a bitmap, as the preview would, after the
