@@ -90,15 +90,11 @@ namespace DataTables
                 // The merge key joins sl0, sl1, jj_3 and jj_4. Rows in the same group get the same
                 // sl0/sl1 above, so they differ only when size or length differs.
                 dt.Rows[i]["gjjb_NEW"] = dt.Rows[i]["sl0"] + "" + dt.Rows[i]["sl1"] + dt.Rows[i]["jj_3"] + str;
-                if (dt.Rows[i]["jj_7"].ToString().Contains("+"))
-                {
-                    dt.Rows[i]["cd_qf"] = dt.Rows[i]["cd_qf"] + "" + dt.Rows[i]["jj_7"];
-                }
+                dt.Rows[i]["cd_qf"] = dt.Rows[i]["cd_qf"] + "+" + dt.Rows[i]["jj_7"];
                 // sl1 holds a row index as text here; Eval turns it into an integer count. A count
                 // of zero makes the average length below a division by zero.
                 int M_sl = int.Parse(Eval(dt.Rows[i]["sl1"] + "", 0));
-                // Substring(1) drops the first character of the accumulated length text. If cd_qf
-                // is empty, Substring(1) throws, so the loop assumes jj_7 contained "+".
+                // Substring(1) drops the leading "+" of the accumulated length text.
                 dt.Rows[i]["cd_qf"] = dt.Rows[i]["cd_qf"].ToString().Substring(1);
                 dt.Rows[i]["jj_7"] = Math.Round(TextToNum(dt.Rows[i]["cd_qf"] + "") / M_sl, 1);
                 dt.Rows[i]["sl_qf"] = M_sl;
