@@ -218,8 +218,8 @@ namespace DataTables
   public void DrawCode39(Graphics g, string strSource, int x, int y, int BarCodeHeight = 30)
   {
    int x0 = x;
-   int narrowLineWidth = 2;
-   int wideLineWidth = 1;
+   // One module: a narrow bar or space is one module wide, a wide one two.
+   int narrowLineWidth = 1;
    int strSourceLength = strSource.Length;
 
    //存储每个字符的条纹码
@@ -284,20 +284,20 @@ namespace DataTables
     }
     else
     {
-     strCodeResource = string.Format("{0}{1}", strCodeResource, codes[code39fromChar.IndexOf(strSource[i])]);
+     strCodeResource = string.Format("{0}{1}0", strCodeResource, codes[code39fromChar.IndexOf(strSource[i])]);
     }
    }
-   // The '*' pattern is placed before and after all data characters.
-   strCodeResource = string.Format("{0}{1}{2}", codes[code39fromChar.IndexOf('*')], strCodeResource, codes[code39fromChar.IndexOf('*')]);
+   // The '*' pattern is placed before and after all data characters; a '0' (narrow space)
+   // follows every character but the last.
+   strCodeResource = string.Format("{0}0{1}{2}", codes[code39fromChar.IndexOf('*')], strCodeResource, codes[code39fromChar.IndexOf('*')]);
 
    int strCodeResourceLength = strCodeResource.Length;
    for (int i = 0; i < strCodeResourceLength; i++)
    {
-    // Each '1' in the pattern draws a 2-pixel bar and each '0' a 1-pixel bar.
-    int lineWidth = (strCodeResource[i] == '1') ? narrowLineWidth : wideLineWidth;
-    // Even positions are black and odd positions white, so every pattern must start on a bar.
-    g.FillRectangle(((i % 2) == 0) ? Brushes.Black : Brushes.White, x, y, lineWidth, BarCodeHeight);
-    x += lineWidth;
+    // Each digit of the pattern is one module, '1' black and '0' white, so a wide bar or
+    // space is two equal digits side by side.
+    g.FillRectangle((strCodeResource[i] == '1') ? Brushes.Black : Brushes.White, x, y, narrowLineWidth, BarCodeHeight);
+    x += narrowLineWidth;
    }
    // The caption is placed 28 px below y. With the default height of 30, it overlaps the bars by 2
    // px.

@@ -334,6 +334,30 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// The card barcode read back as Code 39 bars and spaces (0 narrow, 1 wide): start *, A, 1,
+        /// stop *, a narrow space between characters.
+        /// </summary>
+        [Fact]
+        public void DrawCode39_draws_narrow_and_wide_code39_elements()
+        {
+            using (var bmp = new System.Drawing.Bitmap(300, 60))
+            using (var gr = System.Drawing.Graphics.FromImage(bmp))
+            {
+                gr.Clear(System.Drawing.Color.White);
+                Detail().DrawCode39(gr, "A1", 10, 5);
+                var runs = new List<int>();
+                for (int x = 10, last = -1; x < 300; x++)
+                {
+                    int black = bmp.GetPixel(x, 15).R < 128 ? 1 : 0;
+                    if (black == last) runs[runs.Count - 1]++; else runs.Add(1);
+                    last = black;
+                }
+                runs.RemoveAt(runs.Count - 1); // the white after the stop character
+                Assert.Equal("010010100" + "0" + "100001001" + "0" + "100100001" + "0" + "010010100", string.Concat(runs.Select(w => w > runs.Min() ? "1" : "0")));
+            }
+        }
+
         const string Shape = "<Lis_diagram><type1>1</type1><formula>A</formula></Lis_diagram>";
 
         /// <summary>A drawn bar (type 0) whose bar lengths (ECD) go in place of ECDS.</summary>
