@@ -109,6 +109,21 @@ namespace Tests
             Assert.Equal("2 4.44", Col(sum, "xh")[1] + " " + Col(sum, "zongliang")[1]);
         }
 
+        /// <summary>Two "#" (single-bridge) rows of one spec join when their bridge lengths start and end alike, whatever their counts.</summary>
+        [Theory]
+        [InlineData("1000;300;200", "1000;300;200", "2")]
+        [InlineData("1000;200", "1000;300;200", "2")]
+        [InlineData("1000;200", "1000;300;250", "1,1")]
+        [InlineData("1000;200", "", "1,1")]
+        public void MergeSameData_joins_single_bridge_rows_whose_ends_match(string upper, string lower, string counts)
+        {
+            Func<string, string, string[]> r = (axis, ls) => new[] { "xh", "x", "guige", "C12a", "shuliang", "1", "zhouhao", axis, "memo", "#", "bianhao",
+                Bar.Replace("ECDS", string.Concat(ls.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).Select(l => "<ECD x=\"270\" y=\"72\" r=\"true\" b=\"true\" p1=\"0\" p2=\"0\" z=\"2\" a=\"0\" x1=\"10\" l=\"" + l + "\" />"))) };
+            var sum = Detail(r("A", upper), r("B", lower), new[] { "xh", "x", "bianhao", Shape, "guige", "C8", "shuliang", "1" });
+            Modal.Closing(() => sum.MergeSameData(new Publics.Methods().DataGridViewToDataTable(sum), sum));
+            Assert.Equal(counts, string.Join(",", Col(sum, "guige").Zip(Col(sum, "shuliang"), (spec, n) => spec == "C12a" ? n : null).Where(n => n != null)));
+        }
+
         [Fact]
         public void WeightStatistics_sums_weight_per_spec_in_diameter_order()
         {
@@ -196,6 +211,30 @@ namespace Tests
             });
             Assert.Equal("NO-7", h.textBox_ldbh.Text);
             foreach (DataGridViewColumn c in g.Columns) Assert.Equal(Col(g, c.Name), Col(h, c.Name));
+        }
+
+        /// <summary>
+        /// An old binary table file (.bst, or the .MIT beside a .bst that does not read) opens as a
+        /// table; one holding a type a table file does not hold is not read.
+        /// </summary>
+        [Theory]
+        [InlineData(".bst", false)]
+        [InlineData(".bst", true)]
+        [InlineData(".MIT", false)]
+        [InlineData(".MIT", true)]
+        public void Old_binary_table_file_opens_only_table_types(string ext, bool other)
+        {
+            var dt = new DataTable();
+            dt.Columns.Add("edgeBandingTemplete"); dt.Columns.Add("edgeBandingConfiguration"); dt.Columns.Add("countReqirementInNest");
+            dt.Rows.Add("30;x", "", "");
+            var lb = new LiaoBiao { dataTable = dt, name = "工程", ysbj = new List<int> { 0 }, hasT = new System.Collections.Hashtable { { 0, other ? (object)new System.Drawing.Point(1, 2) : "T" } } };
+            string bst = Path.Combine(Path.GetTempPath(), "lb-" + Guid.NewGuid() + ".bst");
+            using (var fs = File.Create(bst.Replace(".bst", ext))) new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(fs, lb);
+            if (ext == ".MIT") File.WriteAllText(bst, "旧");
+            E_Table t = null;
+            try { Modal.Closing(() => t = Detail().OpenTable_y(bst), DialogResult.Yes); }
+            finally { File.Delete(bst); File.Delete(bst.Replace(".bst", ".MIT")); }
+            Assert.Equal(other ? null : "工程", t?.Biaoming);
         }
 
         [Fact]
@@ -295,7 +334,35 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// The card barcode read back as Code 39 bars and spaces (0 narrow, 1 wide): start *, A, 1,
+        /// stop *, a narrow space between characters.
+        /// </summary>
+        [Fact]
+        public void DrawCode39_draws_narrow_and_wide_code39_elements()
+        {
+            using (var bmp = new System.Drawing.Bitmap(300, 60))
+            using (var gr = System.Drawing.Graphics.FromImage(bmp))
+            {
+                gr.Clear(System.Drawing.Color.White);
+                Detail().DrawCode39(gr, "A1", 10, 5);
+                var runs = new List<int>();
+                for (int x = 10, last = -1; x < 300; x++)
+                {
+                    int black = bmp.GetPixel(x, 15).R < 128 ? 1 : 0;
+                    if (black == last) runs[runs.Count - 1]++; else runs.Add(1);
+                    last = black;
+                }
+                runs.RemoveAt(runs.Count - 1); // the white after the stop character
+                Assert.Equal("010010100" + "0" + "100001001" + "0" + "100100001" + "0" + "010010100", string.Concat(runs.Select(w => w > runs.Min() ? "1" : "0")));
+            }
+        }
+
         const string Shape = "<Lis_diagram><type1>1</type1><formula>A</formula></Lis_diagram>";
+
+        /// <summary>A drawn bar (type 0) whose bar lengths (ECD) go in place of ECDS.</summary>
+        const string Bar = "<Lis_diagram><type1>0</type1><formula></formula><diaHeight>45</diaHeight><textHeight>20</textHeight><shuoming></shuoming><bianhao></bianhao>"
+            + "<Lis_gj><EJD f=\"0\" x=\"120\" y=\"72\" a=\"0\" /><EJD f=\"0\" x=\"420\" y=\"72\" a=\"0\" />ECDS<IsDotted>false</IsDotted><IsThick>true</IsThick></Lis_gj></Lis_diagram>";
 
         /// <summary>
         /// The page routine of each print class drawn on a bitmap, as the preview would, after the
