@@ -64,7 +64,7 @@ namespace DataTables
         {
             try
             {
-                using (NamedPipeClientStream pipe = new NamedPipeClientStream(".", "DetailPipe", PipeDirection.Out))
+                using (NamedPipeClientStream pipe = new NamedPipeClientStream(".", "DetailPipe", PipeDirection.Out, PipeOptions.None, System.Security.Principal.TokenImpersonationLevel.Identification))
                 {
                     pipe.Connect(5000);
                     new BinaryFormatter().Serialize(pipe, arrL);
