@@ -47,11 +47,40 @@ namespace Publics
         {
             try
             {
-                using (FileStream fs = new FileStream(path, FileMode.Open)) return new BinaryFormatter().Deserialize(fs);
+                using (FileStream fs = new FileStream(path, FileMode.Open)) return new BinaryFormatter { Binder = new FileDataBinder() }.Deserialize(fs);
             }
             catch
             {
                 return null;
+            }
+        }
+
+        /// <summary>
+        /// The types the program's own files hold: its own classes and enums, tables, plain values and
+        /// their arrays, lists and hash tables. Any other type in a file is refused.
+        /// </summary>
+        private sealed class FileDataBinder : System.Runtime.Serialization.SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName, false);
+                if (!Allowed(type)) throw new System.Runtime.Serialization.SerializationException("不支持的数据类型：" + typeName);
+                return type;
+            }
+
+            private static bool Allowed(Type t)
+            {
+                if (t == null) return false;
+                if (t.IsArray) return Allowed(t.GetElementType());
+                if (t.IsGenericType)
+                {
+                    string name = t.GetGenericTypeDefinition().FullName;
+                    return (name == "System.Collections.Generic.List`1" || name == "System.Collections.Generic.HashSet`1" || name.EndsWith("EqualityComparer`1"))
+                        && Array.TrueForAll(t.GetGenericArguments(), Allowed);
+                }
+                return t.IsPrimitive || t == typeof(string) || t == typeof(decimal) || t == typeof(DateTime) || t == typeof(Version)
+                    || t == typeof(System.Collections.ArrayList) || t == typeof(System.Collections.Hashtable) || t == typeof(DataTable)
+                    || Path.GetDirectoryName(t.Assembly.Location) == Path.GetDirectoryName(typeof(Methods).Assembly.Location);
             }
         }
 

@@ -151,6 +151,11 @@ namespace Tests
             dgv.Rows.Clear();
             Call(wall, "OpenFile", Application.StartupPath + "/新建文件.wzg");
             Assert.Equal(new object[] { "JLQ2", "200+1500+200" }, new[] { dgv["墙体编号", 0].Value, dgv["分段长度", 0].Value });
+            string other = Application.StartupPath + "/别处.wzg";                 // a file holding another type is not read
+            new Methods().BinarySerialize(other, new System.Text.StringBuilder("JLQ3"));
+            Call(wall, "OpenFile", other);
+            File.Delete(other);
+            Assert.Equal(1, dgv.RowCount);
         }
     }
 }
