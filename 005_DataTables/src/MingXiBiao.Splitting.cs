@@ -363,7 +363,7 @@ namespace DataTables
                         DialogResult DialogResult = MessageBox.Show("此明细表数据格式已经过时，如打开将可能丢失重要数据（如原材料明细表生成的[供应页需求]、[锁齿]等）。\n是否现在转换？", LogForm.MessageBoxTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Information);
                         if (DialogResult == DialogResult.Yes)
                         {
-                            lb = (LiaoBiao)LiaoBiaoBinder.Deserialize(path.Replace(".bst", ".MIT"));
+                            lb = (LiaoBiao)BinaryDeserialize(path.Replace(".bst", ".MIT"));
                         }
                     }
                     else
@@ -446,20 +446,6 @@ namespace DataTables
             {
                 foreach (Type t in allowed) if (t.FullName == typeName) return t;
                 throw new System.Runtime.Serialization.SerializationException("不支持的数据类型：" + typeName);
-            }
-
-            /// <summary>同 BinaryDeserialize，只是经此 binder：读不出时为 null。</summary>
-            public static object Deserialize(string path)
-            {
-                try
-                {
-                    using (FileStream fs = new FileStream(path, FileMode.Open))
-                        return new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter { Binder = new LiaoBiaoBinder() }.Deserialize(fs);
-                }
-                catch
-                {
-                    return null;
-                }
             }
         }
     }
