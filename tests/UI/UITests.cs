@@ -223,7 +223,7 @@ namespace Tests
                 DataTables.OutBookData.WriteArrayList(new ArrayList { new[] { "L1", "30202", "150|||3000|||150", "C20", "2", "" } });
                 for (int i = 0; i < 300 && ((ArrayList)Get(f, "inout_arrL")).Count == 0; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
                 server.Abort();
-                using (var c = new System.IO.Pipes.NamedPipeClientStream(".", "DetailPipe", System.IO.Pipes.PipeDirection.Out)) c.Connect(1000);
+                using (var c = new System.IO.Pipes.NamedPipeClientStream(".", "DetailPipe", System.IO.Pipes.PipeDirection.Out)) try { c.Connect(1000); } catch (TimeoutException) { }   // frees a server still waiting
                 Assert.Equal("C20", ((string[])((ArrayList)Get(f, "inout_arrL"))[0])[3]);
             }
         }
