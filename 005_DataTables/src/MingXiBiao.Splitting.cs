@@ -352,7 +352,7 @@ namespace DataTables
                 try
                 {
                     System.Runtime.Serialization.Formatters.Binary.BinaryFormatter f = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-                    f.Binder = new LiaoBiaoBinder();
+                    f.Binder = new Publics.Methods.FileDataBinder();
                     fs = new FileStream(path, FileMode.Open);
                     lb = (LiaoBiao)f.Deserialize(fs);
                 }
@@ -432,21 +432,6 @@ namespace DataTables
                 table.Fmbz = lb.fmbz;
             }
             return table;
-        }
-
-        /// <summary>
-        /// 料表文件(.bst/.MIT)里只有 LiaoBiao 和它字段的类型：DataTable、List&lt;int&gt;、Hashtable
-        /// (Mono 写 Hashtable 时另带 Version)；别的类型不读。
-        /// </summary>
-        private sealed class LiaoBiaoBinder : System.Runtime.Serialization.SerializationBinder
-        {
-            static readonly Type[] allowed = { typeof(LiaoBiao), typeof(DataTable), typeof(System.Collections.Generic.List<int>), typeof(Hashtable), typeof(Version) };
-
-            public override Type BindToType(string assemblyName, string typeName)
-            {
-                foreach (Type t in allowed) if (t.FullName == typeName) return t;
-                throw new System.Runtime.Serialization.SerializationException("不支持的数据类型：" + typeName);
-            }
         }
     }
 }

@@ -59,7 +59,7 @@ namespace Publics
         /// The types the program's own files hold: its own classes and enums, tables, plain values and
         /// their arrays, lists and hash tables. Any other type in a file is refused.
         /// </summary>
-        private sealed class FileDataBinder : System.Runtime.Serialization.SerializationBinder
+        public sealed class FileDataBinder : System.Runtime.Serialization.SerializationBinder
         {
             public override Type BindToType(string assemblyName, string typeName)
             {
