@@ -35,8 +35,8 @@ namespace DataTables
                 }
             }
             #endregion
-            dt.Columns.Add("sl1", Type.GetType("System.Int32"));
-            dt.Columns.Add("sl0", Type.GetType("System.Int32"));
+            dt.Columns.Add("sl1", Type.GetType("System.String"));
+            dt.Columns.Add("sl0", Type.GetType("System.String"));
             dt.Columns.Add("cd_qf", Type.GetType("System.String"));
             dt.Columns.Add("sl_qf", Type.GetType("System.Int32"));
             #region  将非钢筋行写入合并标记

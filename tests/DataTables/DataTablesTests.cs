@@ -124,6 +124,26 @@ namespace Tests
             Assert.Equal(counts, string.Join(",", Col(sum, "guige").Zip(Col(sum, "shuliang"), (spec, n) => spec == "C12a" ? n : null).Where(n => n != null)));
         }
 
+        /// <summary>Beam rows: the rows of one length group (jj_5) with equal size join, and the joined rows come out ordered by their summed count.</summary>
+        [Theory]
+        [InlineData("a,b,b", "b,a")]
+        public void MergeSameData_Beam_joins_a_length_group(string jj2, string merged)
+        {
+            var dt = new DataTable();
+            foreach (var c in "guige,changdu,shuliang,zongliang,jj_2,jj_3,jj_4,jj_5,jj_7,jj_8,gjjb,jgllzt,gjfl,fj_dqz,gjjb_NEW".Split(',')) dt.Columns.Add(c);
+            var j = jj2.Split(',');
+            dt.Rows.Add("C12", "1000", "", "", j[0], "12", "x", "", "900", "1", "C", "L1", "直钢筋", "", "");
+            dt.Rows.Add("C12", "1000", "", "", j[1], "12", "x", "A1", "600", "1", "C", "", "", "", "");
+            dt.Rows.Add("C12", "1000", "", "", j[2], "12", "x", "", "600", "1", "C", "", "", "", "");
+            var dgv2 = new DataGridView();
+            foreach (DataColumn c in dt.Columns) dgv2.Columns.Add(c.ColumnName, c.ColumnName);
+            dgv2.Columns.Add("sl1", "sl1");
+            dgv2.Rows.Add();
+            dgv2["jj_2", 0].Value = "old";
+            Detail().MergeSameData_Beam(dt, dgv2);
+            Assert.Equal(merged, string.Join(",", Col(dgv2, "jj_2")));
+        }
+
         [Fact]
         public void WeightStatistics_sums_weight_per_spec_in_diameter_order()
         {
