@@ -21,8 +21,7 @@ namespace DataTables
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void MergeSameData_Beam(DataTable dt, DataGridView dgv2)
         {
-            // With fewer than three rows there is nothing to merge. Later code reads dt1.Rows[n -
-            // 1] and dt2.Rows[0], which need at least one row after filtering.
+            // With fewer than three rows there is nothing to merge.
             if (dt.Rows.Count < 3) return;
             #region  删除不需要的行
             // The loop walks backwards so RemoveAt does not shift rows that have not been checked
@@ -35,6 +34,9 @@ namespace DataTables
                 }
             }
             #endregion
+            // Later code reads dt1.Rows[n - 1] and dt2.Rows[0], which need at least one row after
+            // filtering.
+            if (dt.Rows.Count == 0) return;
             dt.Columns.Add("sl1", Type.GetType("System.String"));
             dt.Columns.Add("sl0", Type.GetType("System.String"));
             dt.Columns.Add("cd_qf", Type.GetType("System.String"));

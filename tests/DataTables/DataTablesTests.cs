@@ -124,9 +124,10 @@ namespace Tests
             Assert.Equal(counts, string.Join(",", Col(sum, "guige").Zip(Col(sum, "shuliang"), (spec, n) => spec == "C12a" ? n : null).Where(n => n != null)));
         }
 
-        /// <summary>Beam rows: the rows of one length group (jj_5) with equal size join, and the joined rows come out ordered by their summed count.</summary>
+        /// <summary>Beam rows: the rows of one length group (jj_5) with equal size join, and the joined rows come out ordered by their summed count; with no row left to merge the grid stays as it was.</summary>
         [Theory]
         [InlineData("a,b,b", "b,a")]
+        [InlineData(",,", "old")]
         public void MergeSameData_Beam_joins_a_length_group(string jj2, string merged)
         {
             var dt = new DataTable();
