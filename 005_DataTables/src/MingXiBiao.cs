@@ -205,7 +205,7 @@ namespace DataTables
             {
                 CurrentCell = this["shuliang", curRow];
             }
-            else if (Columns[curCol].Name == "shuliang")
+            else if (Columns[curCol].Name == "shuliang" && curRow < Rows.Count - 1)
             {
                 // Hidden rows are skipped so the cursor always lands on a visible row.
                 while (!Rows[curRow + 1].Visible)

@@ -98,6 +98,15 @@ namespace Tests
         }
 
         [Fact]
+        public void Enter_on_the_count_of_the_last_row_stays_there()
+        {
+            var g = Detail(new[] { "shuliang", "2" });
+            g.CurrentCell = g["shuliang", 1];
+            Assert.Empty(Modal.Closing(g.Keys_Enter));
+            Assert.Equal(1, g.CurrentCell.RowIndex);
+        }
+
+        [Fact]
         public void MergeSameData_sums_equal_bars_drops_uncounted_rows_sorts_by_size()
         {
             Func<string, string, string, string[]> r = (spec, n, axis) => new[] { "xh", "x", "bianhao", Shape.Replace("A", axis == "D" ? "A" : axis), "guige", spec, "shuliang", n, "zhouhao", axis, "changdu", "1000" };
