@@ -1113,7 +1113,8 @@ namespace Seltetix
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static byte[] NarrowA(byte[] by)
         {
-            byte[] buffer = new byte[by.Length];
+            // A lone zero packs into two bytes, so the output can be up to twice the input.
+            byte[] buffer = new byte[by.Length * 2];
             byte num = 0;
             int index = 0;
             for (int i = 0; i < by.Length; i++)

@@ -90,6 +90,14 @@ namespace Tests
             Assert.Equal("2*d", Formula.FormatA("(@if(h>200) ?(1) : (0)) 2*d", "h", 300));
         }
 
+        [Fact]
+        public void ZeroRunsPackAndUnpack()
+        {
+            byte[] lone = { 0, 5, 0 };
+            Assert.Equal(new byte[] { 0, 1, 5, 0, 1 }, Steel.NarrowA(lone));
+            Assert.Equal(lone, Steel.NarrowB(Steel.NarrowA(lone)));
+        }
+
         [Theory]
         [InlineData("XIIKL", BeamStyle.PrestressedConcreteSingle)]
         [InlineData("IIL", BeamStyle.GeneralConcrete)]
