@@ -1106,9 +1106,9 @@ namespace Seltetix
         }
 
         /// <summary>
-        /// Packs zero runs. Each run of zeros becomes a 0 marker followed by the run length, and
-        /// non-zero bytes are copied as they are. Example: {5,0,0,0,7} gives {5,0,3,7}. NarrowB
-        /// reverses this.
+        /// Packs zero runs. Each run of zeros becomes a 0 marker followed by the run length (a run
+        /// over 255 takes several such pairs), and non-zero bytes are copied as they are.
+        /// Example: {5,0,0,0,7} gives {5,0,3,7}. NarrowB reverses this.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static byte[] NarrowA(byte[] by)
@@ -1121,6 +1121,13 @@ namespace Seltetix
             {
                 if (by[i] == 0)
                 {
+                    // A count byte holds at most 255, so a longer run is closed there and goes on
+                    // under a new marker.
+                    if (num == 255)
+                    {
+                        buffer[index++] = num;
+                        num = 0;
+                    }
                     // Only the first zero of a run writes the marker. The following zeros just
                     // increase the count.
                     if (num == 0)

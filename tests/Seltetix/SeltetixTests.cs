@@ -96,6 +96,9 @@ namespace Tests
             byte[] lone = { 0, 5, 0 };
             Assert.Equal(new byte[] { 0, 1, 5, 0, 1 }, Steel.NarrowA(lone));
             Assert.Equal(lone, Steel.NarrowB(Steel.NarrowA(lone)));
+            byte[] run = new byte[300];
+            run[299] = 7;
+            Assert.Equal(run, Steel.NarrowB(Steel.NarrowA(run)));
         }
 
         [Theory]
