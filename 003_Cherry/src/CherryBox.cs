@@ -390,8 +390,9 @@ namespace Cherry{
             if(Layer!=null&&Layer!="")b+="(command \"layer\" \"l\" \""+Layer+"\" \"\") ";
             string colorstr=ZAN.LispColor(Color);
             // The x and y offsets move the insertion point. The text goes between quotes with
-            // its backslashes and quotes escaped as LISP reads them, and the angle is passed as stored.
-            S=string.Format(S, b, cTextString.Replace("\\","\\\\").Replace("\"","\\\""), (cPosition.X+x), (cPosition.Y+y), cHeight, colorstr, cOblique);
+            // its backslashes and quotes escaped as LISP reads them, and the stored radians are
+            // passed in degrees, as the text command takes its rotation.
+            S=string.Format(S, b, cTextString.Replace("\\","\\\\").Replace("\"","\\\""), (cPosition.X+x), (cPosition.Y+y), cHeight, colorstr, ZhangLin.ToDu(cOblique));
             return S;
         }
     }

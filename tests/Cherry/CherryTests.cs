@@ -211,6 +211,8 @@ namespace Tests
         {
             DBText t = new DBText(text, new Point2D(10, 20), 100, 0) { Color = Color3ub.White };
             Assert.Equal("7(command \"text\" \"10,20\" 100 0 \"" + quoted + "\")\r\n", t.LispText(0, 0, ""));
+            t.Oblique = Math.PI / 2;
+            Assert.Equal("7(command \"text\" \"10,20\" 100 90 \"" + quoted + "\")\r\n", t.LispText(0, 0, ""));
         }
 
         [Theory]
