@@ -276,31 +276,32 @@ namespace Publics
                         }
                     }
                 }
-                // Sorting by y first sets the order in which the values in column index 1 are
+                // Sorting by y first sets the order in which the y values (column index 2) are
                 // compared for snapping.
                 table.DefaultView.Sort = "y DESC";
                 DataTable table2 = table.DefaultView.ToTable();
-                // Going backwards, a value less than one text height below the next row's value
-                // takes that row's value, so close values chain to one shared value.
+                // Going backwards, a y less than one text height above the next row's y takes
+                // that row's y, so texts of one line chain to one shared y.
                 for (int j = table2.Rows.Count - 2; j >= 0; j--)
                 {
-                    double num7 = (double) table2.Rows[j][1];
-                    double num8 = (double) table2.Rows[j + 1][1];
-                    if ((num8 - num7) < height)
+                    double num7 = (double) table2.Rows[j][2];
+                    double num8 = (double) table2.Rows[j + 1][2];
+                    if ((num7 - num8) < height)
                     {
-                        table2.Rows[j][1] = num8;
+                        table2.Rows[j][2] = num8;
                     }
                 }
-                table2.DefaultView.Sort = "x DESC";
+                table2.DefaultView.Sort = "y, x DESC";
                 DataTable table3 = table2.DefaultView.ToTable();
-                // The loop starts from the row with the lowest value and works back.
+                // The loop starts from the top line's leftmost text and works back, so each line
+                // reads left to right and the lines go downwards.
                 columnValue = table3.Rows[table3.Rows.Count - 1]["content"].ToString();
                 for (int k = table3.Rows.Count - 2; k >= 0; k--)
                 {
-                    double num9 = (double) table3.Rows[k][1];
-                    double num10 = (double) table3.Rows[k + 1][1];
-                    // A step larger than one text height starts a new line in the result. Smaller
-                    // steps join with a space.
+                    double num9 = (double) table3.Rows[k][2];
+                    double num10 = (double) table3.Rows[k + 1][2];
+                    // A drop in y larger than one text height starts a new line in the result.
+                    // Texts of the same line join with a space.
                     if ((num10 - num9) > height)
                     {
                         columnValue = columnValue + "\n" + table3.Rows[k]["content"].ToString();

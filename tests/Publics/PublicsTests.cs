@@ -156,6 +156,16 @@ namespace Tests
         }
 
         [Fact]
+        public void Tie_beam_pick_joins_texts_row_by_row()
+        {
+            var sel = new List<Entity>();
+            foreach (var t in new[] { ("1", 0, 100), ("2", 100, 101), ("3", 0, 0), ("4", 100, 0) })
+                sel.Add(Document.AddText(t.Item1, new double[] { t.Item2, t.Item3, 0 }, 3.5));
+            Apption.Input.Enqueue(sel);
+            Assert.Equal("1 2\n3 4", cad.shiqulianliangshuju());
+        }
+
+        [Fact]
         public void Drawn_polyline_and_text_are_kept_in_the_drawing()
         {
             double[] pt = { 10, 20, 0 };
