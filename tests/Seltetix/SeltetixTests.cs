@@ -90,6 +90,17 @@ namespace Tests
             Assert.Equal("2*d", Formula.FormatA("(@if(h>200) ?(1) : (0)) 2*d", "h", 300));
         }
 
+        [Fact]
+        public void ZeroRunsPackAndUnpack()
+        {
+            byte[] lone = { 0, 5, 0 };
+            Assert.Equal(new byte[] { 0, 1, 5, 0, 1 }, Steel.NarrowA(lone));
+            Assert.Equal(lone, Steel.NarrowB(Steel.NarrowA(lone)));
+            byte[] run = new byte[300];
+            run[299] = 7;
+            Assert.Equal(run, Steel.NarrowB(Steel.NarrowA(run)));
+        }
+
         [Theory]
         [InlineData("XIIKL", BeamStyle.PrestressedConcreteSingle)]
         [InlineData("IIL", BeamStyle.GeneralConcrete)]
