@@ -88,14 +88,6 @@ namespace Code
                             // When the first bar ends further right, the data is swapped so gjS is
                             // always the left bar and gjE the right one before joining.
                             bool XiuZheng = S2.EX > E2.EX; 
-                            Doc.Remove(S2); 
-                            Doc.Remove(E2);
-                            // Both originals leave the document and the bar list before the joined
-                            // bar is added, so the list never holds the old and new bars together.
-                            LiangGC.ListGJ.Remove(S2.GJDATA);
-                            LiangGC.ListGJ.Remove(E2.GJDATA);
-                            LiangGC.ListGJFuShi.Remove(S2);
-                            LiangGC.ListGJFuShi.Remove(E2);
                             GangJin gjS = S2.GJDATA;
                             GangJin gjE = E2.GJDATA; 
                             if (XiuZheng)
@@ -107,7 +99,22 @@ namespace Code
                             // The middle point lies halfway across the gap or overlap. For
                             // example, S.EX = 1000 and E.SX = 800 gives 1000 - 200 * 0.5 = 900.
                             Bamboo.Point3D mPt=new Point3D(S2.EX - Math.Abs(S2.EX- E2.SX) * 0.5, S2.GJDATA.Y2, S2.GJDATA.Z1); 
-                            commonLianJie(gjS, gjE, mPt);
+                            // With no splice type for the layer or diameter neither bar is joined
+                            // and S stays set.
+                            if (!commonLianJie(gjS, gjE, mPt))
+                            {
+                                MessageBox.Show(S2.Layer + "钢筋没有对应的搭接类型，无法连接。");
+                                Doc.Selections = null;
+                                return;
+                            }
+                            Doc.Remove(S2); 
+                            Doc.Remove(E2);
+                            // Both originals leave the document and the bar list before the joined
+                            // bar is added, so the list never holds the old and new bars together.
+                            LiangGC.ListGJ.Remove(S2.GJDATA);
+                            LiangGC.ListGJ.Remove(E2.GJDATA);
+                            LiangGC.ListGJFuShi.Remove(S2);
+                            LiangGC.ListGJFuShi.Remove(E2);
                             LiangGC.ListGJ.Add(gjS);
                             GangJinF copy = new GangJinF(gjS);
                             Doc.AddEntity(copy);
@@ -160,10 +167,6 @@ namespace Code
                 return;
 
             UndoClass.AddUndo();
-            Doc.Remove(S);
-            Doc.Remove(E);
-            LiangGC.ListGJCeShi.Remove(gjC_S);
-            LiangGC.ListGJCeShi.Remove(gjC_E);
             JB_ZJ FirstSJZ = (JB_ZJ)gjC_S.FristSJZ;//起始钻具孔
             double FirstNeedX = gjC_S.SX;//起始搭接X位子 
             List<GangJin> gjS = new List<GangJin>();
@@ -185,7 +188,6 @@ namespace Code
                 GangJin gjE1 = null; 
                 if(q) gjE1 = temp[0];
                 else gjE1 = temp.Last();
-                LiangGC.ListGJ.Remove(gjE1);
                 q = !q;
                 temp.Remove(gjE1); 
                 // This default is replaced by gjE[i] as soon as a nearer bar is found. If gjE[0]
@@ -203,15 +205,26 @@ namespace Code
                         gjE2 = gjE[i];
                     }
                 } 
-                LiangGC.ListGJ.Remove(gjE[ot]);
-                gjE.RemoveAt(ot);
                  
                 Bamboo.Point3D mPt = new Point3D(gjC_S.EX - Math.Abs(gjC_S.EX - gjC_E.SX) * 0.5, gjE1.Y2, gjE2.Z1);
-                commonLianJie(gjE1, gjE2, mPt);  
+                // The bars of a group share layer, diameter and splices, so a missing splice type
+                // stops at the first pair, before anything is removed or joined.
+                if (!commonLianJie(gjE1, gjE2, mPt))
+                {
+                    MessageBox.Show(gjE1.Layer + "钢筋没有对应的搭接类型，无法连接。");
+                    return;
+                }
+                LiangGC.ListGJ.Remove(gjE1);
+                LiangGC.ListGJ.Remove(gjE[ot]);
+                gjE.RemoveAt(ot);
                 var copy = gjE1.Copy();
                 LiangGC.ListGJ.Add(copy);
                 gjS.Add(copy);  
             }  
+            Doc.Remove(S);
+            Doc.Remove(E);
+            LiangGC.ListGJCeShi.Remove(gjC_S);
+            LiangGC.ListGJCeShi.Remove(gjC_E);
             GangJinC copyC = new GangJinC(gjS);
             base.AddEntity(copyC);
             LiangGC.ListGJCeShi.Add(copyC);
@@ -227,10 +240,25 @@ namespace Code
 
         /// <summary>
         /// Merges gjE into gjS in place. It joins their point lists and their lap-splice lists,
-        /// then takes gjE's end X, Y, Z and lengths.
+        /// then takes gjE's end X, Y, Z and lengths. Returns false, with neither bar changed, when
+        /// a splice is needed and the layer or diameter has no splice type.
         /// </summary>
-        private void commonLianJie(GangJin gjS, GangJin gjE, Point3D Pt)
+        private bool commonLianJie(GangJin gjS, GangJin gjE, Point3D Pt)
         {
+            JB_ZJ FirstSJZ = (JB_ZJ)gjS.FristSJZ;//起始钻具孔
+            double FirstNeedX = gjS.SX;//起始搭接X位子
+                                       //统筹搭接问题，如果将原先的连接。
+            if (gjS.ListDaJie.Count > 0)
+            {
+                FirstSJZ = (JB_ZJ)gjS.ListDaJie[gjS.ListDaJie.Count - 1].rsjz;
+                FirstNeedX = gjS.getX(gjS.ListDaJie.Count);
+            }
+            // A lap splice is added only when the drill-hole diameter or grade differs between the
+            // bars. A layer with no splice type stops the merge before either bar changes.
+            bool bianJing = FirstSJZ.ZJ != gjE.FristSJZ.ZJ || FirstSJZ.JB != gjE.FristSJZ.JB;
+            int sxd = bianJing ? getDaJieType(gjS.Layer == "Bw" ? "B" : gjS.Layer, (JB_ZJ)gjE.FristSJZ) : 0;
+            if (sxd < 0)
+                return false;
             bool zhixian = false;
             // If both point lists are identical point by point, the bar is treated as straight and
             // the point lists are left as they are.
@@ -313,22 +341,9 @@ namespace Code
             }
 
 
-            JB_ZJ FirstSJZ = (JB_ZJ)gjS.FristSJZ;//起始钻具孔
-            double FirstNeedX = gjS.SX;//起始搭接X位子
-                                       //统筹搭接问题，如果将原先的连接。
-            if (gjS.ListDaJie.Count > 0)
-            {
-                FirstSJZ = (JB_ZJ)gjS.ListDaJie[gjS.ListDaJie.Count - 1].rsjz;
-                FirstNeedX = gjS.getX(gjS.ListDaJie.Count);
-            }
-            // A lap splice is added only when the drill-hole diameter or grade differs between the
-            // bars. A layer with no splice type aborts the whole merge of end data.
-            if (FirstSJZ.ZJ != gjE.FristSJZ.ZJ || FirstSJZ.JB != gjE.FristSJZ.JB)
+            if (bianJing)
             {
                 //不一致搭接钻具孔问题。
-                int sxd = getDaJieType(gjS.Layer == "Bw" ? "B" : gjS.Layer, (JB_ZJ)gjE.FristSJZ);
-                if (sxd < 0)
-                    return;
                 double Mlength = 0;
                 // The smaller diameter sets the length; layer Bw with type 5 uses the waist-bar
                 // lap length instead.
@@ -357,6 +372,7 @@ namespace Code
             gjS.Z1 = gjE.Z1;
             if (gjE.ELen != null)
                 gjS.ELen = gjE.ELen.ToArray();
+            return true;
         }
 
         /// <summary>

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using Bamboo;
 using Beam;
 using Code;
+using Seltetix;
 using Xunit;
 
 namespace Tests
@@ -188,6 +189,38 @@ namespace Tests
             click(MouseButtons.Left, 3000, -2000);
             click(MouseButtons.Right, 3100, -2000);
             Assert.Equal(1, LiangGC.Fenduan);
+            f.Close();
+        }
+
+        [Theory]
+        [InlineData(false)] [InlineData(true)]
+        public void JoiningBarsOfTwoDiametersWithNoSpliceTypeKeepsBoth(bool sideView)
+        {
+            var f = Open();
+            Type(f, "300+6000+300");
+            var draw = Get<Cherry.Drawing>(f, "LiangDraw");
+            // A C25 and a C20 top bar in the plan or side view; the top layer has no splice type.
+            var bars = new[] { new GangJin(new JB_ZJ_B(3, 20), 3500, 6000), new GangJin(new JB_ZJ_B(3, 25), 0, 3000) };
+            foreach (GangJin g in bars)
+            {
+                g.Layer = "顶排筋";
+                Cherry.Entity e = sideView ? new GangJinC(new List<GangJin> { g }) : (Cherry.Entity)new GangJinF(g);
+                LiangGC.ListGJ.Add(g); (sideView ? LiangGC.ListGJCeShi : LiangGC.ListGJFuShi).Add(e); draw.AddEntity(e);
+            }
+            draw.Tool = new ConnectTool();
+            Bamboo.Box2D box = draw.Blocks.Last().DBox();
+            double y = (box.Y1 + box.Y2) / 2;
+            var said = Modal.Closing(() =>
+            {
+                foreach (double x in new double[] { 1500, 5000 })
+                {
+                    var p = draw.GetFromPoint(x, y);
+                    draw.GetType().GetMethod("OnMouseDown", All).Invoke(draw, new object[] { new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0) });
+                }
+            });
+            Assert.Equal(new double[] { 6000, 3000 }, LiangGC.ListGJ.Select(g => g.EX));
+            Assert.Equal(2, draw.Blocks.Count(e => e is GangJinF || e is GangJinC));
+            Assert.Contains(said, t => t.Contains("搭接类型"));
             f.Close();
         }
 
