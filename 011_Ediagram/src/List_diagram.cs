@@ -1899,7 +1899,7 @@ namespace Ediagram
         {
             if (Regex.IsMatch(len, "^-?[0-9]*(\\.[0-9]*)?$"))
             {
-                len = "" + long.Parse(len) * danwei;
+                len = "" + double.Parse(len) * danwei;
             }
             else if (Regex.IsMatch(len, @"^-?([1-9]\d*|0\.?\d+)\-?([1-9]\d*|0\.?\d+)?$"))
             {

@@ -112,6 +112,17 @@ namespace Tests
         }
 
         [Fact]
+        public void DecimalLengthInCentimetres_IsStoredInMillimetres()
+        {
+            List_diagram.SetDanwei(10, 5);
+            using (var f = BarForm())
+            {
+                Type(f, "12.5", "150");
+                Assert.Equal(new[] { "125", "1500" }, Diagram(f).Lis_gj[0].lis_cdu.Select(c => c.Length));
+            }
+        }
+
+        [Fact]
         public void StirrupSketch_HasNoCornerDeduction()
         {
             string[] back = List_diagram.YixingGujin(new[] { 0, 0, 100, 0, 100, 50, 0, 50, 0, 0 }, new[] { "300", "500", "300", "500" }, new string[0], true);
