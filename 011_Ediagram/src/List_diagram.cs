@@ -849,9 +849,9 @@ namespace Ediagram
                     return false;
                 if (Regex.IsMatch(str, "^[-]?(\\d+)\\.?([0]|[5])$"))
                 {
-                    int a = int.Parse(str);
+                    float a = float.Parse(str);
                     if (a < 100)
-                        ((EJtou)Lis_gj[no1].lis_jdian[no2]).zhijing = int.Parse(str);
+                        ((EJtou)Lis_gj[no1].lis_jdian[no2]).zhijing = a;
                 }
             }
             return true;
