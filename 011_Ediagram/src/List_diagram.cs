@@ -3188,7 +3188,8 @@ namespace Ediagram
                 //处理尾巴不为空，留出空档计算
                 if (j > 0)
                 {
-                    int angle = int.Parse(gjin.lis_jdu[j - 1].GetTxt());
+                    int angle;
+                    if (!int.TryParse(gjin.lis_jdu[j - 1].GetTxt(), out angle)) angle = gjin.lis_jdu[j - 1].angle;
                     float temp = 0;
                     temp = GetKoujian(angle);
                     if (temp != 0)
@@ -3348,7 +3349,8 @@ namespace Ediagram
                 //处理尾巴不为空，留出空档计算
                 if (j != gjin.lis_cdu.Count - 1)
                 {
-                    int angle = int.Parse(gjin.lis_jdu[j].GetTxt());
+                    int angle;
+                    if (!int.TryParse(gjin.lis_jdu[j].GetTxt(), out angle)) angle = gjin.lis_jdu[j].angle;
                     float temp = 0;
                     temp = GetKoujian(angle);
                     if (temp != 0)

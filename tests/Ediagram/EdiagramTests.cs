@@ -123,6 +123,21 @@ namespace Tests
         }
 
         [Fact]
+        public void DecimalAngleLabel_SplitsByStockLength()
+        {
+            var d = List_diagram.ExRead(List_diagram.CreateEGjin(new[] { new Point(40, 24), new Point(140, 24), new Point(140, 80) }));
+            d.Lis_gj[0].lis_cdu[0].Length = "3000";
+            d.Lis_gj[0].lis_cdu[1].Length = "1500";
+            d.Lis_gj[0].lis_jdu[0].str = "22.5";                // as typed into the corner's angle label
+            foreach (bool back in new[] { false, true })
+            {
+                string[] r = back ? List_diagram.SimpleCalculate_fan(List_diagram.ExWrite(d), "↑", 0, 0, 2000, 25)
+                                  : List_diagram.SimpleCalculate(List_diagram.ExWrite(d), "↑", 0, 0, 2000, 25);
+                Assert.Equal("单个尺寸不超过3000", r[1]);
+            }
+        }
+
+        [Fact]
         public void StirrupSketch_HasNoCornerDeduction()
         {
             string[] back = List_diagram.YixingGujin(new[] { 0, 0, 100, 0, 100, 50, 0, 50, 0, 0 }, new[] { "300", "500", "300", "500" }, new string[0], true);
