@@ -1044,7 +1044,7 @@ namespace 零星构件
 				A4 = Math.Round((Conversions.ToDouble(TextBox14.Text) - Conversions.ToDouble(TextBox3.Text)) * DZB);
 			}
 			else
-				A4 = Math.Round(Conversions.ToDouble(TextBox14.Text) - Conversions.ToDouble(TextBox3.Text) - Conversions.ToDouble(TextBox6.Text));
+				A4 = Math.Round(Conversions.ToDouble(TextBox14.Text) - Conversions.ToDouble(TextBox3.Text) - (((TextBox6.Text ?? "") == "") ? 0.0 : Conversions.ToDouble(TextBox6.Text)));
 			if (Conversions.ToDouble(TextBox4.Text) <= 300.0)
 			{
 				DA = Conversions.ToDouble(TextBox4.Text) * Conversions.ToDouble(l3[2]);

@@ -64,6 +64,16 @@ namespace Tests
         }
 
         [Fact]
+        public void 柱墩_90度侧保护层为空时按0计()
+        {
+            var f = new 柱墩();
+            Set(f, "ComboBox1", "90°", "ComboBox2", "不减短", "TextBox16", "C10@150", "TextBox6", "");
+            // No side cover: the bottom and horizontal bars run the full 1200.
+            Assert.Equal("ZD1|10000|1200;|C12|9*1|X向底筋@150|\n|10000|1200;|C12|9*1|Y向底筋@150|\n|20200|420;935|C12|28*1|斜坡筋@200|\n"
+                + "|74201|1200;1200|C10|2*1|水平筋@150|", Sent(f, "生成料表_Click"));
+        }
+
+        [Fact]
         public void 桩芯_生成料表()
         {
             var f = new 桩芯();
