@@ -997,11 +997,12 @@ namespace Code
 		public static bool CellLen(string data)
 		{
 			// The regex only requires a run of 4 or 5 digits somewhere in the text. The whole
-			// string must still parse as an int, or int.Parse throws.
+			// string must still be an int, so "9000mm" is refused.
 			Regex regex = new Regex("[0-9]{4,5}");
 			Match match = regex.Match(data);
 			if (!match.Success) return false;
-			int num = int.Parse(data);
+			int num;
+			if (!int.TryParse(data, out num)) return false;
 			// Accepted lengths range from 1000 to 20000 inclusive.
 			if (num < 1000 || num > 20000) return false;
 			return true;

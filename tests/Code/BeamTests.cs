@@ -257,6 +257,14 @@ namespace Tests
             Assert.Equal(name, LSettingFunc.DjTypeToDjName(LSettingFunc.DjNameToDjType(name)));
         }
 
+        // The stock-length cell of the settings' table takes a whole number of 1000 to 20000 only.
+        [Theory]
+        [InlineData("9000", true)] [InlineData("9000mm", false)] [InlineData("500", false)]
+        public void StockLengthCellIsChecked(string text, bool ok)
+        {
+            Assert.Equal(ok, LSettingFunc.CellLen(text));
+        }
+
         [Fact]
         public void ExportToCadLeavesTheDrawing()
         {
