@@ -849,9 +849,9 @@ namespace Ediagram
                     return false;
                 if (Regex.IsMatch(str, "^[-]?(\\d+)\\.?([0]|[5])$"))
                 {
-                    int a = int.Parse(str);
+                    float a = float.Parse(str);
                     if (a < 100)
-                        ((EJtou)Lis_gj[no1].lis_jdian[no2]).zhijing = int.Parse(str);
+                        ((EJtou)Lis_gj[no1].lis_jdian[no2]).zhijing = a;
                 }
             }
             return true;
@@ -1899,7 +1899,7 @@ namespace Ediagram
         {
             if (Regex.IsMatch(len, "^-?[0-9]*(\\.[0-9]*)?$"))
             {
-                len = "" + long.Parse(len) * danwei;
+                len = "" + double.Parse(len) * danwei;
             }
             else if (Regex.IsMatch(len, @"^-?([1-9]\d*|0\.?\d+)\-?([1-9]\d*|0\.?\d+)?$"))
             {
@@ -3188,7 +3188,8 @@ namespace Ediagram
                 //处理尾巴不为空，留出空档计算
                 if (j > 0)
                 {
-                    int angle = int.Parse(gjin.lis_jdu[j - 1].GetTxt());
+                    int angle;
+                    if (!int.TryParse(gjin.lis_jdu[j - 1].GetTxt(), out angle)) angle = gjin.lis_jdu[j - 1].angle;
                     float temp = 0;
                     temp = GetKoujian(angle);
                     if (temp != 0)
@@ -3348,7 +3349,8 @@ namespace Ediagram
                 //处理尾巴不为空，留出空档计算
                 if (j != gjin.lis_cdu.Count - 1)
                 {
-                    int angle = int.Parse(gjin.lis_jdu[j].GetTxt());
+                    int angle;
+                    if (!int.TryParse(gjin.lis_jdu[j].GetTxt(), out angle)) angle = gjin.lis_jdu[j].angle;
                     float temp = 0;
                     temp = GetKoujian(angle);
                     if (temp != 0)
