@@ -165,6 +165,10 @@ namespace Floor
                         }
                     }
 
+                    // Two coordinates are one span with no overhangs: each end is taken twice,
+                    // so the rule below gives 0, the span, 0.
+                    if (gjz1.Count == 2) gjz1.InsertRange(1, new[] { gjz1[0], gjz1[1] });
+                    if (gjz2.Count == 2) gjz2.InsertRange(1, new[] { gjz2[0], gjz2[1] });
                     int tempx = gjz1.Count;
                     // Width1 and Width3 are the first and last gaps (the overhangs). Width2 runs
                     // from the second to the second-last coordinate, so it spans every inner bay.

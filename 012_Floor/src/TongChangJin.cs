@@ -495,6 +495,10 @@ namespace Floor
 
                     #endregion
                     #region     将集合第一个和二个点框开. 将集合倒数第二个和最后一个点框开 
+                    // Two values are one span with no overhangs: each end is taken twice, so
+                    // the rule below gives 0, the span, 0.
+                    if (x_xs.Count == 2) x_xs.InsertRange(1, new[] { x_xs[0], x_xs[1] });
+                    if (y_zs.Count == 2) y_zs.InsertRange(1, new[] { y_zs[0], y_zs[1] });
                     int x_x_Count = x_xs.Count;
                     // Each boundary list is read as: first gap, middle run, last gap, each passed
                     // to Calc.ceiling with step 5. Example: x 0, 250, 6250, 6500 gives Width1 250,

@@ -85,6 +85,24 @@ namespace Tests
         }
 
         [Fact]
+        public void RectangularSlab_TwoPointsEachWay_SpanWithoutOverhangs()
+        {
+            var f = Open();
+            var s = Setup(f);
+            s.PlaceByConfigFlag = s.MeasureLengthFlag = s.MeasureLengthFourPointsFlag = true;
+            foreach (bool drawn in new[] { false, true }) // labels at a picked point, then placed automatically
+            {
+                s.DrawBottomLinesFlag = drawn;
+                Input(0, 0, 6000, 0); Apption.Input.Enqueue(null);
+                Input(0, 0, 0, 3000); Apption.Input.Enqueue(null);
+                if (!drawn) Input(100, 100);
+                Click(f, "tBoxButton_方形板_Click", "tBoxButton_方形板");
+            }
+            Assert.Equal("1#,板编号,2,0,6000,0,0,3000,0,C6@200,C6@200", Row(Grid(f, "dgv1"), 0, 11));
+            foreach (string t in new[] { "6000/16C6@200", "6000/16", "3000/31" }) Assert.Contains(t, Texts()); // the last two drawn with the bars
+        }
+
+        [Fact]
         public void NegativeBar_FromSupportsLegsAndSpec()
         {
             var f = Open();
@@ -149,6 +167,20 @@ namespace Tests
             Assert.Equal("1TS,平法纵向钢筋,1,250,6000,250,250,3000,250,C6@200,C6@200", Row(Grid(f, "dgv1"), 0, 11));
             Assert.Contains("6400@16C6@200", Texts());
             Assert.Contains("3400@31C6@200", Texts());
+        }
+
+        [Fact]
+        public void ThroughBar_TwoWaySlab_TwoPointsEachWay()
+        {
+            var f = Open();
+            var s = Setup(f);
+            s.PlaceByConfigFlag = s.MeasureLengthFlag = s.MeasureLengthFourPointsFlag = s.DrawBottomLinesFlag = true;
+            Input(0, 0, 6000, 0); Apption.Input.Enqueue(null);
+            Input(0, 0, 0, 3000); Apption.Input.Enqueue(null);
+            Click(f, "tBoxButton_双向通长_Click");
+            // no overhangs: the span less the two 50 edge deductions, labels drawn with the bars
+            Assert.Equal("1TS,平法纵向钢筋,1,0,6000,0,0,3000,0,C6@200,C6@200", Row(Grid(f, "dgv1"), 0, 11));
+            Assert.Contains("5900@16", Texts());
         }
 
         [Theory]
