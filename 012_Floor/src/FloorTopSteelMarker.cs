@@ -93,7 +93,7 @@ namespace Floor
         /// 返回列表中应该插入的行
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private int[] fanhuibianhao(DataGridView dgv)
+        private int[] fanhuibianhao(DataGridView dgv, string fx)
         {
             // arr[0] is the target row, arr[1] is the mark number, and arr[2] is 1 when the pick
             // merges into an existing row.
@@ -110,15 +110,16 @@ namespace Floor
                 }
             }
             string tm = "";
-            // When merging is enabled, the method looks for an existing "左上" row with the same
-            // length, bar spec and both thicknesses. The first match becomes the row to extend.
+            // When merging is enabled, the method looks for an existing row of the kind fx ("左上"
+            // or "负跨") with the same length, bar spec and both thicknesses. The first match
+            // becomes the row to extend.
             if (f_setup.MergeIdenticalFlag)
             {
                 for (i = 0; i < arr[0]; i++)
                 {
                     if (dgv[边号, i].Value == null || dgv[方向, i].Value.ToString() == "")
                         continue;
-                    if (dgv[方向, i].Value.ToString() == "左上" && dgv[角部, i].Value.ToString() == Length + "" && Calc.bjpj(dgv[配筋, i].Value.ToString()) == BarSpec)
+                    if (dgv[方向, i].Value.ToString() == fx && dgv[角部, i].Value.ToString() == Length + "" && Calc.bjpj(dgv[配筋, i].Value.ToString()) == BarSpec)
                     {
                         if (int.Parse(dgv[边厚, i].Value.ToString()) == SequenceNo1 && int.Parse(dgv[端厚, i].Value.ToString()) == SequenceNo2)
                         {
@@ -130,13 +131,13 @@ namespace Floor
                     }
                 }
             }
-            // With no match, the mark number continues from the last "左上" row above the insert
-            // point.
+            // With no match, the mark number continues from the last "左上" or "负跨" row above
+            // the insert point; both kinds share the one "F" numbering.
             if (tm == "")//没有相同项
             {
                 for (i = arr[0] - 1; i >= 0; i--)
                 {
-                    if (dgv[方向, i].Value.ToString() == "左上")
+                    if (dgv[方向, i].Value.ToString() == "左上" || dgv[方向, i].Value.ToString() == "负跨")
                     {
                         tm = dgv[边号, i].Value.ToString();
                         break;
@@ -257,7 +258,7 @@ namespace Floor
                     }
                     // The schedule row is chosen before bars are picked. The grid must therefore
                     // not change during the picking below.
-                    int[] result_arr = fanhuibianhao(dgv);//第一个是插入行 第二个是编号 第三个是是否合并
+                    int[] result_arr = fanhuibianhao(dgv, "左上");//第一个是插入行 第二个是编号 第三个是是否合并
                     LayingOrigin = LayingRebarOrigin(BarSpec);
                     double[] point1 = new double[2];
                     double[] point2 = new double[2];
@@ -522,7 +523,7 @@ namespace Floor
                         SequenceNo2 = f_setup.UnmarkedSlabThickness;
                     }
                     LayingOrigin = LayingRebarOrigin(BarSpec);
-                    int[] result_arr = fanhuibianhao(dgv);
+                    int[] result_arr = fanhuibianhao(dgv, "负跨");
                     bianhao = result_arr[1] + str_bqbz;
                     string tm = "";
                     for (int j = 1; j <= tzws; j++)

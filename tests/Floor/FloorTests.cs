@@ -125,6 +125,26 @@ namespace Tests
             Assert.Contains("1F2500Ф21", Texts());
         }
 
+        [Fact]
+        public void NegativeSpan_OwnRowsNumberedOnFromTopBars()
+        {
+            var f = Open();
+            Setup(f).MeasureNegativeLengthFlag = true;
+            var g = Grid(f, "dgv2");
+            g.Rows.Add("1F", "左上", "1", "3000", "2500", "C8@150", "120", "120", "", false);
+            foreach (string spec in new[] { "C8@150", "C10@200" })
+            {
+                Apption.Input.Enqueue(1); // pick mode
+                Apption.Input.Enqueue(Document.AddText(spec, new double[] { 0, 0, 0 }, 300));
+                Input(0, 0, 2480, 0, 0, 0, 0, 3000, 0, -500); // length, range, label point
+            }
+            Apption.Input.Enqueue(0);
+            Assert.Empty(Click(f, "tBoxButton_板负筋_Click"));
+            // the first span matches the top bar row in all but its kind
+            Assert.Equal("1F,左上,1,3000,2500,C8@150,120,120|2F,负跨,1,3000,2500,C8@150,120,120|3F,负跨,1,3000,2500,C10@200,120,120",
+                string.Join("|", Enumerable.Range(0, 3).Select(i => Row(g, i, 8))));
+        }
+
         [Theory]
         [InlineData("tBoxButton_温度筋_Click", new double[] { 0, 0, 3000, 0, 0, 0, 0, 4000 },
             "1#,温度筋,1,120,3000,120,120,4000,120", "C8@200", "19@3700", "14@4700")]
