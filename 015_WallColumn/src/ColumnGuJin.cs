@@ -522,13 +522,15 @@ namespace WallColumn
         {
             Point2D[] Ps = this.Coordinates.Select<Point2D, Point2D>(p => RLibrary.Mirror(p, L)).ToArray<Point2D>();
             // A two-point strip has its points swapped after mirroring, so that the fixed offset
-            // of 16 stays on the mirrored side.
+            // of 16 stays on the mirrored side; its start and end hooks swap with them.
+            uint swg = _SWG, ewg = _EWG;
             if (this.Count == 2)
             {
                 Point2D p = Ps[0];
                 Ps[0] = Ps[1]; Ps[1] = p;
+                swg = _EWG; ewg = _SWG;
             }
-            return new ColumnGuJin(Ps);
+            return new ColumnGuJin(Ps) { _SWG = swg, _EWG = ewg };
         }
 
         /// <summary>

@@ -376,12 +376,13 @@ namespace WallColumn
                 {
                     GuJins[i].Coordinates = GuJins[i].Coordinates.Select(p => new Point2D(-p.X, p.Y)).ToList();
                     // Two-point stirrups have their end points swapped after the flip, so their
-                    // start/end order is reversed along with the geometry.
+                    // start/end order is reversed along with the geometry; the hooks swap with them.
                     if (GuJins[i].Count == 2)
                     {
                         Point2D p = GuJins[i].Coordinates[0];
                         GuJins[i].Coordinates[0] = GuJins[i].Coordinates[1];
                         GuJins[i].Coordinates[1] = p;
+                        uint w = GuJins[i].SWG; GuJins[i].SWG = GuJins[i].EWG; GuJins[i].EWG = w;
                     }
                 }
                 for (int i = 0; i < Labelings.Count; i++)
@@ -409,6 +410,7 @@ namespace WallColumn
                         Point2D p = GuJins[i].Coordinates[0];
                         GuJins[i].Coordinates[0] = GuJins[i].Coordinates[1];
                         GuJins[i].Coordinates[1] = p;
+                        uint w = GuJins[i].SWG; GuJins[i].SWG = GuJins[i].EWG; GuJins[i].EWG = w;
                     }
                 }
                 for (int i = 0; i < Labelings.Count; i++)

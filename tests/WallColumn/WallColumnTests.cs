@@ -80,6 +80,20 @@ namespace Tests
         }
 
         [Fact]
+        public void Mirrored_or_flipped_column_keeps_each_hook_at_its_end()
+        {
+            Place(Section(), 0, 0);
+            DayangT t = d.OfType<DayangT>()[0];
+            t.GuJins.Add(new ColumnGuJin(new Point2D(-150, 0), new Point2D(150, 0)) { SWG = 2, EWG = 3 });
+            t.GuJins.Add(new ColumnGuJin(new Point2D(-262, -162), new Point2D(262, -162), new Point2D(262, 162)) { SWG = 2, EWG = 3 });
+            Func<DayangT, string> hooks = x => string.Join("|", x.GuJins.Select(g => g.SWG + "," + g.EWG));
+            // a two-point tie is turned end for end, so its hooks swap; a longer strip keeps its order
+            Assert.Equal("3,2|2,3", hooks(t.Mirro(new Line2D(5000, -1000, 5000, 1000))));
+            t.Transform(true);
+            Assert.Equal("3,2|2,3", hooks(t));
+        }
+
+        [Fact]
         public void Command_line_numbers_the_boxed_columns_in_rows()
         {
             DayangE s = Section();
