@@ -103,6 +103,22 @@ namespace Tests
         }
 
         [Fact]
+        public void Tie_beam_table_opened_outside_the_program_folder_saves_back_to_it()
+        {
+            File.Delete(EssInfo.dqszPath + "pd24.bin");
+            var tie = new TieBeamForm { g_setup = g };
+            tie.Show();
+            var tdgv = (DataTables.TongYongBiao)F(tie, "dgv");
+            string file = EssInfo.dqszPath + "\\别处.bwj";
+            tdgv.BinarySerialize(file, tdgv.DataGridViewToDataTable(tdgv));
+            Call(tie, "OpenFile", file);
+            tdgv.Rows.Add(); tdgv["编号", 0].Value = "LL1";
+            Call(tie, "tButton_save_Click", null, null);
+            Assert.Equal("LL1", ((System.Data.DataTable)tdgv.BinaryDeserialize(file)).Rows[0]["编号"]);
+            tie.Dispose();
+        }
+
+        [Fact]
         public void Tie_beam_schedule_row_gives_the_stirrup_side_bar_and_tie()
         {
             var pick = new TieBeamPickData(new DataGridView()) { tb_setup = new TieBeamSetup(), g_setup = g };
