@@ -659,10 +659,10 @@ namespace Pillar
             bool success = false;
             for (int i = 0; i < hanghangs.Count; i++)
             {
-                if (String.Concat(dgv[0, hanghangs[i]].Value) == "")
+                if (String.Concat(dgv[1, hanghangs[i]].Value) == "")
                 {
-                    dgv[0, hanghangs[i]].Value = name;
-                    dgv[26, hanghangs[i]].Value = 1;
+                    dgv[1, hanghangs[i]].Value = name;
+                    dgv[13, hanghangs[i]].Value = 1;
                 }
 
                 dgv[7, hanghangs[i]].Value = jm;
@@ -685,8 +685,8 @@ namespace Pillar
                 dgv[11, hanghangs[i]].Value = p_setup.gdg;
                 dgv[15, hanghangs[i]].Value = p_setup.cjmw;
                 dgv[12, hanghangs[i]].Value = p_setup.jcncd;
-                dgv[27, hanghangs[i]].Value = p_setup.jd1;
-                dgv[28, hanghangs[i]].Value = p_setup.jd2;
+                dgv[32, hanghangs[i]].Value = p_setup.jd1;
+                dgv[33, hanghangs[i]].Value = p_setup.jd2;
 
                 dgv[14, hanghangs[i]].Value = p_setup.dmw;
 
@@ -708,27 +708,27 @@ namespace Pillar
             bool success = false;
             for (int i = 0; i < hanghangs.Count; i++)
             {
-                if (String.Concat(dgv[0, hanghangs[i]].Value) == "")
+                if (String.Concat(dgv[1, hanghangs[i]].Value) == "")
                 {
-                    dgv[0, hanghangs[i]].Value = name;
-                    dgv[26, hanghangs[i]].Value = 1;
+                    dgv[1, hanghangs[i]].Value = name;
+                    dgv[13, hanghangs[i]].Value = 1;
                 }
-                dgv[24, hanghangs[i]].Value = gj1;
-                dgv[25, hanghangs[i]].Value = gj2;
+                dgv[18, hanghangs[i]].Value = gj1;
+                dgv[19, hanghangs[i]].Value = gj2;
 
-                dgv[14, hanghangs[i]].Value = azzj;
+                dgv[23, hanghangs[i]].Value = azzj;
                 dgv[21, hanghangs[i]].Value = azsj;
                 dgv[22, hanghangs[i]].Value = zdysj;
 
                 dgv[6, hanghangs[i]].Value = p_setup.wz;
                 dgv[2, hanghangs[i]].Value = p_setup.cg;
                 dgv[3, hanghangs[i]].Value = p_setup.lianggao;
-                dgv[13, hanghangs[i]].Value = p_setup.gdg;
+                dgv[11, hanghangs[i]].Value = p_setup.gdg;
                 dgv[15, hanghangs[i]].Value = p_setup.cjmw;
-                dgv[11, hanghangs[i]].Value = p_setup.jcncd;
-                dgv[27, hanghangs[i]].Value = p_setup.jd1;
-                dgv[28, hanghangs[i]].Value = p_setup.jd2;
-                dgv[23, hanghangs[i]].Value = p_setup.dmw;
+                dgv[12, hanghangs[i]].Value = p_setup.jcncd;
+                dgv[32, hanghangs[i]].Value = p_setup.jd1;
+                dgv[33, hanghangs[i]].Value = p_setup.jd2;
+                dgv[14, hanghangs[i]].Value = p_setup.dmw;
                 dgv[16, hanghangs[i]].Value = p_setup.mgcs;
                 dgv[dgv.ColumnCount - 1, hanghangs[i]].Value = "显示";
                 success = true;

@@ -67,6 +67,27 @@ namespace Tests
         }
 
         [Fact]
+        public void Graphic_pick_writes_frame_and_embedded_columns_to_the_grid_columns()
+        {
+            Call(form, "拾取数据_图形法_Click", null, null);
+            var zf = Application.OpenForms.OfType<Zujspain.ZhuForm>().Single();
+            string ps = string.Concat(new[] { "0 0", "540 0", "540 540", "0 540" }.Select(p => $"<P X=\"{p.Split(' ')[0]}\" Y=\"{p.Split(' ')[1]}\" isX=\"true\" isY=\"true\"/>"));
+            foreach (string name in new[] { "KZ1", "YBZ1" })
+            {
+                var doc = new System.Xml.XmlDocument();
+                doc.LoadXml($"<柱大样 Name=\"{name}\" GuLab=\"C10@100/200\">{ps.Replace("<P ", "<GPoint Typ=\"C20\" ")}<GGujin GuLab=\"C10@100\">{ps}</GGujin></柱大样>");
+                zf.柱大样 = new Zujspain.柱大样(doc.DocumentElement);
+                ((Button)zf.Controls[2]).PerformClick();
+            }
+            var s = form.p_setup;
+            string[] cols = { "柱编号", "数量", "普通箍筋", "梁柱箍筋", "节点内插入深度", "低码墙", "箍筋端距1", "箍筋端距2", "柱部位", "逐根钢筋上桩长", "逐根钢筋操作" };
+            Assert.Equal(new object[] { "KZ1", 1, "C10@100/200", s.gdg, s.jcncd, s.dmw, s.jd1, s.jd2, null, null, null }, cols.Select(c => dgv[c, 0].Value));
+            Assert.Equal(new object[] { "YBZ1", 1, "C10@100/200", s.gdg, s.jcncd, s.dmw, s.jd1, s.jd2, null, null, null }, cols.Select(c => dgv[c, 1].Value));
+            Assert.Equal(new object[] { "600*600", "4C20", null }, new[] { dgv["截面", 0].Value, dgv["矮柱筋", 1].Value, dgv["轴线宽", 1].Value });
+            zf.Dispose();
+        }
+
+        [Fact]
         public void Splice_editor_moves_a_joint_and_writes_back()
         {
             foreach (string n in new[] { "1", "2" })
