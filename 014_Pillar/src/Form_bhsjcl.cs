@@ -215,15 +215,15 @@ namespace Pillar
                 DataTable tmp = met.DataGridViewToDataTable(dgv);
                 // Temporary sort key, removed again before the table is written back so the grid
                 // columns are unchanged.
-                tmp.Columns.Add("轴线宽", typeof(String));
+                tmp.Columns.Add("轴线宽排序", typeof(String));
                 for (int i = 0; i < tmp.Rows.Count; i++)
                 {
                     m = Regex.Match(tmp.Rows[i]["轴线长"] + "", @"_[\d]{3,}");
-                    tmp.Rows[i]["轴线宽"] = m.Groups[1].Value;
+                    tmp.Rows[i]["轴线宽排序"] = m.Groups[1].Value;
                 }
-                tmp.DefaultView.Sort = "序号 asc,轴线长 asc,轴线宽 asc";
+                tmp.DefaultView.Sort = "序号 asc,轴线长 asc,轴线宽排序 asc";
                 DataTable dt = tmp.DefaultView.ToTable();
-                dt.Columns.Remove("轴线宽");
+                dt.Columns.Remove("轴线宽排序");
                 dgv.Rows.Clear();
                 met.DataTableToDataGridView(dt, dgv);
             }

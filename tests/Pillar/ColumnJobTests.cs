@@ -78,6 +78,16 @@ namespace Tests
         }
 
         [Fact]
+        public void Ordering_the_section_change_rows_by_number_keeps_the_axis_width()
+        {
+            Storeys("2C25", "600*600", "600*600");
+            dgv["轴线宽", 1].Value = "B_800";
+            Call(form, "tBoxButton_变化处理_Click", null, null);
+            ((CheckBox)F(Application.OpenForms.OfType<Form_bhsjcl>().Single(), "checkBox_abhpl")).Checked = true;
+            Assert.Equal(new object[] { "0001", "0002", "B_800" }, new[] { dgv["序号", 0].Value, dgv["序号", 1].Value, dgv["轴线宽", 1].Value });
+        }
+
+        [Fact]
         public void Splice_editor_writes_the_moved_splice_where_the_schedule_reads_it()
         {
             Storeys("", "600*600", "600*600");
