@@ -342,7 +342,7 @@ namespace Pillar
             // stay null and add nothing to the label.
             if (dgv["逐根钢筋操作", dqhs].Value + "" != "")
             {
-                regx = new Regex(@"\d+,"); //转换节点是包含数字与符号的逐根钢筋操作组合
+                regx = new Regex(@"\d+(?=,)"); //转换节点是包含数字与符号的逐根钢筋操作组合
                 m = regx.Match(dgv["逐根钢筋操作", dqhs].Value + "");
                 while (m.Success)
                 {

@@ -88,6 +88,23 @@ namespace Tests
         }
 
         [Fact]
+        public void Drawing_adjusted_sections_marks_the_bars_listed_as_joined()
+        {
+            Storeys("2C25", "600_600+(300_300)", "600_600+(300_300)");
+            dgv["逐根钢筋操作", 0].Value = "1,3,";
+            Apption.Input.Enqueue(new double[] { 0, 0, 0 });
+            Assert.Empty(Modal.Closing(() =>
+            {
+                Call(form, "tBoxButton_变化处理_Click", null, null);
+                var bh = Application.OpenForms.OfType<Form_bhsjcl>().Single();
+                foreach (string c in new[] { "checkBox_abhpl", "checkBox_tzhsj" }) ((CheckBox)F(bh, c)).Checked = true;
+                dgv.CurrentCell = dgv[0, 0];
+                Call(bh, "绘制柱大样_Click", null, null);
+            }));
+            Assert.Equal(2, Document.ModelSpace.Count(t => ("" + t.TextString).EndsWith("连接")));
+        }
+
+        [Fact]
         public void Splice_editor_writes_the_moved_splice_where_the_schedule_reads_it()
         {
             Storeys("", "600*600", "600*600");
