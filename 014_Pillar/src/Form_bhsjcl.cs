@@ -215,15 +215,15 @@ namespace Pillar
                 DataTable tmp = met.DataGridViewToDataTable(dgv);
                 // Temporary sort key, removed again before the table is written back so the grid
                 // columns are unchanged.
-                tmp.Columns.Add("轴线宽", typeof(String));
+                tmp.Columns.Add("轴线宽排序", typeof(String));
                 for (int i = 0; i < tmp.Rows.Count; i++)
                 {
                     m = Regex.Match(tmp.Rows[i]["轴线长"] + "", @"_[\d]{3,}");
-                    tmp.Rows[i]["轴线宽"] = m.Groups[1].Value;
+                    tmp.Rows[i]["轴线宽排序"] = m.Groups[1].Value;
                 }
-                tmp.DefaultView.Sort = "序号 asc,轴线长 asc,轴线宽 asc";
+                tmp.DefaultView.Sort = "序号 asc,轴线长 asc,轴线宽排序 asc";
                 DataTable dt = tmp.DefaultView.ToTable();
-                dt.Columns.Remove("轴线宽");
+                dt.Columns.Remove("轴线宽排序");
                 dgv.Rows.Clear();
                 met.DataTableToDataGridView(dt, dgv);
             }
@@ -342,7 +342,7 @@ namespace Pillar
             // stay null and add nothing to the label.
             if (dgv["逐根钢筋操作", dqhs].Value + "" != "")
             {
-                regx = new Regex(@"\d+,"); //转换节点是包含数字与符号的逐根钢筋操作组合
+                regx = new Regex(@"\d+(?=,)"); //转换节点是包含数字与符号的逐根钢筋操作组合
                 m = regx.Match(dgv["逐根钢筋操作", dqhs].Value + "");
                 while (m.Success)
                 {
