@@ -351,7 +351,7 @@ namespace DataTables
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         void dataGridView_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.Control)
+            if (e.Control && curRow > -1)
             {
                 bool_up = true;
                 bool pd = false;

@@ -202,6 +202,9 @@ namespace Tests
                     g.ClearSelection(); g.curRow = k == Keys.Subtract ? 1 : 0;
                     Fire(g, "dataGridView_KeyDown", new KeyEventArgs(Keys.Control | k));
                 }
+                // a click on a column header leaves no current row: the Ctrl keys then do nothing
+                Fire(g, "dataGridView_CellMouseDown", new DataGridViewCellMouseEventArgs(3, -1, 5, 5, new MouseEventArgs(0, 1, 5, 5, 0)));
+                foreach (var k in new[] { Keys.D2, Keys.Subtract, Keys.Add }) Fire(g, "dataGridView_KeyDown", new KeyEventArgs(Keys.Control | k));
             }));
             Assert.Equal(new[] { "", "5", "" }, Col(g, "shuliang"));
             Assert.Equal("4.44", Col(g, "zongliang")[1]);
