@@ -213,8 +213,8 @@ namespace DataTables
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         void dataGridView_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            curRow = e.RowIndex; curCol = e.ColumnIndex;
             if (!bool_up) return;
+            curRow = e.RowIndex; curCol = e.ColumnIndex;
             try
             {
                 // bool_up is cleared while this handler writes back into cells, so those writes do

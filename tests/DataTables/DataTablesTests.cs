@@ -210,6 +210,21 @@ namespace Tests
             Assert.Equal("4.44", Col(g, "zongliang")[1]);
         }
 
+        /// <summary>A tapered length ("#", ranges a~b) over a count: the note gets the step per gap in millimetres.</summary>
+        [Theory]
+        [InlineData("100~400#", "mm", "缩100(")]
+        public void Count_of_a_tapered_length_writes_the_step_to_the_note(string length, string unit, string memo)
+        {
+            var g = Detail(new[] { "guige", "C12", "changdu_biao", length, "shuliang", "1" });
+            g.t_setup.Lb_cddw = unit;
+            Assert.Empty(Modal.Closing(() =>
+            {
+                Fire(g, "dataGridView_CellMouseDown", new DataGridViewCellMouseEventArgs(4, 0, 5, 5, new MouseEventArgs(0, 1, 5, 5, 0)));
+                g["shuliang", 0].Value = "4";
+            }));
+            Assert.Equal(memo, Col(g, "memo")[0]);
+        }
+
         static MingXiBiao Boxed(MingXiBiao g)
         {
             g.textBox_ldbh = new TextBox(); g.textBox_xtcs = new TextBox(); g.textBox_ydy = new TextBox(); g.checkBox_lock = new CheckBox();
