@@ -328,10 +328,10 @@ namespace DataTables
                         string zhushi = Regex.Match(bz, @"\(.+?\)").Value;
                         if (zhushi != "") bz = bz.Replace(zhushi, "");
                     }
-                    // The step is scaled to the configured length unit before rounding. "厘米" is
-                    // multiplied by 1000 and "毫米" by 10, as the code shows.
-                    if (t_setup.Lb_cddw == "厘米") jsjg = jsjg * 1000;
-                    else if (t_setup.Lb_cddw == "毫米") jsjg = jsjg * 10;
+                    // The step is brought from the configured length unit into millimetres before
+                    // rounding: "米" is multiplied by 1000 and "厘米" by 10.
+                    if (t_setup.Lb_cddw == "米") jsjg = jsjg * 1000;
+                    else if (t_setup.Lb_cddw == "厘米") jsjg = jsjg * 10;
                     ret = "缩" + Math.Abs(Math.Round(jsjg)) + "(" + bz;
 
                 }

@@ -213,6 +213,8 @@ namespace Tests
         /// <summary>A tapered length ("#", ranges a~b) over a count: the note gets the step per gap in millimetres.</summary>
         [Theory]
         [InlineData("100~400#", "mm", "缩100(")]
+        [InlineData("100~400#", "厘米", "缩1000(")]
+        [InlineData("1~4#", "米", "缩1000(")]
         public void Count_of_a_tapered_length_writes_the_step_to_the_note(string length, string unit, string memo)
         {
             var g = Detail(new[] { "guige", "C12", "changdu_biao", length, "shuliang", "1" });
