@@ -289,10 +289,10 @@ namespace DataTables
             {
                 double cdhj = 0;
                 string[] ws;
-                // Precedence makes this "contains '~', or contains ';' without '~'". In the
-                // ';'-only case Split('~') yields one part, ws[1] throws, and the empty catch
-                // returns bz unchanged.
-                if (length.Contains("~") || !length.Contains("~") && length.Contains(";"))
+                // A one-line length is one range: "contains '~', or contains ';' without '~'". In
+                // the ';'-only case Split('~') yields one part, ws[1] throws, and the empty catch
+                // returns bz unchanged. A multi-line length sums the ranges of its lines.
+                if (!length.Contains("\n") && (length.Contains("~") || !length.Contains("~") && length.Contains(";")))
                 {
                     ws = length.Split('~');
                     cdhj = TextToNum(ws[1]) - TextToNum(ws[0]);
@@ -302,7 +302,7 @@ namespace DataTables
                     string[] lines = length.Split('\n');
                     for (int i = 0; i < lines.Length; i++)
                     {
-                        if (lines[i].Contains(";"))
+                        if (lines[i].Contains("~"))
                         {
                             ws = lines[i].Split('~');
                             cdhj +=  TextToNum(ws[1]) - TextToNum(ws[0]);

@@ -210,11 +210,12 @@ namespace Tests
             Assert.Equal("4.44", Col(g, "zongliang")[1]);
         }
 
-        /// <summary>A tapered length ("#", ranges a~b) over a count: the note gets the step per gap in millimetres.</summary>
+        /// <summary>A tapered length ("#", ranges a~b, one a line) over a count: the note gets the step per gap in millimetres.</summary>
         [Theory]
         [InlineData("100~400#", "mm", "缩100(")]
         [InlineData("100~400#", "厘米", "缩1000(")]
         [InlineData("1~4#", "米", "缩1000(")]
+        [InlineData("100~200\n300~500#", "mm", "缩100(")]
         public void Count_of_a_tapered_length_writes_the_step_to_the_note(string length, string unit, string memo)
         {
             var g = Detail(new[] { "guige", "C12", "changdu_biao", length, "shuliang", "1" });
