@@ -308,7 +308,7 @@ namespace DataTables
                 else
                 {
                     int jitou = TextToInt(dgv["shuliang", row].Value + "");
-                    if (jitou == 0)
+                    if (jitou == 0 && jlgs.Contains("分节"))
                     {
                         MessageBox.Show("第" + (row + 1) + "行未填写截头数值，请核实，分解截头数量从第一个开始！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         row++; continue;

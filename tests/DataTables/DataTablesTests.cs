@@ -228,6 +228,17 @@ namespace Tests
             Assert.Equal(memo, Col(g, "memo")[0]);
         }
 
+        /// <summary>Cutting long bars asks for the cut count only on a segmented (分节) row that lacks it.</summary>
+        [Theory]
+        [InlineData("KL1", 0)]
+        [InlineData("KL1分节", 1)]
+        public void LongSteelDecomposition_warns_only_for_segmented_rows_without_count(string axis, int messages)
+        {
+            var g = Detail(new[] { "zhouhao", axis });
+            g.CurrentCell = g[0, 0];
+            Assert.Equal(messages, Modal.Closing(() => g.LongSteelDecomposition(g)).Count);
+        }
+
         static MingXiBiao Boxed(MingXiBiao g)
         {
             g.textBox_ldbh = new TextBox(); g.textBox_xtcs = new TextBox(); g.textBox_ydy = new TextBox(); g.checkBox_lock = new CheckBox();
