@@ -373,8 +373,8 @@ namespace DataTables
                             Graphics g = buffer.Graphics;
                             Pen redPen = new Pen(Color.Red, 6);
                             Point[] points = new Point[2];
-                            points[0] = new Point(6, -3);
-                            points[1] = new Point(-3, 6);
+                            points[0] = new Point(e.CellBounds.X + 6, e.CellBounds.Y - 3);
+                            points[1] = new Point(e.CellBounds.X - 3, e.CellBounds.Y + 6);
                             g.DrawLines(redPen, points);
                         }
                     }
