@@ -267,10 +267,10 @@ namespace DataTables
                                 found = true;
                             }
                         }
-                        else if (TextToInt(code) <= Publics.GlobalSetup.jiantu1.Rows.Count)
+                        else if (TextToInt(code) > 0 && TextToInt(code) <= Publics.GlobalSetup.jiantu1.Rows.Count)
                         {
                             // Code 1 maps to row 0. A non-numeric code goes through TextToInt
-                            // before this comparison.
+                            // before this comparison, and as 0 matches no row.
                             int index = TextToInt(code) - 1;
                             this["wanqu", curRow].Value = string.Concat(Publics.GlobalSetup.jiantu1.Rows[index]["公式"]);
                             if (lengths == null) this["bianhao", curRow].Value = string.Concat(Publics.GlobalSetup.jiantu1.Rows[index]["简图"]);

@@ -80,6 +80,7 @@ namespace Tests
         [Theory]
         [InlineData("10312", true)]
         [InlineData("99999", false)]
+        [InlineData("0", false)]
         public void Enter_on_shape_code_fills_formula_and_sketch_from_library(string code, bool found)
         {
             string e = Application.StartupPath + @"\e", f = e + @"\config\一键TCZ.txt";
