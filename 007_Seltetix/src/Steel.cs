@@ -647,7 +647,7 @@ namespace Seltetix
             bool flag2 = false;
             string out_T = "";
             string out_B = "";
-            ExtractTandB(ref in_str, ref out_T, ref out_B, del);
+            ExtractTandB(ref in_str, ref out_T, ref out_B, true);
             string str6 = Extract9(ref in_str, true).ToString();
             string[] strArray = Extract12(ref in_str, true);
             string str7 = "";

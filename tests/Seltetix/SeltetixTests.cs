@@ -101,6 +101,20 @@ namespace Tests
             Assert.Equal(run, Steel.NarrowB(Steel.NarrowA(run)));
         }
 
+        // Bar layers are cut from the working copy, so no later part reads their text again; with
+        // del the caller's string loses them too.
+        [Theory]
+        [InlineData("CAZCT2CAZCT2 CABCB4CABCB4", "1K-Y/CAZCT2CAZCT2/CABCB4CABCB4")]
+        public void LabelPartsReadBarLayersOnce(string code, string parts)
+        {
+            foreach (bool del in new[] { false, true })
+            {
+                string s = code;
+                Assert.Equal(parts, (string)Steel.Extract(13, ref s, del));
+                Assert.Equal(del ? "" : code, s.Trim());
+            }
+        }
+
         [Theory]
         [InlineData("XIIKL", BeamStyle.PrestressedConcreteSingle)]
         [InlineData("IIL", BeamStyle.GeneralConcrete)]
