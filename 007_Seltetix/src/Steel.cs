@@ -872,7 +872,7 @@ namespace Seltetix
             if (str2 != "")
             {
                 // With a single layer, a B marker makes it the bottom and anything else makes it
-                // the top. This branch returns before in_str is written back.
+                // the top.
                 if (str3 == "")
                 {
                     if (isT == 2)
@@ -882,6 +882,10 @@ namespace Seltetix
                     else
                     {
                         out_T = str2;
+                    }
+                    if (del)
+                    {
+                        in_str = str;
                     }
                     return;
                 }

@@ -105,6 +105,7 @@ namespace Tests
         // del the caller's string loses them too.
         [Theory]
         [InlineData("CAZCT2CAZCT2 CABCB4CABCB4", "1K-Y/CAZCT2CAZCT2/CABCB4CABCB4")]
+        [InlineData("CJ300C600J0 CAZCT2CAZCT2", "1K-Y/300*600/CAZCT2CAZCT2")]
         public void LabelPartsReadBarLayersOnce(string code, string parts)
         {
             foreach (bool del in new[] { false, true })
