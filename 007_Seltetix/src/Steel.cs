@@ -848,7 +848,7 @@ namespace Seltetix
             {
                 return BeamStyle.CTL;
             }
-            if (Regex.IsMatch(upper, @"^C\d+(\.\d)?[A-Z]+(X(\d+)z)?$"))
+            if (Regex.IsMatch(upper, @"^C\d+(\.\d)?[A-Z]+(X(\d+)Z)?$"))
             {
                 return BeamStyle.TJL;
             }

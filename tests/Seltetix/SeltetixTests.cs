@@ -126,5 +126,13 @@ namespace Tests
         {
             Assert.Equal(style, Steel.GetBeamStyle(name));
         }
+
+        // A foundation beam's code with its count suffix, typed in either case.
+        [Theory]
+        [InlineData("C2ABX3Z")] [InlineData("c2abx3z")]
+        public void FoundationStyleFromName(string name)
+        {
+            Assert.Equal(BeamStyle.TJL, (BeamStyle)Steel.Extract(18, ref name));
+        }
     }
 }
