@@ -507,7 +507,7 @@ namespace Code
 
                 if (fgj.Layer == eTx3cVImML9DIa6P9h.etN7ru9NaY2PIZ7XEE.ejmAsiCMZ(13282))
                 {
-                    LSettingFunc.BWanGou(fgj, jzb, zhub, laelen, b11442, f16 && gj.CengShu != 1, !isN);
+                    LSettingFunc.BWanGou(fgj, jzb, zhub, ref laelen, b11442, f16 && gj.CengShu != 1, !isN);
                 }
                 else
                 {

@@ -242,7 +242,7 @@ namespace Code
                 if (gj.Layer == "G6")
                 {
                     laeLen = zhub.Lenght - bhc - (gj.CengShu - 1) * LiangGC.setting.bottom_duopai_suojin;
-                    LSettingFunc.BWanGou(gj, gj.FristSJZ, zhub,laeLen, anchorLen, (st && gj.CengShu != 1), isR);
+                    LSettingFunc.BWanGou(gj, gj.FristSJZ, zhub,ref laeLen, anchorLen, (st && gj.CengShu != 1), isR);
                  }
                 else
                 {

@@ -1382,7 +1382,7 @@ namespace Code
                     double llen = LSettingFunc.BLaeLen(this, lZhu.Lenght, zj, false, true);
                     //正常的长度
                     double zclen = lZhu.Lenght - bhc - (g.Pai - 1) * LiangGC.setting.bottom_duopai_suojin;
-                    LSettingFunc.BWanGou(g, zj, lZhu, zclen, llen, g.Pai != 1, false);
+                    LSettingFunc.BWanGou(g, zj, lZhu, ref zclen, llen, g.Pai != 1, false);
                 }
 
             }

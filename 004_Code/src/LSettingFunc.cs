@@ -1294,7 +1294,7 @@ namespace Code
 		///计算下部筋弯钩
 		///</summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public static void BWanGou(GangJin gangjin, Seltetix.JB_ZJ_B jb, ZhuData zhu, double laelen, double lae, bool IsT, bool isR = false)
+		public static void BWanGou(GangJin gangjin, Seltetix.JB_ZJ_B jb, ZhuData zhu, ref double laelen, double lae, bool IsT, bool isR = false)
 		{
 			int[] hook = bWanGou(jb, zhu, laelen, lae, IsT, isR);
 			var d = hook == null ? null : Array.ConvertAll<int, long>(hook, GangJin.ToLong);
@@ -1312,7 +1312,7 @@ namespace Code
 				{
 					int num = Seltetix.EString.ToInt(LiangGC.setting.lae_qz_fujia);
 					// The extra anchorage is added only while it still stays 25 inside the
-					// support.
+					// support; the caller gets it back in laelen.
 					if (laelen + num < zhu.Lenght - 25.0)
 					{
 						laelen = laelen + num;
@@ -1341,7 +1341,7 @@ namespace Code
 		///计算下部筋弯钩
 		///</summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public static void BWanGou(Seltetix.BeamJin jin, Seltetix.JB_ZJ_B jb, ZhuData zhu, double laelen, double lae, bool IsT, bool isR = false)
+		public static void BWanGou(Seltetix.BeamJin jin, Seltetix.JB_ZJ_B jb, ZhuData zhu, ref double laelen, double lae, bool IsT, bool isR = false)
 		{
 			int[] result = bWanGou(jb, zhu, laelen, lae, IsT, isR);
 			// Foundation beams use the first cover value, and other beams use the second.
@@ -1369,12 +1369,14 @@ namespace Code
 				{
 					jin.SX = zhu.X + laeBaoHu + (jin.Pai - 1) * LiangGC.setting.bottom_duopai_suojin;
 				}
-
-				int num2 = Seltetix.EString.ToInt(LiangGC.setting.lae_qz_fujia);
-
-				if (laelen + num2 < zhu.Lenght - 25.0)
+				else
 				{
-					laelen = laelen + num2;
+					int num2 = Seltetix.EString.ToInt(LiangGC.setting.lae_qz_fujia);
+
+					if (laelen + num2 < zhu.Lenght - 25.0)
+					{
+						laelen = laelen + num2;
+					}
 				}
 			}
 		}

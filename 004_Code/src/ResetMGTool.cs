@@ -219,7 +219,7 @@ namespace Code
 
                     // BWanGou is given the bar and the G6 path returns early, so no end data array
                     // is written here.
-                    LSettingFunc.BWanGou(gj, jzb,zhu, len, laeLen,zhu.rZhu != null && zhu.rZhu.rZhu == null && gj.CengShu != 1, st);
+                    LSettingFunc.BWanGou(gj, jzb,zhu, ref len, laeLen,zhu.rZhu != null && zhu.rZhu.rZhu == null && gj.CengShu != 1, st);
 
                     if (isE) gj.EX = zhu.X + zhu.Lenght - bhc; else gj.SX = zhu.X + bhc;
 

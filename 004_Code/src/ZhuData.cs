@@ -319,7 +319,7 @@ namespace Code
      double lae = BLaeLen(lZhu, Lenght, jb, lZhu!=null&&lZhu.lZhu==null, true);
      double rq = Lenght - bhc;
      rq -= (g.Pai - 1) * LiangGC.setting.bottom_duopai_suojin;
-     LSettingFunc.BWanGou(g, jb, this, rq, lae, rZhu != null && rZhu.rZhu == null&&!(g.Pai==1), true);
+     LSettingFunc.BWanGou(g, jb, this, ref rq, lae, rZhu != null && rZhu.rZhu == null&&!(g.Pai==1), true);
     }
    }
   }
@@ -346,7 +346,7 @@ namespace Code
      // The anchorage is cut to the length up to cover, less one bottom row step per extra row. The
      // original lae is passed on as the required length for the hook.
      lae= Lenght - GetLaeBaoHu(Lenght,isJcl ? 0 : 1)- (g.Pai-1)* LiangGC.setting.bottom_duopai_suojin;
-     BWanGou( g,jb, this, lae, llae,  rZhu != null && rZhu.rZhu == null && !(g.Pai == 1), true);
+     BWanGou( g,jb, this, ref lae, llae,  rZhu != null && rZhu.rZhu == null && !(g.Pai == 1), true);
     }
    }
    else
@@ -369,7 +369,7 @@ namespace Code
     {
      double llae = lae;
      lae = Lenght - GetLaeBaoHu(Lenght, isJcl ? 0 : 1) - (g.Pai - 1)* LiangGC.setting.bottom_duopai_suojin;
-     BWanGou(g, jb, this, lae, llae, lZhu != null && lZhu.lZhu == null&&!(g.Pai==1 ),false);
+     BWanGou(g, jb, this, ref lae, llae, lZhu != null && lZhu.lZhu == null&&!(g.Pai==1 ),false);
     }
    }
    else

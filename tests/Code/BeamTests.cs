@@ -78,6 +78,27 @@ namespace Tests
             f.Close();
         }
 
+        // With no bottom hook set, a bottom bar that runs into an end support stops at the cover
+        // and then takes the extra anchorage, while it stays 25 inside the support.
+        [Fact]
+        public void BottomBarWithoutHookTakesExtraAnchorage()
+        {
+            var f = Open();
+            var k = new KuaData(6000, "", "", 1);
+            LiangGC.Liang.Add(new ZhuData(400, "LL4C.25T 4", "LL4C.25T 4", 1));
+            LiangGC.Liang.Add(k);
+            LiangGC.Liang.Add(new ZhuData(400, "LL4C.25T 4", "LL4C.25T 4", 2));
+            LiangGC.Liang.FocusTag = BeamLabel;
+            // The span's bars in the form the bar parser reads: 4C25 on top, two bottom rows of 4C25.
+            typeof(KuaData).GetField("TJin", All).SetValue(k, "LL4C.25T 4");
+            typeof(KuaData).GetField("BJin", All).SetValue(k, "XKL4C.25TCB/XKL4C.25TCB");
+            LiangGC.setting.bottom_KL_LL_wangou = "0"; LiangGC.setting.lae_qz_fujia = "10";
+            Assert.True(LiangGC.Liang.AllGangJinCalc());
+            // Support 6400..6800, cover 100, the second row 50 further back.
+            Assert.Equal(new double[] { 6710, 6660 }, LiangGC.ListGJ.Where(g => g.Layer == "T-XA").Select(g => g.EX).Distinct());
+            f.Close();
+        }
+
         [Fact]
         public void View3DShowsEveryBarAndStirrupSet()
         {
