@@ -647,7 +647,7 @@ namespace Seltetix
             bool flag2 = false;
             string out_T = "";
             string out_B = "";
-            ExtractTandB(ref in_str, ref out_T, ref out_B, del);
+            ExtractTandB(ref in_str, ref out_T, ref out_B, true);
             string str6 = Extract9(ref in_str, true).ToString();
             string[] strArray = Extract12(ref in_str, true);
             string str7 = "";
@@ -848,7 +848,7 @@ namespace Seltetix
             {
                 return BeamStyle.CTL;
             }
-            if (Regex.IsMatch(upper, @"^C\d+(\.\d)?[A-Z]+(X(\d+)z)?$"))
+            if (Regex.IsMatch(upper, @"^C\d+(\.\d)?[A-Z]+(X(\d+)Z)?$"))
             {
                 return BeamStyle.TJL;
             }
@@ -872,7 +872,7 @@ namespace Seltetix
             if (str2 != "")
             {
                 // With a single layer, a B marker makes it the bottom and anything else makes it
-                // the top. This branch returns before in_str is written back.
+                // the top.
                 if (str3 == "")
                 {
                     if (isT == 2)
@@ -882,6 +882,10 @@ namespace Seltetix
                     else
                     {
                         out_T = str2;
+                    }
+                    if (del)
+                    {
+                        in_str = str;
                     }
                     return;
                 }

@@ -101,6 +101,21 @@ namespace Tests
             Assert.Equal(run, Steel.NarrowB(Steel.NarrowA(run)));
         }
 
+        // Bar layers are cut from the working copy, so no later part reads their text again; with
+        // del the caller's string loses them too.
+        [Theory]
+        [InlineData("CAZCT2CAZCT2 CABCB4CABCB4", "1K-Y/CAZCT2CAZCT2/CABCB4CABCB4")]
+        [InlineData("CJ300C600J0 CAZCT2CAZCT2", "1K-Y/300*600/CAZCT2CAZCT2")]
+        public void LabelPartsReadBarLayersOnce(string code, string parts)
+        {
+            foreach (bool del in new[] { false, true })
+            {
+                string s = code;
+                Assert.Equal(parts, (string)Steel.Extract(13, ref s, del));
+                Assert.Equal(del ? "" : code, s.Trim());
+            }
+        }
+
         [Theory]
         [InlineData("XIIKL", BeamStyle.PrestressedConcreteSingle)]
         [InlineData("IIL", BeamStyle.GeneralConcrete)]
@@ -110,6 +125,14 @@ namespace Tests
         public void BeamStyleFromName(string name, BeamStyle style)
         {
             Assert.Equal(style, Steel.GetBeamStyle(name));
+        }
+
+        // A foundation beam's code with its count suffix, typed in either case.
+        [Theory]
+        [InlineData("C2ABX3Z")] [InlineData("c2abx3z")]
+        public void FoundationStyleFromName(string name)
+        {
+            Assert.Equal(BeamStyle.TJL, (BeamStyle)Steel.Extract(18, ref name));
         }
     }
 }
