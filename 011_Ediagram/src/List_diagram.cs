@@ -4064,7 +4064,7 @@ namespace Ediagram
                 {
                     if (i != 0)
                         back += "||";
-                    XmlNodeList ewzes = lis_g[i].SelectNodes("EWZ");
+                    XmlNodeList ewzes = lis_g[i].SelectNodes("EJD");
                     for (int j = 0; j < ewzes.Count; j++)
                     {
                         if (j == 0 || j == ewzes.Count - 1 || ewzes[j].Attributes["f"].Value == "-2")

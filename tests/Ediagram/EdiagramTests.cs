@@ -227,6 +227,13 @@ namespace Tests
             Assert.Equal("3000", List_diagram.GetAllCdu(back)[0]);
         }
 
+        [Fact]
+        public void PointsOfABarSketch_AreItsEnds()
+        {
+            string s = List_diagram.CreateEGjin(new[] { new Point(40, 24), new Point(140, 24) });
+            Assert.Equal("40||24$$140||24", List_diagram.GetPoints(s));
+        }
+
         static DataGridView Grid(string sketch)
         {
             var host = new Form();
