@@ -3074,7 +3074,7 @@ namespace Ediagram
                         SData sd1 = list_diagram1.formShapes[i] as SData;
                         int len = 0;
                         int.TryParse(sd1.value, out len);
-                        if (sd1.Huansuan)
+                        if (sd1.Huansuan && len > 0)
                             sd1.value = "" + ceiling(len, quzheng);
                     }
                 }

@@ -227,6 +227,18 @@ namespace Tests
             Assert.Equal("3000", List_diagram.GetAllCdu(back)[0]);
         }
 
+        [Theory]
+        [InlineData("A", "A")]
+        [InlineData("12.5", "12.5")]
+        [InlineData("1233", "1235")]
+        public void RoundingAShapeSketch_KeepsDataValuesThatAreNotWholeNumbers(string value, string rounded)
+        {
+            var d = List_diagram.ExRead(List_diagram.CreateShape("线0#0#90#0", "20#5", "A", "A*2", "样图"));
+            ((SData)d.formShapes[1]).value = value;
+            var back = List_diagram.ExRead(List_diagram.Quzheng_Jiantu(List_diagram.ExWrite(d), 5));
+            Assert.Equal(rounded, ((SData)back.formShapes[1]).value);
+        }
+
         [Fact]
         public void PointsOfABarSketch_AreItsEnds()
         {
