@@ -3118,7 +3118,7 @@ namespace Ediagram
             }
             else
             {
-                for (int i = 0; i < list_diagram1.formShapes.Count; i++)
+                for (int i = 0; i < list_diagram1.formShapes.Count && count < strArray.Length; i++)
                 {
                     if (list_diagram1.formShapes[i] is SData)
                     {

@@ -227,6 +227,13 @@ namespace Tests
             Assert.Equal("3000", List_diagram.GetAllCdu(back)[0]);
         }
 
+        [Fact]
+        public void NoSerialDataForAShapeSketch_LeavesItAsItIs()
+        {
+            string shapes = List_diagram.CreateShape("线0#0#90#0", "20#5", "A", "A*2", "样图");
+            Assert.Equal(List_diagram.ExWrite(List_diagram.ExRead(shapes)), List_diagram.ImportData_Serial(shapes, ""));
+        }
+
         [Theory]
         [InlineData("A", "A")]
         [InlineData("12.5", "12.5")]
