@@ -3074,7 +3074,7 @@ namespace Ediagram
                         SData sd1 = list_diagram1.formShapes[i] as SData;
                         int len = 0;
                         int.TryParse(sd1.value, out len);
-                        if (sd1.Huansuan)
+                        if (sd1.Huansuan && len > 0)
                             sd1.value = "" + ceiling(len, quzheng);
                     }
                 }
@@ -3118,7 +3118,7 @@ namespace Ediagram
             }
             else
             {
-                for (int i = 0; i < list_diagram1.formShapes.Count; i++)
+                for (int i = 0; i < list_diagram1.formShapes.Count && count < strArray.Length; i++)
                 {
                     if (list_diagram1.formShapes[i] is SData)
                     {
@@ -4064,7 +4064,7 @@ namespace Ediagram
                 {
                     if (i != 0)
                         back += "||";
-                    XmlNodeList ewzes = lis_g[i].SelectNodes("EWZ");
+                    XmlNodeList ewzes = lis_g[i].SelectNodes("EJD");
                     for (int j = 0; j < ewzes.Count; j++)
                     {
                         if (j == 0 || j == ewzes.Count - 1 || ewzes[j].Attributes["f"].Value == "-2")

@@ -227,6 +227,32 @@ namespace Tests
             Assert.Equal("3000", List_diagram.GetAllCdu(back)[0]);
         }
 
+        [Fact]
+        public void NoSerialDataForAShapeSketch_LeavesItAsItIs()
+        {
+            string shapes = List_diagram.CreateShape("线0#0#90#0", "20#5", "A", "A*2", "样图");
+            Assert.Equal(List_diagram.ExWrite(List_diagram.ExRead(shapes)), List_diagram.ImportData_Serial(shapes, ""));
+        }
+
+        [Theory]
+        [InlineData("A", "A")]
+        [InlineData("12.5", "12.5")]
+        [InlineData("1233", "1235")]
+        public void RoundingAShapeSketch_KeepsDataValuesThatAreNotWholeNumbers(string value, string rounded)
+        {
+            var d = List_diagram.ExRead(List_diagram.CreateShape("线0#0#90#0", "20#5", "A", "A*2", "样图"));
+            ((SData)d.formShapes[1]).value = value;
+            var back = List_diagram.ExRead(List_diagram.Quzheng_Jiantu(List_diagram.ExWrite(d), 5));
+            Assert.Equal(rounded, ((SData)back.formShapes[1]).value);
+        }
+
+        [Fact]
+        public void PointsOfABarSketch_AreItsEnds()
+        {
+            string s = List_diagram.CreateEGjin(new[] { new Point(40, 24), new Point(140, 24) });
+            Assert.Equal("40||24$$140||24", List_diagram.GetPoints(s));
+        }
+
         static DataGridView Grid(string sketch)
         {
             var host = new Form();
