@@ -248,10 +248,9 @@ namespace Pillar
             }
         }
         /// <summary>
-        /// Sets top-storey bar lengths. Each of dcfdj and dcdj is either one value or "ddd#ddd",
-        /// which gives separate values for even and odd bars. The two-value form parses only with
-        /// exactly three digits on each side of the #. When dcfdj is empty, the storey height is
-        /// used.
+        /// Sets top-storey bar lengths. Each of dcfdj and dcdj is either one value or "a#b",
+        /// which gives separate values for even and odd bars, each in whole mm. When dcfdj is
+        /// empty, the storey height is used.
         /// </summary>
         public void dingchizhujinchangdu()
         {
@@ -262,7 +261,7 @@ namespace Pillar
             {
                 if (zhu.dcfdj.Contains("#"))
                 {
-                    string pattern = "^(\\d{3})#(\\d{3})$";
+                    string pattern = "^(\\d+)#(\\d+)$";
                     Match match = Regex.Match(zhu.dcfdj, pattern);
                     el[0] = int.Parse(match.Groups[1].Value);
                     el[1] = int.Parse(match.Groups[2].Value);
@@ -284,7 +283,7 @@ namespace Pillar
             {
                 if (zhu.dcdj.Contains("#"))
                 {
-                    string pattern = "^(\\d{3})#(\\d{3})$";
+                    string pattern = "^(\\d+)#(\\d+)$";
                     Match match = Regex.Match(zhu.dcdj, pattern);
                     dj[0] = int.Parse(match.Groups[1].Value);
                     dj[1] = int.Parse(match.Groups[2].Value);

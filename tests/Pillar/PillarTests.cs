@@ -190,5 +190,14 @@ namespace Tests
             Assert.Equal(bars, string.Join(",", got.Rows.Cast<DataRow>().Select(r => r[2] + " " + r[4])));
             Assert.All(got.Rows.Cast<DataRow>(), r => Assert.Matches(@"^\d+,[1-9]\d+", "" + r[1]));
         }
+
+        [Fact]
+        public void Top_storey_split_lengths_take_storey_heights_in_mm()
+        {
+            var zj = new ZhuJin { zhu = new Zhu { azzj = "4C25", dcfdj = "3000#3500", dcdj = "3000#3500" }, p_setup = form.p_setup };
+            zj.az_huoquzhujinshuju();
+            zj.dingchizhujinchangdu();
+            Assert.Equal(new[] { 3000, 3500, 3000, 3500 }, (List<int>)F(zj, "zhjcd"));
+        }
     }
 }
