@@ -858,6 +858,7 @@ namespace Pillar
                     string pick_bh = cad.PickText("请选取柱编号", g_setup.sqhwzys);
                     if (pick_bh.Length > 3)
                     {
+                        dqhs = -1;
                         for (int i = 0; i < dgv.RowCount - 1; i++)
                         {
                             bh = dgv["柱编号", i].Value + "" + dgv["位置", i].Value + "";
@@ -888,6 +889,8 @@ namespace Pillar
                                 }
                             }
                         }
+                        if (dqhs < 0)
+                            continue;
                     }
                     else
                     {

@@ -78,6 +78,21 @@ namespace Tests
         }
 
         [Fact]
+        public void Picking_a_column_that_no_row_holds_changes_no_row()
+        {
+            Storeys("2C25", "600_600+(300_300)", "600_600+(300_300)");
+            Apption.Input.Enqueue(Document.AddText("KZ13层", new double[] { 0, 0, 0 }, 300));
+            Apption.Input.Enqueue(new List<Entity> { Document.AddText("25锚", new double[] { 0, 0, 0 }, 25.01) });
+            Apption.Input.Enqueue(new List<Entity> { Document.AddText("25断", new double[] { 0, 0, 0 }, 25.01) });
+            Assert.Empty(Modal.Closing(() =>
+            {
+                Call(form, "tBoxButton_变化处理_Click", null, null);
+                Call(Application.OpenForms.OfType<Form_bhsjcl>().Single(), "拾取到柱表_Click", null, null);
+            }));
+            Assert.Equal(new object[] { null, null, "12d" }, new[] { "逐根钢筋操作", "逐根钢筋", "锚弯" }.Select(c => dgv[c, 0].Value));
+        }
+
+        [Fact]
         public void Ordering_the_section_change_rows_by_number_keeps_the_axis_width()
         {
             Storeys("2C25", "600*600", "600*600");
