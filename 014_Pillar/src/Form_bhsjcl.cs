@@ -985,7 +985,7 @@ namespace Pillar
                 string[] cjgz = new string[max0 + 1];
                 string djdmw = met.gjjb(sjpj);
                 bool tg_szc = false;
-                if (dgv["截面", dqhs].Value + "" != "")
+                if (dgv["截面", dqhs + 1].Value + "" != "")
                 {
                     jd2 = Math.Max(int.Parse(dgv["箍筋端距1", dqhs + 1].Value + ""), int.Parse(dgv["箍筋端距2", dqhs + 1].Value + ""));
                     jd1 = Math.Min(int.Parse(dgv["箍筋端距1", dqhs + 1].Value + ""), int.Parse(dgv["箍筋端距2", dqhs + 1].Value + ""));

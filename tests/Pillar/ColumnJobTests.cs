@@ -58,13 +58,15 @@ namespace Tests
             Assert.All(Schedule(), r => Assert.Matches(@"^\d+,\d+ C2[25] \d+$", r));
         }
 
-        [Fact]
-        public void Picking_adjusted_labels_back_keeps_the_face_bars()
+        [Theory]
+        [InlineData(0)]
+        [InlineData(1)] // the last row: above it only the new-row line
+        public void Picking_adjusted_labels_back_keeps_the_face_bars(int row)
         {
             Storeys("2C25", "600_600+(300_300)", "600_600+(300_300)");
             // The detail labels carry their bar number in the height's hundredths.
             Func<string[], List<Entity>> labels = t => t.Select((s, i) => Document.AddText(s, new double[] { 0, 0, 0 }, 25 + (i + 1) * 0.01)).ToList();
-            Apption.Input.Enqueue(Document.AddText("KZ11层", new double[] { 0, 0, 0 }, 300));
+            Apption.Input.Enqueue(Document.AddText("KZ1" + (row + 1) + "层", new double[] { 0, 0, 0 }, 300));
             Apption.Input.Enqueue(labels(new[] { "25连接", "25锚" }));
             Apption.Input.Enqueue(labels(new[] { "25连接", "25断" }));
             Assert.Empty(Modal.Closing(() =>
@@ -74,7 +76,7 @@ namespace Tests
             }));
             // bar 2 is cut: 1.2 x 28 x 25 - 留根 500 = 340
             Assert.Equal(new object[] { "C25+C25", "套筒+断", "500+340", "2C25" },
-                new[] { "逐根钢筋规格", "逐根钢筋操作", "逐根钢筋下桩长", "长度配筋" }.Select(c => dgv[c, 0].Value));
+                new[] { "逐根钢筋规格", "逐根钢筋操作", "逐根钢筋下桩长", "长度配筋" }.Select(c => dgv[c, row].Value));
         }
 
         [Fact]
