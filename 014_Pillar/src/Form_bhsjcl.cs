@@ -858,6 +858,7 @@ namespace Pillar
                     string pick_bh = cad.PickText("请选取柱编号", g_setup.sqhwzys);
                     if (pick_bh.Length > 3)
                     {
+                        dqhs = -1;
                         for (int i = 0; i < dgv.RowCount - 1; i++)
                         {
                             bh = dgv["柱编号", i].Value + "" + dgv["位置", i].Value + "";
@@ -888,6 +889,8 @@ namespace Pillar
                                 }
                             }
                         }
+                        if (dqhs < 0)
+                            continue;
                     }
                     else
                     {
@@ -982,7 +985,7 @@ namespace Pillar
                 string[] cjgz = new string[max0 + 1];
                 string djdmw = met.gjjb(sjpj);
                 bool tg_szc = false;
-                if (dgv["截面", dqhs].Value + "" != "")
+                if (dgv["截面", dqhs + 1].Value + "" != "")
                 {
                     jd2 = Math.Max(int.Parse(dgv["箍筋端距1", dqhs + 1].Value + ""), int.Parse(dgv["箍筋端距2", dqhs + 1].Value + ""));
                     jd1 = Math.Min(int.Parse(dgv["箍筋端距1", dqhs + 1].Value + ""), int.Parse(dgv["箍筋端距2", dqhs + 1].Value + ""));
