@@ -239,7 +239,7 @@ namespace Publics
 
         /// <summary>
         /// Gathers text that matches the level/size pattern and joins it into lines by position.
-        /// Returns "" when the selection is empty.
+        /// Returns "" when the selection holds no such text.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string shiqulianliangshuju()
@@ -295,7 +295,8 @@ namespace Publics
                 DataTable table3 = table2.DefaultView.ToTable();
                 // The loop starts from the top line's leftmost text and works back, so each line
                 // reads left to right and the lines go downwards.
-                columnValue = table3.Rows[table3.Rows.Count - 1]["content"].ToString();
+                if (table3.Rows.Count > 0)
+                    columnValue = table3.Rows[table3.Rows.Count - 1]["content"].ToString();
                 for (int k = table3.Rows.Count - 2; k >= 0; k--)
                 {
                     double num9 = (double) table3.Rows[k][2];

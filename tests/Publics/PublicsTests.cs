@@ -163,6 +163,8 @@ namespace Tests
                 sel.Add(Document.AddText(t.Item1, new double[] { t.Item2, t.Item3, 0 }, 3.5));
             Apption.Input.Enqueue(sel);
             Assert.Equal("1 2\n3 4", cad.shiqulianliangshuju());
+            Apption.Input.Enqueue(new List<Entity> { Document.AddText("LL1", new double[] { 0, 0, 0 }, 3.5) });
+            Assert.Equal("", cad.shiqulianliangshuju()); // no text of the pattern
         }
 
         [Fact]
