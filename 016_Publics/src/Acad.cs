@@ -330,7 +330,8 @@ namespace Publics
             BoFang("***背景颜色为红色的字母共有 11 种看似相同实则不同的组合，请注意识别***");
             SelectionSet set = base.mySelectionSets("", "");
             int count = set.Count;
-            for (int i = 0; i < count; i++)
+            // Math.Min keeps extra selected items from running past the three text slots.
+            for (int i = 0; i < Math.Min(count, 3); i++)
             {
                 string str;
                 if (set[i].ObjectName == "MTEXT")

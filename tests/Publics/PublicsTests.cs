@@ -168,6 +168,14 @@ namespace Tests
         }
 
         [Fact]
+        public void Pile_cap_pick_keeps_three_texts_and_two_line_totals()
+        {
+            Apption.Input.Enqueue(Enumerable.Range(1, 6).Select(i => Document.AddText("CT" + i, new double[] { 0, 0, 0 }, 3.5)).ToList());
+            foreach (int x in new[] { 1000, 600 }) Apption.Input.Enqueue(new List<Entity> { Document.AddLine(new double[] { 0, 0, 0 }, new double[] { x, 0, 0 }) });
+            Assert.Equal(new[] { "CT1", "1000", "600" }, cad.shiquchengtaishuju().Where((v, i) => i == 0 || i > 2));
+        }
+
+        [Fact]
         public void Drawn_polyline_and_text_are_kept_in_the_drawing()
         {
             double[] pt = { 10, 20, 0 };
