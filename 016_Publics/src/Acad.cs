@@ -508,7 +508,7 @@ namespace Publics
 
         /// <summary>
         /// Returns [vertical-line X positions, other-line Y positions] for the lines on layer tc.
-        /// Both lists are trimmed, then padded to four entries.
+        /// Both lists are trimmed, then padded to four entries (two close ones stay two).
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ArrayList shuangxiangbanzhizuoxian(string tc, int gldyxt)
@@ -561,8 +561,9 @@ namespace Publics
                     }
                     // When only two or three positions are found, extra ones 100 units inside are
                     // added. Example: [0, 1000] becomes [0, 100, 900, 1000]. [0, 200, 1000]
-                    // becomes [0, 200, 900, 1000].
-                    if ((list4.Count < 4) && (list4.Count > 1))
+                    // becomes [0, 200, 900, 1000]. Two positions no more than 300 apart stay as
+                    // they are.
+                    if ((list4.Count < 4) && (list4.Count > 1) && ((list4.Count == 3) || ((list4[1] - list4[0]) > 300.0)))
                     {
                         if ((list4.Count == 2) && ((list4[1] - list4[0]) > 300.0))
                         {
@@ -589,7 +590,7 @@ namespace Publics
                             list5.Add(list3[j]);
                         }
                     }
-                    if ((list5.Count < 4) && (list5.Count > 1))
+                    if ((list5.Count < 4) && (list5.Count > 1) && ((list5.Count == 3) || ((list5[1] - list5[0]) > 300.0)))
                     {
                         if ((list5.Count == 2) && ((list5[1] - list5[0]) > 300.0))
                         {

@@ -176,6 +176,17 @@ namespace Tests
         }
 
         [Fact]
+        public void Two_way_slab_lines_pad_a_wide_pair_and_keep_a_close_one()
+        {
+            var sel = new List<Entity>();
+            foreach (int x in new[] { 0, 200 }) sel.Add(Document.AddLine(new double[] { x, 0, 0 }, new double[] { x, 1000, 0 }));
+            foreach (int y in new[] { 0, 1000 }) sel.Add(Document.AddLine(new double[] { 0, y, 0 }, new double[] { 200, y, 0 }));
+            Apption.Input.Enqueue(sel);
+            var r = cad.shuangxiangbanzhizuoxian("", 10);
+            Assert.Equal(new[] { "0,200", "0,100,900,1000" }, r.Cast<List<double>>().Select(l => string.Join(",", l)));
+        }
+
+        [Fact]
         public void Drawn_polyline_and_text_are_kept_in_the_drawing()
         {
             double[] pt = { 10, 20, 0 };
