@@ -1022,7 +1022,12 @@ namespace Wall
                     dt.Rows.Add(dr);
                 }
             }
-            catch { }
+            catch (Exception exception)
+            {
+                // Malformed marked-line text is reported like a failed row; the wall's other bars
+                // still follow.
+                System.Windows.Forms.MessageBox.Show("第" + (row + 1) + "行出错，检查：" + exception.Message, "提示", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
+            }
         }
 
         /// <summary>

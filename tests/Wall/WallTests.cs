@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -156,6 +157,24 @@ namespace Tests
             tpick.Show();
             Assert.Equal("A8@400", ((TextBox)F(tpick, "t_lg")).Text);
             tpick.Dispose();
+        }
+
+        [Fact]
+        public void Malformed_marked_line_horizontal_bar_text_is_reported()
+        {
+            var q = new Qiang();
+            var dt = new System.Data.DataTable();
+            for (int c = 0; c < 8; c++) dt.Columns.Add();
+            Func<string, object, List<string>> run = (text, row) =>
+            {
+                foreach (var v in new[] { ("dt", (object)dt), ("nspj", "C10@200"), ("xs15", text), ("row", row) })
+                    q.GetType().GetField(v.Item1, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(q, v.Item2);
+                return Modal.Closing(() => Call(q, "shuipingjinshuju_huaxian", "直条"));
+            };
+            Assert.Empty(run("150/2700/150", 0));
+            Assert.Equal("150+2700+150", dt.Rows[0][1]);
+            Assert.Contains(run("150/2700", 2), s => s.Contains("第3行出错"));
+            Assert.Equal(1, dt.Rows.Count);
         }
 
         [Fact]
