@@ -239,7 +239,7 @@ namespace Publics
 
         /// <summary>
         /// Gathers text that matches the level/size pattern and joins it into lines by position.
-        /// Returns "" when the selection is empty.
+        /// Returns "" when the selection holds no such text.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string shiqulianliangshuju()
@@ -295,7 +295,8 @@ namespace Publics
                 DataTable table3 = table2.DefaultView.ToTable();
                 // The loop starts from the top line's leftmost text and works back, so each line
                 // reads left to right and the lines go downwards.
-                columnValue = table3.Rows[table3.Rows.Count - 1]["content"].ToString();
+                if (table3.Rows.Count > 0)
+                    columnValue = table3.Rows[table3.Rows.Count - 1]["content"].ToString();
                 for (int k = table3.Rows.Count - 2; k >= 0; k--)
                 {
                     double num9 = (double) table3.Rows[k][2];
@@ -329,7 +330,8 @@ namespace Publics
             BoFang("***背景颜色为红色的字母共有 11 种看似相同实则不同的组合，请注意识别***");
             SelectionSet set = base.mySelectionSets("", "");
             int count = set.Count;
-            for (int i = 0; i < count; i++)
+            // Math.Min keeps extra selected items from running past the three text slots.
+            for (int i = 0; i < Math.Min(count, 3); i++)
             {
                 string str;
                 if (set[i].ObjectName == "MTEXT")
@@ -506,7 +508,7 @@ namespace Publics
 
         /// <summary>
         /// Returns [vertical-line X positions, other-line Y positions] for the lines on layer tc.
-        /// Both lists are trimmed, then padded to four entries.
+        /// Both lists are trimmed, then padded to four entries (two close ones stay two).
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ArrayList shuangxiangbanzhizuoxian(string tc, int gldyxt)
@@ -559,8 +561,9 @@ namespace Publics
                     }
                     // When only two or three positions are found, extra ones 100 units inside are
                     // added. Example: [0, 1000] becomes [0, 100, 900, 1000]. [0, 200, 1000]
-                    // becomes [0, 200, 900, 1000].
-                    if ((list4.Count < 4) && (list4.Count > 1))
+                    // becomes [0, 200, 900, 1000]. Two positions no more than 300 apart stay as
+                    // they are.
+                    if ((list4.Count < 4) && (list4.Count > 1) && ((list4.Count == 3) || ((list4[1] - list4[0]) > 300.0)))
                     {
                         if ((list4.Count == 2) && ((list4[1] - list4[0]) > 300.0))
                         {
@@ -587,7 +590,7 @@ namespace Publics
                             list5.Add(list3[j]);
                         }
                     }
-                    if ((list5.Count < 4) && (list5.Count > 1))
+                    if ((list5.Count < 4) && (list5.Count > 1) && ((list5.Count == 3) || ((list5[1] - list5[0]) > 300.0)))
                     {
                         if ((list5.Count == 2) && ((list5[1] - list5[0]) > 300.0))
                         {

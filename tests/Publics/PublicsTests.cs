@@ -163,6 +163,27 @@ namespace Tests
                 sel.Add(Document.AddText(t.Item1, new double[] { t.Item2, t.Item3, 0 }, 3.5));
             Apption.Input.Enqueue(sel);
             Assert.Equal("1 2\n3 4", cad.shiqulianliangshuju());
+            Apption.Input.Enqueue(new List<Entity> { Document.AddText("LL1", new double[] { 0, 0, 0 }, 3.5) });
+            Assert.Equal("", cad.shiqulianliangshuju()); // no text of the pattern
+        }
+
+        [Fact]
+        public void Pile_cap_pick_keeps_three_texts_and_two_line_totals()
+        {
+            Apption.Input.Enqueue(Enumerable.Range(1, 6).Select(i => Document.AddText("CT" + i, new double[] { 0, 0, 0 }, 3.5)).ToList());
+            foreach (int x in new[] { 1000, 600 }) Apption.Input.Enqueue(new List<Entity> { Document.AddLine(new double[] { 0, 0, 0 }, new double[] { x, 0, 0 }) });
+            Assert.Equal(new[] { "CT1", "1000", "600" }, cad.shiquchengtaishuju().Where((v, i) => i == 0 || i > 2));
+        }
+
+        [Fact]
+        public void Two_way_slab_lines_pad_a_wide_pair_and_keep_a_close_one()
+        {
+            var sel = new List<Entity>();
+            foreach (int x in new[] { 0, 200 }) sel.Add(Document.AddLine(new double[] { x, 0, 0 }, new double[] { x, 1000, 0 }));
+            foreach (int y in new[] { 0, 1000 }) sel.Add(Document.AddLine(new double[] { 0, y, 0 }, new double[] { 200, y, 0 }));
+            Apption.Input.Enqueue(sel);
+            var r = cad.shuangxiangbanzhizuoxian("", 10);
+            Assert.Equal(new[] { "0,200", "0,100,900,1000" }, r.Cast<List<double>>().Select(l => string.Join(",", l)));
         }
 
         [Fact]
