@@ -565,7 +565,7 @@ namespace Publics
                     // they are.
                     if ((list4.Count < 4) && (list4.Count > 1) && ((list4.Count == 3) || ((list4[1] - list4[0]) > 300.0)))
                     {
-                        if ((list4.Count == 2) && ((list4[1] - list4[0]) > 300.0))
+                        if (list4.Count == 2)
                         {
                             list4.Insert(1, list4[1] - 100.0);
                             list4.Insert(1, list4[0] + 100.0);
@@ -592,7 +592,7 @@ namespace Publics
                     }
                     if ((list5.Count < 4) && (list5.Count > 1) && ((list5.Count == 3) || ((list5[1] - list5[0]) > 300.0)))
                     {
-                        if ((list5.Count == 2) && ((list5[1] - list5[0]) > 300.0))
+                        if (list5.Count == 2)
                         {
                             list5.Insert(1, list5[1] - 100.0);
                             list5.Insert(1, list5[0] + 100.0);
